@@ -52,6 +52,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
         /// case-sensitive.
         /// </summary>
         private List<EntryType> _EntryTypes = new List<EntryType>();
+        /// <summary>
+        /// These hold the values of the loaded type as they were when it was bound or last saved.
+        /// </summary>
+        private string _OrigTypeShort;
+        private string _OrigTypeLong;
+        private string _OrigDescription;
+        private Color _OrigEntryColor;
+        private SystemEntryType _OrigSystemEntryType;
         #endregion
 
         #region constructor
@@ -701,6 +709,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             this.colorPickerMarker.Color = Color.FromArgb(255, _EntryType.EntryColor);
 
             this.cbSystemEntryType.SelectedItem = this.GetSystemEntryTypeName(this._EntryType.SystemEntryType);
+
+            this.RememberOriginal();
+        }
+
+        private void RememberOriginal()
+        {
+            _OrigTypeShort = this._EntryType.TypeShort;
+            _OrigTypeLong = this._EntryType.TypeLong;
+            _OrigDescription = this._EntryType.Description;
+            _OrigEntryColor = this._EntryType.EntryColor;
+            _OrigSystemEntryType = this._EntryType.SystemEntryType;
         }
 
         /// <summary>
@@ -754,15 +773,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
                         }
                         else
                         {
-                            // For a saved type, the listed fields are copied from the selected
-                            // row's object. The sort number is not part of this copy.
+                            // For a saved type, the listed fields are copied back from the values
+                            // remembered when it was bound or last saved. The sort number is not
+                            // part of this copy.
                             EntryType ET = this.getSelectedEntry();
 
-                            _EntryType.TypeShort = ET.TypeShort;
-                            _EntryType.TypeLong = ET.TypeLong;
-                            _EntryType.Description = ET.Description;
-                            _EntryType.EntryColor = ET.EntryColor;
-                            _EntryType.SystemEntryType = ET.SystemEntryType;
+                            _EntryType.TypeShort = _OrigTypeShort;
+                            _EntryType.TypeLong = _OrigTypeLong;
+                            _EntryType.Description = _OrigDescription;
+                            _EntryType.EntryColor = _OrigEntryColor;
+                            _EntryType.SystemEntryType = _OrigSystemEntryType;
 
                             _IsChanged = false;
                         }
@@ -900,8 +920,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             if (!_Savable) {return;}
 
             // The category is mapped back from the selected display name. Names without a match
-            // become Other.
-            this._EntryType.SystemEntryType = GetSystemEntryType(this.cbSystemEntryType.SelectedItem as string);
+            // become Other. Without a selection the category stays as it is.
+            if (this.cbSystemEntryType.SelectedItem is string)
+                this._EntryType.SystemEntryType = GetSystemEntryType((string)this.cbSystemEntryType.SelectedItem);
             this._EntryType.EntryColor = this.colorPickerMarker.Color;
 
             int _sortNumber = 0;
@@ -924,6 +945,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
                 { this._EntryType.IdEntryType = svc.SaveEntryType(this._EntryType); }
 
                 this._IsChanged = false;
+                this.RememberOriginal();
                 this.btnDeleteEntryType.Enabled = true;
 
                 // The object is removed by short name and added again. The list keeps exactly one
@@ -942,6 +964,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             }
             catch (Exception ex)
             {
+                this._ChangedByPrg = false;
                 throw ex;
             }
         }
@@ -1222,7 +1245,24 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
                 // therefore stays selected until it is saved or discarded.
                 if (!_ChangedByPrg && (this._EntryType == null || this._EntryType.IdEntryType > 0))
                 {
+                    // Pending edits of the loaded type are saved or discarded before the chosen
+                    // row is loaded.
+                    EntryType _target = this.getSelectedEntry();
+                    this.CheckAndSave();
+
                     this._ChangedByPrg = true;
+
+                    if (_IsChanged)
+                    {
+                        // The save did not pass validation, so the edited type stays selected.
+                        this.setSelectedEntry(this._EntryType.TypeShort);
+                        this._ChangedByPrg = false;
+                        return;
+                    }
+
+                    // A save refills the grid, so the chosen row is selected again.
+                    this._EntryType = _target;
+                    this.setSelectedEntry(_target.TypeShort);
 
                     this._EntryType = this.getSelectedEntry();
 
