@@ -293,6 +293,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 					else
 					{
 						_IsInit = false;
+						IsChanged = false;
 					}
 				}
 			}
