@@ -190,8 +190,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 					e.Cancel = true;
 				}
 
-				// This writes the entry's own number back as the cost centre's last used number,
-				// so the next new entry proposes that value plus one. Values below 1 are ignored,
+				// This writes the entry's own number back as the cost centre's last used number when it
+				// is higher, so the next new entry proposes that value plus one. Values below 1 are ignored,
 				// so a cancelled entry leaves the counter alone.
 				this.SetXRayNumber(_Item.XRayNr);
 
@@ -230,8 +230,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 						UncPathHelper.BuildDbsUncPath( string.Format( "/XRayBook/") ),
 						false );
 
-					pc.SetInt64("XRayNr", nr);
-					AppRuntime.PropertyService.SaveProperties(pc);
+					if( nr > pc.GetInt64("XRayNr", 0L) )
+					{
+						pc.SetInt64("XRayNr", nr);
+						AppRuntime.PropertyService.SaveProperties(pc);
+					}
 				}
 			}
 		}
