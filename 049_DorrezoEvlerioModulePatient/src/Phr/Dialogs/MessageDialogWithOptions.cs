@@ -162,6 +162,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 			{
 				components.Dispose();
 			}
+			if (disposing && this._PictureBox != null && this._PictureBox.Image != null)
+			{
+				Image image = this._PictureBox.Image;
+				this._PictureBox.Image = null;
+				image.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
