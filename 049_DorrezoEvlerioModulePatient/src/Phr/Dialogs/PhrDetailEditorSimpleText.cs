@@ -79,7 +79,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 			{
 				PatientRecordEntry tmpEntry = service.SaveSimpleTextEntryDetail(_Entry);
 				_Entry.IdEntry = tmpEntry.IdEntry;
-				_Detail.IdDetail = _Entry.EntryDetail.IdDetail;
+				_Detail.IdDetail = tmpEntry.EntryDetail.IdDetail;
 				// set unsaved file-ids to created ids
 				_Entry.EntryFiles = tmpEntry.EntryFiles;
 			}
@@ -154,6 +154,15 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && _TextEditor != null)
+			{
+				IHausarztPlusService service = ServiceManager.GetService<IHausarztPlusService>();
+				if (service != null)
+				{
+					service.DeRegisterTextEditor(_TextEditor, _TextEditor_DataChanged);
+				}
+				_TextEditor = null;
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
