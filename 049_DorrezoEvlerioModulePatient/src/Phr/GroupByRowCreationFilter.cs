@@ -16,11 +16,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
         private System.Drawing.Bitmap _Open;
         private System.Drawing.Bitmap _Close;
+        private System.Drawing.Bitmap _OpenScaled;
+        private System.Drawing.Bitmap _CloseScaled;
+        private int _ScaledSize = -1;
         private UcFilterGrid _FilterGrid = null;
         #endregion
 
         /// <summary>
-        /// The open and close bitmaps are resized on every element creation, using the grid's
+        /// The open and close bitmaps are resized once per zoom level and reused, using the grid's
         /// ZoomFactor as a percentage.
         /// </summary>
         public GroupByRowCreationFilter(UcFilterGrid f, System.Drawing.Bitmap open, System.Drawing.Bitmap close)
@@ -28,6 +31,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             _Open = open;
             _Close = close;
             _FilterGrid = f;
+        }
+
+        private System.Drawing.Bitmap GetIndicatorBitmap(bool expanded)
+        {
+            int size = 16 * _FilterGrid.ZoomFactor / 100;
+            if (_OpenScaled == null || _CloseScaled == null || size != _ScaledSize)
+            {
+                _OpenScaled = PhrHelper.ResizeBitmap(_Open, size, size);
+                _CloseScaled = PhrHelper.ResizeBitmap(_Close, size, size);
+                _ScaledSize = size;
+            }
+            return expanded ? _CloseScaled : _OpenScaled;
         }
 
         #region IUIElementCreationFilter Members
@@ -128,7 +143,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 // image width + 1 pixel, otherwise the text is flushed with the expansion image
                 textArea.Rect = new System.Drawing.Rectangle(uiElement.Rect.X + 16*_FilterGrid.ZoomFactor/100+1, uiElement.Rect.Y, totalWidth - 16*_FilterGrid.ZoomFactor/100 + 15, uiElement.Rect.Height);
                 // The checkbox fills the space to the right of the text area.
-                cBox.Rect = new System.Drawing.Rectangle(textArea.Rect.Right, textArea.Rect.Y, uiElement.Rect.Width - cBox.Rect.Right, textArea.Rect.Height);
+                cBox.Rect = new System.Drawing.Rectangle(textArea.Rect.Right, textArea.Rect.Y, uiElement.Rect.Right - textArea.Rect.Right, textArea.Rect.Height);
             }
 
             // replace the expansion indicator text with images
@@ -157,7 +172,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 uiElement.Rect = eRect;
 
                 // place the correct expansion indicator 
-                System.Drawing.Bitmap i2 = grow.IsExpanded ? PhrHelper.ResizeBitmap(_Close, 16 * _FilterGrid.ZoomFactor / 100, 16 * _FilterGrid.ZoomFactor / 100) : PhrHelper.ResizeBitmap(_Open, 16 * _FilterGrid.ZoomFactor / 100, 16 * _FilterGrid.ZoomFactor / 100);
+                System.Drawing.Bitmap i2 = GetIndicatorBitmap(grow.IsExpanded);
                 ClickImageUIElement clickElem = new ClickImageUIElement(uiElement.Parent, i2);
                 clickElem.Rect = new System.Drawing.Rectangle(uiElement.Parent.Rect.X, uiElement.Parent.Rect.Y,  16 * _FilterGrid.ZoomFactor / 100, 16 * _FilterGrid.ZoomFactor / 100);
                 // Maps white pixels to transparent so the icon blends with the row background.
@@ -324,8 +339,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
             // determine and set the top header's (select all) checkbox state
             HeaderUIElement cBoxhead =  grid.DisplayLayout.Bands["Table"].Columns["IsSelected"].Header.GetUIElement() as HeaderUIElement;
-            // Assumes the header's first child is the checkbox added in AfterCreateChildElements.
-            CheckBoxUIElement cBoxElemHead = cBoxhead.ChildElements[0] as CheckBoxUIElement;
+            // Finds the checkbox added in AfterCreateChildElements.
+            CheckBoxUIElement cBoxElemHead = cBoxhead.GetDescendant(typeof(CheckBoxUIElement)) as CheckBoxUIElement;
             // A mix of checked and unchecked groups, or any indeterminate group, makes the header
             // Indeterminate.
             if (hasChecked && hasUnchecked || hasindeterminate)
