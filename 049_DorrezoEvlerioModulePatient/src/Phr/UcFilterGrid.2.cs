@@ -383,6 +383,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             // a colour has been configured.
             Color colorForAccountedLeistungen = Color.FromArgb(container.GetInt32("ColorForAccountedLeistungen", Color.White.ToArgb()));
             Color colorForEPA = Color.FromArgb(container.GetInt32("ColorForEPA", Color.White.ToArgb()));
+            bool hasInvoiced = m_EntryBand.Columns.Exists("Invoiced");
+            bool hasEPA = m_EntryBand.Columns.Exists("EPA");
 
             //At first color all EntryType depending color
             if (colorWholeRow)
@@ -401,9 +403,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                 // The order gives billed entries priority over the second flag,
                                 // and both over the row's own ARGB colour. The ARGB fallback is
                                 // used only when the whole row is to be coloured.
-                                if (int.Parse(statement.Cells["Invoiced"].Value.ToString()) == 1)
+                                if (hasInvoiced && int.Parse(statement.Cells["Invoiced"].Value.ToString()) == 1)
                                     statement.Appearance.BackColor = colorForAccountedLeistungen;
-                                else if (int.Parse(statement.Cells["ePA"].Value.ToString()) == 1)
+                                else if (hasEPA && int.Parse(statement.Cells["ePA"].Value.ToString()) == 1)
                                     statement.Appearance.BackColor = colorForEPA;
                                 else
                                     statement.Appearance.BackColor = Color.FromArgb(int.Parse(statement.Cells["ColorARGB"].Value.ToString()));
@@ -412,9 +414,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     }
                     else
                     {
-                        if (int.Parse(room.Cells["Invoiced"].Value.ToString()) == 1)
+                        if (hasInvoiced && int.Parse(room.Cells["Invoiced"].Value.ToString()) == 1)
                             room.Appearance.BackColor = colorForAccountedLeistungen;
-                        else if (int.Parse(room.Cells["ePA"].Value.ToString()) == 1)
+                        else if (hasEPA && int.Parse(room.Cells["ePA"].Value.ToString()) == 1)
                             room.Appearance.BackColor = colorForEPA;
                         else
                             room.Appearance.BackColor = Color.FromArgb(int.Parse(room.Cells["ColorARGB"].Value.ToString()));
@@ -432,18 +434,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         {
                             if (statement.Band == this.ultraGridPatientRecord.DisplayLayout.Bands["Table"])
                             {
-                                if (int.Parse(statement.Cells["Invoiced"].Value.ToString()) == 1)
+                                if (hasInvoiced && int.Parse(statement.Cells["Invoiced"].Value.ToString()) == 1)
                                     statement.Appearance.BackColor = colorForAccountedLeistungen;
-                                else if (int.Parse(statement.Cells["ePA"].Value.ToString()) == 1)
+                                else if (hasEPA && int.Parse(statement.Cells["ePA"].Value.ToString()) == 1)
                                     statement.Appearance.BackColor = colorForEPA;
                             }
                         }
                     }
                     else
                     {
-                        if (int.Parse(room.Cells["Invoiced"].Value.ToString()) == 1)
+                        if (hasInvoiced && int.Parse(room.Cells["Invoiced"].Value.ToString()) == 1)
                             room.Appearance.BackColor = colorForAccountedLeistungen;
-                        else if (int.Parse(room.Cells["ePA"].Value.ToString()) == 1)
+                        else if (hasEPA && int.Parse(room.Cells["ePA"].Value.ToString()) == 1)
                             room.Appearance.BackColor = colorForEPA;
                     }
                 }
