@@ -207,6 +207,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             //grid is not grouped
             if (_Filter.GroupBy == FilterGroupBy.None)
             {
+                band.Columns["DetailTextLong"].MaxWidth += 15;
                 band.Columns["DetailTextLong"].Width += 15;  //in den 15 Pixeln ist die Scrollbar enthalten
             }
 
@@ -228,7 +229,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             // sorting, filtering and grouping rebuild the rows. They are selected again at the
             // end.
             List<UltraGridRow> lastSelected = new List<UltraGridRow>();
+            List<UltraGridRow> selectedRows = new List<UltraGridRow>();
             foreach (UltraGridRow row in ultraGridPatientRecord.Selected.Rows)
+            {
+                selectedRows.Add(row);
+            }
+            foreach (UltraGridRow row in selectedRows)
             {
                 UncheckRow(row, lastSelected);
             }
@@ -528,10 +534,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
                     HeaderUIElement headerCheckBox =
                         ultraGridPatientRecord.DisplayLayout.Bands["Table"].Columns["IsSelected"].Header.GetUIElement(false) as HeaderUIElement;
-                    CheckBoxUIElement cbheader = headerCheckBox.ChildElements[0] as CheckBoxUIElement;
+                    CheckBoxUIElement cbheader = headerCheckBox != null && headerCheckBox.ChildElements.Count > 0
+                        ? headerCheckBox.ChildElements[0] as CheckBoxUIElement : null;
 
                     headerCheckState = CheckState.Unchecked;
-                    cbheader.CheckState = CheckState.Unchecked;
+                    if (cbheader != null)
+                        cbheader.CheckState = CheckState.Unchecked;
                 }
                 else
                 {
@@ -544,10 +552,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
                     HeaderUIElement headerCheckBox =
                         ultraGridPatientRecord.DisplayLayout.Bands["Table"].Columns["IsSelected"].Header.GetUIElement(false) as HeaderUIElement;
-                    CheckBoxUIElement cbheader = headerCheckBox.ChildElements[0] as CheckBoxUIElement;
+                    CheckBoxUIElement cbheader = headerCheckBox != null && headerCheckBox.ChildElements.Count > 0
+                        ? headerCheckBox.ChildElements[0] as CheckBoxUIElement : null;
 
                     headerCheckState = CheckState.Unchecked;
-                    cbheader.CheckState = CheckState.Unchecked;
+                    if (cbheader != null)
+                        cbheader.CheckState = CheckState.Unchecked;
                 }
             }
         }
