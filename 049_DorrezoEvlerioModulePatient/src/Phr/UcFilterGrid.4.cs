@@ -481,14 +481,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     object[] items2 = new object[22];
 
                     // The parent entry is found through the detail id of the diagnosis. When there
-                    // is not exactly one match, the loop stops, so the remaining attached
-                    // diagnoses are not refreshed either.
+                    // is not exactly one match, this diagnosis is skipped and the remaining
+                    // attached diagnoses are still refreshed.
                     DataRow[] drows = _Data.Tables["Table"].Select("IdEntryDetail = " + diagnoses.IdDetail.ToString());
 
                     if (drows.GetLength(0) == 1)
                         items2[0] = drows[0]["IdEntry"];
                     else
-                        break;
+                        continue;
 
                     // Values 1, 10 and the zero slots are fixed placeholders for diagnosis rows
                     // created here; both dates are the refresh time, not the time the diagnosis
