@@ -394,8 +394,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
         internal void Zoom100Percent()
         {
-            _ZoomFactor = 100;
-            DoZooming(_ZoomFactor);
+            DoZooming(100);
         }
 
         #endregion
