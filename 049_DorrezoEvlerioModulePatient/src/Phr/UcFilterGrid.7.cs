@@ -85,10 +85,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     deletableForms.Add(entry);        // entry cannot be deleted
                 }
 
-                // Form ids are collected whatever happens to the entry later, so the deleted-form
-                // event at the end is raised for every selected form entry, including ones held
-                // back for export.
-                if (entry.EntryType.SystemEntryType == SystemEntryType.Formular)
+                // Form ids are collected for form entries not held back for export; an id whose
+                // deletion fails is removed again below.
+                if (entry.EntryType.SystemEntryType == SystemEntryType.Formular && entry.ExportStatusToPrg != PrgExportStatus.WaitingForExport)
                 {
                     deletedForms.Add(entry.EntryDetail.IdDetail);
                     if (entry.EntryDetail is FormularContainer)
@@ -337,6 +336,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                 }
                             }
                         }
+                        else if (entry.EntryType.SystemEntryType == SystemEntryType.Formular)
+                        {
+                            deletedForms.Remove(entry.EntryDetail.IdDetail);
+                        }
                     }
                 }
                 else if (!deletableForms.Exists(p => p.IdEntry.Equals(entry.IdEntry)))
@@ -444,12 +447,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(SR.Message_Delete_Dunnings);
                 sb.AppendLine();
+                HashSet<string> listedInvoiceNrs = new HashSet<string>();
                 foreach (Invoice invoice in dontDeleteInvoiceDunnings)
                 {
-                    // Several dunnings of one invoice produce its number once. The check is a
-                    // substring search over the whole text, so a number contained in one already
-                    // listed is also skipped.
-                    if (!sb.ToString().Contains(invoice.InvoiceNr))
+                    // Several dunnings of one invoice produce its number once. The check compares
+                    // whole invoice numbers already listed.
+                    if (listedInvoiceNrs.Add(invoice.InvoiceNr))
                         sb.AppendLine(invoice.InvoiceNr);
                 }
                 MessageDialog.ShowError(this, sb.ToString());
