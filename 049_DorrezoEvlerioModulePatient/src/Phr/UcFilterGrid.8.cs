@@ -140,10 +140,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     }
                     else if (row.GetType() == typeof(UltraGridGroupByRow))
                     {
-                        // Only the first child band of a group row is searched, so entries nested
-                        // in more than one grouping level are not found.
+                        // Nested group rows are searched recursively, so entries in more than one
+                        // grouping level are found as well.
                         foreach (var tableRow in row.ChildBands[0].Rows)
                         {
+                            if (tableRow is UltraGridGroupByRow)
+                            {
+                                gridRow = FindEntryRowInGroup((UltraGridGroupByRow)tableRow, entryID);
+                                if (gridRow != null) break;
+                                continue;
+                            }
                             if (tableRow.Cells != null && tableRow.Cells["IDEntry"] != null && tableRow.Cells["IDEntry"].Value != null)
                             {
                                 if (((long)tableRow.Cells["IDEntry"].Value).CompareTo(entryID) == 0)
@@ -165,6 +171,25 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             {
                 StyleRowAccordingToAbrechnungsrelevanz(gridRow, pre);
             }
+        }
+
+        private static UltraGridRow FindEntryRowInGroup(UltraGridGroupByRow groupRow, long entryID)
+        {
+            foreach (UltraGridRow child in groupRow.ChildBands[0].Rows)
+            {
+                if (child is UltraGridGroupByRow)
+                {
+                    UltraGridRow found = FindEntryRowInGroup((UltraGridGroupByRow)child, entryID);
+                    if (found != null)
+                        return found;
+                }
+                else if (child.Cells != null && child.Cells["IDEntry"] != null && child.Cells["IDEntry"].Value != null
+                    && ((long)child.Cells["IDEntry"].Value).CompareTo(entryID) == 0)
+                {
+                    return child;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -439,13 +464,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         {
                             try
                             {
-                                // A failed read is only traced; the entry file is still saved
-                                // below with whatever bytes it held before.
+                                // A failed read is traced and the entry file is not saved.
                                 pc.EntryFile.File = File.ReadAllBytes(pc.FileName);
                             }
                             catch (Exception ex)
                             {
                                 Trace.WriteLine(ex.Message);
+                                return;
                             }
                             if (pc.EntryFile.PatientRecordEntry != null)
                             {
