@@ -382,6 +382,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
             // Always reached, even when cleanup threw, so the designer components are still
             // released.
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+
             base.Dispose(disposing);
         }
 
