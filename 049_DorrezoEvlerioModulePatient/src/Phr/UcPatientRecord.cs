@@ -1076,7 +1076,6 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         if (string.IsNullOrEmpty(medSearch))
                             break;
                         AddNewContinuousMedication(medSearch);
-                        ResetTextBox();
                         break;
                     case SystemEntryType.Allergy:
                         AddNewAllergy();
@@ -1383,10 +1382,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 SearchWindow searchWindow = SearchWindow.GetSearchWindowByKey(wName, sv);
 
                 searchWindow.ProcessSearch("catalogBasedSearch", "simpleSearch", searchString);
+                ResetTextBox();
             }
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
+                MessageDialog.ShowError(this, ex.Message);
             }
         }
 
