@@ -290,9 +290,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             _PatientePARequest = new ePARequest(AnnexID, CostCenterID, _PatientRecord.Patient.PatientID);
 
 
-            // The patient needs card data at construction, because MembershipID is read from
-            // GetKvk's result directly.
-            _PatientePARequest.MemberShipId = _PatientRecord.Patient.GetKvk().MembershipID;
+            // MembershipID is taken from the card data when the patient has any; InitializeRequest
+            // sets it again later.
+            var kvk = _PatientRecord.Patient.GetKvk();
+            if (kvk != null)
+                _PatientePARequest.MemberShipId = kvk.MembershipID;
             if (UmService.SelectedCareProvider != null)
                 _PatientePARequest.CareProviderId = UmService.SelectedCareProvider.ID;
 
@@ -793,10 +795,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                     }
                                 }
                         }
-                        else if (del != null && !string.IsNullOrEmpty(del.Data[0].ErrorMessage))
+                        else if (del != null && !string.IsNullOrEmpty(del.ErrorMessage))
                         {
                             MessageDialog.ShowError("Beim Löschen des ePA-Dokumentes ist ein Fehler aufgetreten:" + Environment.NewLine
-                                                    + del.Data[0].ErrorMessage);
+                                                    + del.ErrorMessage);
                         }
                     }
                 }
@@ -1022,6 +1024,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                         saveCont.Data.Add(epa);
                                     }
                                     metaLannetor.Close();
+                                    metaLannetor.Dispose();
                                 }
                             }//entries
 
@@ -1326,7 +1329,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         /// markers is returned unchanged. Otherwise it converts, shows the result in a viewer and
         /// asks whether to upload it; No returns null. With force true it always converts, and it
         /// shows and asks only when showAlternateQuestion is set. If the conversion throws, the
-        /// exception is only traced and the method returns null.
+        /// error is traced and shown, and the method returns null without asking.
         /// </summary>
         private byte[] convertPdfToA2(byte[] content, bool force = false, bool showAlternateQuestion = false)
         {
@@ -1357,6 +1360,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     catch (Exception ex)
                     {
                         System.Diagnostics.Trace.WriteLine(ex.Message);
+                        MessageDialog.ShowError("Die Konvertierung in das Format PDF/A ist fehlgeschlagen:" + Environment.NewLine + ex.Message);
+                        return null;
                     }
                     finally { }
                     #endregion
