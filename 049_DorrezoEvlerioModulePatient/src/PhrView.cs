@@ -374,6 +374,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     if (_CurrentFilter.IdFilter == editor.DeletedFilter.IdFilter)
                         _CurrentFilter = CreateAllFilter();
                 }
+                editor.Dispose();
             }
             else
             {
