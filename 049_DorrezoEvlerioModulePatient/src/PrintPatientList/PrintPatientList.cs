@@ -97,9 +97,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
                     // values stored as null.
                     if (row.ItemArray[u] != null)
                     {
-                        // Non-string values such as numbers become null here and print as an empty
-                        // phrase; only strings and images show content.
-                        string valueString = row.ItemArray[u] is System.DBNull ? string.Empty : row.ItemArray[u] as string;
+                        // Non-string values such as numbers print as their text form; images are
+                        // embedded as pictures.
+                        string valueString = row.ItemArray[u] is System.DBNull ? string.Empty : row.ItemArray[u].ToString();
                         PdfPCell cell = null;
 
                         if (row.ItemArray[u] is System.Drawing.Image)
