@@ -190,12 +190,14 @@ namespace Dorrezo.Evlerio.Module.Patient
             // Bold green marks that at least one valid page has been collected.
             if (this._carrier.Count >= 1)
             {
-                this.lblScannedPages.Font = new Font(currentFont.FontFamily, currentFont.Size, FontStyle.Bold);
+                if (currentFont.Style != FontStyle.Bold)
+                    this.lblScannedPages.Font = new Font(currentFont.FontFamily, currentFont.Size, FontStyle.Bold);
                 this.lblScannedPages.ForeColor = Color.ForestGreen;
             }
             else
             {
-                this.lblScannedPages.Font = new Font(currentFont.FontFamily, currentFont.Size, FontStyle.Regular);
+                if (currentFont.Style != FontStyle.Regular)
+                    this.lblScannedPages.Font = new Font(currentFont.FontFamily, currentFont.Size, FontStyle.Regular);
                 this.lblScannedPages.ForeColor = SystemColors.ControlText;
             }
         }
