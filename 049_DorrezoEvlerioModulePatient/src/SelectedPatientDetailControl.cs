@@ -278,6 +278,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // panel would stay disabled.
                 if (_SelectedPatientData == null || _SelectedPatientData.Patient == null)
                 {
+                    _pPicturesLinks.Enabled = false;
+                    _lVertraege.Enabled = false;
+                    _pbVertraege.Enabled = false;
                     _lLoading.Visible = false;
                     _gbPatientDetails.Enabled = true;
 
@@ -418,7 +421,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         private void RealAndOfficialAddress_Changed(object sender, EventArgs e)
         {
             // The radio button fires during initialisation, before any patient is set.
-            if (_SelectedPatientData == null) return;
+            if (_SelectedPatientData == null || _SelectedPatientData.Patient == null) return;
             SetPatientAddress();
         }
 
@@ -485,6 +488,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 if (app.State == AppointmentStateEnum.New &&
                    app.StartDate.Date >= DateTime.Today.Date)
                 {
+                    waitingroomName = String.Empty;
                     foreach (Ressource ress in app.Resources)
                     {
                         // The room name comes from a resource of type Praxisraum whose ID matches
@@ -617,11 +621,12 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
 
             // Add insurant membership group 
+            _lbSelMembership.Text = string.Empty;
             if (kvk.IsValidVersichertenstatus())
             {
                 // Only the first character of Versichertenstatus is parsed as a number and cast to
                 // the insurant type. For example, "5000" gives 5. A value that matches no case
-                // leaves the membership text as it was before the append below.
+                // leaves the membership text empty before the append below.
                 switch ((KVKType)Convert.ToInt32(kvk.Versichertenstatus.Substring(0, 1), CultureInfo.InvariantCulture))
                 {
                     case KVKType.Familienversicherter:
