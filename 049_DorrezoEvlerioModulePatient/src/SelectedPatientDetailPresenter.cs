@@ -75,10 +75,10 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                 practiceFeeStatus = this._PracticeFeeService.GetPracticeFeeStatus(practiceFee, patientData.Patient, costCenterID, kvk, schein, out practiceFeeColor, out practiceFeeText, out enableNoPracticeFee);
 
-                // The returned status string is used for both the label text and its tooltip.
+                // The returned status string is the label text; the out text is its tooltip.
                 this._View.LabelPracticeFeeText = practiceFeeStatus;
                 this._View.LabelPracticeFeeColor = practiceFeeColor;
-                this._View.LabelPracticeFeeToolTip = practiceFeeStatus;
+                this._View.LabelPracticeFeeToolTip = practiceFeeText;
             }
             else
             {
