@@ -131,8 +131,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             //initialize the event handler to refresh the data view
             _Document.PatientDataChangedEvent += OnPatientDataChanged;
 
-            // The BMI is seeded only when both stored measurements exist. Until then,
-            // _CurrentHeight and _CurrentWeight stay 0 and the BMI box stays empty.
+            // The BMI is seeded only when both stored measurements exist. Otherwise the BMI box
+            // stays empty.
             if(_Document.SelectedPatient.Height > 0 && _Document.SelectedPatient.Weight > 0)
             {
                 _CurrentHeight = _Document.SelectedPatient.Height;
@@ -712,6 +712,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                         _ErrorProviderHeight.SetError(_TextBoxHeight, SR.SocialAnamnesisView_InvalidHeight);
                     }
                 }
+                else
+                {
+                    _CurrentHeight = height;
+                    CalculateBMI();
+                }
             }
             else
             {
@@ -750,6 +755,16 @@ namespace Dorrezo.Evlerio.Module.Patient
                             _WeightErrorProvider.SetError(_TextBoxWeight, SR.SocialAnamnesisView_InvalidWeight);
                         }
                     }
+                    else
+                    {
+                        _CurrentWeight = weight;
+                        CalculateBMI();
+                    }
+                }
+                catch (OverflowException)
+                {
+                    _WeightErrorProvider.SetError(_TextBoxWeight, SR.SocialAnamnesisView_InvalidWeight);
+                    _TextBoxWeight.Text = string.Empty;
                 }
                 catch (FormatException)
                 {
@@ -760,9 +775,10 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
             else
             {
-                // An empty box sets the in-memory patient weight to 0 immediately, before any
-                // save.
-                _Document.SelectedPatient.Weight = 0;
+                // An empty box clears the weight used for the BMI. The stored weight is cleared
+                // on save.
+                _CurrentWeight = 0;
+                CalculateBMI();
             }
         }
 
@@ -945,9 +961,13 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             if (_Document.SelectedPatient.BloodPressureDiastolic > 0)
                 _TextBoxBloodPressureDiastolic.Text = _Document.SelectedPatient.BloodPressureDiastolic.ToString(CultureInfo.InvariantCulture);
+            else
+                _TextBoxBloodPressureDiastolic.Text = string.Empty;
 
             if (_Document.SelectedPatient.BloodPressureSystolic > 0)
                 _TextBoxBloodPressureSystolic.Text = _Document.SelectedPatient.BloodPressureSystolic.ToString(CultureInfo.InvariantCulture);
+            else
+                _TextBoxBloodPressureSystolic.Text = string.Empty;
 
             SwitchGenderControls();
 
@@ -991,6 +1011,8 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             if (_Document.SelectedPatient.SmokerNote != null)
                 _TextBoxSmokerNote.Text = _Document.SelectedPatient.SmokerNote;
+            else
+                _TextBoxSmokerNote.Text = string.Empty;
 
             _NumericUpDownNumberOfChildren.Value = Convert.ToDecimal(_Document.SelectedPatient.NumberOfChildren);
             if (_Document.SelectedPatient.Weight > 0)
@@ -1003,6 +1025,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 convWeight /= 1000;
                 _TextBoxWeight.Text = convWeight.ToString(CultureInfo.CurrentUICulture);
             }
+            else
+            {
+                _TextBoxWeight.Text = string.Empty;
+            }
             _TextBoxHeight.Text = Tools.GetHeightString(_Document.SelectedPatient.Height);
 
             _CheckBoxHasChronicDisease.Checked = _Document.SelectedPatient.HasChronicDisease;
@@ -1012,6 +1038,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             // Measurement dates come from the history log, not from the patient record.
             LoadPatientHistory();
             LoadEmploymentState();
+            _CurrentHeight = _Document.SelectedPatient.Height;
+            _CurrentWeight = _Document.SelectedPatient.Weight;
             CalculateBMI();
 
             // The load itself fires the change handlers, so the flag is cleared last, after
@@ -1266,6 +1294,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // This repeats the grams conversion from TextBoxWeightValidated. A FormatException
                 // here is not caught.
                 _Document.SelectedPatient.Weight = Convert.ToInt32(Convert.ToDecimal(_TextBoxWeight.Text, CultureInfo.CurrentUICulture) * 1000);
+            }
+            else if (_CurrentWeight == 0)
+            {
+                _Document.SelectedPatient.Weight = 0;
             }
 
             if (_UdteBeginOfCycle.Value != null)
@@ -1555,6 +1587,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // Moving focus forces pending Validated events on the field being edited, such as
             // weight or blood pressure, before UpdatePatient reads the text boxes.
             _TextBoxHeight.Focus();
+            TextBoxHeightValidated(_TextBoxHeight, EventArgs.Empty);
             UpdatePatient();
 
             SetDataChanged(false);
@@ -1597,6 +1630,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 if (MessageDialog.YesNo(this, SR.SocialAnamnesisView_SaveChangedData) == DialogResult.Yes)
                 {
                     SaveFullContent();
+                }
+                else
+                {
+                    InitializeControls();
                 }
             }
             e.Handled = true;
