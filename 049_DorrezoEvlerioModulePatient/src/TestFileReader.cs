@@ -64,10 +64,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // Splitting on every '=' means a value that itself contains '=' is cut at its
                     // first '='. "a=b=c" stores "b" under "a".
                     var line = reader.ReadLine().Split(new[] { '=' });
-                    // The duplicate check uses the untrimmed key while Add uses the trimmed one.
-                    // "Name" followed by " Name" passes the check, and Add then throws
-                    // ArgumentException.
-                    if (!dictionary.ContainsKey(line[0]) && !(line.Length < 2))
+                    // The duplicate check and Add both use the trimmed key, so "Name" followed
+                    // by " Name" keeps the first value.
+                    if (!dictionary.ContainsKey(line[0].Trim()) && !(line.Length < 2))
                     {
                         dictionary.Add(line[0].Trim(), line[1].Trim());
                     }
@@ -227,9 +226,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                 else if (egkDict["Geschlecht"] == "W")
                     kvk.Gender = GenderDef.frau;
                 else if (egkDict["Geschlecht"] == "X")
-                    kvk.Gender = GenderDef.divers;
-                else if (egkDict["Geschlecht"] == "D")
                     kvk.Gender = GenderDef.unbekannt;
+                else if (egkDict["Geschlecht"] == "D")
+                    kvk.Gender = GenderDef.divers;
             }
             if (egkDict.ContainsKey("Namenszusatz"))
             {
