@@ -96,6 +96,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                     _SortedColumnsList.Add(searchSorted);
                     _lvSearchResult.SortColumns(6, 14, true);
                 }
+                if (_SortedColumnsList.Count > 0)
+                {
+                    _SortingColumns = string.Empty;
+                    foreach (Dorrezo.Evlerio.Beo.PatientManagement.PatientSearchSortedColumn sortedColumn in _SortedColumnsList)
+                        _SortingColumns += (_SortingColumns.Length > 0 ? ", " : "") + sortedColumn.ColumnKey + (sortedColumn.ColumnSortOrder == SortOrder.Ascending ? " ASC" : " DESC");
+                }
 
 
                 // The page size is taken from the shared paging option, which
@@ -1065,7 +1071,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // background. The row colour is applied to every cell because sub-items
                         // carry their own background.
                         Color backColor = drow["Color"] != DBNull.Value ? System.Drawing.Color.FromArgb((int)drow["Color"]) : Color.White;
-                        if ((backColor != Color.Black) && (backColor.ToArgb() != 0))
+                        if ((backColor.ToArgb() != Color.Black.ToArgb()) && (backColor.ToArgb() != 0))
                         {
                             newItem.BackColor = backColor;
                             foreach (ListViewItem.ListViewSubItem subItem in newItem.SubItems)
@@ -1077,9 +1083,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // The queue-number cell is highlighted only for rows flagged with
                         // KVKInQuarter = 1, and only when the configured colour is not black, not
                         // white and not ARGB 0.
-                        if (_ColorForQuarterPatients != Color.Black)
+                        if (_ColorForQuarterPatients.ToArgb() != Color.Black.ToArgb())
                         {
-                            if (_ColorForQuarterPatients != Color.White)
+                            if (_ColorForQuarterPatients.ToArgb() != Color.White.ToArgb())
                             {
                                 if (_ColorForQuarterPatients.ToArgb() != 0)
                                 {
@@ -1361,7 +1367,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                     int.TryParse(item.SubItems[17].Text, out privateType);
                     if (privateType == 0)
                     {
-                        item.ImageIndex = _ilPriority.Images.IndexOfKey(_ImageKeyPrivatePatient);
+                        item.ImageIndex = _ilPriority.Images.IndexOfKey(wp == Dorrezo.Evlerio.Beo.PatientManagement.WaitingPriority.NotImportant ? _ImageKeyPrivatePatientHigh :
+                            (wp == Dorrezo.Evlerio.Beo.PatientManagement.WaitingPriority.Normal ? _ImageKeyPrivatePatientLow : _ImageKeyPrivatePatient));
                     }
                     else
                         switch (wp)
@@ -1697,8 +1704,13 @@ namespace Dorrezo.Evlerio.Module.Patient
             // order.
             if (strA.StartsWith("+")) strA = strA.TrimStart(new char[] { '+' });
             if (strB.StartsWith("+")) strB = strB.TrimStart(new char[] { '+' });
-            // Any value that is not exactly ten characters after the marker is removed, including
-            // an empty birth date, raises an exception instead of being compared.
+            // An empty birth date sorts before any date. Any other value that is not exactly ten
+            // characters after the marker is removed raises an exception instead of being compared.
+            if (String.IsNullOrEmpty(strA) || String.IsNullOrEmpty(strB))
+            {
+                e.Result = String.IsNullOrEmpty(strA) ? (String.IsNullOrEmpty(strB) ? 0 : -1) : 1;
+                return;
+            }
             if (String.IsNullOrEmpty(strA) || strA.Length != 10)
                 throw new ApplicationException("invalid length for StrA");
             if (String.IsNullOrEmpty(strB) || strB.Length != 10)
