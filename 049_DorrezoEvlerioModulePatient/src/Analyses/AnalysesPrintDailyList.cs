@@ -122,7 +122,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
 
         /// <summary>
-        /// The footer reads the cost centre's name, so a cost centre must be set before printing.
+        /// The footer reads the cost centre's name when a cost centre is set.
         /// </summary>
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
