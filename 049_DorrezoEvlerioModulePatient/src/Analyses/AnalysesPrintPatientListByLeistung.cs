@@ -58,6 +58,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // Patient
             this.Table.Columns.Add("patient", typeof(string));
             this.Table.Columns["patient"].Caption = "Patient";
+            cellAlignment.Add(0);
             // Widths are relative weights, not points: 40/40/10 gives the date column one ninth of
             // the width.
             colWidths.Add(40);
