@@ -73,9 +73,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             cellAlignment.Add(0);
             colWidths.Add(10);
 
-            // The column is typed DateTime, but below it receives a dd.MM.yyyy string. DataTable
-            // converts that string on assignment, so the format must stay parseable in the current
-            // culture.
+            // The column is typed DateTime, and below it receives the DateTime value itself, so no
+            // string conversion on assignment depends on the current culture.
             this.Table.Columns.Add("created", typeof(DateTime));
             this.Table.Columns["created"].Caption = "Erstellt";
             cellAlignment.Add(2);
@@ -147,7 +146,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 // inside this loop.
                 foreach (PrescriptionStatisticRow containerRow in pc.Data)
                 {
-                    row["created"] = containerRow.Created.Date.ToString("dd.MM.yyyy");
+                    row["created"] = containerRow.Created.Date;
                     row["packagename"] = containerRow.PackageName;
                     row["pcn"] = containerRow.PCN;
                     row["atc"] = containerRow.ATC;
@@ -156,7 +155,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     row["producername"] = containerRow.ProduceName;
                     // MinValue means not printed yet, and the cell stays empty (DBNull).
                     if (containerRow.Printed > DateTime.MinValue)
-                        row["printed"] = containerRow.Printed.Date.ToString("dd.MM.yyyy");
+                        row["printed"] = containerRow.Printed.Date;
                     row["formulartype"] = containerRow.FormularType.GetDisplayText();
 
                     this.Table.Rows.Add(row);
