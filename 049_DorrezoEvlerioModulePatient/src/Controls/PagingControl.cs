@@ -50,6 +50,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Controls
 		{
 			// Ceiling division with at least one page. For example, 25 rows at 10 per page gives 3
 			// pages, and 0 rows gives 1 page.
+			if (_RowCountPerPage == 0)
+				return;
+
 			int pages = _TotalRowCount/_RowCountPerPage;
 
 			if (pages == 0 || _TotalRowCount%_RowCountPerPage > 0)
