@@ -247,6 +247,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
             _rbQuarter.Checked = true;
             // The MinValue item comes first and is preselected, so by default no quarter restricts
             // the search. GetQuarterItems(30) adds the selectable quarters after it.
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.Add(new StatisticHelper.QuarterItem(DateTime.MinValue));
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(30));
             _cbQuartal.SelectedIndex = 0;

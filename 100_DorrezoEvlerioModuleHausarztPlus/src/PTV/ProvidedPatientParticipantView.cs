@@ -341,7 +341,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
             _rbQuarter.Checked = true;
             // Init runs on construction, on InitializeControls and on every cost center change,
-            // and AddRange appends each time. The combo is then set back to its first item.
+            // so the list is cleared before AddRange. The combo is then set back to its first item.
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(30, 0));
             _cbQuartal.SelectedIndex = 0;
 
