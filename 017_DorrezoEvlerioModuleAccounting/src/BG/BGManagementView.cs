@@ -501,6 +501,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
         internal void Print2CentralPrint(object sender, CommandEventArgs e)
         {
             IPrintDocumentDescriptor PrintDoc = CreateCentralPrintdocument();
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (PrintDoc == null && _Data != null) throw new ArgumentNullException("NULL");
             using (var printingService = ServiceManager.GetService<IPrintService>())
             {
@@ -510,7 +515,6 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
                 }
                 byte[] bytes = null;
                 BGPrintBGManagement print = new BGPrintBGManagement();
-                // If nothing has been searched yet, _Data is passed on as null.
                 print.CreatePrintingData(CostCenter, _Data);
                 try
                 {

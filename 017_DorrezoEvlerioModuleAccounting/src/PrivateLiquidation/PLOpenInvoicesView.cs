@@ -878,6 +878,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 		internal void Print2CentralPrint(object sender, CommandEventArgs e)
 		{
 			Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor descriptor = CreateCentralPrintdocument();
+			if (this._Invoices == null)
+			{
+				MessageDialog.ShowError(SR.Print_NoData);
+				return;
+			}
 			if (descriptor == null && this._Invoices != null) throw new ArgumentNullException("NULL");
 
 			using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService pService = ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())

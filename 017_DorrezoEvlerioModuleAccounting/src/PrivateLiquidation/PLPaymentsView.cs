@@ -527,6 +527,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         {
             var descriptor = this.CreateCentralPrintdocument();
 
+            if (this.grdBuchungen.DataSource == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && this.grdBuchungen.DataSource != null) { throw new ArgumentNullException("NULL"); }
 
             using (var printService = ServiceManager.GetService<IPrintService>())

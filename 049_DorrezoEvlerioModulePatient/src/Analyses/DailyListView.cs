@@ -577,8 +577,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         internal void Print2CentralPrint(object sender, CommandEventArgs e)
         {
             IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument(this.PdfService, this.UmService, DefaultSubViewKey, SR.DailyList);
-            // This only throws when the descriptor is null while data exists. With no data,
-            // GetPrintingData still runs and passes a null _Data to the report.
+            // Printing is refused when nothing has been loaded yet, as in Print.
+            if (this._Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && this._Data != null) throw new ArgumentNullException("NULL");
 
 

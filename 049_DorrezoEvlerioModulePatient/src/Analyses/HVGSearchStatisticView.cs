@@ -1235,8 +1235,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey,
                 SR.HVGSearchStatisticView);
 
-            // This throws only when there is data but no descriptor. A null descriptor with no
-            // data passes through to the print service.
+            // Printing is refused when nothing has been loaded yet, as in Print.
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && _Data != null) throw new ArgumentNullException("NULL");
 
             using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService printing = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())

@@ -657,6 +657,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey, SR.NewFilesView);
 
             // Daten holen
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && _Data != null) throw new ArgumentNullException("NULL");
             // Datenmengen übermitteln
 

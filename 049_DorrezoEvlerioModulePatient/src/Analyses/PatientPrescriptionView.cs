@@ -924,6 +924,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         internal void Print2CentralPrint(object sender, Dorrezo.Evlerio.Client.DocumentView.CommandEventArgs e)
         {
             Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey, SR.PatientPrescriptionView);
+            if (_Data == null)
+            {
+                Dorrezo.Evlerio.Client.UI.MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && _Data != null)
                 throw new ArgumentNullException("NULL");
 

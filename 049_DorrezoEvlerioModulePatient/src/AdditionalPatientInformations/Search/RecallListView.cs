@@ -953,6 +953,11 @@ namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
         {
             var descriptor = CreateCentralPrintdocument();
 
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && _Data != null)
                 throw new ArgumentNullException("NULL");
 
