@@ -910,7 +910,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
                             UmService.CostCenterSelectionChanged -= userService_CostCenterSelectionChanged;
                         }
 
-                        SetStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetStartButtonAsAcceptButton(false); }
 
 
 

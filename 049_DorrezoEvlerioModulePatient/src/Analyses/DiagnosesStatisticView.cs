@@ -1076,7 +1076,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                         // The main window's accept button is restored here as well, so the
                         // disposed btStart does not stay bound as the form's Enter action.
-                        SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

@@ -2213,7 +2213,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                         // the child controls still exist, before base.Dispose tears them down.
                         SaveSplitter();
 
-                        SetAccountingStartButtonAsAcceptButton(false);
+                        if (Client.AppRuntime.MainWindow.AcceptButton == this.btStart) { SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

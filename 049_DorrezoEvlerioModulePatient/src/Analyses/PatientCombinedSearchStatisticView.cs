@@ -1369,7 +1369,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                         if (_CheckBoxOnHeaderCreationFilter != null)
                             _CheckBoxOnHeaderCreationFilter.Clicked -= new CheckBoxOnHeaderCreationFilter.HeaderCheckBoxClickedHandler(_CheckBoxOnHeaderCreationFilterClicked);
-                        SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

@@ -1604,7 +1604,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                         // Restores the main window's accept button before the controls are
                         // disposed.
-                        SetStartButtonAsAcceptButton(false);
+                        if (Dorrezo.Evlerio.Client.AppRuntime.MainWindow.AcceptButton == this.btStart) { SetStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

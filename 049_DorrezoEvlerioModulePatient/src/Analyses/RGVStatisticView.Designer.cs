@@ -1438,7 +1438,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                             this.UmService.CostCenterSelectionChanged -= this.userService_CostCenterSelectionChanged;
                         }
 
-                        this.SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == this.btStart) { this.SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (this.components != null)
                         {

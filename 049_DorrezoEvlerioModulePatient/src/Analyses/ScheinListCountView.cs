@@ -870,7 +870,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                         // The main window's accept button is handed back on dispose as well as on
                         // hide, so it is never left pointing at a disposed button.
-                        SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

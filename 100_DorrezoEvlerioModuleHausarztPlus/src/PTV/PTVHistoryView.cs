@@ -778,7 +778,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             this.UmService.CostCenterSelectionChanged -= new System.EventHandler(this.userService_CostCenterSelectionChanged);
                         }
 
-                       this.SetStartButtonAsAcceptButton(false);
+                       if (AppRuntime.MainWindow.AcceptButton == this.btStart) { this.SetStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {

@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                         }
                         // The main window outlives this view, so its accept button is given back
                         // before the start button is disposed.
-                        SetStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetStartButtonAsAcceptButton(false); }
                         if (components != null)
                         {
                             components.Dispose();

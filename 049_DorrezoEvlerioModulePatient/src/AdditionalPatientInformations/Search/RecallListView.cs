@@ -1463,7 +1463,7 @@ namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 
                         // Calling this gives the main window its former accept button back, so it
                         // does not keep pointing at a disposed button.
-                        SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {
