@@ -146,8 +146,14 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
         return;
       }
 
-      // Ansonsten den Fehler weitereichen
-      throw e.Exception;
+      // Otherwise show the error in the standard exception dialog
+      using (ThreadExceptionDialog exceptionDialog = new ThreadExceptionDialog(e.Exception))
+      {
+        if (exceptionDialog.ShowDialog() == DialogResult.Abort)
+        {
+          Application.Exit();
+        }
+      }
     }
 
     #endregion constructors
