@@ -78,13 +78,13 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                 {
                     _Patient = _phrService.CurrentPatient;
                 }
+                if (_Patient == null) return;
 
                 foreach (System.Collections.Generic.KeyValuePair<string, SubView> kvp in AppRuntime.LayoutManager.ActiveChildWindow.Views)
                 {
                     SubView sv = kvp.Value;
                     // The view key is built from the patient ID, so each patient has at most one
-                    // lab slip view in the active window. _Patient must be set here, or reading
-                    // PatientID throws.
+                    // lab slip view in the active window.
                     if (sv is PhrLabSlipView && sv.Key == _LabHelper.GetUniqueViewKey(LabHelper.ViewKind.PhrLabSlipView, _Patient.PatientID))
                     {
                         _PhrLabSlipView = sv as PhrLabSlipView;

@@ -57,6 +57,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
             {
                 if (_phrService != null)
                     _Patient = _phrService.CurrentPatient;
+                if (_Patient == null) return;
 
                 foreach (KeyValuePair<string, SubView> item in Dorrezo.Evlerio.Client.AppRuntime.LayoutManager.ActiveChildWindow.Views)
                 {
