@@ -699,7 +699,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                 foreach(string description in controlDescriptionList)
                 {
-                    sb.AppendFormat(String.Format("{0}- {1}", Environment.NewLine, description));
+                    sb.AppendFormat("{0}- {1}", Environment.NewLine, description);
                 }
 
                 MessageDialog.ShowError(sb.ToString());
