@@ -281,6 +281,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                     // dialog does not hand back the Schein it created.
                                     scheinToUse = GetScheinForCurrentQuarter(foundPatient.PatientID, q, scheinService);
                                 }
+                                ret.Dispose();
                             }
 
                         }
