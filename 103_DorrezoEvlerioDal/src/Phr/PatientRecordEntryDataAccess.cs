@@ -1182,9 +1182,9 @@ namespace Dorrezo.Evlerio.Dal.Phr
                                     using (MemoryStream lms1 = new MemoryStream(bytes))
                                     {
                                         o = Image.FromStream(lms1);
+                                        o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
+                                        img = imageToByteArray(o);
                                     }
-                                    o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
-                                    img = imageToByteArray(o);
                                 }
                                 catch
                                 {
@@ -1296,9 +1296,9 @@ namespace Dorrezo.Evlerio.Dal.Phr
                                                 using (MemoryStream lms1 = new MemoryStream(bytes))
                                                 {
                                                     o = Image.FromStream(lms1);
+                                                    o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
+                                                    img = imageToByteArray(o);
                                                 }
-                                                o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
-                                                img = imageToByteArray(o);
                                             }
                                             catch
                                             {
