@@ -105,8 +105,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
     private void CalculatePages()
     {
       // Ceiling division, never less than one page: 25 rows at 10 per page gives 2 remainder 5, so
-      // 3 pages, and 0 rows gives 1 page. This divides by the page size, so it must be non-zero
-      // here.
+      // 3 pages, and 0 rows gives 1 page. Zero rows per page leaves the page list as it is.
+      if (_RowCountPerPage == 0)
+        return;
+
       int totalPageCount = _TotalRowCount / _RowCountPerPage;
       if (totalPageCount == 0 || _TotalRowCount % _RowCountPerPage > 0 )
       {
