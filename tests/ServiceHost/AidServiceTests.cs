@@ -3,9 +3,11 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Module.Aid.Model;
 using Dorrezo.Evlerio.Services.Catalogs.Contract.Aid;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
+using kp = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
@@ -58,6 +60,15 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         public void ARequestWithoutFilterIsRefused()
         {
             Assert.Throws<SoapException>(() => Find(null));
+        }
+
+        [Fact]
+        public void ListPackagesWithTheSameIdInOnePrescriptionAreTotalled()
+        {
+            kp.GetFormularPrescriptionResponse prescription = new kp.GetFormularPrescriptionResponse { Packages = new[] {
+                new kp.PrescriptionPackage { ID = _Rollator, Type = kp.PrescriptionPackageType.Auxiliary, Amount = 2 },
+                new kp.PrescriptionPackage { ID = _Rollator, Type = kp.PrescriptionPackageType.Auxiliary, Amount = 3 } } };
+            Assert.Equal(5, prescription.ConvertToAidPrescription().AidIds[_Rollator]);
         }
 
         public void Dispose()
