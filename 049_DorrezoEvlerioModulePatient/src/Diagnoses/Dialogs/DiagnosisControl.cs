@@ -620,38 +620,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 		}
 		
 		/// <summary>
-		/// Reads sureness and side localization from the option sets into _Ds and _SL,
-		/// using the same index order as CheckUserInput.
+		/// Reads sureness and side localization from the option sets into _Ds and _SL.
 		/// </summary>
 		private void ReadSurenessAndSideLocalization()
 		{
-			DiagnosticSureness[] surenesses = { DiagnosticSureness.Secure, DiagnosticSureness.Excluded,
-				DiagnosticSureness.NotExcluded, DiagnosticSureness.TransInventione };
-			SideLocalization[] sides = { SideLocalization.None, SideLocalization.BothSides,
-				SideLocalization.Left, SideLocalization.Right };
-			this._Ds = 0;
-			this._SL = 0;
-			if (this.uos_DiagnosticSureness.CheckedItem != null)
-			{
-				int i = this.uos_DiagnosticSureness.CheckedItem.ValueList.SelectedIndex;
-				if (i >= 0 && i < surenesses.Length)
-					this._Ds = surenesses[i];
-			}
-			if (this.uos_SideLocalization.CheckedItem != null)
-			{
-				int i = this.uos_SideLocalization.CheckedItem.ValueList.SelectedIndex;
-				if (i >= 0 && i < sides.Length)
-					this._SL = sides[i];
-			}
-		}
-
-		/// <summary>
-		/// Checks the user input.
-		/// </summary>
-		internal bool CheckUserInput()
-		{
-			this._ErrorMessage = null;
-
 			// Ds
 			DiagnosticSureness ds = 0;
 			if (this.uos_DiagnosticSureness.CheckedItem != null)
@@ -700,6 +672,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 				}
 			}
 			this._SL = sl;
+		}
+
+		/// <summary>
+		/// Checks the user input.
+		/// </summary>
+		internal bool CheckUserInput()
+		{
+			this._ErrorMessage = null;
+
+			this.ReadSurenessAndSideLocalization();
 
 			if (this.gb_diagnosisSecurity.Enabled)
 			{
