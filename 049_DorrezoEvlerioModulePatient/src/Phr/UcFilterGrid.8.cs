@@ -142,25 +142,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     {
                         // Nested group rows are searched recursively, so entries in more than one
                         // grouping level are found as well.
-                        foreach (var tableRow in row.ChildBands[0].Rows)
-                        {
-                            if (tableRow is UltraGridGroupByRow)
-                            {
-                                gridRow = FindEntryRowInGroup((UltraGridGroupByRow)tableRow, entryID);
-                                if (gridRow != null) break;
-                                continue;
-                            }
-                            if (tableRow.Cells != null && tableRow.Cells["IDEntry"] != null && tableRow.Cells["IDEntry"].Value != null)
-                            {
-                                if (((long)tableRow.Cells["IDEntry"].Value).CompareTo(entryID) == 0)
-                                {
-                                    gridRow = tableRow;
-                                    break;
-                                }
-                            }
-                        }
-                        // The inner break only leaves the child loop; this one stops the outer
-                        // scan as well.
+                        gridRow = FindEntryRowInGroup((UltraGridGroupByRow)row, entryID);
                         if (gridRow != null) break;
                     }
                 }
