@@ -412,7 +412,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             foreach (long cpID in careProviders)
             {
                 string hint = string.Empty;
-                percentage = this._Data.SumRGV(cpID) > 0 ? Math.Round(((this._Data.SumDrugPrize(cpID) + this._Data.SumRemedyPrize(cpID)) / this._Data.SumRGV(cpID)) * 100, 2, MidpointRounding.AwayFromZero) : 0;
+                percentage = this.BudgetAboveCriticalPercentage(cpID);
                 #region Hinweis
                 if (percentage >= 125)
                 {
@@ -552,16 +552,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             return options;
         }
 
-        private decimal BudgetAboveCriticalPercentage()
+        private decimal BudgetAboveCriticalPercentage(long careProviderId)
         {
-            decimal value = 0;
-            RGVStatisticOptions option = this.GetRGVOptions();
-            if (option != null)
-            {
-                value = this._Data.SumRGV(option.CareProviderId) > 0 ? Math.Round(((this._Data.SumDrugPrize(option.CareProviderId) + this._Data.SumRemedyPrize(option.CareProviderId)) / this._Data.SumRGV(option.CareProviderId)) * 100, 2, MidpointRounding.AwayFromZero) : 0;
-            }
-
-            return value;
+            return this._Data.SumRGV(careProviderId) > 0 ? Math.Round(((this._Data.SumDrugPrize(careProviderId) + this._Data.SumRemedyPrize(careProviderId)) / this._Data.SumRGV(careProviderId)) * 100, 2, MidpointRounding.AwayFromZero) : 0;
         }
 
         /// <summary>
