@@ -325,11 +325,6 @@ namespace Dorrezo.Evlerio.Module.Patient
                     int otherHeight = (int)(differenceHeight * 0.3);
                     MedikationBox.Height = otherHeight;
                     DiagnosenBox.Height = otherHeight;
-
-                    if (clicked.Name == "DiagnosenBox" && DauerdiagnosenView.CheckBoxes)
-                    {
-                        DauerdiagnosenView.ItemChecked += DauerdiagnosenView_ItemChecked;
-                    }
                 }
                 else
                 {
@@ -338,15 +333,15 @@ namespace Dorrezo.Evlerio.Module.Patient
                     {
                         box.Height = AveragedHeight;
                     }
+                }
 
-                    // Reporting of checkbox changes starts only on expand with checkboxes shown;
-                    // ToggleDDCheckboxes alone does not attach it.
-                    if (clicked.Name == "DiagnosenBox")
+                // Reporting of checkbox changes starts only on expand with checkboxes shown;
+                // ToggleDDCheckboxes alone does not attach it.
+                if (clicked.Name == "DiagnosenBox")
+                {
+                    if (DauerdiagnosenView.CheckBoxes)
                     {
-                        if (DauerdiagnosenView.CheckBoxes)
-                        {
-                            DauerdiagnosenView.ItemChecked += DauerdiagnosenView_ItemChecked;
-                        }
+                        DauerdiagnosenView.ItemChecked += DauerdiagnosenView_ItemChecked;
                     }
                 }
             }
