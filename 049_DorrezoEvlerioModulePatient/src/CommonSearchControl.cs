@@ -124,9 +124,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                         tvwCommonTree.Nodes.Find(SR.CommonSearch_PatientSearch, false)[0];
                     break;
                 case PatientSearchMode.WaitingRoom:
-                    if (tvwCommonTree.Nodes.Find(_Search.FilterGroupID.ToString(), true).Length > 0)
-                        tvwCommonTree.SelectedNode =
-                           tvwCommonTree.Nodes.Find(_Search.FilterGroupID.ToString(), true)[0];
+                    TreeNode[] waitingRooms = tvwCommonTree.Nodes.Find(_Search.FilterGroupID.ToString(), true);
+                    if (waitingRooms.Length > 0)
+                        tvwCommonTree.SelectedNode = waitingRooms[0];
                     break;
                 case PatientSearchMode.WaitingRoomCategory:
                     tvwCommonTree.SelectedNode =
