@@ -197,7 +197,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 			}
 		}
 
-		private static void DisposeRow(Control row)
+		internal static void DisposeRow(Control row)
 		{
 			List<Font> fonts = new List<Font>();
 			foreach (Control child in row.Controls)

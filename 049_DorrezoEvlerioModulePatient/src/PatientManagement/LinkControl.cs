@@ -83,14 +83,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 		{
 			for (int i = _buttonFP.Controls.Count - 1; i >= 0; i--)
 			{
-				Control old = _buttonFP.Controls[i];
-				List<Font> oldFonts = new List<Font>();
-				foreach (Control child in old.Controls)
-				{
-					if (child is Label && !(child is LinkLabel)) oldFonts.Add(child.Font);
-				}
-				old.Dispose();
-				foreach (Font f in oldFonts) f.Dispose();
+				ContactsControl.DisposeRow(_buttonFP.Controls[i]);
 			}
 			_buttonFP.Controls.Clear();
 
