@@ -776,8 +776,6 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
                             // For a saved type, the listed fields are copied back from the values
                             // remembered when it was bound or last saved. The sort number is not
                             // part of this copy.
-                            EntryType ET = this.getSelectedEntry();
-
                             _EntryType.TypeShort = _OrigTypeShort;
                             _EntryType.TypeLong = _OrigTypeLong;
                             _EntryType.Description = _OrigDescription;
