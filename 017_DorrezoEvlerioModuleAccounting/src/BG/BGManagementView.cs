@@ -506,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (PrintDoc == null && _Data != null) throw new ArgumentNullException("NULL");
+            if (PrintDoc == null) throw new ArgumentNullException("NULL");
             using (var printingService = ServiceManager.GetService<IPrintService>())
             {
                 if (printingService == null)

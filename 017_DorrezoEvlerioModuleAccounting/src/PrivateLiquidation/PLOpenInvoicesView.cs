@@ -883,7 +883,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 				MessageDialog.ShowError(SR.Print_NoData);
 				return;
 			}
-			if (descriptor == null && this._Invoices != null) throw new ArgumentNullException("NULL");
+			if (descriptor == null) throw new ArgumentNullException("NULL");
 
 			using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService pService = ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())
 			{

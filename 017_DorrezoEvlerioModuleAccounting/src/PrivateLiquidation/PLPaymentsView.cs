@@ -532,7 +532,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && this.grdBuchungen.DataSource != null) { throw new ArgumentNullException("NULL"); }
+            if (descriptor == null) { throw new ArgumentNullException("NULL"); }
 
             using (var printService = ServiceManager.GetService<IPrintService>())
             {

@@ -597,8 +597,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         return;
         }
 
-      // A missing descriptor only raises an exception when there is data to print.
-      if (descriptor == null && _Data != null)
+      // A missing descriptor raises an exception.
+      if (descriptor == null)
         throw new ArgumentNullException( "NULL" );
       
       using(Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService ps = ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())

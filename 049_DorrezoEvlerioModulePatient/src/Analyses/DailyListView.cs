@@ -583,7 +583,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && this._Data != null) throw new ArgumentNullException("NULL");
+            if (descriptor == null) throw new ArgumentNullException("NULL");
 
 
             // Get Print Service

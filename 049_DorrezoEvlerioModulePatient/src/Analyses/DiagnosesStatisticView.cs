@@ -615,7 +615,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 return;
             }
 
-            if (descriptor == null && _Data != null)
+            if (descriptor == null)
                 throw new System.ArgumentNullException("NULL");
 
             using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService printService = ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())

@@ -1241,7 +1241,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && _Data != null) throw new ArgumentNullException("NULL");
+            if (descriptor == null) throw new ArgumentNullException("NULL");
 
             using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService printing = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())
             {

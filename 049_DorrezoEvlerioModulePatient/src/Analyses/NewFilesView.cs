@@ -662,7 +662,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && _Data != null) throw new ArgumentNullException("NULL");
+            if (descriptor == null) throw new ArgumentNullException("NULL");
             // Datenmengen übermitteln
 
             using (IPrintService printService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPrintService>())

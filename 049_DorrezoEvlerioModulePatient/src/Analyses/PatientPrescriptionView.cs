@@ -929,7 +929,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 Dorrezo.Evlerio.Client.UI.MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && _Data != null)
+            if (descriptor == null)
                 throw new ArgumentNullException("NULL");
 
             using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService ps = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())

@@ -791,7 +791,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && this._Data != null)
+            if (descriptor == null)
             {
                 throw new ArgumentNullException("NULL");
             }

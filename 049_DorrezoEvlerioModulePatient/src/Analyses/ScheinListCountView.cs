@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 return;
             }
 
-            if (descriptor == null && _Data != null)
+            if (descriptor == null)
                 throw new ArgumentNullException("NULL");
 
             using (var printService = ServiceManager.GetService<IPrintService>())

@@ -958,7 +958,7 @@ namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
                 MessageDialog.ShowError(SR.Print_NoData);
                 return;
             }
-            if (descriptor == null && _Data != null)
+            if (descriptor == null)
                 throw new ArgumentNullException("NULL");
 
             using (IPrintService ps = ServiceManager.GetService<IPrintService>())
