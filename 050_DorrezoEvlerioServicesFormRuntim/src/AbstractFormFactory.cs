@@ -111,8 +111,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 
 			try
 			{
-				// If CreatePresenter throws, EndInvoke is never called, so the background build
-				// still finishes but its model is never disposed.
+				// If CreatePresenter throws, EndInvoke is called in the catch block so the
+				// background-built model is still disposed.
 				presenter = CreatePresenter(config);
 
 				model = builderStrategy.EndInvoke(asyncResult);
@@ -121,8 +121,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 				// the caller never receives a half-initialised form.
 				presenter.Initialize(model, config);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
+				if (presenter == null)
+				{
+					try
+					{
+						model = builderStrategy.EndInvoke(asyncResult);
+					}
+					catch (Exception)
+					{
+					}
+				}
+
 				if (presenter != null)
 				{
 					presenter.Dispose();
@@ -135,8 +146,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 
 				presenter = null;
 
-				// Rethrowing the caught variable resets the stack trace to this line.
-				throw ex;
+				// Rethrowing keeps the original stack trace.
+				throw;
 			}
 
 			return presenter;
