@@ -566,6 +566,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.Dialog
             {
                 this._Presenter.ViewDrivenTeardown();
             }
+
+            base.OnClosed(e);
         }
 
         /// <summary>
