@@ -434,13 +434,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.ExternalView
         {
             // When the presenter itself started the close, it does its own teardown, so the view
             // must not trigger it a second time.
-            if (disposing && !this._Presenter.IsTryingToCloseView)
+            if (disposing && this._Presenter != null && !this._Presenter.IsTryingToCloseView)
             {
                 this._Presenter.ViewDrivenTeardown();
-                // This override never calls base.Dispose, so the base UserControl disposal never
-                // runs from here.
+                // The presenter reference is released so a later Dispose call skips this teardown.
                 this._Presenter = null;
             }
+
+            base.Dispose(disposing);
         }
         #endregion
     }
