@@ -53,7 +53,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 			{
 				if (!candidateInfo.UniqueName.Equals(uniqueName)) continue;
 
-				var pickLatestValidFrom = candidateInfo.ValidFrom >= (result == null ? DateTime.MinValue : result.ValidFrom);
+				var pickLatestValidFrom = candidateInfo.ValidFrom <= date && candidateInfo.ValidFrom >= (result == null ? DateTime.MinValue : result.ValidFrom);
 				if (!pickLatestValidFrom) continue;
 
 				var pickLatestValidTo = (candidateInfo.ValidTo.Equals(DateTime.MinValue) ? DateTime.Today : candidateInfo.ValidTo) >= date;
