@@ -77,6 +77,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 			{
 				_EntityAgent.Delete(record, true);
 				DisposeViewsOfTheDeletedForm(record);
+				ThrowFormDeleted(record.DetailId);
 				return true;
 			}
 
