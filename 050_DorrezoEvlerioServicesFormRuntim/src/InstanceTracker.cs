@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                 if (reference.IsAlive)
                 {
                     var formReference = (IClientForm)reference.Target;
-                    if (!formReference.IsDisposed && criteria(formReference))
+                    if (formReference != null && !formReference.IsDisposed && criteria(formReference))
                     {
                         result = formReference;
                         break;
@@ -57,7 +57,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                     if (reference.IsAlive)
                     {
                         var formReference = (IClientForm)reference.Target;
-                        if (!formReference.IsDisposed)
+                        if (formReference != null && !formReference.IsDisposed)
                         {
                             trackedInstances.Add(formReference);
                         }
@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                 if (reference != null && reference.IsAlive)
                 {
                     var form = (IClientForm)reference.Target;
-                    if (!form.IsDisposed)
+                    if (form != null && !form.IsDisposed)
                     {
                         result = form;
                     }
