@@ -44,8 +44,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
             // Adding needs a target window; without an active child window this throws rather than
             // dropping the view.
             if(childwindow == null) throw new InvalidOperationException(Resources.NoActiveChildWindow);
-            // The handler is added on every call, so repeated adds to one window attach it again
-            // and raise the event more than once.
+            // The handler is detached before it is attached, so repeated adds to one window keep a
+            // single subscription.
+            childwindow.SubViewLoaded -= SubViewLoaded;
             childwindow.SubViewLoaded += SubViewLoaded;
             // A view that is not a SubView is passed on as null.
             childwindow.AddSubView(key, formView as Dorrezo.Evlerio.Client.DocumentView.SubView, caption);
