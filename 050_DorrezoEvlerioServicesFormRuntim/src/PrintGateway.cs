@@ -81,8 +81,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                         form.Save();
                     }
 
-                    // The form is marked printed even when the print reports failure.
-                    MarkFormAsPrinted(form, parameters);
+                    // The form is marked printed only when the print reports success.
+                    if (successfulPrinted)
+                    {
+                        MarkFormAsPrinted(form, parameters);
+                    }
                 }
                 else
                 {
