@@ -281,7 +281,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 		        control.Location = new Point((int)(originalControl.Location.X*scaleFactorF.Width),(int)(originalControl.Location.Y*scaleFactorF.Height));
 				// The font uses the smaller of the two axis factors, so text never grows beyond
 				// the tighter dimension.
+				var oldFont = control.Font;
 				control.Font = new Font(control.Font.Name, originalControl.Font.SizeInPoints * ((scaleFactorF.Width < scaleFactorF.Height) ? scaleFactorF.Width : scaleFactorF.Height), control.Font.Style);
+				// The original font and a font inherited from the parent are still in use elsewhere.
+				if (oldFont != originalControl.Font && (control.Parent == null || oldFont != control.Parent.Font))
+					oldFont.Dispose();
 	        }
 
 	        //Scale image, if any
