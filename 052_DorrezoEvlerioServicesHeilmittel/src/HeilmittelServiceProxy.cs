@@ -520,10 +520,10 @@ namespace Dorrezo.Evlerio.Services.Heilmittel.Contract {
             this.results = results;
         }
         
-        public bool Result {
+        public long Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
+                return ((long)(this.results[0]));
             }
         }
     }
