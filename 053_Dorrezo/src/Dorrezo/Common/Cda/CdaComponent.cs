@@ -590,10 +590,13 @@ namespace Dorrezo.Common.Cda
             System.Xml.XmlNode xmlFragment = null;
 
             System.Xml.XmlElement nodeComp = doc.CreateElement("component");
-            // These attribute values are fixed here and do not read TypeCodeAttrib or
-            // ContextConductionIndAttrib.
-            nodeComp.SetAttribute("typeCode", "COMP");
-            nodeComp.SetAttribute("contextConductionInd", "true");
+            // These attribute values follow TypeCodeAttrib and ContextConductionIndAttrib, as in
+            // GetXmlFragment.
+            if (!string.IsNullOrEmpty(TypeCodeAttrib))
+            {
+                nodeComp.SetAttribute("typeCode", TypeCodeAttrib);
+                nodeComp.SetAttribute("contextConductionInd", ContextConductionIndAttrib.ToString().ToLower());
+            }
             docFragment.AppendChild(nodeComp);
 
             System.Xml.XmlElement nodeSection = doc.CreateElement("section");
