@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 
@@ -103,6 +104,10 @@ namespace Dorrezo.Common.Cda
         {
             get
             {
+                if (_XmlDocument == null)
+                {
+                    CreateXml();
+                }
                 return _XmlComponent;
             }
         }
@@ -111,6 +116,10 @@ namespace Dorrezo.Common.Cda
         {
             get
             {
+                if (_XmlDocument == null)
+                {
+                    CreateXml();
+                }
                 return _XmlPatientRole;
             }
         }
@@ -193,9 +202,8 @@ namespace Dorrezo.Common.Cda
             }
 
             XmlNode xmlEffectiveTime = _XmlDocument.CreateElement("effectiveTime");
-            // Written as element text in the current culture's format, not in HL7 TS format as a
-            // value attribute.
-            xmlEffectiveTime.InnerText = DateTime.Now.ToString();
+            // Written in HL7 TS format as a value attribute.
+            XmlUtil.SetXmlAttribute(_XmlDocument, xmlEffectiveTime, "value", DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
             xmlClinicalDocument.AppendChild(xmlEffectiveTime);
 
             // Confidentiality "N" from code system 2.16.840.1.113883.5.25.
