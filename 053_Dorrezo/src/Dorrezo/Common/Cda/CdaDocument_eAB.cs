@@ -111,10 +111,10 @@ namespace Dorrezo.Common.Cda
                 xmlWriterSettings.Indent = true;
                 xmlWriterSettings.NewLineOnAttributes = true;
                 // A copy is written only when this folder exists. It is overwritten on every build
-                // and uses the system default encoding.
+                // and uses UTF-8, matching the document's declaration.
                 if (Directory.Exists(@"C:\OBVINOR\"))
                 {
-                    XmlTextWriter txw = new XmlTextWriter(@"C:\OBVINOR\OwnCDAeAB.xml", Encoding.Default);
+                    XmlTextWriter txw = new XmlTextWriter(@"C:\OBVINOR\OwnCDAeAB.xml", Encoding.UTF8);
                     txw.Formatting = Formatting.Indented;
                     txw.Indentation = 4;
                     txw.IndentChar = ' ';
