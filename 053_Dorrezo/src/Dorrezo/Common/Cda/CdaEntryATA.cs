@@ -328,6 +328,16 @@ namespace Dorrezo.Common.Cda
                     eleObs.AppendChild(element);
                 }
             }
+            else if (this.TextElement != null)
+            {
+                string value = this.TextElement.GetXmlFragment();
+                if (!string.IsNullOrEmpty(value))
+                {
+                    XmlDocumentFragment textFragment = doc.CreateDocumentFragment();
+                    textFragment.InnerXml = value;
+                    eleObs.AppendChild(textFragment);
+                }
+            }
 
             // Performer
             if (Performer != null)
