@@ -107,10 +107,10 @@ namespace Dorrezo.Common.Cda
                 {
                     n = doc.CreateElement("high");
                     // DateTime.MinValue in EffectiveDateHigh marks an end with no known date. The
-                    // high element then carries nullFlavor NA instead of a value.
+                    // high element then carries nullFlavor NAV instead of a value.
                     if (EffectiveDateHigh.Value.Equals(DateTime.MinValue))
                     {
-                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NA);
+                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NAV);
                         n.Attributes.Append(nf.GetXmlAttributeValue(doc));
                     }
                     else
