@@ -88,7 +88,7 @@ namespace Dorrezo.Common.Cda
             // The string export and the node export of this class do not produce the same tree:
             // the string form puts nodeName directly on manufacturedMaterial's attributes and adds
             // asContent and asSpecializedKind, while the node form wraps manufacturedMaterial in a
-            // separate entry element and omits both product blocks.
+            // separate entry element (unless nodeName is manufacturedMaterial) and omits both product blocks.
             using (MemoryStream xmlStream = new MemoryStream())
             {
                 // Encoding.UTF8 writes a byte order mark first, so the text returned by the reader
@@ -164,8 +164,7 @@ namespace Dorrezo.Common.Cda
                     {
                         writer.WriteStartElement("high");
                         // DateTime.MinValue stands for an unknown end date and yields a nullFlavor
-                        // attribute instead of a value; the string export uses NAV while the node
-                        // export uses NA.
+                        // attribute instead of a value; both exports use NAV.
                         if (EffectiveDateHigh.Value.Equals(DateTime.MinValue))
                         {
                             CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NAV);
@@ -190,8 +189,8 @@ namespace Dorrezo.Common.Cda
                 // Text
                 if (!string.IsNullOrEmpty(this.Text))
                 {
-                    // In this export the plain Text goes into a "name" element, while the node
-                    // export writes the same text into "text".
+                    // In this export the plain Text goes into a "name" element, as in the node
+                    // export.
                     writer.WriteElementString("name", this.Text);
                 }
 
@@ -293,18 +292,18 @@ namespace Dorrezo.Common.Cda
         {
             // entry element  
             XmlDocumentFragment fragment = doc.CreateDocumentFragment();
-            // The node export wraps manufacturedMaterial in an element named by nodeName, and adds
-            // typeCode only when it is non-empty.
+            // The node export wraps manufacturedMaterial in an element named by nodeName (unless
+            // nodeName is manufacturedMaterial itself), and adds typeCode only when it is non-empty.
             XmlElement eleEntry = doc.CreateElement(nodeName);
             if (!String.IsNullOrEmpty(typeCode)) eleEntry.SetAttribute("typeCode", typeCode);
             fragment.AppendChild(eleEntry);
 
 
             // manufacturedMaterial
-            XmlElement eleManMat = doc.CreateElement("manufacturedMaterial");
+            XmlElement eleManMat = nodeName == "manufacturedMaterial" ? eleEntry : doc.CreateElement("manufacturedMaterial");
             eleManMat.SetAttribute("classCode", "MMAT");
             eleManMat.SetAttribute("determinerCode", "KIND");
-            eleEntry.AppendChild(eleManMat);
+            if (eleManMat != eleEntry) eleEntry.AppendChild(eleManMat);
 
 
             XmlElement element = null;
@@ -371,9 +370,9 @@ namespace Dorrezo.Common.Cda
                     eleSub = doc.CreateElement("high");
                     if (EffectiveDateHigh.Value.Equals(DateTime.MinValue))
                     {
-                        // The node export marks a MinValue end date with NA, while the string
-                        // export uses NAV for the same input.
-                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NA);
+                        // The node export marks a MinValue end date with NAV, as the string
+                        // export does for the same input.
+                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NAV);
                         eleSub.Attributes.Append(nullFlavor.GetXmlAttributeValue(doc));
                     }
                     else
@@ -399,7 +398,7 @@ namespace Dorrezo.Common.Cda
             // Text
             if (!string.IsNullOrEmpty(this.Text))
             {
-                element = doc.CreateElement("text");
+                element = doc.CreateElement("name");
                 if (element != null)
                 {
                     element.InnerText = this.Text;
