@@ -252,10 +252,10 @@ namespace Dorrezo.Common.Cda
             fragment.AppendChild(eleEntry);
 
 
-            // act element
-            XmlElement eleObs = doc.CreateElement("act");
+            // substanceAdministration element
+            XmlElement eleObs = doc.CreateElement("substanceAdministration");
             // further descriptions
-            eleObs.SetAttribute("classCode", "ACT");
+            eleObs.SetAttribute("classCode", "SBADM");
             eleObs.SetAttribute("moodCode", "EVN");
             eleEntry.AppendChild(eleObs);
 
