@@ -398,8 +398,8 @@ namespace Dorrezo.Common.Cda
 
             if (!String.IsNullOrEmpty(VersionNumber))
             {
-                XmlNode versionNumberNode = doc.CreateElement(null, "versionNumber", null);
-                versionNumberNode.InnerText = VersionNumber;
+                XmlElement versionNumberNode = doc.CreateElement(null, "versionNumber", null);
+                versionNumberNode.SetAttribute("value", VersionNumber);
                 xdoc.AppendChild(versionNumberNode);
             }
 
