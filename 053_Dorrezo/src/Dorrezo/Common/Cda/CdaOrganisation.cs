@@ -239,10 +239,11 @@ namespace Dorrezo.Common.Cda
                 case "representedOrganization":
                 case "representedCustodianOrganization":
                     {
-                        // The loop casts every child to XmlElement, so a comment or whitespace
-                        // node among the children throws InvalidCastException.
-                        foreach (System.Xml.XmlElement iele in ele.ChildNodes)
+                        // Only element children are read; comments and other nodes are skipped.
+                        foreach (System.Xml.XmlNode inode in ele.ChildNodes)
                         {
+                            System.Xml.XmlElement iele = inode as System.Xml.XmlElement;
+                            if (iele == null) continue;
                             switch (iele.Name)
                             {
                                 case "id":
