@@ -136,9 +136,9 @@ namespace Dorrezo.Common.Cda
 				if(nfrag != null)
 					list.AppendChild(nfrag);
 			}
-			// Here a single EffectiveTime is also written as "effectiveTime", and the range below
-			// uses "effectiveTime" as well, while the string form writes the range as "time" and
-			// leaves EffectiveTime out.
+			// Here a single EffectiveTime is also written as "effectiveTime", while the string
+			// form leaves EffectiveTime out; the range below is written as "time", as in the
+			// string form.
 			if(EffectiveTime.HasValue)
 			{
 				el = doc.CreateElement("effectiveTime");
@@ -150,7 +150,7 @@ namespace Dorrezo.Common.Cda
 			}
 			if(EffectiveDateLow.HasValue || EffectiveDateHigh.HasValue)
 			{
-				el = doc.CreateElement("effectiveTime");
+				el = doc.CreateElement("time");
 				XmlElement el2 = null;
 				if(EffectiveDateLow.HasValue)
 				{
@@ -354,9 +354,9 @@ namespace Dorrezo.Common.Cda
 		}
 		public override XmlNode CreateXmlFragment(XmlDocument doc)
 		{
-			// Always uses "performer" and "PRF" here, so values set in EntryNodeName or
-			// EntryTypeCode have no effect on the DOM form.
-			return CreateXmlFragment(doc,"performer","PRF");
+			// Uses the node name and type code set in EntryNodeName and EntryTypeCode, as the
+			// string form does.
+			return CreateXmlFragment(doc,this.EntryNodeName,this.EntryTypeCode);
 		}
 		public override XmlNode CreateXmlFragment(XmlDocument doc, string nodeName,string typeCode)
 		{
