@@ -67,7 +67,7 @@ namespace Dorrezo.Common.Collections
 			Int32 hashCode = Count(toBeHashed).GetHashCode();
 			foreach (TType element in toBeHashed)
 			{
-				hashCode ^= element.GetHashCode();
+				hashCode ^= element == null ? 0 : element.GetHashCode();
 			}
 			return hashCode;
 		}
