@@ -144,6 +144,9 @@ namespace Dorrezo.Common
             foreach (var aChar in args) 
             {
                 Parts = Spliter.Split(aChar, 3);
+                // A token without a leading -, -- or / is a value, even if it holds = or :
+                if (Parts.Length > 1 && Parts[0] != "")
+                    Parts = new string[] { aChar };
                 switch (Parts.Length)
                 {
                     // Found a value (for the last parameter
