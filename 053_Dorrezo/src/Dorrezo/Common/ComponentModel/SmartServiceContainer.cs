@@ -231,7 +231,7 @@ namespace Dorrezo.Common.ComponentModel
                         // requested type. A null or wrongly typed result is discarded and null is
                         // returned, so a later request calls the callback again.
                         var service = callback(this, serviceType);
-                        if (CheckInstanceType(serviceType, service))
+                        if (service != null && CheckInstanceType(serviceType, service))
                         {
                             // The created instance replaces the callback, so later requests return
                             // the same object, and Dispose will dispose it unless DoNotDispose is
