@@ -19,6 +19,7 @@ namespace Dorrezo.Common.Data {
 		private DbConnection _Connection;
 		private DbTransaction _Transaction;
 		private bool _Disposed = false;
+		private bool _ExternalTransaction = false;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DbContext"/> class.
@@ -50,6 +51,8 @@ namespace Dorrezo.Common.Data {
 
 			Db = database;
 			_Transaction = transaction;
+			_Connection = transaction.Connection;
+			_ExternalTransaction = true;
 		}
 
 		protected bool Disposed {
@@ -66,7 +69,7 @@ namespace Dorrezo.Common.Data {
 		protected virtual void Dispose(bool disposing) {
 			if (!_Disposed) {
 				if (disposing) {
-					if (_Connection != null) {
+					if (_Connection != null && !_ExternalTransaction) {
 						// In debug builds this flags a context disposed mid-transaction. Release
 						// builds just roll back.
 						System.Diagnostics.Debug.Assert(_Transaction == null, "There is an open transaction !!");
