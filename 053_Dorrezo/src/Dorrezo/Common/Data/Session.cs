@@ -96,7 +96,7 @@ namespace Dorrezo.Common.Data {
 		/// NullReferenceException.
 		/// </summary>
 		private void Dispose(bool isDisposing) {
-			if (_Context != null) {
+			if (isDisposing && _Context != null) {
 				_Context.Dispose();
 			}
 			_Context = null;
