@@ -26,7 +26,8 @@ namespace Dorrezo.Common.DataContainer
 			T data = (T)base.OnGetData();
 			if (IsExpired(now))
 			{
-				Data = _PersistenceProvider.Reload(data);
+				data = _PersistenceProvider.Reload(data);
+				Data = data;
 				_LastRefresh = DateTime.Now;
 			}
 			return data.Clone();
