@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -68,9 +69,9 @@ namespace Dorrezo.Common.FHIR
                     xmlWriter.WriteStartElement("quantity");
 
                         xmlWriter.WriteStartElement("value");
-                        // Quantity.ToString() uses the current culture, so for example 2.5 may
-                        // come out as "2,5" on a German system.
-                        xmlWriter.WriteAttributeString("value", Quantity.ToString());
+                        // The quantity is written with the invariant culture, so 2.5 always
+                        // comes out as "2.5" regardless of the system culture.
+                        xmlWriter.WriteAttributeString("value", Quantity.ToString(CultureInfo.InvariantCulture));
                         xmlWriter.WriteEndElement();
 
                         xmlWriter.WriteStartElement("unit");
