@@ -595,8 +595,7 @@ namespace Dorrezo.Common.FHIRSerializable.DiGa {
         private FHIRGenericValue _uri;
     
         /// <summary>
-        /// Identifier has no XmlElement attribute, so XmlSerializer wraps the array in an
-        /// identifier element with one child per item.
+        /// Identifiers are written as repeated identifier elements with no wrapper.
         /// </summary>
         private FHIRIdentifier[] _identifier;
     
@@ -624,6 +623,7 @@ namespace Dorrezo.Common.FHIRSerializable.DiGa {
         }
     
         /// <remarks />
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FHIRIdentifier[] identifier {
             get {
                 return this._identifier;
@@ -835,8 +835,7 @@ namespace Dorrezo.Common.FHIRSerializable.DiGa {
     [System.SerializableAttribute()]
     public class QuestionnaireItemAnswerOption {
         /// <summary>
-        /// Extension has no XmlElement attribute, so the array is written inside a wrapping
-        /// extension element.
+        /// Extensions are written as repeated extension elements with no wrapper.
         /// </summary>
         private FHIRExtension[] _extensions;
 
@@ -845,6 +844,7 @@ namespace Dorrezo.Common.FHIRSerializable.DiGa {
         /// <summary>
         /// Extensions here describe the answer option, such as its ordering or score.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute()]
         public FHIRExtension[] extension {
             get { return _extensions; }
             set { _extensions = value; }
@@ -974,22 +974,22 @@ namespace Dorrezo.Common.FHIRSerializable.DiGa {
         }
     
         /// <remarks />
-        public FHIRGenericValue text {
-            get {
-                return this._text;
-            }
-            set {
-                this._text = value;
-            }
-        }
-    
-        /// <remarks />
         public FHIRGenericValue definition {
             get {
                 return this._definition;
             }
             set {
                 this._definition = value;
+            }
+        }
+    
+        /// <remarks />
+        public FHIRGenericValue text {
+            get {
+                return this._text;
+            }
+            set {
+                this._text = value;
             }
         }
     
