@@ -22,7 +22,7 @@ namespace Dorrezo.Common
             // System.ValueTypes typically cannot be null but they
             // do indeed have nullable versions (nullables) so they
             // need to be checked.
-            if (object.Equals(value, default(T)) == true)
+            if (value == null)
                 if (typeof(T).IsEnum == false)
                     throw new ArgumentNullException(name);
         }
