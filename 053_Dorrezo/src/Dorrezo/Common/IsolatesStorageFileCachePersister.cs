@@ -75,9 +75,8 @@ namespace Dorrezo.Common
             {
                 try
                 {
-                    // OpenOrCreate does not truncate the file, so a shorter payload leaves the old
-                    // trailing bytes in it.
-                    using (IsolatedStorageFileStream stream = new IsolatedStorageFileStream(_CacheFile, FileMode.OpenOrCreate, store))
+                    // Create truncates an existing file, so no bytes of an older payload remain.
+                    using (IsolatedStorageFileStream stream = new IsolatedStorageFileStream(_CacheFile, FileMode.Create, store))
                     {
                         BinaryFormatter serializer = new BinaryFormatter();
                         serializer.Serialize(stream, dataSource);
