@@ -43,13 +43,12 @@ namespace Dorrezo.Common.Mapping
 						string root = id.Attributes["root"].Value;
 
 						InstanceIdentifier ii = new InstanceIdentifier(extension, root);
-						// This runs before the duplicate check, so the mapping keeps the id even
-						// when the index already points it to another patient; a repeated root
-						// inside one patientRole makes the Dictionary.Add throw.
-						patMapping.Add(ii);
+						// The id is kept only when no other patient claims it and its root is
+						// not yet present in this patientRole.
  
-						if (!this._Mapping.ContainsKey(ii))
+						if (!this._Mapping.ContainsKey(ii) && patMapping.GetExtension(ii.OID) == null)
 						{
+							patMapping.Add(ii);
 							this._Mapping.Add(ii, patMapping);
 							log.Debug("Adding InstanceIdentifier (" + ii.ToString() + ") to PatientMapping (" + patMapping.ToString() +")");
 						}
@@ -146,8 +145,8 @@ namespace Dorrezo.Common.Mapping
 		}
 
 		/// <summary>
-		/// Returns the mapping of the first known identifier, or null; because of the break, the
-		/// branch that warns about conflicts is never reached.
+		/// Returns the mapping of the first known identifier, or null; the remaining identifiers
+		/// are checked so that conflicting mappings are warned about.
 		/// </summary>
 		public PatientMapping Get(List<InstanceIdentifier> iilist)
 		{
@@ -162,8 +161,6 @@ namespace Dorrezo.Common.Mapping
 					if (this._Mapping.ContainsKey(ii))
 					{
 						pmap = this._Mapping[ii];
-
-						break;
 					}
 				}
 				else
