@@ -160,8 +160,8 @@ namespace Dorrezo.Common.Net
 
 		public static void DownloadFileIntoFile(string uriOfContentToDownload, string tempFileNameToWriteContentInto, bool ignoreCustomProxySettings)
 		{
-			WebClient webClient = CreateWebClient(ignoreCustomProxySettings);
-			webClient.DownloadFile(uriOfContentToDownload, tempFileNameToWriteContentInto);
+			using (WebClient webClient = CreateWebClient(ignoreCustomProxySettings))
+				webClient.DownloadFile(uriOfContentToDownload, tempFileNameToWriteContentInto);
 		}
 
 		private static WebClient CreateWebClient()
