@@ -112,49 +112,54 @@ namespace Dorrezo.Common
         /// <param name="day"></param>
         public void SetDate(int year, int month, int day)
         {
+            bool definedYear, definedMonth, definedDay;
             if (year == 0)
             {
-                DefinedYear = false;
+                definedYear = false;
                 year = 1970;
             }
             else
             {
-                DefinedYear = true;
+                definedYear = true;
             }
 
             if (month == 0)
             {
-                DefinedMonth = false;
+                definedMonth = false;
                 month = 1;
             }
             else
             {
-                DefinedMonth = true;
+                definedMonth = true;
             }
 
             if (day == 0)
             {
-                DefinedDay = false;
+                definedDay = false;
                 day = 1;
             }
             else
             {
-                DefinedDay = true;
+                definedDay = true;
             }
 
             //wenn Monat nicht bekannt ist, der Tag aber schon?
-            if (!DefinedMonth && DefinedDay)
+            if (!definedMonth && definedDay)
             {
                 throw new ArgumentException(SR.PartialDate_InconsistentPartialDate, "month");
             }
 
             //wenn Jahr nicht bekannt ist, der Monat aber schon?
-            if (!DefinedYear && DefinedMonth)
+            if (!definedYear && definedMonth)
             {
                 throw new ArgumentException(SR.PartialDate_InconsistentPartialDate, "year");
             }
 
-            DateTime = new DateTime(year, month, day);
+            DateTime dt = new DateTime(year, month, day);
+            DefinedYear = definedYear;
+            DefinedMonth = definedMonth;
+            DefinedDay = definedDay;
+            DateTime = dt;
         }
 
         public override string ToString()
