@@ -42,18 +42,24 @@ namespace Dorrezo.Common.Scheduling
         {
             Guard.ArgumentNotNull(task, nameof( task ) );
 
-            _ScheduledTasks.Add(task);
-            // Due time 0 with period -1 runs one pass right away, once, after every addition.
-            _Timer.Change(0, -1);
+            lock (_ScheduledTasks)
+            {
+                _ScheduledTasks.Add(task);
+                // Due time 0 with period -1 runs one pass right away, once, after every addition.
+                _Timer.Change(0, -1);
+            }
         }
 
         private void OnAfterTimerExpired(object state)
         {
             // Immediate tasks go first. RescheduleTask then removes them or moves their time past
             // now, so the delayed pass below does not start them a second time.
-            RunImmediateTasks();
-            RunDelayedTasksUntilNow();
-            ResetTimer();
+            lock (_ScheduledTasks)
+            {
+                RunImmediateTasks();
+                RunDelayedTasksUntilNow();
+                ResetTimer();
+            }
         }
 
         private void RunImmediateTasks()
@@ -117,10 +123,14 @@ namespace Dorrezo.Common.Scheduling
         {
             try
             {
-                _AllRunningTasks[task] = new ManualResetEvent(false);
+                var runningEvent = new ManualResetEvent(false);
+                lock (_AllRunningTasks)
+                {
+                    _AllRunningTasks[task] = runningEvent;
+                }
                 // BeginInvoke returns without waiting for the action, so one slow task does not
                 // hold up the pass.
-                task.Action.BeginInvoke(SchedulerCallback, task);
+                task.Action.BeginInvoke(SchedulerCallback, Tuple.Create(task, runningEvent));
             }
             catch (Exception e)
             {
@@ -133,7 +143,8 @@ namespace Dorrezo.Common.Scheduling
 
         private void SchedulerCallback(IAsyncResult result)
         {
-            ScheduledTask task = result.AsyncState as ScheduledTask;
+            var state = (Tuple<ScheduledTask, ManualResetEvent>)result.AsyncState;
+            ScheduledTask task = state.Item1;
             try
             {
                 if (result.IsCompleted)
@@ -150,8 +161,12 @@ namespace Dorrezo.Common.Scheduling
             finally
             {
                 // Signal before removing, so callers blocked in WaitForRunningTasks are released.
-                if(_AllRunningTasks.ContainsKey( task ) ) _AllRunningTasks[task].Set();
-                _AllRunningTasks.Remove(task);
+                state.Item2.Set();
+                lock (_AllRunningTasks)
+                {
+                    ManualResetEvent current;
+                    if (_AllRunningTasks.TryGetValue(task, out current) && current == state.Item2) _AllRunningTasks.Remove(task);
+                }
             }
         }
 
@@ -218,7 +233,10 @@ namespace Dorrezo.Common.Scheduling
         public void Dispose()
         {
             _Timer.Dispose();
-            _ScheduledTasks.Clear();
+            lock (_ScheduledTasks)
+            {
+                _ScheduledTasks.Clear();
+            }
         }
 
         /// <summary>
@@ -227,7 +245,12 @@ namespace Dorrezo.Common.Scheduling
         public static void WaitForRunningTasks()
         {
             // A snapshot, because callbacks remove entries while this loop waits.
-            foreach ( var mre in _AllRunningTasks.Values.ToList() )
+            List<ManualResetEvent> running;
+            lock (_AllRunningTasks)
+            {
+                running = _AllRunningTasks.Values.ToList();
+            }
+            foreach ( var mre in running )
             {
                 mre.WaitOne();
             }
