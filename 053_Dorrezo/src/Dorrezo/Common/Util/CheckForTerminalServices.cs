@@ -33,10 +33,10 @@ namespace Dorrezo.Common.Util
                 //SystemInformation.TerminalServerSession is false even if a remote session was established.
                 String sessionName = Environment.GetEnvironmentVariable("SESSIONNAME");
 
-                // With this chain, SystemInformation alone is not enough. The result is true only
-                // when it also shows an "RDP-" session name, or when the session name contains
+                // The result is true when SystemInformation reports a terminal session, when the
+                // session name contains "RDP-", or when the session name contains
                 // "nc-vspace#" in any case.
-                if (isTerminal && sessionName != null && sessionName.Contains("RDP-"))
+                if (isTerminal || (sessionName != null && sessionName.Contains("RDP-")))
                 {
                     isTerminal = true;
                 }
