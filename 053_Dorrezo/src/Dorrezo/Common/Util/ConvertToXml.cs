@@ -59,7 +59,7 @@ namespace Dorrezo.Common.Util
                     if (value is IToXml)
                         sb.Append(ToXml(value));
                     else
-                        sb.Append(pi.GetValue(obj, null));
+                        sb.Append(value == null ? null : System.Security.SecurityElement.Escape(value.ToString()));
                     sb.Append("</property>");
                 }
             }
