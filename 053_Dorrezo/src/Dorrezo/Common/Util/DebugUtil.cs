@@ -29,7 +29,7 @@ namespace Dorrezo.Common.Util
 				return string.Empty;
 			}
 			
-			// Any exception, such as a throwing property getter or an indexed property, discards
+			// Any exception, such as a throwing property getter, discards
 			// everything built so far and returns an empty string.
 			try{
 			StringBuilder sb = new StringBuilder();
@@ -54,6 +54,10 @@ namespace Dorrezo.Common.Util
 			PropertyInfo[] properties = o.GetType().GetProperties();
 			foreach(PropertyInfo pi in properties)
 			{
+				if (pi.GetIndexParameters().Length > 0)
+				{
+					continue;
+				}
 				sb.Append(pi.Name);
 				sb.Append("=");
 				object v = pi.GetValue(o, null);
