@@ -13,9 +13,9 @@ namespace Dorrezo.Common.Util
         public DiskSpaceValidator(double requiredMegabytes)
         {
             this.requiredMegabytes = requiredMegabytes;
-            // The cast truncates before the multiplication, so 1.9 MB counts as 1 MB. The checked
+            // The byte count is rounded up after the multiplication, so 1.9 MB is kept whole. The checked
             // block throws OverflowException when the byte count exceeds long.
-            this.requiredBytes = checked((long)requiredMegabytes * 1024 * 1024);
+            this.requiredBytes = checked((long)Math.Ceiling(requiredMegabytes * 1024 * 1024));
         }
 
         public List<string> Validate()
