@@ -103,7 +103,7 @@ namespace Dorrezo.Common.Util
 		public object GetEnum(object map)
 		{
 			// Unknown data falls back to the Default member when one exists, otherwise to null.
-			if (data_table.ContainsKey(map))
+			if (map != null && data_table.ContainsKey(map))
 			{
 				return data_table[map];
 			}
@@ -170,7 +170,7 @@ namespace Dorrezo.Common.Util
 		public object GetData(object en)
 		{
 			// Unknown enum values fall back to the Default data when one exists.
-			if (enum_table.ContainsKey(en))
+			if (en != null && enum_table.ContainsKey(en))
 			{
 				return enum_table[en];
 			}
