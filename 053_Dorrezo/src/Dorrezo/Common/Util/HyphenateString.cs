@@ -140,9 +140,8 @@ namespace Dorrezo.Common.Util
 
                     if (sb.Length < maxCharsPerLine)
                     {
-                        // No space is counted here, so the line can end up one character longer
-                        // than maxCharsPerLine.
-                        if (sb.Length + word.Length <= maxCharsPerLine)
+                        // The space before the word is counted when the line is not empty.
+                        if (sb.Length + word.Length + (sb.Length > 0 ? 1 : 0) <= maxCharsPerLine)
                         {
                             if (sb.Length > 0) { sb.Append(" "); }
                             sb.Append(word);
