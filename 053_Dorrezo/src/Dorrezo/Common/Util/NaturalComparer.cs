@@ -79,11 +79,13 @@ namespace Dorrezo.Common.Util
                 int result;
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
-                    // int.Parse throws OverflowException for a digit run longer than int allows,
-                    // for example 11 digits. Leading zeros are lost, so "007" equals "7".
-                    var thisNumericChunk = int.Parse(str1);
-                    var thatNumericChunk = int.Parse(str2);
-                    result = thisNumericChunk.CompareTo(thatNumericChunk);
+                    // Digit runs of any length are compared by their length without leading zeros,
+                    // then digit by digit. Leading zeros are lost, so "007" equals "7".
+                    var thisNumericChunk = new string(space1, 0, loc1).TrimStart('0');
+                    var thatNumericChunk = new string(space2, 0, loc2).TrimStart('0');
+                    result = thisNumericChunk.Length != thatNumericChunk.Length
+                        ? thisNumericChunk.Length.CompareTo(thatNumericChunk.Length)
+                        : Math.Sign(string.CompareOrdinal(thisNumericChunk, thatNumericChunk));
                 }
                 else
                 {
