@@ -85,7 +85,7 @@ namespace Dorrezo.Common.Util
 					stringRegex = @"\d{8}";
 					break;
                 case CommonRegex.ICDCode:
-					stringRegex = @"[AC-SUVZ]\d{2}(\.\d\d?)?";
+					stringRegex = @"[A-Z]\d{2}(\.\d\d?)?";
 					break;
                 case CommonRegex.eGK:
                     stringRegex = @"[A-Z]\d{9}";
@@ -117,7 +117,7 @@ namespace Dorrezo.Common.Util
                 case CommonRegex.ICDCode:
                     // Lower-case letters are added to the character classes instead of using
                     // RegexOptions.IgnoreCase.
-                    stringRegex = @"[AC-SUVZac-suvz]\d{2}(\.\d\d?)?";
+                    stringRegex = @"[A-Za-z]\d{2}(\.\d\d?)?";
                     break;
                 case CommonRegex.eGK:
                     stringRegex = @"[A-Za-z]\d{9}";
