@@ -77,9 +77,9 @@ namespace Dorrezo.Common.Util
 		public static int ConvertTwipsToPixels(int twips, MeasureDirection direction)
 		{
 			int PPI = GetPPI(direction);
-			double TPI = 20.0 * PPI;
+			double TPI = 1440.0;
 
-			// This works out to twips / 20, because PPI cancels. Example: 1000 twips gives 50
+			// 1440 twips make one inch. Example: at 96 DPI, 1000 twips gives 66
 			// pixels. The result is truncated.
 			return (int)(PPI * (twips / TPI));
 		}
