@@ -32,7 +32,8 @@ namespace Dorrezo.Common.Util.SevenZipWrapper
 
 
 			// The file stream is opened here and handed to the archive.
-			using (var sevenZipArchive = new SevenZip.Archive.SevenZipArchive(File.OpenRead(fileFullName), FileAccess.Read))
+			using (var fileStream = File.OpenRead(fileFullName))
+			using (var sevenZipArchive = new SevenZip.Archive.SevenZipArchive(fileStream, FileAccess.Read))
 			{
 				using (var extractor = sevenZipArchive.Extractor())
 				{
