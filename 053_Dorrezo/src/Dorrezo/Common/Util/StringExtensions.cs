@@ -102,7 +102,9 @@ namespace Dorrezo.Common.Util
 									// If a "special char" is likely to open something 
 									// but the closing one isnt in the same chunk, we have to prevent it.
 									// So the chunk will be end just before this sequence.
-									var xx = x.Substring(0, x.IndexOf(charsOpen[k]) - 1);
+									var xx = x.Substring(0, x.IndexOf(charsOpen[k]));
+									// A bracket at the very start cannot be cut before, so the full chunk is kept.
+									if (xx.Length == 0) break;
 									x = xx;
                   // Needed for further "chunking" parts of the string
                   chunkIndex = x.Length;
@@ -111,7 +113,7 @@ namespace Dorrezo.Common.Util
 							}
 						}
 
-						// A chunk may be empty when a bracket stands at the start of the chunk.
+						// A chunk is never empty, since a bracket at the start keeps the full chunk.
 						listOfChunks.Add(x);
 						if (tempInput.Length > chunkIndex)
 						{
@@ -411,7 +413,7 @@ namespace Dorrezo.Common.Util
 									// shorten the part
 									if (part.Priority == SpecializedStringPartPriority.CanBeShortened)
 									{
-										if (!String.IsNullOrEmpty(part.StringValue))
+										if (!String.IsNullOrEmpty(part.StringValue) && availableRestLength > (stringBuilder.Length > 0 && !String.IsNullOrEmpty(part.SeparatorBefore) ? part.SeparatorBefore.Length : 0))
 										{
 											if (!String.IsNullOrEmpty(part.SeparatorBefore))
 											{
@@ -422,8 +424,8 @@ namespace Dorrezo.Common.Util
 												}
 											}
 											// Shortened parts keep availableRestLength minus 1
-											// chars plus "."; a part shorter than that, or a
-											// budget below 1, makes Substring throw.
+											// chars plus "."; a part shorter than that makes
+											// Substring throw, and a budget below 1 drops the part.
 											stringBuilder.Append(part.StringValue.Substring(0, (availableRestLength - 1)));
 											stringBuilder.Append(".");
 											// Counting the used space lowers the budget for the
