@@ -63,11 +63,12 @@ namespace Dorrezo.Common.Util
 			  {
 				  try
 				  {
-					  // Returns true without waiting when the service is already stopping, so it
-					  // may still be running on return.
-					  if (serviceController.Status != ServiceControllerStatus.Stopped && serviceController.Status != ServiceControllerStatus.StopPending)
+					  // A service that is already stopping is waited for without a new stop
+					  // request.
+					  if (serviceController.Status != ServiceControllerStatus.Stopped)
 					  {
-						  serviceController.Stop();
+						  if (serviceController.Status != ServiceControllerStatus.StopPending)
+							  serviceController.Stop();
 						  // A timeout or any other failure while stopping gives false, not an
 						  // exception.
 						  serviceController.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
@@ -141,10 +142,15 @@ namespace Dorrezo.Common.Util
       {
         if (String.Compare(sc.ServiceName, serviceName, ignoreCase: true) == 0)
         {
-          // The other controllers from GetServices are not disposed.
+          // The other controllers from GetServices are disposed below.
           service = sc;
           break;
         }
+      }
+      foreach (var sc in services)
+      {
+        if (sc != service)
+          sc.Dispose();
       }
       return service;
     }
