@@ -43,13 +43,8 @@ namespace Dorrezo.Common.Validation {
     }
 
     public override int GetHashCode() {
-      // Alias must be non-null here. The hash also sums member validators, although Equals
-      // compares only Id.
-      int hashValue = Id.GetHashCode() + Alias.GetHashCode();
-      IEnumerator<IFDValidator<IFDValidatorTarget>> verifiers = GetEnumerator();
-      while (verifiers.MoveNext()) {
-        hashValue += verifiers.Current.GetHashCode();
-      }
+      // The hash uses only Id, matching Equals.
+      int hashValue = StringComparer.InvariantCulture.GetHashCode(Id);
       return hashValue;
     }
 
