@@ -35,11 +35,12 @@ namespace Dorrezo.Common.Validation {
     private void ThrowExceptionOnWhenLowerBoundGreaterUpperBound() {
       if (IsLowerBoundAttributeAvailable() && IsUpperBoundAttributeAvailable()) {
         float lowerBound;
-        // The parse results are ignored, so an unparsable bound is compared with whatever value
-        // TryToGetFloatValue leaves in the out variable.
-        ValidatorHelper.TryToGetFloatValue(GetAttributeValue(LowerBoundAttributeName), out lowerBound);
         float upperBound;
-        ValidatorHelper.TryToGetFloatValue(GetAttributeValue(UpperBoundAttributeName), out upperBound);
+        // A bound that does not parse as a float is not compared; the subclass's own check
+        // names the invalid bound.
+        if (!ValidatorHelper.TryToGetFloatValue(GetAttributeValue(LowerBoundAttributeName), out lowerBound) ||
+            !ValidatorHelper.TryToGetFloatValue(GetAttributeValue(UpperBoundAttributeName), out upperBound))
+          return;
         // Equal bounds are accepted, for example 5 and 5 pass.
         if (lowerBound > upperBound) {
           throw new ValidatorAttributeException(string.Format(CultureInfo.InvariantCulture, AppResources.DateValidatorMinGreaterThanMax, LowerBoundAttributeName, UpperBoundAttributeName), GetAttributes());
