@@ -587,9 +587,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         /// <remarks/>
         public void DeleteAllVOSOnlineupdatesAsync(object userState) {
             if ((this.DeleteAllVOSOnlineupdatesOperationCompleted == null)) {
-                this.DeleteAllVOSOnlineupdatesOperationCompleted = new System.Threading.SendOrPostCallback(this.DeleteAllVOSOnlineupdatesOperationCompleted);
+                this.DeleteAllVOSOnlineupdatesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteOperationCompleted);
             }
             this.InvokeAsync("DeleteAllVOSOnlineupdates", new object[0], this.DeleteAllVOSOnlineupdatesOperationCompleted, userState);
+        }
+        
+        private void OnDeleteOperationCompleted(object arg) {
         }
         
         /// <remarks/>
@@ -607,7 +610,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         /// <remarks/>
         public void DeleteOnlineupdateAsync(long VOSOnlineUpdateID, object userState) {
             if ((this.DeleteOnlineupdateOperationCompleted == null)) {
-                this.DeleteOnlineupdateOperationCompleted = new System.Threading.SendOrPostCallback(this.DeleteOnlineupdateOperationCompleted);
+                this.DeleteOnlineupdateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteOperationCompleted);
             }
             this.InvokeAsync("DeleteOnlineupdate", new object[] {
                         VOSOnlineUpdateID}, this.DeleteOnlineupdateOperationCompleted, userState);
@@ -627,7 +630,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         /// <remarks/>
         public void DeleteAllButMostRecentOnlineupdatesAsync(object userState) {
             if ((this.DeleteAllButMostRecentOnlineupdatesOperationCompleted == null)) {
-                this.DeleteAllButMostRecentOnlineupdatesOperationCompleted = new System.Threading.SendOrPostCallback(this.DeleteAllButMostRecentOnlineupdatesOperationCompleted);
+                this.DeleteAllButMostRecentOnlineupdatesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteOperationCompleted);
             }
             this.InvokeAsync("DeleteAllButMostRecentOnlineupdates", new object[0], this.DeleteAllButMostRecentOnlineupdatesOperationCompleted, userState);
         }
