@@ -43,7 +43,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
                 foreach (Object o in Enum.GetValues(typeof(AmountUnit)))
                 {
                     string sDisplay = Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(o);
-                    if (sDisplay.ToUpper().Equals(this.Unit.ToUpper()))
+                    if (this.Unit != null && sDisplay.ToUpper().Equals(this.Unit.ToUpper()))
                         _au = (AmountUnit)o;
                 }
                 return _au;
@@ -1554,6 +1554,13 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
             // items stay shared.
             PackageData rval = new PackageData();
             this.CopyTo(rval);
+            rval.SaleStatusCode = this.SaleStatusCode;
+            rval.FlagHints = this.FlagHints;
+            rval.NormSize = this.NormSize;
+            rval.IsOTCProduct = this.IsOTCProduct;
+            rval.IdentifyingName = this.IdentifyingName;
+            rval.DiscountAgreementCode = this.DiscountAgreementCode;
+            rval.HasAMRMessages = this.HasAMRMessages;
             return rval;
         }
 
