@@ -1172,7 +1172,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
             /// <returns></returns>
             public int GetHashCode(WeldelorCacheKey key) {
                 // Uses the same three fields as Equals.
-                return key.IdentifyingName.GetHashCode()
+                return StringComparer.InvariantCultureIgnoreCase.GetHashCode(key.IdentifyingName)
                     ^ key.Ik.GetHashCode()
                     ^ key.FirstOfQuarter.GetHashCode();
             }
@@ -1226,7 +1226,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
             /// <returns></returns>
             public int GetHashCode(WeldelorCacheKeySubstitution key) {
                 // Extends the base hash with PatientAge, using the same fields as Equals.
-                return key.IdentifyingName.GetHashCode()
+                return StringComparer.InvariantCultureIgnoreCase.GetHashCode(key.IdentifyingName)
                     ^ key.Ik.GetHashCode()
                     ^ key.FirstOfQuarter.GetHashCode()
                     ^ key.PatientAge.GetHashCode();
@@ -1249,7 +1249,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
             get {
                 // The type letter is compared after ToUpper, so "t" and "T" both map to Phone;
                 // unknown letters give None.
-                switch (Type.ToUpper()) {
+                switch (Type.ToUpperInvariant()) {
                     case "T": return CommunicationEntryType.Phone;
                     case "F": return CommunicationEntryType.Fax;
                     case "N": return CommunicationEntryType.EmergencyPhone;
@@ -1485,7 +1485,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
                 Amount = Amount.ToString(),
                 Base = AmountBase.ToString(),
                 IsEqualAgent = SubstanceType == SubstanceType.Equivalence,
-                IsExcipient = SubstanceType == SubstanceType.Additive,
+                IsExcipient = SubstanceType == SubstanceType.Excipient,
                 Name = Molecule,
                 Unit = Unit,
                 Type = (int)SubstanceType,
