@@ -93,8 +93,12 @@ namespace Dorrezo.Evlerio.Module.GDT.Converter
                 }
                 else
                 {
-                    // City parts are joined with no separator, so "Bad" and "Town" become
-                    // "BadTown".
+                    // City parts are joined with a single space, so "Bad" and "Town" become
+                    // "Bad Town".
+                    if (cityBuilder.Length > 0)
+                    {
+                        cityBuilder.Append(' ');
+                    }
                     cityBuilder.Append(splitted[i]);
                 }
             }
