@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Module.GDT.Converter
 {
     using System;
+    using System.Globalization;
     using System.Linq;
 
     using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -69,10 +70,10 @@ namespace Dorrezo.Evlerio.Module.GDT.Converter
             if (!string.IsNullOrEmpty(weightStr))
             {
                 float weight = 0.0f;
-                // Dots are turned into commas before parsing, so this only works with a culture
-                // that uses the comma as decimal separator. "72.5" becomes 72500, i.e. the value
+                // Commas are turned into dots and the value is parsed with the invariant culture,
+                // so both separators work on any machine. "72.5" becomes 72500, i.e. the value
                 // is multiplied by 1000 and truncated.
-                if (float.TryParse(weightStr.Replace(".", ","), out weight))
+                if (float.TryParse(weightStr.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out weight))
                 {
                     // Zero or negative weights are ignored and the existing weight stays.
                     if (weight > 0.0f)
