@@ -67,10 +67,9 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
         private ColumnHeader columnHeader3;
         
         /// <summary>
-        /// Rebuilds "code - description - entry type" strings from the rows. An empty description
-        /// or type is left out, so "EKG01" with only a type becomes "EKG01 - EKG", which the
-        /// constructor will read back as a description. A row without a third subitem makes
-        /// SubItems[2] throw.
+        /// Rebuilds "code - description - entry type" strings from the rows. An empty type is left
+        /// out, and an empty description only when the type is empty too, so "EKG01" with only a
+        /// type becomes "EKG01 -  - EKG".
         /// </summary>
         public List<string> ExaminationTypes
         {
@@ -83,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
                     {
                         string examinationType = item.Text;
 
-                        if (item.SubItems[1].Text.Length > 0)
+                        if (item.SubItems[1].Text.Length > 0 || item.SubItems[2].Text.Length > 0)
                         {
                             examinationType = examinationType + " - " + item.SubItems[1].Text;
                         }
@@ -170,8 +169,8 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
 
         /// <summary>
         /// Parses strings in the format written by ExaminationTypes. The first occurrence of a code
-        /// wins, and later duplicates are dropped. Split drops empty parts, so an entry "A -  - B"
-        /// reads "B" as the description.
+        /// wins, and later duplicates are dropped. Split keeps empty parts, so an entry "A -  - B"
+        /// reads an empty description and "B" as the entry type.
         /// </summary>
         public ExaminationTypeDefineDialog(List<string> examinationTypes)
             : this()
@@ -183,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
             foreach (string type in this._ExaminationTypes)
             {
                 // HL7-168: Untersuchungstyp-Level hinzufügen: "Kürzel - Bezeichnung - Typ"
-                string[] parts = type.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = type.Split(new string[] { " - " }, StringSplitOptions.None);
                 
                 if (parts.Length > 1)
                 {
@@ -365,9 +364,12 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
                     // HL7-168: Untersuchungstyp-Level hinzufügen.
                     if (cmbEntryType.SelectedItem != null && cmbEntryType.SelectedItem.DataValue != null)
                     {
-                        // Without a selected entry type the new row has only two subitems, and
-                        // reading SubItems[2] later would then throw.
+                        // Without a selected entry type the new row gets an empty third subitem.
                         item.SubItems.Add(((EntryType)cmbEntryType.SelectedItem.DataValue).TypeShort);
+                    }
+                    else
+                    {
+                        item.SubItems.Add(string.Empty);
                     }
                     this.lvExaminationTypes.Items.Add(item);
                 }
