@@ -60,8 +60,10 @@ namespace Dorrezo.Evlerio.Module.GDT.Dialogs
             {
                 foreach (string examinationType in this._ExaminationTypes)
                 {
-                    // An empty string splits into no parts, so parts[0] throws.
+                    // An empty string splits into no parts; such entries are skipped.
                     string[] parts = examinationType.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length == 0)
+                        continue;
                     ListViewItem item = new ListViewItem(parts[0]);
                     if (parts.Length > 1)
                     {
