@@ -259,7 +259,8 @@ namespace Dorrezo.Evlerio.Module.GDT
             txtProg2Start.Text = _Device.ProgramCall;
             txtStartParams.Text = _Device.StartParams;
             // Selection works only if the encoding built from the stored BodyName equals one of
-            // the three encodings in the list. Otherwise the box keeps its previous selection.
+            // the three encodings in the list. Otherwise nothing is selected, and saving keeps the
+            // stored encoding.
             cmbEncoding.SelectedValue = _Device.GetEncoding;
             cbStandardKonform.Checked = _Device.ConformsToStandard;
             cbDontExportMailAndPhone.Checked = _Device.DoNotExportMailAndPhone;
@@ -511,7 +512,7 @@ namespace Dorrezo.Evlerio.Module.GDT
                     _Device.WorkingDirectory = string.Empty;
                     // Only the BodyName string is persisted. The constructor turns it back into an
                     // encoding through GetEncoding.
-                    _Device.Encoding = ((Encoding)cmbEncoding.SelectedValue).BodyName;
+                    _Device.Encoding = cmbEncoding.SelectedValue is Encoding encoding ? encoding.BodyName : _Device.Encoding;
                     _Device.IconName = uceIcons.SelectedItem.Tag.ToString();
 
                     // optOutOnce is hidden in the designer, so the final else is reached only when
@@ -658,6 +659,7 @@ namespace Dorrezo.Evlerio.Module.GDT
             {
                 txtExaminationTypes.Text = dialog.ExaminationTypeString;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -1121,7 +1123,7 @@ namespace Dorrezo.Evlerio.Module.GDT
             // btnTestConfig
             // 
             this.btnTestConfig.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnTestConfig.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnTestConfig.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnTestConfig.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnTestConfig.Location = new System.Drawing.Point(12, 11);
             this.btnTestConfig.Name = "btnTestConfig";
