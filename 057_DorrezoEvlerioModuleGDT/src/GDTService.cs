@@ -477,9 +477,10 @@ namespace Dorrezo.Evlerio.Module.GDT
 
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    Trace.TraceError("***Error: GDTService: Fehler beim Schreiben der GDT-Anforderung: {0}***", ex.Message);
+                    MessageDialog.ShowError(ex.Message);
                 }
             }
         }
@@ -721,7 +722,10 @@ namespace Dorrezo.Evlerio.Module.GDT
         {
             try
             {
-
+                if (_List != null)
+                {
+                    StopGdtSurveillance();
+                }
             }
             finally
             {
@@ -1252,7 +1256,7 @@ namespace Dorrezo.Evlerio.Module.GDT
                     }
                     catch
                     {
-
+                        throw;
                     }
 
                     if (content != null && content.Length > 0)
