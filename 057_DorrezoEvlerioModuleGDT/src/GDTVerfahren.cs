@@ -31,9 +31,9 @@ namespace Dorrezo.Evlerio.Module.GDT
         {
             this._Name = Name;
             this._SetTo = SetTo;
-            // This constructor does not check for the placeholder name, so passing "nicht
-            // konfiguriert" with a non-empty SetTo yields IsSet true, unlike the setters.
-            if (this._Name.Length > 0 && this._SetTo.Length > 0)
+            // Like the setters, this constructor treats the placeholder name "nicht
+            // konfiguriert" as unconfigured.
+            if (this._Name.Length > 0 && this._SetTo.Length > 0 && this._Name != "nicht konfiguriert")
             {
                 this._isSet = true;
             }
