@@ -50,8 +50,10 @@ namespace Dorrezo.Evlerio.Module.GDT
         {
             get
             {
-                // Unlike DisplayName there is no null check, so a stale index throws here.
+                // Like DisplayName, a stale index yields an empty description.
                 GDTVerfahren verf = collection[index];
+                if (verf == null)
+                    return string.Empty;
                 StringBuilder sb = new StringBuilder("Verfahren: ");
                 sb.Append(verf.Name);
                 sb.Append("; wird in Zeilentyp ");
