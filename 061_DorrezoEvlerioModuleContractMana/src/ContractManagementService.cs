@@ -435,6 +435,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -474,8 +475,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
                 using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
                 {
                     // HzV and FaV enrolments use the general update; all other types use the S3C
-                    // update. Any failure is swallowed, so callers get no sign that the save did
-                    // not happen.
+                    // update. Any failure is passed on to the caller.
                     if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                     {
                         service.UpdatePatientParticipation(participation);
@@ -488,6 +488,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -626,6 +627,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -635,7 +637,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         public void ActivatePatientParticipations(List<long> patientParticipationIds, DateTime participationFrom)
         {
             // Null is rejected before the try block, so this argument error reaches the caller
-            // while server failures are swallowed.
+            // before any server call is made.
             Guard.ArgumentNotNull(patientParticipationIds, "PatientParticipationIds");
             try
             {
@@ -646,6 +648,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -654,8 +657,8 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void DeclinePatientParticipations(List<long> patientParticipationIds, DateTime declineDate)
         {
-            // The null check runs outside the try block, so a null list throws while server errors
-            // do not.
+            // The null check runs outside the try block, so a null list throws before any server
+            // call.
             Guard.ArgumentNotNull(patientParticipationIds, "PatientParticipationIds");
             try
             {
@@ -666,6 +669,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -762,6 +766,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -777,11 +782,12 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
                     service.UpdateCareProviderDocument(document);
                     // Raised inside the using block, so the service is still open while handlers
                     // run.
-                    CareProviderDocumentCreated(this, new EventArgs());
+                    if (CareProviderDocumentCreated != null) CareProviderDocumentCreated(this, new EventArgs());
                 }
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -896,6 +902,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
