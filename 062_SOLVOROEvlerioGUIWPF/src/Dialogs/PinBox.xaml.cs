@@ -85,6 +85,8 @@ namespace SOLVORO.Evlerio.GUI.WPF.Dialogs
 			{
 				this._hintMessage = hintText;
 			}
+			this.DataContext = null;
+			this.DataContext = this;
 		}
 
 
