@@ -42,6 +42,8 @@ namespace SOLVORO.Evlerio.GUI.WPF.Dialogs
 			set
 			{
 				this._hideInput = value;
+				this.DataContext = null;
+				this.DataContext = this;
 				// The TextBox and PasswordBox share one grid row, and the HideInput DataTriggers
 				// decide which one is visible.
 				if (this._hideInput)
