@@ -63,12 +63,12 @@ namespace Dorrezo.Evlerio.Module.Links
             Guard.ArgumentNotNull(printDocument, nameof(printDocument));
             Guard.ArgumentNotNull(printDocumentDelegate, nameof(printDocumentDelegate));
 
-            // An InvalidOperationException leaves SuccessfulPrinted unchanged and the caller gets
+            // An InvalidOperationException leaves SuccessfulPrinted false and the caller gets
             // no exception.
             try
             {
+                printDocument.SuccessfulPrinted = false;
                 PrintDocumentInternal(printDocument, showPreview, context, printDocumentDelegate);
-                printDocument.SuccessfulPrinted = true;
             }
             catch (System.InvalidOperationException)
             {
@@ -80,15 +80,15 @@ namespace Dorrezo.Evlerio.Module.Links
             Guard.ArgumentNotNull(printDocuments, nameof(printDocuments));
             Guard.ArgumentNotNull(printDocumentDelegate, nameof(printDocumentDelegate));
 
-            // The first InvalidOperationException stops the loop; documents before it stay marked
+            // The first InvalidOperationException stops the loop; documents before it are still
             // printed, the rest are skipped.
             try
             {
                 foreach (var printDocument in printDocuments)
                 {
                     // Batch printing never shows a preview.
+                    printDocument.SuccessfulPrinted = false;
                     PrintDocumentInternal(printDocument, false, context, printDocumentDelegate);
-                    printDocument.SuccessfulPrinted = true;
                 }
             }
             catch (System.InvalidOperationException)
@@ -156,6 +156,8 @@ namespace Dorrezo.Evlerio.Module.Links
                 // page loaded prints.
                 if (base.ReadyState == WebBrowserReadyState.Complete)
                 {
+                    try
+                    {
                     using (IPrintService printService = ServiceManager.GetService<IPrintService>())
                     {
                         if (printService == null)
@@ -185,11 +187,14 @@ namespace Dorrezo.Evlerio.Module.Links
                             }
                         }
                     }
-
+                    }
+                    finally
+                    {
                     // Disposing restores the previous default printer and reports the document to
                     // the callback. When printing is not allowed, or no result comes back, this
                     // still runs and the document stays unprinted.
                     this.Dispose(true);
+                    }
                 }
             }
             #endregion
@@ -241,7 +246,8 @@ namespace Dorrezo.Evlerio.Module.Links
             {
                 // Restoring comes first, so the default is reset even when printing threw after
                 // the switch.
-                this.SetDefaultPrinter(_DefaultPrinter);
+                if (_DefaultPrinter != null)
+                    this.SetDefaultPrinter(_DefaultPrinter);
                 base.Dispose(disposing);
                 base.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(this.PrintWebBrowser_DocumentCompleted);
 
