@@ -38,8 +38,8 @@ namespace Dorrezo.Evlerio.DataExchange
 
 			AbstractPackageOutput bdtOutput = AbstractPackageOutput.NewInstance(OutputType.Bdt, fileNames, destEncoding, parser.SurgeryInfo);
 
-			// If the parser finds no packages, the count becomes 0 and ProgressInfo divides by
-			// zero, which yields a non-finite double.
+			// If the parser finds no packages, the count becomes 0 and ProgressInfo treats the
+			// write part as complete.
 			_PackageCount = parser.PackageTypes.Count;
 
 			foreach (int id in XdtPackageSorter.SortedI(parser.PackageTypes, OutputType.Bdt))
@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.DataExchange
 				}
 				// The average of parse progress and write progress; for example, parsing done
 				// (1.0) and 2 of 4 packages written gives 0.5 * (1.0 + 0.5) = 0.75.
-				return 0.5 * (_Parser.ProgressInfo + _CurrentPackageNumber / _PackageCount);
+				return 0.5 * (_Parser.ProgressInfo + (_PackageCount == 0 ? 1.0 : _CurrentPackageNumber / _PackageCount));
 			}
 		}
 
