@@ -33,7 +33,11 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Adt
             // element it is on before it checks again.
             while (!_Cancel)
             {
-                StructuredDataCollection data = _Mapper.GetNext();
+                StructuredDataCollection data;
+                lock (_MapperLock)
+                {
+                    data = _Mapper.GetNext();
+                }
 
                 if (data == null)
                 {
@@ -49,6 +53,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Adt
 
         private bool _Cancel;
         private bool _Finished;
+        private readonly object _MapperLock = new object();
 
         internal ObservableAdtImport(string source, bool delete)
         {
@@ -67,7 +72,11 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Adt
             // Cancel reads one more element itself and assigns it to Data. The mapper is then
             // finished on a background thread, once StartImport has stopped, at 500 ms polling
             // intervals.
-            StructuredDataCollection data = _Mapper.GetNext();
+            StructuredDataCollection data;
+            lock (_MapperLock)
+            {
+                data = _Mapper.GetNext();
+            }
 
             if (data != null)
             {
