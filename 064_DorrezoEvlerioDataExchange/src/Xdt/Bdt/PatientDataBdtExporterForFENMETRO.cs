@@ -140,11 +140,13 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Bdt
             // The header package always takes id 0, and patients are numbered from 1 upwards by
             // ParsePatient.
             int packageId = 0;
+            _PackageTypes.Clear();
+            _PackageData.Clear();
+            _PackagesParsed = 0;
 
             PackageData package = new PackageData();
             package.Type = PackageDataType.Package0010;
-            // Calling ParseData a second time on the same instance throws here, because id 0 is
-            // already in the dictionaries and Add rejects duplicate keys.
+            // The dictionaries are cleared above, so a second call re-creates the packages from id 0.
             _PackageTypes.Add(packageId, PackageDataType.Package0010);
             _PackageData.Add(packageId++, package);
 
@@ -161,9 +163,8 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Bdt
         private int ParsePatient(Patient patient, int packageId)
         {
             PackageData patientRoot = ParsePackage6100(patient, this._usePEDVInsteadOfPatID);
-            // Only patient packages are counted here, so progress stays below 1 whenever a patient
-            // has record entries, because those entries are counted in the total.
-            _PackagesParsed++;
+            // The patient package and its record entries are counted here, as they are in the total.
+            _PackagesParsed += 1 + patient.PatientRecordEntries.Count;
             _PackageData.Add(packageId, patientRoot);
             _PackageTypes.Add(packageId++, PackageDataType.Package6100);
             return packageId;
