@@ -25,15 +25,20 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 		{
 			// Cancel is polled once per record, so a record that is already being read finishes
 			// first.
-			while(!this._Cancel)
+			try
 			{
-				StructuredDataCollection sdColl = _Mapper.GetNext();
-				if(sdColl == null)break;
-				this.SetData(sdColl);
+				while(!this._Cancel)
+				{
+					StructuredDataCollection sdColl = _Mapper.GetNext();
+					if(sdColl == null)break;
+					this.SetData(sdColl);
+				}
 			}
-
-			// Cleared only by a normal end or a cancel; CheckFinish waits on this flag.
-			this._Finished = true;
+			finally
+			{
+				// Set by a normal end, a cancel or an exception; CheckFinish waits on this flag.
+				this._Finished = true;
+			}
 		}
 
 		protected override void Finish()
@@ -58,7 +63,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 
 		private void CheckFinish()
 		{
-			// Checks every 500 ms. If StartImport throws or never runs, the flag stays false and
+			// Checks every 500 ms. If StartImport never runs, the flag stays false and
 			// this thread never ends.
 			while(!this._Finished)
 			{
