@@ -201,10 +201,10 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                         // Custom Modifications
                         info.Modification = new DynamicModification(child.Attributes![_NameAssembly]!.InnerText, child.Attributes[_NameClass]!.InnerText);
                     }
-                    catch (InvalidModifyAssemblyException)
+                    catch (InvalidModifyAssemblyException ex)
                     {
 
-                        info.Modification = new EmptyModification();
+                        throw new InvalidMappingDefinitionException(ex);
                     }
                 }
             }
@@ -383,10 +383,10 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                         {
                             info.Modification = new DynamicModification(child.Attributes![_NameAssembly]!.InnerText, child.Attributes[_NameClass]!.InnerText);
                         }
-                        catch (InvalidModifyAssemblyException)
+                        catch (InvalidModifyAssemblyException ex)
                         {
 
-                            info.Modification = new EmptyModification();
+                            throw new InvalidMappingDefinitionException(ex);
                         }
                     }
                     else
@@ -440,7 +440,8 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                 {
                     StringBuilder path = new StringBuilder(@"Node: ").Append(Environment.NewLine);
                     XmlTextWriter writer = new XmlTextWriter(new StringWriter(path, CultureInfo.InvariantCulture));
-                    node.WriteContentTo(writer);
+                    node.WriteTo(writer);
+                    writer.Flush();
 
                     throw new InvalidMappingDefinitionException(path.ToString(), e);
                 }
