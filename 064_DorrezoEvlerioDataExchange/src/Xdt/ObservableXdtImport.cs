@@ -6,8 +6,8 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
     internal class ObservableXdtImport : ObservableImport
     {
         private XdtMapper _Mapper;
-        private bool _Cancel;
-        private bool _Finished;
+        private volatile bool _Cancel;
+        private volatile bool _Finished;
 
         #region Constructors
 
@@ -71,20 +71,26 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
         {
             // Cancel is only checked between records, so the record that is being mapped is
             // completed first.
-            while (!_Cancel)
+            try
             {
-                StructuredDataCollection? data = _Mapper.GetNext();
-                if (data == null)
+                while (!_Cancel)
                 {
-                    // No more data left, stop
-                    break;
-                }
+                    StructuredDataCollection? data = _Mapper.GetNext();
+                    if (data == null)
+                    {
+                        // No more data left, stop
+                        break;
+                    }
 
-                SetData(data);
+                    SetData(data);
+                }
             }
-            // Signals CheckFinish that the loop has left, so Finish does not run while GetNext is
-            // still busy.
-            _Finished = true;
+            finally
+            {
+                // Signals CheckFinish that the loop has left, so Finish does not run while GetNext is
+                // still busy.
+                _Finished = true;
+            }
         }
 
         public override void Cancel()
