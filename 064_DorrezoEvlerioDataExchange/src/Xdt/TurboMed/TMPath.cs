@@ -19,18 +19,19 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.TurboMed
       _TMBaseDir = string.Empty;
       const string TurboMedDir = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\TurboMed.Exe";
 
-      RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(TurboMedDir);
-
-      if (registryKey != null)
+      using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(TurboMedDir))
       {
-        _TMBaseDir = (string)registryKey.GetValue("Path", string.Empty);
-
-        if (!string.IsNullOrEmpty(_TMBaseDir))
+        if (registryKey != null)
         {
-          // "C:\TurboMed\Programm" becomes "C:\TurboMed\ProgrammMarker" and then "C:\TurboMed". A
-          // path not ending in "\Programm" keeps "Marker" appended.
-          _TMBaseDir += "Marker";
-          _TMBaseDir = _TMBaseDir.Replace("\\ProgrammMarker", string.Empty);
+          _TMBaseDir = (string)registryKey.GetValue("Path", string.Empty);
+
+          if (!string.IsNullOrEmpty(_TMBaseDir))
+          {
+            // "C:\TurboMed\Programm" becomes "C:\TurboMed\ProgrammMarker" and then "C:\TurboMed". A
+            // path not ending in "\Programm" keeps "Marker" appended.
+            _TMBaseDir += "Marker";
+            _TMBaseDir = _TMBaseDir.Replace("\\ProgrammMarker", string.Empty);
+          }
         }
       }
     }
