@@ -132,8 +132,8 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                 }
                 if (mappingInf.IsBrace)
                 {
-                    // Set when an opening brace starts the first record; there is nothing to
-                    // return yet, so reading continues.
+                    // Set when an opening brace starts the first record or a closing brace comes
+                    // with no record open; there is nothing to return yet, so reading continues.
                     bool openedFirstRoot = false;
                     foreach (BraceInfo braceInfo in mappingInf.PackageBraces)
                     {
@@ -164,6 +164,11 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                             // A closing brace returns the current record and clears the root, so
                             // the next record needs a new opening brace.
                             StructuredDataCollection result = _Root;
+                            if (result == null)
+                            {
+                                openedFirstRoot = true;
+                                break;
+                            }
                             if (_UnknownFields != null)
                             {
                                 result.AddChild(_UnknownFields);
