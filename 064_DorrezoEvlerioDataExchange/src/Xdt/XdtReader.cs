@@ -151,8 +151,8 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
     {
       StringBuilder line = new StringBuilder();
 
-      // Peek returns -1 at the end of the stream. A NUL character (0) also ends the line.
-      while (_Source.Peek() > 0)
+      // Peek returns -1 at the end of the stream.
+      while (_Source.Peek() >= 0)
       {
         char c = (char)_Source.Read();
         ++_CharsRead;
