@@ -261,11 +261,32 @@ namespace CyriVik
         }
 
         /// <summary>
-        /// Only suppresses finalization; it neither unadvises sinks nor releases the connection
-        /// point.
+        /// Unadvises any remaining sinks, releases the connection point and suppresses
+        /// finalization.
         /// </summary>
         public void Dispose()
         {
+            lock(this)
+            {
+                try
+                {
+                    if (m_ConnectionPoint != null)
+                    {
+                        foreach (_IPlatformEvents_SinkHelper tmpSinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                }
+                catch (Exception)
+                {
+                    // A COM server that is already gone cannot be unadvised; it is released anyway.
+                }
+                finally
+                {
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }
