@@ -686,10 +686,10 @@ namespace Dorrezo.Evlerio.Module.Forms
 
 					_FormularCache[formularTemplateName] = result;
 				}
-			}
 
-			// Callers get a clone so their edits never reach the cached template instance.
-			return (FormularContainer)result.Clone();
+				// Callers get a clone so their edits never reach the cached template instance.
+				return (FormularContainer)result.Clone();
+			}
 		}
 
 		/// <summary>
@@ -1128,6 +1128,11 @@ namespace Dorrezo.Evlerio.Module.Forms
 			{
 				Trace.WriteLine(exception.Message);
 				return null;
+			}
+			finally
+			{
+				if (formularPrintController.Image != null)
+					formularPrintController.Image.Dispose();
 			}
 		}
 
