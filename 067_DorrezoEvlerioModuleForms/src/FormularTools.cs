@@ -35,10 +35,9 @@ namespace Dorrezo.Evlerio.Module.Forms
             }
             catch (Exception exception)
             {
-                // The exception message is inserted without escaping, so a message containing
-                // angle brackets or ampersands produces markup that the browser shows as it parses
-                // it.
-                File.WriteAllText(tempFile, string.Format("<error>{0}</error>", exception.Message));
+                // The exception message is escaped, so angle brackets or ampersands in it stay
+                // plain text and the browser can parse the file.
+                File.WriteAllText(tempFile, string.Format("<error>{0}</error>", System.Security.SecurityElement.Escape(exception.Message)));
             }
 
             WebBrowser webBrowser = new WebBrowser();
@@ -189,7 +188,7 @@ namespace Dorrezo.Evlerio.Module.Forms
                     UltraGridColumn comboVariableColumn = ultraCombo.DisplayLayout.Bands[0].Columns[variableColumnName];
 
                     //PerformAutoResize seems not to be able to shrink a column so do it manually
-                    if (comboVariableColumn.Width - comboAvailableWidth < 30)
+                    if (comboVariableColumn.Width + comboAvailableWidth < 30)
                     {
                         // The variable column never drops below 30 pixels, so the combo can still
                         // be wider than the space available. Example: a width of 120 with -200
