@@ -34,7 +34,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Print {
             // is not found the stream is null, no image is set, and only the description shows.
             using (var iconStream = typeof(DialogBase).Assembly.GetManifestResourceStream("Dorrezo.Evlerio.Client.Resources.DorrezoLargeToolbarImages.Print.bmp")) {
 				if (iconStream != null) {
-					bmpMarked = System.Drawing.Image.FromStream(iconStream) as Bitmap;
+					using (var streamImage = System.Drawing.Image.FromStream(iconStream)) {
+						bmpMarked = new Bitmap(streamImage);
+					}
 				}
 			}
 			if (bmpMarked != null) {
