@@ -203,8 +203,15 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                         if (setting != null && setting.IsStationPrinter)
                         {
                             // Assigning the index that is already selected does not raise
-                            // SelectedIndexChanged. In that case the handler does not run.
-                            this.comboBoxPrintingPrinters.SelectedIndex = i;
+                            // SelectedIndexChanged. In that case the handler is called directly.
+                            if (this.comboBoxPrintingPrinters.SelectedIndex == i)
+                            {
+                                this.ComboBoxPrintingPrinters_SelectedIndexChanged(this.comboBoxPrintingPrinters, EventArgs.Empty);
+                            }
+                            else
+                            {
+                                this.comboBoxPrintingPrinters.SelectedIndex = i;
+                            }
                         }
                     }
                 }
