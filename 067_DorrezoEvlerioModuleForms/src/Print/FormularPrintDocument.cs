@@ -113,6 +113,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             // margin offset, even if the default page settings change mid-job.
             this._PageSettingsCache = new PageSettingsCache();
             this._PageSettingsCache.PrintableArea = this.DefaultPageSettings.PrintableArea;
+            this._CurrentPageIndex = 0;
 
             base.OnBeginPrint(e);
         }
@@ -168,9 +169,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                 (GetMMFromHundredthsOfInch(printerPaperSize.Width) / factorMmPerPx.Width) / (page.IsLandscape ? page.Size.Height : page.Size.Width),
                 (GetMMFromHundredthsOfInch(printerPaperSize.Height) / factorMmPerPx.Height) / (page.IsLandscape ? page.Size.Width : page.Size.Height));
 
-            // The form's print settings are dereferenced here without a null check, unlike in
-            // PrintFormularElement.
-            if (this._FormularData.PrintSettings.PrintBackground)
+            // Without form print settings no background is printed.
+            if (this._FormularData.PrintSettings != null && this._FormularData.PrintSettings.PrintBackground)
             {
                 if (page.BackgroundImage != null)
                 {
@@ -298,7 +298,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                 // A zero or negative print area width gives a non-positive factor, which would
                 // make ScaleTransform invalid or divide by zero below, so the element is skipped.
                 if (width_factor <= 0 || height_factor <= 0)
+                {
+                    StringFormat.Dispose();
                     return;
+                }
 
                 // Only X is shrunk; height_factor stays 1, so fitted text keeps its height.
                 // Example: a 300-unit text in a 200-unit area gives factor 0.667.
@@ -315,7 +318,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
 
                 // The printable area offset is subtracted here for the same reason the background
                 // image is shifted, so text and background stay aligned.
-                if (!this._FormularData.PrintSettings.IsPrintPreview)
+                if (this._FormularData.PrintSettings == null || !this._FormularData.PrintSettings.IsPrintPreview)
                 {
                     x -= GetMMFromHundredthsOfInch(this._PageSettingsCache.PrintableArea.X) / factorMmPerPx.Width;
                     y -= GetMMFromHundredthsOfInch(this._PageSettingsCache.PrintableArea.Y) / factorMmPerPx.Height;
@@ -330,7 +333,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                 rectangle.Width = printSettings.PrintArea.Width / width_factor;
                 rectangle.Height = stringWidthExtension.Height;
 
-                graphics.DrawString(element.Text, printSettings.Font, new SolidBrush(Color.Black), rectangle, StringFormat);
+                using (SolidBrush brush = new SolidBrush(Color.Black))
+                    graphics.DrawString(element.Text, printSettings.Font, brush, rectangle, StringFormat);
+                StringFormat.Dispose();
                 //reset graphic transformation, because of element consists following child elements 
                 //and with next printing could result in wrong size
                 graphics.ResetTransform();
@@ -395,15 +400,22 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
         /// <returns>The number of millimeters per pixel</returns>
         private SizeF GetMilimetersPerPixelFromPrinter(PrinterSettings printerSettings)
         {
-            // GetPaperSizeFromPrinter and this method call each other; the recursion ends only
-            // when the printer lists an A4 paper size, otherwise the A4 fallback calls back here
-            // again.
+            // The printer's A4 paper size is used when listed; otherwise the form's A4 size,
+            // converted to hundredths of an inch, is taken as the printer size.
             SizeF factor = new SizeF();
             try
             {
-                PaperSize printerPaperSize = GetPaperSizeFromPrinter(PaperKind.A4, printerSettings);
                 //The default printer paper size is an A4, since the std form paper also is an A4
                 Size formularPaperSize = GetPhysicalSizeFromFormularSize(FormularSize.A4);
+                Size printerPaperSize = new Size(GetHundredthsOfInchFromMM(formularPaperSize.Width), GetHundredthsOfInchFromMM(formularPaperSize.Height));
+                foreach (PaperSize papersize in printerSettings.PaperSizes)
+                {
+                    if (papersize.Kind == PaperKind.A4)
+                    {
+                        printerPaperSize = new Size(papersize.Width, papersize.Height);
+                        break;
+                    }
+                }
                 // Ratio of the form's A4 size to the printer's A4 size, both from their own unit
                 // sources.
                 factor.Height = (float)(formularPaperSize.Height / (float)printerPaperSize.Height);
