@@ -2,6 +2,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
 {
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Windows.Forms;
 
     [ToolboxItem(false)]
@@ -26,9 +27,10 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             }
             set
             {
-                // Parsing uses the current culture; null, empty or unparsable text sets the value
-                // to now.
-                if (DateTime.TryParse(value, out var outDate))
+                // Parsing tries the displayed format first, then the current culture; null, empty
+                // or unparsable text sets the value to now.
+                if (DateTime.TryParseExact(value, "dd/MM/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out var outDate)
+                    || DateTime.TryParse(value, out outDate))
                 {
                     Value = outDate;
                 }
