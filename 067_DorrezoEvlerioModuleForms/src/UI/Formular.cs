@@ -1276,15 +1276,17 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 }
             }
 
-            MedicationHugeAmountYesNoDialog dialog = new MedicationHugeAmountYesNoDialog();
-            dialog.Amounts = amounts;
-            dialog.PackageNames = packageNames;
-            dialog.Pcns = pcns;
-            // The dialog decides from the amounts whether confirmation is needed. Only when it is
-            // needed does the answer have to be Yes for the save to continue.
-            if (!dialog.CheckAcknowledgmentRequired())
-                return true;
-            return dialog.ShowDialog(this) == DialogResult.Yes;
+            using (MedicationHugeAmountYesNoDialog dialog = new MedicationHugeAmountYesNoDialog())
+            {
+                dialog.Amounts = amounts;
+                dialog.PackageNames = packageNames;
+                dialog.Pcns = pcns;
+                // The dialog decides from the amounts whether confirmation is needed. Only when it is
+                // needed does the answer have to be Yes for the save to continue.
+                if (!dialog.CheckAcknowledgmentRequired())
+                    return true;
+                return dialog.ShowDialog(this) == DialogResult.Yes;
+            }
         }
         /// <summary>
         /// Behandelt Sie Zentraldruck Befehl.
