@@ -95,6 +95,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 catch (Exception ex)
                 {
                     System.Diagnostics.Trace.WriteLine(ex.Message);
+                    _SelectedPharmaceuticalOccurence = null;
                 }
                 finally
                 {
@@ -357,12 +358,15 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             customCheckBoxAutIdem.Width = this.Height - 2;
             xStartLocation += customCheckBoxAutIdem.Width + 2;
 
-            if (numericUpDownAmount.Visible)
+            if (_ShowAmountInput)
             {
                 numericUpDownAmount.Location = new System.Drawing.Point(xStartLocation, 0);
                 // Width fits two digits plus 9 pixels padding and the spin buttons, which take the
                 // system scroll bar width.
-                numericUpDownAmount.Width = (int)this.CreateGraphics().MeasureString("00", numericUpDownAmount.Font).Width + 9 + SystemInformation.VerticalScrollBarWidth;
+                using (Graphics graphics = this.CreateGraphics())
+                {
+                    numericUpDownAmount.Width = (int)graphics.MeasureString("00", numericUpDownAmount.Font).Width + 9 + SystemInformation.VerticalScrollBarWidth;
+                }
                 xStartLocation += numericUpDownAmount.Width + 2;
             }
 
@@ -411,7 +415,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                                     _SelectedPharmaceuticalOccurence.QuantityUnit,
                                     PackingSize,
                                     _SelectedPharmaceuticalOccurence.PharmaceuticalCentralNumber,
-                                    (numericUpDownAmount.Visible && numericUpDownAmount.Value > 1 ? string.Format(" {0}x!",numericUpDownAmount.Value)   :  string.Empty) );
+                                    (_ShowAmountInput && numericUpDownAmount.Value > 1 ? string.Format(" {0}x!",numericUpDownAmount.Value)   :  string.Empty) );
         }
         #endregion
 
