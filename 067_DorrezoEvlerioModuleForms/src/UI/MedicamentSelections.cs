@@ -407,6 +407,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 {
                     AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView.Invoke(
                         new ShowMedicamentSearchAsync(this.ShowMedicamentSearch), state);
+                    return;
                 }
 
                 // A window with no parent has never been docked, so it is added to the active sub
