@@ -135,16 +135,21 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 {
                     // Only packages with more than one unit and a name are listed. Each amount is
                     // wrapped in '|' so the loop below can find it, for example "|3x| \"Name
-                    // [pcn]\"". The separator depends only on the index, so a skipped last item
-                    // can leave a trailing comma.
+                    // [pcn]\"". A separator is written before every listed item except the
+                    // first.
                     if (this.Amounts[i] > 1 && !string.IsNullOrEmpty(this.PackageNames[i]))
                     {
+                        if (data.Length > 0)
+                        {
+                            data.Append(string.Format(",{0}", Environment.NewLine));
+                        }
+
                         data.AppendFormat(
                             "|{0}x| \"{1} [{2}]\"{3}", 
                             this.Amounts[i], 
                             this.PackageNames[i], 
                             this.Pcns[i],
-                            i < maxGUids - 1 ? string.Format(",{0}", Environment.NewLine) : string.Empty);
+                            string.Empty);
                     }
                 }
 
@@ -181,7 +186,11 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                     }
                 }
 
-                SizeF size = this.richTextBoxPackages.CreateGraphics().MeasureString(this.richTextBoxPackages.Text, this.richTextBoxPackages.Font);
+                SizeF size;
+                using (Graphics graphics = this.richTextBoxPackages.CreateGraphics())
+                {
+                    size = graphics.MeasureString(this.richTextBoxPackages.Text, this.richTextBoxPackages.Font);
+                }
                 // The dialog grows or shrinks vertically to fit the measured text plus 3 pixels.
                 // It only ever grows horizontally.
                 int vertDiff = (int)size.Height - this.richTextBoxPackages.Height + 3;
