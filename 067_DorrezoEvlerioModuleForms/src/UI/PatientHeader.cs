@@ -63,7 +63,10 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 base.OnPaint(e);
                 // The text is drawn 3 pixels above the panel's top edge to pull it up within the
                 // small field height. Any part above the top edge is clipped.
-                e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), 0, -3);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    e.Graphics.DrawString(this.Text, this.Font, brush, 0, -3);
+                }
             }
         }
         #endregion
@@ -878,8 +881,8 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             
             this._Patient = patient;
 
-            // Set before the card is resolved. When no card is passed, the fallback card below
-            // does not refresh this field.
+            // Set before the card is resolved. When no card is passed, the card data block below
+            // refreshes this field from the fallback card.
             _LabelKasseNummer.Text = kvk == null ? string.Empty : kvk.IK;
 
             if (patient != null)
@@ -929,6 +932,8 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 // and the header is not private.
                 if (kvk == null || ((kvk != null && kvk.InsuranceType != InsuranceTypes.PRIVATE) && !this.IsPrivateHeader))
                 {
+                    _LabelKasseNummer.Text = kvk == null ? string.Empty : kvk.IK;
+
                     if(kvk != null && kvk.ValidUntil != null)
                     {
                         _LabelKvkDatum.Text = kvk.ValidUntil.Value.ToString("MM'/'yy");
