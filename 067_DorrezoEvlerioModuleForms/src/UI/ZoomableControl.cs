@@ -85,14 +85,22 @@ namespace Dorrezo.Evlerio.Module.Forms.UI {
 			// create scale factor respective the original size
 			SizeF scaleFactorF = new SizeF((float)((double)Size.Width / (double)originalState.Size.Width), (float)((double)Size.Height / (double)originalState.Size.Height));
 			// a little bit prettier in process of resizing
-			this.Visible = false;
-			// foreach subcontrol of this control
-			foreach (Control subControl in this.Controls) {
-				// zoom concrete subcontrol
-				ScaleMe(subControl, scaleFactorF);
+			bool wasVisible = this.Visible;
+			if (wasVisible) {
+				this.Visible = false;
 			}
-			// a little bit prettier in process of resizing
-			this.Visible = true;
+			try {
+				// foreach subcontrol of this control
+				foreach (Control subControl in this.Controls) {
+					// zoom concrete subcontrol
+					ScaleMe(subControl, scaleFactorF);
+				}
+			} finally {
+				// a little bit prettier in process of resizing
+				if (wasVisible) {
+					this.Visible = true;
+				}
+			}
 		}
 
 		// OnControlAdded
