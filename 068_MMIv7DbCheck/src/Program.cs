@@ -133,13 +133,16 @@ namespace MMIv7DbCheck
                         try
                         {
                             // Only a service that is neither Stopped nor StopPending gets Stop();
-                            // a StopPending service is not waited for here, so extraction can
-                            // begin while it is still shutting down.
-                            if (galravioSvc.Status != ServiceControllerStatus.Stopped && galravioSvc.Status != ServiceControllerStatus.StopPending)
+                            // a StopPending service is waited for as well, so extraction begins
+                            // only after it has stopped.
+                            if (galravioSvc.Status != ServiceControllerStatus.Stopped)
                             {
                                 Console.WriteLine("GALRAVIO-Pharmindex-Pro wird gestoppt....");
                                 Program.LogMessage(logfileName, "GALRAVIO-Pharmindex-Pro wird gestoppt....");
-                                galravioSvc.Stop();
+                                if (galravioSvc.Status != ServiceControllerStatus.StopPending)
+                                {
+                                    galravioSvc.Stop();
+                                }
                                 // WaitForStatus throws System.ServiceProcess.TimeoutException
                                 // after three minutes, which maps to exit code 4; any other
                                 // failure while checking or stopping maps to code 5.
