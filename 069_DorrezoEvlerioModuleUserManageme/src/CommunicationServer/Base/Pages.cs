@@ -22,19 +22,33 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
         internal ViewPageCSMBase[] AllPages
         {
             get { return this._Pages; }
-            set { this._Pages = value; }
+            set { this._Pages = value; this._DictPages.Clear(); }
         }
 
         internal ViewPageCSMBase this[String key]
         {
             get { return this.FindPage(key); }
-            set { this.FindPage(key); }
+            set
+            {
+                for (int intI = 0; intI < this._Pages.Length; intI++)
+                {
+                    if (this._Pages[intI].Key == key)
+                    {
+                        this._Pages[intI] = value;
+                        this._DictPages[key] = value;
+                        return;
+                    }
+                }
+                Array.Resize(ref this._Pages, this._Pages.Length + 1);
+                this._Pages[this._Pages.Length - 1] = value;
+                this._DictPages[key] = value;
+            }
         }
 
         internal ViewPageCSMBase this[int index]
         {
             get { return this._Pages[index]; }
-            set { this._Pages[index] = value; }
+            set { this._Pages[index] = value; this._DictPages.Clear(); }
         }
         #endregion
 
