@@ -433,8 +433,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
                 _TsiDelete.Enabled = false;
 
                 if ( ( obj is TripleOfSBOD &&
-                    ( ( ( TripleOfSBOD ) obj ).SecurityBusinessObject != null && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject is PxsServerInfo || ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject != null && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
-                    || ( obj is TreeViewObjectTypeContainerView && ( ( TreeViewObjectTypeContainerView ) obj ).TreeViewObjectType == TreeViewObjectTypesView.PXSServer ) || ( obj is TripleOfSBOD && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).SecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
+                    ( ( ( TripleOfSBOD ) obj ).SecurityBusinessObject != null && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject is PxsServerInfo || ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
+                    || ( obj is TreeViewObjectTypeContainerView && ( ( TreeViewObjectTypeContainerView ) obj ).TreeViewObjectType == TreeViewObjectTypesView.PXSServer ) || ( obj is TripleOfSBOD && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).SecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
                 {
                     tag = SR.CSM_PXSServer;
                     if ( obj is TripleOfSBOD && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject == null )
@@ -685,6 +685,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
                     catch ( Exception ex )
                     {
                         MessageDialog.ShowError( ex.Message );
+                        return;
                     }
                 }
 
