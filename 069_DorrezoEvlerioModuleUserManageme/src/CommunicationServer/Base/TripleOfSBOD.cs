@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
 		{
 			if (_SecurityBusinessObject == null && _SecurityBusinessObjectData != null && _ParentSecurityBusinessObject != null)
 			{
-				if (_SecurityBusinessObjectData is PxsServerInfo)
+				if (_SecurityBusinessObjectData is CostCenterData)
 				{
 					_SecurityBusinessObject =
 						((Organisation) _ParentSecurityBusinessObject).CreateCostCenter(
