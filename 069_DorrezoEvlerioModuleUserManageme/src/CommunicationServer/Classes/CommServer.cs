@@ -158,6 +158,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Classes
 				this._DictCertificates = new KeyValuePair<string, string>(cert.Subject, cert.Thumbprint);
 				this._ListCertificates.Add(this._DictCertificates);
 			}
+			store.Close();
 
 			return this._ListCertificates;
 		} // GetCertificates()
@@ -263,10 +264,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Classes
 				// Text is rewritten only when an umlaut or escape character is present. Other
 				// characters that CleanUpString would drop do not trigger a rewrite.
 				if (this.HasInvalidChars(txtBox.Text)) {
+					int intNewCursorPos = this.CleanUpString(txtBox.Text.Substring(0, intCursorPos)).Length;
 					txtBox.Text = this.CleanUpString(txtBox.Text);
-					// Places the caret one position after its old place, which matches the single
-					// extra letter that one converted umlaut adds.
-					txtBox.Select(intCursorPos + 1, 0);
+					// Places the caret after the cleaned-up text that preceded its old place.
+					txtBox.Select(intNewCursorPos, 0);
 				}
 			}
 		} // TextBoxTextChanged()
