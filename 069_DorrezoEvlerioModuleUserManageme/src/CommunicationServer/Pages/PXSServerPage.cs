@@ -166,6 +166,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Pages
         {
             base.ApplyChanges(e);
 
+            bool newEntry = _Pxs == null;
+            bool guidAssigned = false;
             try
             {
                 mandatoryFieldExtender.ValidateFields();
@@ -202,6 +204,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Pages
                         // The Guid is assigned on first save. From then on the page treats the
                         // server as saved, and switching authentication asks for confirmation.
                         _Pxs.Guid = Guid.NewGuid();
+                        guidAssigned = true;
                     }
                     _Pxs.Name = txtName.Text;
                     //Check for Duplicate Serverluster
@@ -234,6 +237,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Pages
 
                 // save the configuration in the Database
                 PxsConfiguration.SetServer(_Pxs);
+                newEntry = guidAssigned = false;
 
                 // The page is marked unchanged before subscribers are notified of the save.
                 SetHasChanged(false);
@@ -244,6 +248,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Pages
                 // Any exception, including the validation failures above, cancels the apply, and
                 // the page stays open.
                 e.Cancel = true;
+                if (guidAssigned)
+                {
+                    _Pxs.Guid = Guid.Empty;
+                }
+                if (newEntry)
+                {
+                    _Pxs = null;
+                }
                 MessageDialog.ShowError(ex.Message);
             }
         }
