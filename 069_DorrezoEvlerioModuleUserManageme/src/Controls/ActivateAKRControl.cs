@@ -233,6 +233,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			lblProgress.Visible = false;
 			pbReset.Visible = false;
 			this.Invalidate();
+			if (e.Error != null)
+				MessageDialog.ShowWarning(this, "Der Resetvorgang wurde mit einem Fehler abgebrochen: " + e.Error.Message);
 		}
 
 		/// <summary>
