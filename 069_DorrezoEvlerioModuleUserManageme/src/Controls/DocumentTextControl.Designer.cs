@@ -88,7 +88,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbFooter.Name = "rtbFooter";
          this.rtbFooter.Size = new System.Drawing.Size(266, 60);
          this.rtbFooter.TabIndex = 12;
-         this.rtbFooter.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbFooter.Text = "";
          this.rtbFooter.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label6
@@ -110,7 +110,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbGreetings.Name = "rtbGreetings";
          this.rtbGreetings.Size = new System.Drawing.Size(266, 25);
          this.rtbGreetings.TabIndex = 10;
-         this.rtbGreetings.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbGreetings.Text = "";
          this.rtbGreetings.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label5
@@ -131,7 +131,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbEndText.Name = "rtbEndText";
          this.rtbEndText.Size = new System.Drawing.Size(266, 74);
          this.rtbEndText.TabIndex = 8;
-         this.rtbEndText.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbEndText.Text = "";
          this.rtbEndText.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label4
@@ -152,7 +152,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbStartText.Name = "rtbStartText";
          this.rtbStartText.Size = new System.Drawing.Size(266, 74);
          this.rtbStartText.TabIndex = 6;
-         this.rtbStartText.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbStartText.Text = "";
          this.rtbStartText.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label3
@@ -174,7 +174,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbSalutation.Name = "rtbSalutation";
          this.rtbSalutation.Size = new System.Drawing.Size(266, 25);
          this.rtbSalutation.TabIndex = 4;
-         this.rtbSalutation.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbSalutation.Text = "";
          this.rtbSalutation.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label2
@@ -195,7 +195,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
          this.rtbHeader.Name = "rtbHeader";
          this.rtbHeader.Size = new System.Drawing.Size(266, 60);
          this.rtbHeader.TabIndex = 2;
-         this.rtbHeader.Text = SR.PxsConfigurationExportSectionBegin;
+         this.rtbHeader.Text = "";
          this.rtbHeader.TextChanged += new System.EventHandler(this.LocalControlChanged);
          // 
          // label1
