@@ -223,9 +223,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
       /// </summary>
       private void FillDocumentTypes()
       {
-         this.cmbDocumentTypes.Items.Clear();
-
          this.cmbDocumentTypes.DataSource = null;
+
+         this.cmbDocumentTypes.Items.Clear();
          this.cmbDocumentTypes.DataSource = _documentText;
          this.cmbDocumentTypes.DisplayMember = colDocumentTypeText;
          // The value is the DocumentText object itself, so the handler can cast SelectedValue
@@ -322,7 +322,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
       /// </summary>
       private void LocalControlChanged( object sender, EventArgs e )
       {
-         if ( !_initializing )
+         if ( !_initializing && !_changeByPrg )
          {
             SetValues();
             FireHasChanged();
