@@ -272,12 +272,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             }
         }
         /// <summary>
-        /// Row index 0 is the invoice row while the view is sorted by State ascending, as
-        /// FillDunningStateList leaves it. That row cannot be edited.
+        /// The invoice row (State 0) cannot be edited, wherever the current sort places it.
         /// </summary>
         private void dataGridDunningStates_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (e.RowIndex == 0)
+            if (e.RowIndex > -1
+                && dataGridDunningStates.Rows[e.RowIndex].Cells[colState].Value is int
+                && (int)dataGridDunningStates.Rows[e.RowIndex].Cells[colState].Value == 0)
             {
                 e.Cancel = true;
             }
@@ -412,12 +413,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                         break;                        
                 }
 
-                // On error the message is shown and ParsingApplied stays false. A value the grid
-                // then cannot convert reaches dataGridDunningStates_DataError.
+                // On error the message is shown and the cell keeps its previous value.
                 if (hasError)
                 {
                     MessageDialog.ShowError(error);
-                    e.ParsingApplied = false;
+                    e.Value = dataGridDunningStates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? DBNull.Value;
+                    e.ParsingApplied = true;
                 }
                 else
                 {
