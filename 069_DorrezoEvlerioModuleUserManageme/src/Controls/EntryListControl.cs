@@ -236,6 +236,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 					EntryDeleted(this, new EntryDeletedEventArgs(deletedObject));
 				}
 				lvwEntries.Items.Remove(item);
+				UpdateEnabled();
 			}
 		}
 
@@ -280,9 +281,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 				}
 			}
 
-			// These assignments decide the final button state. Delete needs the delete right and
-			// no protected selection. New depends only on the add right.
-			btnDelete.Enabled = (!useNeedToBeAdminToWriteSelectElementDisabled && RightsForCurrentUser.CanDeleteOtherData && !isAdministratorSelected);
+			// These assignments decide the final button state. Delete needs a selection, the delete
+			// right and no protected selection. New depends only on the add right.
+			btnDelete.Enabled = ((lvwEntries.SelectedItems.Count > 0) && !useNeedToBeAdminToWriteSelectElementDisabled && RightsForCurrentUser.CanDeleteOtherData && !isAdministratorSelected);
 			btnNew.Enabled = RightsForCurrentUser.CanAddData;
 		}
 		#endregion
