@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			{
 				// die zusätzliche Prüfung ist notwendig, da beim Verändern des Types,
 				// die Items noch nicht orienationsgerecht sind.
-				if ((_SecurityBusinessObjectType.Name == typeof(Group).Name) || (_SecurityBusinessObjectType.Name == typeof(User).Name))
+				if (_SecurityBusinessObjectType.Name == typeof(Group).Name)
 				{
 					switch (_AssignedObjectsType)
 					{
