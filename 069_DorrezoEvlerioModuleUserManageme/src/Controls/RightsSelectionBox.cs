@@ -47,7 +47,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			World.Right[] rights = World.Instance.Rights;
 			Dictionary<string,RightType> groupRights = group.Rights;
 
+			Control[] oldControls = new Control[pnlMain.Controls.Count];
+			pnlMain.Controls.CopyTo(oldControls, 0);
 			pnlMain.Controls.Clear();
+			foreach (Control oldControl in oldControls) oldControl.Dispose();
 			pnlMain.SuspendLayout();
 
 			for (int i = 0; i < rights.Length; i++)
@@ -72,7 +75,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 		{
 			World.Right[] rights = World.Instance.Rights;
 			
+			Control[] oldControls = new Control[pnlMain.Controls.Count];
+			pnlMain.Controls.CopyTo(oldControls, 0);
 			pnlMain.Controls.Clear();
+			foreach (Control oldControl in oldControls) oldControl.Dispose();
 			pnlMain.SuspendLayout();
 
 			for (int i = 0; i < rights.Length; i++)
