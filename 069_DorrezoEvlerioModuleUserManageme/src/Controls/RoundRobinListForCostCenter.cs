@@ -119,7 +119,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                             row[ColManufacturer] = certs[c].Manufacturer;
                             row[ColUnitType] = certs[c].Unittyp;
                             row[ColCertificateNo] = certs[c].CertificateNo;
-                            row[ColCertificateValidDate] = certs[c].CertificateValidDate;
+                            row[ColCertificateValidDate] = (object)certs[c].CertificateValidDate ?? DBNull.Value;
 
                             // Exactly one flag is set per row from the stored type. A type outside
                             // 0 to 2 leaves all three false.
@@ -186,9 +186,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             var service = ServiceManager.GetService<IRoundRobinService>() as IRoundRobinService;
             if (service != null)
             {
-                // Only Modified rows are sent. An NV row with a stored ID is deleted, and an NV
-                // row with ID 0 has nothing stored and is skipped. Every other row is saved with
-                // the type and details that match its flag.
+                // Only Modified rows are sent. An NV row or a row with no flag set that has a
+                // stored ID is deleted, and such a row with ID 0 has nothing stored and is
+                // skipped. Every other row is saved with the type and details that match its flag.
                 for (int rowId = 0; rowId < _RoundRobin.Rows.Count; rowId++)
                 {
                     var row = _RoundRobin.Rows[rowId];
@@ -197,11 +197,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                         // The RVCertificate loaded with the row is updated in place and passed
                         // back to the service.
                         RVCertificate cert = (RVCertificate)row[ColRVCertificate];
-                        if (cert.RVCertificateID != 0 && (bool)row[ColNV])
+                        if (cert.RVCertificateID != 0 && ((bool)row[ColNV] || (!(bool)row[ColV] && !(bool)row[ColUU])))
                         {
                             service.DeleteRVCertificate(cert.RVCertificateID);
                         }
-                        else if (!(bool)row[ColNV])
+                        else if ((bool)row[ColV] || (bool)row[ColUU])
                         {
                             // The cost centre is set on every save, so each saved entry belongs to
                             // the cost centre that was loaded.
@@ -335,6 +335,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             if (!_ChangedByPrg && e.RowIndex >= 0 && e.ColumnIndex >= 6 && e.ColumnIndex <= 8 && !dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly)
             {
                 bool noTypeFlag = false;
+                DataRow tableRow = ((DataRowView)dataGridCertificates.Rows[e.RowIndex].DataBoundItem).Row;
 
                 _ChangedByPrg = true;
 
@@ -343,70 +344,71 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                     case 6:
                         // At this point the checkbox cell still holds its value from before the
                         // click, so its negation is the new state written into the table.
-                        _RoundRobin.Rows[e.RowIndex][e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                        tableRow[e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
 
                         // Ticking V clears NV and UU, and unticking V falls back to NV, so exactly
                         // one flag stays set in this case.
-                        _RoundRobin.Rows[e.RowIndex][ColNV] = !(bool)_RoundRobin.Rows[e.RowIndex][e.ColumnIndex];
-                        _RoundRobin.Rows[e.RowIndex][ColUU] = false;
+                        tableRow[ColNV] = !(bool)tableRow[e.ColumnIndex];
+                        tableRow[ColUU] = false;
 
-                        if ((bool)_RoundRobin.Rows[e.RowIndex][e.ColumnIndex])
+                        if ((bool)tableRow[e.ColumnIndex])
                         {
-                            _RoundRobin.Rows[e.RowIndex][ColType] = 1;
-                            _RoundRobin.Rows[e.RowIndex][ColUnitType] = DBNull.Value;
-                            _RoundRobin.Rows[e.RowIndex][ColManufacturer] = DBNull.Value;
+                            tableRow[ColType] = 1;
+                            tableRow[ColUnitType] = DBNull.Value;
+                            tableRow[ColManufacturer] = DBNull.Value;
                         }
                         else
                             noTypeFlag = true;
 
                         break;
                     case 7:
-                        _RoundRobin.Rows[e.RowIndex][e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                        _RoundRobin.Rows[e.RowIndex][ColV] = false;
-                        _RoundRobin.Rows[e.RowIndex][ColUU] = false;
+                        tableRow[e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                        tableRow[ColV] = false;
+                        tableRow[ColUU] = false;
                         noTypeFlag = true;
                         // NV cannot be cleared by clicking it: an unticked NV is set back to true.
                         // V, UU and all type details are reset either way.
-                        if (!(bool)_RoundRobin.Rows[e.RowIndex][e.ColumnIndex])
+                        if (!(bool)tableRow[e.ColumnIndex])
                         {
-                            _RoundRobin.Rows[e.RowIndex][ColNV] = true;
+                            tableRow[ColNV] = true;
                         }
                         break;
                     case 8:
-                        _RoundRobin.Rows[e.RowIndex][e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                        _RoundRobin.Rows[e.RowIndex][ColV] = false;
+                        tableRow[e.ColumnIndex] = !(bool)dataGridCertificates.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                        tableRow[ColV] = false;
 
                         // In mode 1 (UU shown, V hidden), NV is left alone, because CheckEntries
                         // keeps NV false in that mode.
                         if(TypeOfColumns != 1)
-                            _RoundRobin.Rows[e.RowIndex][ColNV] = !(bool)_RoundRobin.Rows[e.RowIndex][e.ColumnIndex];
+                            tableRow[ColNV] = !(bool)tableRow[e.ColumnIndex];
 
-                        if ((bool)_RoundRobin.Rows[e.RowIndex][e.ColumnIndex])
+                        if ((bool)tableRow[e.ColumnIndex])
                         {
                             RRUnitTypeManufacturerDialog dialog;
 
                             dialog = new RRUnitTypeManufacturerDialog();
-                            dialog.FillUnitTypes(GetUnitTypes(), _RoundRobin.Rows[e.RowIndex][ColUnitType].ToString());
-                            dialog.FillManufacturers(GetManufacturers(), _RoundRobin.Rows[e.RowIndex][ColManufacturer].ToString());
+                            dialog.FillUnitTypes(GetUnitTypes(), tableRow[ColUnitType].ToString());
+                            dialog.FillManufacturers(GetManufacturers(), tableRow[ColManufacturer].ToString());
                             dialog.StartPosition = FormStartPosition.CenterParent;
                             // Cancelling the dialog undoes the UU tick and returns the row to type
                             // 0. Only OK stores type 2 with the chosen unit type and manufacturer,
                             // and drops the certificate number and date.
                             if (dialog.ShowDialog() == DialogResult.OK)
                             {
-                                _RoundRobin.Rows[e.RowIndex][ColType] = 2;
-                                _RoundRobin.Rows[e.RowIndex][ColUnitType] = dialog.SelectedUnitType;
-                                _RoundRobin.Rows[e.RowIndex][ColManufacturer] = dialog.SelectedManufacturer;
-                                _RoundRobin.Rows[e.RowIndex][ColCertificateNo] = DBNull.Value;
-                                _RoundRobin.Rows[e.RowIndex][ColCertificateValidDate] = DBNull.Value;
+                                tableRow[ColType] = 2;
+                                tableRow[ColUnitType] = dialog.SelectedUnitType;
+                                tableRow[ColManufacturer] = dialog.SelectedManufacturer;
+                                tableRow[ColCertificateNo] = DBNull.Value;
+                                tableRow[ColCertificateValidDate] = DBNull.Value;
                             }
                             else
                             {
-                                _RoundRobin.Rows[e.RowIndex][ColType] = 0;
-                                _RoundRobin.Rows[e.RowIndex][ColUU] = false;
+                                tableRow[ColType] = 0;
+                                tableRow[ColUU] = false;
                                 if(TypeOfColumns != 1)
-                                    _RoundRobin.Rows[e.RowIndex][ColNV] = true;
+                                    tableRow[ColNV] = true;
                             }
+                            dialog.Dispose();
                         }
                         else
                             noTypeFlag = true;
@@ -420,11 +422,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 // 2 = unit use (UU). A row that ends up with no type loses all dependent details.
                 if (noTypeFlag)
                 {
-                    _RoundRobin.Rows[e.RowIndex][ColType] = 0;
-                    _RoundRobin.Rows[e.RowIndex][ColUnitType] = DBNull.Value;
-                    _RoundRobin.Rows[e.RowIndex][ColManufacturer] = DBNull.Value;
-                    _RoundRobin.Rows[e.RowIndex][ColCertificateNo] = DBNull.Value;
-                    _RoundRobin.Rows[e.RowIndex][ColCertificateValidDate] = DBNull.Value;
+                    tableRow[ColType] = 0;
+                    tableRow[ColUnitType] = DBNull.Value;
+                    tableRow[ColManufacturer] = DBNull.Value;
+                    tableRow[ColCertificateNo] = DBNull.Value;
+                    tableRow[ColCertificateValidDate] = DBNull.Value;
                 }
 
                 DataGrid_SetToolTip(e.RowIndex);
