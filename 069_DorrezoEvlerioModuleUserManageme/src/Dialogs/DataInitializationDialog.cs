@@ -39,6 +39,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 
         private bool _readyToApply;
 
+        private object _failedState;
+
         #endregion
 
         #region Construction and Finalization
@@ -84,9 +86,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     }
                     catch
                     {
-                        // Result is set before rethrowing so the completion handler can name the
-                        // step that failed.
-                        e.Result = ImportState.CostCenterError;
+                        // The state is recorded before rethrowing so the completion handler can
+                        // name the step that failed.
+                        e.Result = _failedState = ImportState.CostCenterError;
                         throw;
                     }
                 }
@@ -137,7 +139,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     }
                     catch
                     {
-                        e.Result = ImportState.CareProviderError;
+                        e.Result = _failedState = ImportState.CareProviderError;
                         throw;
                     }
                 }
@@ -162,7 +164,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     }
                     catch
                     {
-                        e.Result = ImportState.UserError;
+                        e.Result = _failedState = ImportState.UserError;
                         throw;
                     }
                 }
@@ -176,14 +178,20 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 
         private void bwApply_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            tbSearchFolder.Enabled = true;
+            btnSearchFolder.Enabled = true;
+            rbDemoData.Enabled = true;
+            rbRealData.Enabled = true;
+            RefreshApplyEnabledState();
             try
             {
                 // Runs on the UI thread, so message boxes and Close can be called directly. The
                 // dialog only closes after full success. On failure it stays open with the preview
                 // unchanged.
-                if (e.Result is ImportState)
+                object result = e.Error != null ? _failedState : e.Result;
+                if (result is ImportState)
                 {
-                    ImportState state = ((ImportState)e.Result);
+                    ImportState state = ((ImportState)result);
                     if (state != ImportState.AllDone)
                     {
                         if (e.Error != null)
@@ -207,6 +215,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Close();
                     }
+                }
+                else if (e.Error != null)
+                {
+                    MessageBox.Show("Fehler: " + e.Error.Message,
+                        "Abruch", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception ex)
@@ -303,6 +316,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
         /// <param name="e"></param>
         private void btnApplyData_Click(object sender, EventArgs e)
         {
+            btnApplyData.Enabled = false;
+            tbSearchFolder.Enabled = false;
+            btnSearchFolder.Enabled = false;
+            rbDemoData.Enabled = false;
+            rbRealData.Enabled = false;
+            _failedState = null;
             bwApply.RunWorkerAsync();
         }
 
