@@ -431,7 +431,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                         // with no usable second part keeps the whole string.
                         if (strVal.Contains("|"))
                         {
-                            string[] msgArray = strVal.Split(new string[] {"|"}, StringSplitOptions.RemoveEmptyEntries);
+                            string[] msgArray = strVal.Split(new string[] {"|"}, 2, StringSplitOptions.RemoveEmptyEntries);
 
                             if (msgArray.Length > 1)
                             {
