@@ -14,8 +14,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement
         #region IComparer Members
 
         /// <summary>
-        /// Names are compared whenever the first node has a name; otherwise the display text is
-        /// compared. A null or non-TreeNode argument throws here.
+        /// Each node is keyed by its name, or by its display text when it has no name, and the
+        /// keys are compared. A null or non-TreeNode argument throws here.
         /// </summary>
         public int Compare(object x, object y)
         {
@@ -24,12 +24,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement
 
             if (tx.Name != string.Empty)
             {
-                // The ordering uses the current culture and is case-sensitive. Mixing named and
-                // unnamed nodes can give an inconsistent order, because the key depends on x
-                // alone.
-                return string.Compare(tx.Name, ty.Name);
+                // The ordering uses the current culture and is case-sensitive. Each node's key
+                // is its own name, or its display text when it has no name.
+                return string.Compare(tx.Name, ty.Name != string.Empty ? ty.Name : ty.Text);
             }
-            return string.Compare(tx.Text, ty.Text);
+            return string.Compare(tx.Text, ty.Name != string.Empty ? ty.Name : ty.Text);
         }
 
         #endregion
