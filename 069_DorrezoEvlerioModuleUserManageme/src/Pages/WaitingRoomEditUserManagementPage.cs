@@ -496,8 +496,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
             if (cmbMandant.SelectedRow == null)
             {
                 MessageDialog.ShowError(this, SR.WaitingRoomEditUserManagementPage_MsgLannetor_SurgeryMissing);
-                _tbWRName.Text = string.Empty;
-                _tbWRName.Focus();
+                cmbMandant.Focus();
                 return false;
             }
 
@@ -505,9 +504,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
             CostCenterBase cc = GetSelectedCC(cmbMandant);
             if (this._IsNewWaitingRoom)
             {
-                _SelectedWaitingRoom = new WaitingRoom();
-                this._IsNewWaitingRoom = false;
-                _SelectedWaitingRoom.ParentWaitingRoomID = iParent;
                 // A name clashes only with a record of the same kind (room or category) on the
                 // same cost centre and annex. Passing -1 means no record is excluded from the
                 // check.
@@ -518,6 +514,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
                     _tbWRName.Focus();
                     return false;
                 }
+                _SelectedWaitingRoom = new WaitingRoom();
+                this._IsNewWaitingRoom = false;
+                _SelectedWaitingRoom.ParentWaitingRoomID = iParent;
             }
             else if (!CheckUniqueName(_tbWRName.Text.Trim(), _SelectedWaitingRoom.WaitingRoomID, false, cc != null ? cc.ID : 0, cc != null && (cc is CostCenterAnnex) ? ((CostCenterAnnex)cc).AnnexID : 0))
             {
@@ -834,16 +833,16 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
                 CostCenterBase cc = GetSelectedCC(cmbMandantCat);
                 if (this._IsNewWRCategory)
                 {
-                    _SelectedWaitingRoom = new WaitingRoom();
-                    this._IsNewWRCategory = false;
-                    _SelectedWaitingRoom.ParentWaitingRoomID = iParent;
                     if (!CheckUniqueName(_tbWRCatName.Text.Trim(), -1, true, cc != null ? cc.ID : 0, cc != null && (cc is CostCenterAnnex) ? ((CostCenterAnnex)cc).AnnexID : 0))
                     {
                         MessageDialog.ShowError(this, SR.WaitingRoomEditUserManagementPage_MsgLannetor_WRCategoryNonUniqueName);
-                        _tbWRCatName.Text = _SelectedWaitingRoom.WaitingRoomName;
+                        _tbWRCatName.Text = string.Empty;
                         _tbWRCatName.Focus();
                         return false;
                     }
+                    _SelectedWaitingRoom = new WaitingRoom();
+                    this._IsNewWRCategory = false;
+                    _SelectedWaitingRoom.ParentWaitingRoomID = iParent;
                 }
                 else if (!CheckUniqueName(_tbWRCatName.Text.Trim(), _SelectedWaitingRoom.WaitingRoomID, true, cc != null ? cc.ID : 0, cc != null && (cc is CostCenterAnnex) ? ((CostCenterAnnex)cc).AnnexID : 0))
                 {
@@ -911,7 +910,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
         {
             if (!_SetByPrg && cmbMandantCat.ActiveRow != null)
             {
-                _bSave.Enabled = true;
+                _bSaveCat.Enabled = true;
             }
         }
 
