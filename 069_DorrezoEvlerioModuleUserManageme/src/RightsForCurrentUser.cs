@@ -89,20 +89,20 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                 _CanDeleteSelfLogin = false;
                 _CanChangeData = true;
                 break;
-            // Users holding the right may delete other users and data but may not add, change, or
-            // even change their own password.
+            // Users holding the right may add, change and delete other users and data and may
+            // change their own password.
             case UserTypes.UserWithRights:
-                _CanAddData = false;
+                _CanAddData = true;
                 _CanChangeOtherLoginName = false;
                 _CanChangeOtherPasswort = false;
                 _CanChangeOtherRules = false;
                 _CanChangeSelfLoginName = false;
-                _CanChangeSelfPasswort = false;
+                _CanChangeSelfPasswort = true;
                 _CanChangeSelfRule = false;
                 _CanDeleteOtherData = true;
                 _CanDeleteOtherUser = true;
                 _CanDeleteSelfLogin = false;
-                _CanChangeData = false;
+                _CanChangeData = true;
                 break;
             case UserTypes.UserWithOutRights:
                 _CanAddData = false;
