@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
         /// </summary>
         internal bool InitializeUserChanging()
         {
-            // Any failure in these steps turns into a false return with no detail, so callers
+            // Any failure in these steps is traced and turns into a false return, so callers
             // learn only that the user switch failed.
             try
             {
@@ -102,8 +102,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                 _UIService.SetUserName(World.Instance.CurrentUser.Token);
                 ((UIBase)_UIService.GetTextBox("patient.search.textbox", "ribbon.defaultgroup")).Text = string.Empty;
             }
-            catch
+            catch (Exception e)
             {
+                Trace.WriteLine(e.ToString());
                 return false;
             }
             return true;
