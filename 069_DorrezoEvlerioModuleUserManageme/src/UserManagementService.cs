@@ -547,12 +547,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement
         /// <param name="careProviderNumber"></param>
         private void SavePatientCareProviderMappingToDB(long costCenterID, long patientID, long careProviderID, string careProviderNumber)
         {
+            var userId = World.Instance.CurrentUser.ID;
             Task.Factory.StartNew(() =>
             {
                 Dorrezo.Evlerio.Beo.PatientManagement.PatientCareProvider data = new Dorrezo.Evlerio.Beo.PatientManagement.PatientCareProvider();
                 data.PatientId = patientID;
                 data.CostCenterId = costCenterID;
-                data.UserId = World.Instance.CurrentUser.ID;
+                data.UserId = userId;
                 data.CareProviderId = careProviderID;
                 data.CareProviderNumber = careProviderNumber;
 
