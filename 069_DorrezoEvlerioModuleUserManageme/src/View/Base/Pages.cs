@@ -32,8 +32,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
     internal ViewPageUMBase this[string key]
     {
       get { return FindPage(key); }
-      // The assigned value is ignored; this only runs a lookup that may cache the key.
-      set { FindPage(key);  }
+      // The assigned value is cached under the key.
+      set { _DictPages[key] = value;  }
     }
     internal ViewPageUMBase this[int index]
     {
