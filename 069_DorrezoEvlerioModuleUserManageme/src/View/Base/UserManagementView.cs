@@ -227,11 +227,19 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                 parentNodes = nodeOrgTitle.Nodes;
             }
 
-            // For one user this loop runs once; for the super user every organisation adds its own
-            // set of category nodes to the same parent collection, so the set repeats once per
-            // organisation.
+            // For one user this loop runs once; for the super user every organisation gets its own
+            // node under the title node, and its set of category nodes is added below that node.
+            TreeNodeCollection orgTitleNodes = parentNodes;
             foreach (Organisation orgX in organisations)
             {
+                if ((int)World.Instance.CurrentUser.Type == SuperUserType)
+                {
+                    nodeOrganization = new TreeNode(orgX.ToString());
+                    nodeOrganization.Tag = new TripleOfSBOD(orgX, orgX.Data);
+                    SetTreeNodeFontStyle(nodeOrganization, FontStyle.Bold);
+                    orgTitleNodes.Add(nodeOrganization);
+                    parentNodes = nodeOrganization.Nodes;
+                }
                 TreeNode nodeCostCenter = new TreeNode(SR.UM_CostCenters);
                 nodeCostCenter.Name = SR.UM_CostCenter_Short;
                 nodeCostCenter.Tag = new TreeViewObjectTypeContainerView(TreeViewObjectTypesView.CostCenter);
