@@ -382,9 +382,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
        
         protected void ShowValidKvListDialog()
         {
-            Form lannetor = new ValidKvListDialog();
-            lannetor.StartPosition = FormStartPosition.CenterParent;
-            lannetor.ShowDialog(this);
+            using (Form lannetor = new ValidKvListDialog())
+            {
+                lannetor.StartPosition = FormStartPosition.CenterParent;
+                lannetor.ShowDialog(this);
+            }
         }
 
         protected bool HasErrorIKs(Infragistics.Win.UltraWinMaskedEdit.UltraMaskedEdit txtIK)
