@@ -67,6 +67,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             else
                 this._CareProviderData = (CareProviderData)this.TripleOfSBOD.SecurityBusinessObjectData;
 
+            rbD_Doctor.Checked = false;
+            rbH_Doctor.Checked = false;
             if (TripleOfBSOD.SecurityBusinessObject != null)
             {
                 this.Enabled = true; // Fix for populating CareProvider's info on new visit
@@ -220,6 +222,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
