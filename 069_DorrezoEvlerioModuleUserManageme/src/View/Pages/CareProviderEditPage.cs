@@ -536,7 +536,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         #region Component Designer generated code
 
-        protected override void Dispose( bool disposing ) { }
+        protected override void Dispose( bool disposing ) { base.Dispose( disposing ); }
 		#region Windows Form Designer generated code
 		
 		private void InitializeComponent()
