@@ -92,6 +92,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         private void LoadExistingAccount()
         {
+            if (_CareProvider == null)
+                return;
             if (_medMsgService == null)
                 _medMsgService = Dorrezo.Common.Services.ServiceManager.GetService<IMedicalMessageService>();
 
@@ -160,14 +162,18 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             else if (conCon.Length == 0)
             {
                 //keiner
-                lblSelectedConnectorContext.Font = new Font(lblSelectedConnectorContext.Font, FontStyle.Italic);
+                var oldFont = lblSelectedConnectorContext.Font;
+                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
+                oldFont.Dispose();
                 lblSelectedConnectorContext.Text = @"(Kein Kontext vorhanden, bitte legen Sie in den Einstellungen einen an!)";
             }
             else
             {
                 //mehrere
                 clbExistingContexts.SelectedIndex = -1; //unausgewählt
-                lblSelectedConnectorContext.Font = new Font(lblSelectedConnectorContext.Font, FontStyle.Italic);
+                var oldFont = lblSelectedConnectorContext.Font;
+                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
+                oldFont.Dispose();
                 lblSelectedConnectorContext.Text = @"(Kein Kontext ausgewählt)";
             }
 
@@ -189,12 +195,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     if (!accInfo.AreNecessaryFieldsFilled)
                     {
                         MessageBox.Show("Die Angaben für KIM sind unvollständig und können daher nicht gespeichert werden!", "Daten unvollständig", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                         return;
                     }
 
                     if (!_medMsgService.SaveAccountInfo(accInfo))
                     {
                         MessageBox.Show("Die Angaben für KIM konnten nicht gespeichert werden!", "Unbekannter Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -347,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     details.AppendLine("Fehler beim Verbindungstest 'Abrufen'.");
                     details.AppendLine();
                 }
-                else
+                else if (testResult.ConnectivityOnReceive == ConnectivityStatus.ServerReachable)
                 {
                     details.AppendLine("Verbindungstest 'Abrufen' erfolgreich.");
                     details.AppendLine();
@@ -358,7 +366,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     details.AppendLine("Fehler beim Verbindungstest 'Senden'.");
                     details.AppendLine();
                 }
-                else
+                else if (testResult.ConnectivityOnSend == ConnectivityStatus.ServerReachable)
                 {
                     details.AppendLine("Verbindungstest 'Senden' erfolgreich.");
                     details.AppendLine();
@@ -386,7 +394,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (clbExistingContexts.SelectedItem != null)
             {
-                lblSelectedConnectorContext.Font = new Font(lblSelectedConnectorContext.Font, FontStyle.Regular);
+                var oldFont = lblSelectedConnectorContext.Font;
+                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
+                oldFont.Dispose();
                 lblSelectedConnectorContext.Text = (clbExistingContexts.SelectedItem as ConnectorContext).ToString();
             }
 
@@ -400,7 +410,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (clbExistingContexts.SelectedItem != null)
             {
-                lblSelectedConnectorContext.Font = new Font(lblSelectedConnectorContext.Font, FontStyle.Regular);
+                var oldFont = lblSelectedConnectorContext.Font;
+                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
+                oldFont.Dispose();
                 lblSelectedConnectorContext.Text = (clbExistingContexts.SelectedItem as ConnectorContext).ToString();
                 lblSelectedConnectorContext.ForeColor = SystemColors.ControlText;
                 if (PageWasInitialized)
@@ -448,6 +460,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     else
                     {
                         ResetKIMFields();
+                        LoadExistingConnectorContexts();
                         hasChanged = false;
                     }
                 }
@@ -460,6 +473,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && componentContainer != null)
+                componentContainer.Dispose();
             base.Dispose(disposing);
         }
 
