@@ -322,12 +322,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             }
             catch (Exception ex)
             {
-                // Switches to the page at index 1 and sets Cancel before showing the error. The
-                // working list is then cleared.
+                // Switches to the page at index 1 and sets Cancel before showing the error. Under
+                // the placeholder options the working list is then cleared.
                 this.SelectPageWithIndex(1);
                 e.Cancel = true;
                 MessageDialog.ShowError(this, ex.Message);
-                _CareProviderNumbers.Data.Clear();
+                if (!_LanrRadioButton.Checked)
+                    _CareProviderNumbers.Data.Clear();
             }
         }
 
@@ -437,6 +438,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 {
                     for (int i = 0; i < _CareProviderData.Zusatzqualifikationen.Length; i++)
                     {
+                        if (!_FachgruppenInfoDictionary.ContainsKey(_CareProviderData.Zusatzqualifikationen[i]))
+                            continue;
                         var itemIndex = _AdditionalQualificationsCheckedListBox.Items.Add(
                             _FachgruppenInfoDictionary[_CareProviderData.Zusatzqualifikationen[i]]);
                         _AdditionalQualificationIndicesDictionary.Add(itemIndex,
