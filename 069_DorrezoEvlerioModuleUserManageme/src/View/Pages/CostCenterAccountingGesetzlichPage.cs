@@ -656,6 +656,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             mandatoryFieldExtender.SetForceInput(umeKhkIK, false);
             mandatoryFieldExtender.SetIsMandatoryField(umeKhkIK, true);
             umeKhkIK.Name = "umeKhkIK";
+            umeKhkIK.ReadOnly = true;
             mandatoryFieldExtender.SetSortIndex(umeKhkIK, 6);
             umeKhkIK.Tag = "txtKVBillingNumber";
             umeKhkIK.TextChanged += LocalControlChanged;
