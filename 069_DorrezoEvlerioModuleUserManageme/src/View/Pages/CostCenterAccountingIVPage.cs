@@ -523,7 +523,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                         MessageBoxDefaultButton.Button2) == 
                     DialogResult.Yes)
                 {
-                    PasswordDialog lannetor = new PasswordDialog();
+                    using (PasswordDialog lannetor = new PasswordDialog())
                     if (lannetor.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(lannetor.PassWord))
                     {
                         Cursor = Cursors.WaitCursor;
@@ -601,6 +601,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         }
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         #region designer
