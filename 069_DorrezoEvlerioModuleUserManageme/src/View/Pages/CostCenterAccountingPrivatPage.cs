@@ -330,6 +330,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages {
 				// folder chosen in the dialog as an edit.
 				LocalControlChanged(null, null);
 			}
+
+			dialog.Dispose();
 		}
 
 		protected override void OnVisibleChanged(EventArgs e) {
@@ -370,9 +372,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages {
 		}
 
 		/// <summary>
-		/// This override does nothing and does not call base.Dispose.
+		/// This override only calls base.Dispose.
 		/// </summary>
 		protected override void Dispose(bool disposing) {
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()
