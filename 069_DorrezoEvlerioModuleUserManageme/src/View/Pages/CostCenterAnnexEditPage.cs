@@ -74,6 +74,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			this.Description = SR.UM_CostCenter_Annexes;
 			this.Key = Dorrezo.Evlerio.Module.UserManagement.View.Base.PageKeys.CostCenterAnnexEditPage;
 			_LocalControlChangedEventHandler = new System.EventHandler(LocalControlChanged);
+			surgeryStampControl.SurgeryStampTextChanged -= _LocalControlChangedEventHandler;
 			surgeryStampControl.SurgeryStampTextChanged += _LocalControlChangedEventHandler;
 		}
 
@@ -230,6 +231,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 					Dorrezo.Evlerio.Client.UI.MessageDialog.ShowError(this,
 							"Bitte wählen Sie einen Mandanten, dem diese Nebenbetriebsstätte zugeordnet werden soll!");
 					e.Cancel = true;
+					return;
 				}
 				else
 				{
@@ -414,6 +416,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
 		protected override void Dispose(bool disposing)
 		{
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()
