@@ -4,6 +4,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     {
         protected override void Dispose( bool disposing )
         {
+            base.Dispose( disposing );
         }
 
         #region Windows Form Designer generated code
