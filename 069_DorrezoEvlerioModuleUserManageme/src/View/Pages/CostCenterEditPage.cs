@@ -150,6 +150,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			txtHouseNumber.Text = _CostCenterData.HouseNumber;
 			umePostCode.Text = _CostCenterData.PostCode;
 			txtCity.Text = _CostCenterData.City;
+			cbInterdisciplinaryGP.Checked = _CostCenterData.InterdisciplinaryGP;
             
             // Each handler is removed before its box is set from the stored data and added again
             // afterwards. Without this, loading would fire CheckBox_CheckedChanged, enable tab
