@@ -155,6 +155,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         #region "Designer"
