@@ -54,6 +54,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             {
                 _CostCenter = TripleOfBSOD.SecurityBusinessObject as CostCenter;
             }
+            else
+            {
+                _CostCenter = null;
+            }
             if (_CostCenter != null)
             {
                 _CostCenterData = _CostCenter.Data;
@@ -100,12 +104,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             {
                 this.patientReceiptOptionPage.ValidateFields();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // The failed validation switches to page index 4 before the exception is thrown
                 // again.
                 this.SelectPageWithIndex(4);
-                throw ex;
+                throw;
             }
         }
 
@@ -143,7 +147,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         // Windows Form Designer generated code
         protected override void Dispose(bool disposing)
         {
-
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
