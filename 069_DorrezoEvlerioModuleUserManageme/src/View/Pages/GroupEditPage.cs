@@ -130,8 +130,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             }
 
             // Runs even after a cancel, so the page stays changed while the rights box still holds
-            // unsaved changes.
-            this.SetHasChanged(this.rsbMain.HasChanged);
+            // unsaved changes or a cancel kept the page's own edits.
+            this.SetHasChanged(this.rsbMain.HasChanged || (e.Cancel && this.HasSomeChanges));
         }
         #endregion Abort/Apply Changes
 
