@@ -77,6 +77,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     this.mandatoryFieldExtender.ValidateFields();
 
                     this.gpcUsers.ApplyChanges(TripleOfSBOD.SecurityBusinessObject, e);
+                    this.gpcGroups.ApplyChanges(TripleOfSBOD.SecurityBusinessObject, e);
                     this.SetHasChanged(false);
                 }
                 catch (Exception me)
