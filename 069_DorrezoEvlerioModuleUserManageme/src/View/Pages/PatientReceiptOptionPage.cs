@@ -174,10 +174,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         /// <summary>
         /// Validates the quotation, then saves the options under id. The id replaces _CostCenterID
-        /// only after validation, so the check uses the previously loaded cost center.
+        /// first, so the check and a retry after a failed check use the given cost center.
         /// </summary>
         internal override void ApplyChangesWrapped(CancelEventArgs e, long id)
         {
+            _CostCenterID = id;
+
             #region Pflichtfeld prüfen
 
             List<string> errors = new List<string>();
@@ -211,7 +213,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 }
             }
 
-            // With no cost center loaded, invalid input is not reported here, and the save below
+            // With no cost center given, invalid input is not reported here, and the save below
             // is skipped as well.
             if (_CostCenterID != -1 &&
                 !string.IsNullOrEmpty(errorString))
@@ -223,8 +225,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             }
 
             #endregion
-
-            _CostCenterID = id;
 
             IPatientReceiptManagementService prmService = ServiceManager.GetService<IPatientReceiptManagementService>();
 
