@@ -108,6 +108,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         protected override void Dispose(bool disposing)
         {
             _PasswordControl.UnregisterFromMandatoryFieldExtender(mandatoryFieldExtender);
+            base.Dispose(disposing);
         }
 
         protected override void InitializePage(TripleOfSBOD TripleOfBSOD)
