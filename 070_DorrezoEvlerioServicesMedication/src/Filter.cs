@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
                 {
                     return null;
                 }
-                return DateFrom.Value.ToString("yyyyMMdd");
+                return DateFrom.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             }
             // Empty or unparsable text clears DateFrom instead of throwing, so a bad date silently
             // removes that bound.
@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
                 {
                     return null;
                 }
-                return DateUntil.Value.ToString("yyyyMMdd");
+                return DateUntil.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             }
             // Empty or unparsable text clears DateUntil instead of throwing.
             set
