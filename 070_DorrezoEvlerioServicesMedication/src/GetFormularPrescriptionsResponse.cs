@@ -36,9 +36,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
                 for (int j = 0; j < thisCount; j++)
                 {
                     string pcn;
-                    // A PCN is also skipped when an earlier one ends with it; for example with
-                    // "0012345" present, "12345" is dropped. The reverse order keeps both.
-                    if (String.IsNullOrEmpty(pcn = pcns[j]) || allPcns.Contains(pcn) || allPcns.Exists((p1) => p1.EndsWith(pcn)))
+                    // A PCN is skipped only when the same value is already present; for example
+                    // "0012345" and "12345" are both kept, in either order.
+                    if (String.IsNullOrEmpty(pcn = pcns[j]) || allPcns.Contains(pcn))
                     {
                         continue;
                     }
