@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
 
         public override void ZoomFit()
         {
-            var control = _Expander.TopControl;
+            var control = _Expander.TopControl ?? _MainUC;
             // With no top control there is nothing to measure, so the zoom stays as it is.
             if ( control == null ) return;
             // Fits the expander's top control to the parent width less a 50 pixel margin, e.g.
