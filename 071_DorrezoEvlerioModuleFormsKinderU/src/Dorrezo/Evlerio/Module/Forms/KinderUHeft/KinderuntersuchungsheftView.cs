@@ -854,8 +854,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 if (e.CloseReason == CloseReason.MdiFormClosing)
                 {
                     // A failed save on Yes, or the Cancel button, falls through to the lines
-                    // below. There, closing is cancelled, but the cancelled event is still raised
-                    // and true is returned.
+                    // below. There, closing is cancelled and false is returned.
                     DialogResult result = MessageDialog.YesNoCancel(this, SR.SaveMessage, MessageBoxDefaultButton.Button1);
                     switch (result)
                     {
@@ -879,8 +878,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                         e.Cancel = true;
                     }
 
-                    OnDocumentationCancelled(EventArgs.Empty);
-                    return true;
+                    return false;
                 }
             }
             else
@@ -888,8 +886,8 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 // Only this ribbon path checks HasExamination before saving. Returning false here
                 // keeps the view open so the user can add an examination.
                 KinderuntersuchungsheftBO work = _KinderuntersuchungsheftControl.Documentation;
-                // Answering No, or a failed save, ends in the cancelled event and a true result.
-                // OnCommandClose then closes the view.
+                // Answering No ends in the cancelled event and a true result.
+                // OnCommandClose then closes the view. A failed save keeps the view open.
                 DialogResult result = MessageDialog.YesNo(this, SR.SaveMessage, MessageBoxDefaultButton.Button1);
                 if (result == DialogResult.Yes)
                 {
@@ -904,6 +902,8 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                         OnDocumentationSaved(new MutterKindDocCallbackArgs((long)id));
                         return true;
                     }
+
+                    return false;
                 }
 
                 // e is always null in this branch, so this check never sets Cancel.
