@@ -244,7 +244,13 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
                 }
                 else //default
                 {
-                    arztbriefPDFfileData = getPdfAttachmentsForCurrentArztbrief()[0];
+                    List<byte[]> pdfFiles = getPdfAttachmentsForCurrentArztbrief();
+                    if (pdfFiles.Count == 0)
+                    {
+                        MessageBox.Show("Der gewählte Arztbrief enthält keine PDF-Datei.", "Abbruch", MessageBoxButton.OK, MessageBoxImage.Warning);
+                        return;
+                    }
+                    arztbriefPDFfileData = pdfFiles[0];
                     msgIsAccountable = false; //ByDefault ist_zuordbar-Flag schon beim Versenden auf "false" zu setzen
                 }
 
@@ -808,7 +814,7 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
             }
 
             LDAPSSearchResult ldapResult = getCurrentlySelectedResult();
-            if (ldapResult != null)
+            if (ldapResult != null && !_toAdressees.Contains(ldapResult))
             {
                 _toAdressees.Add(ldapResult);
                 FlushDataContext();
@@ -958,10 +964,12 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
                                 parameters = sigAppConfig.StartupParametersSignature.Replace("%PDFFileName%", pdfFile);
                             }
                             ProcessStartInfo psi = new ProcessStartInfo(sigAppConfig.StartupPath.FullName, parameters);
-                            Process p = new Process() { StartInfo = psi };
-                            bool result = p.Start();
-                            p.WaitForExit();
-                            return result;
+                            using (Process p = new Process() { StartInfo = psi })
+                            {
+                                bool result = p.Start();
+                                p.WaitForExit();
+                                return result;
+                            }
                         }
                         return false;
                     }, ct, TaskCreationOptions.LongRunning);
@@ -975,9 +983,16 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
 
             t.ContinueWith<byte[]>((antecedent) =>
             {
+                if (antecedent.IsFaulted)
+                {
+                    btnCallSigningApp.IsEnabled = true;
+                    MessageBox.Show("Fehler beim Signieren der Arztbriefdatei:\n" + antecedent.Exception.GetBaseException().Message + "\nBitte passen Sie ggf. die Einstellungen an!", "Fehler beim Signieren", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return new byte[0];
+                }
                 bool success = antecedent.Result;
                 if (!success)
                 {
+                    btnCallSigningApp.IsEnabled = true;
                     return new byte[0];
                 }
                 //Abwarten, ob SigPad-Programm die -signed.pdf auch geliefert hat...
@@ -1005,7 +1020,6 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
             }, ct, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
             // This line runs right after the task is scheduled, not after signing, so the returned
             // array is always empty here.
-            btnCallSigningApp.IsEnabled = true;
             return new byte[0];
         }
 
