@@ -120,6 +120,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
 
       // eventhandler für unbehandelte exceptions
       Application.ThreadException += Application_ThreadException;
+      Disposed += (s, e) => Application.ThreadException -= Application_ThreadException;
     }
 
     /// <summary>
