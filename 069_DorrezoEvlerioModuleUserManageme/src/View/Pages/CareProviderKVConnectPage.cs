@@ -129,7 +129,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			this.lblCsrStatus.Text = "CSR:";
 			// Sets the entry to null instead of removing it, so the next certificate action
 			// prompts for the PIN again.
-			this.pinContainer[_CareProvider.ID] = null;
+			if (_CareProvider != null)
+				this.pinContainer[_CareProvider.ID] = null;
 			this.certViewer.Certificate = null;
 			this.btnRevokeCertificate.Enabled = false;
             this.btnExportCertificateToClientFS.Enabled = false;
@@ -436,13 +437,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 				{					
                     CancellationTokenSource cts = new CancellationTokenSource();
                     CancellationToken token = cts.Token;
-                    // The stored credentials are loaded on a long-running task. The continuation
+                    // The stored credentials are loaded in a task on the captured UI context, because
+                    // loading fills the controls. The continuation
                     // runs on the captured UI context, so the certificate list is only read and
                     // rebuilt on the UI thread, and only when the stored account is marked as
                     // activated.
                     _ = Task.Factory.StartNew<bool>((func) => {
                         return CheckCredentialsInDB();
-                    }, token, TaskCreationOptions.LongRunning).ContinueWith((antecedent) => {
+                    }, null, token, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext()).ContinueWith((antecedent) => {
                         if (antecedent.Result)
                         {
                             CheckCertificateState();
@@ -706,6 +708,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 							if (!(_kvConnectMgntService.ChangeCredentialsPasswort(_CareProvider.ID, newPassStr, useTestSystem)))
 							{
 								this.kvcCreds = origCreds;
+								MessageBox.Show("Das Passwort konnte nicht geändert werden.", "Passwortänderung fehlgeschlagen", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 						}
 						catch (Exception ex1)
