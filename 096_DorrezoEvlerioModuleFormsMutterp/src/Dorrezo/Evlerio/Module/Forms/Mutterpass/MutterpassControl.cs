@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         /// </summary>
         public override void ZoomFit()
         {
-            Control topControl = _Expander.TopControl;
+            Control topControl = _Expander.TopControl ?? MainUC;
 
             // With no top control there is no width to divide by, so the zoom stays unchanged.
             if (topControl == null)
@@ -192,8 +192,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             // Zoomfactoren
             IsZoomable = true;
 
-            // The expander is created empty here; ZoomFit relies on its TopControl being set
-            // later.
+            // The expander is created empty here; ZoomFit then measures MainUC.
             _Expander = new Expander();
             
             // Rekursion
