@@ -644,7 +644,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
                 List<KeyValuePair<string, string>> pairsExaminationTypeEntryType = new List<KeyValuePair<string, string>>();
                 foreach (string split in splitExaminationTypes)
                 {
-                    string[] pairs = split.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] pairs = split.Split(new string[] { " - " }, StringSplitOptions.None);
                     // Duplicates are checked before the length, so the first entry for a key wins
                     // even if a later one has three parts. Keys compare case-sensitively.
                     if (!pairsExaminationTypeEntryType.Exists(p => p.Key.Equals(pairs[0])))
