@@ -188,8 +188,7 @@ namespace Dorrezo.Common.Cda
         }
 
         /// <summary>
-        /// Returns a document fragment for the caller to append within the same doc. TextElement is
-        /// never written here, and an open high date uses NA instead of NAV.
+        /// Returns a document fragment for the caller to append within the same doc.
         /// </summary>
         public override XmlNode CreateXmlFragment(XmlDocument doc, string nodeName, string typeCode)
         {
@@ -267,7 +266,7 @@ namespace Dorrezo.Common.Cda
                     xmlLowHigh = doc.CreateElement("high");
                     if (this.EffectiveDateHigh.Value.Equals(DateTime.MinValue))
                     {
-                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NA);
+                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NAV);
                         xmlLowHigh.Attributes.Append(nf.GetXmlAttributeValue(doc));
                     }
                     else
@@ -291,6 +290,16 @@ namespace Dorrezo.Common.Cda
                 {
                     xml.InnerText = this.Text;
                     xmlDescription.AppendChild(xml);
+                }
+            }
+            else if (this.TextElement != null)
+            {
+                string value = this.TextElement.GetXmlFragment();
+                if (!string.IsNullOrEmpty(value))
+                {
+                    XmlDocumentFragment textFragment = doc.CreateDocumentFragment();
+                    textFragment.InnerXml = value;
+                    xmlDescription.AppendChild(textFragment);
                 }
             }
 

@@ -133,7 +133,7 @@ namespace Dorrezo.Common.Cda
                     {
                         writer.WriteStartElement("high");
                         // A high value of DateTime.MinValue means an unknown end and becomes
-                        // nullFlavor NAV here, but NA in the node export.
+                        // nullFlavor NAV.
                         if (EffectiveDateHigh.Value.Equals(System.DateTime.MinValue))
                         {
                             CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NAV);
@@ -296,9 +296,7 @@ namespace Dorrezo.Common.Cda
                     eleSub = doc.CreateElement("high");
                     if (EffectiveDateHigh.Value.Equals(System.DateTime.MinValue))
                     {
-                        // The node export uses NA for a MinValue end date, which differs from the
-                        // NAV in the string export.
-                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NA);
+                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NAV);
                         eleSub.Attributes.Append(nullFlavor.GetXmlAttributeValue(doc));
                     }
                     else

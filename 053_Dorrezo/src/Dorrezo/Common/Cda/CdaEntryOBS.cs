@@ -179,8 +179,7 @@ namespace Dorrezo.Common.Cda
 
         /// <summary>
         /// Returns a document fragment holding the wrapper element, so the caller appends it to a
-        /// node of the same doc. Unlike GetXmlFragment, this path never writes TextElement, and for
-        /// an open high date it uses nullFlavor NA instead of NAV.
+        /// node of the same doc.
         /// </summary>
         public override XmlNode CreateXmlFragment(XmlDocument doc, string nodeName, string typeCode)
         {
@@ -260,7 +259,7 @@ namespace Dorrezo.Common.Cda
                     xmlLowHigh = doc.CreateElement("high");
                     if(this.EffectiveDateHigh.Value.Equals(DateTime.MinValue))
                     {
-                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NA);
+                        CdaNullFlavor nf = new CdaNullFlavor(NullFlavorType.NAV);
                         xmlLowHigh.Attributes.Append(nf.GetXmlAttributeValue(doc));
                     }
                     else
@@ -285,6 +284,16 @@ namespace Dorrezo.Common.Cda
                 {
                     xml.InnerText = this.Text;
                     xmlDescription.AppendChild(xml);
+                }
+            }
+            else if (this.TextElement != null)
+            {
+                string value = this.TextElement.GetXmlFragment();
+                if (!string.IsNullOrEmpty(value))
+                {
+                    XmlDocumentFragment textFragment = doc.CreateDocumentFragment();
+                    textFragment.InnerXml = value;
+                    xmlDescription.AppendChild(textFragment);
                 }
             }
 

@@ -324,9 +324,7 @@ namespace Dorrezo.Common.Cda
                     eleSub = doc.CreateElement("high");
                     if (EffectiveDateHigh.Value.Equals(System.DateTime.MinValue))
                     {
-                        // The node export uses NA for a MinValue end date, where the string export
-                        // uses NAV.
-                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NA);
+                        CdaNullFlavor nullFlavor = new CdaNullFlavor(NullFlavorType.NAV);
                         eleSub.Attributes.Append(nullFlavor.GetXmlAttributeValue(doc));
                     }
                     else
