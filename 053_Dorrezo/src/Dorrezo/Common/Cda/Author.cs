@@ -318,13 +318,17 @@ namespace Dorrezo.Common.Cda
             if (ele.Name.Equals("author"))
             {
 
-                foreach (XmlElement node in ele.ChildNodes)
+                foreach (XmlNode authorChild in ele.ChildNodes)
                 {
+                    XmlElement node = authorChild as XmlElement;
+                    if (node == null) continue;
                     switch (node.Name)
                     {
                         case "assignedAuthor":
-                            foreach (XmlElement node2 in node.ChildNodes)
+                            foreach (XmlNode assignedChild in node.ChildNodes)
                             {
+                                XmlElement node2 = assignedChild as XmlElement;
+                                if (node2 == null) continue;
                                 switch (node2.Name)
                                 {
                                     case "id":

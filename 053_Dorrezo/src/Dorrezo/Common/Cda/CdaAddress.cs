@@ -190,8 +190,10 @@ namespace Dorrezo.Common.Cda
 
                 // If both the street pair and streetAddressLine are read, writing the address back
                 // emits only the pair.
-                foreach (XmlElement node in ele.ChildNodes)
+                foreach (XmlNode addressChild in ele.ChildNodes)
                 {
+                    XmlElement node = addressChild as XmlElement;
+                    if (node == null) continue;
                     switch (node.Name)
                     {
                         case "streetAddressLine":

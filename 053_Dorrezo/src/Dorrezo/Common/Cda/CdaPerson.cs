@@ -436,14 +436,18 @@ namespace Dorrezo.Common.Cda
                 case "assignedPerson":
                 case "patient":
                     {
-                        foreach (XmlElement iele in ele.ChildNodes)
+                        foreach (XmlNode personChild in ele.ChildNodes)
                         {
+                            XmlElement iele = personChild as XmlElement;
+                            if (iele == null) continue;
                             switch (iele.Name)
                             {
                                 case "name":
                                     {
-                                        foreach (XmlElement ele3 in iele.ChildNodes)
+                                        foreach (XmlNode nameChild in iele.ChildNodes)
                                         {
+                                            XmlElement ele3 = nameChild as XmlElement;
+                                            if (ele3 == null) continue;
                                             switch (ele3.Name)
                                             {
                                                 case "prefix":
