@@ -144,11 +144,11 @@ namespace Dorrezo.Common.Cda
                 settings.Indent = true;
                 settings.NewLineOnAttributes = true;
        
-                // A copy is written only when this directory exists, and is written in the system
-                // default encoding rather than UTF-8.
+                // A copy is written only when this directory exists, in UTF-8, matching the
+                // document's declaration.
                 if (System.IO.Directory.Exists("C:\\OBVINOR\\"))
                 {
-                    System.Xml.XmlTextWriter textWriter = new System.Xml.XmlTextWriter("C:\\OBVINOR\\OwnCDAeAU.xml", System.Text.Encoding.Default);
+                    System.Xml.XmlTextWriter textWriter = new System.Xml.XmlTextWriter("C:\\OBVINOR\\OwnCDAeAU.xml", System.Text.Encoding.UTF8);
                     textWriter.Formatting = Formatting.Indented;
                     textWriter.Indentation = 4;
                     textWriter.IndentChar = ' ';
