@@ -120,9 +120,8 @@ namespace Bellanix.URRMap
 
                 dicBaseFiles.Add(baseFile, formPage);
                 actPdfReader = new PdfReader(baseFile); // load the page
-                // OpenOrCreate does not truncate, so a longer stale work file can leave trailing
-                // bytes.
-                FileStream workStream = new FileStream(WorkFilename(formPage), FileMode.OpenOrCreate, FileAccess.Write);
+                // Create truncates a stale work file, so none of its bytes remain.
+                FileStream workStream = new FileStream(WorkFilename(formPage), FileMode.Create, FileAccess.Write);
                 actPdfStamper = new PdfStamper(actPdfReader, workStream);
                 
                 // 1) process all AcroFields in the page

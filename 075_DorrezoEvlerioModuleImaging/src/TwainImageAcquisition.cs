@@ -237,9 +237,8 @@ namespace Dorrezo.Evlerio.Module.Imaging
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Tiff);
 						break;
 					case AcquiredImageFormat.Pdf:
-						// OpenOrCreate does not truncate, so a longer file already at this path
-						// would keep its trailing bytes.
-						using (var fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+						// Create truncates a file already at this path, so none of its bytes remain.
+						using (var fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
 						{
 							//Resizes the final Pdf file to millimeter and sets the correct img resolution as image attribute
 							Document document = new Document(new Rectangle(
