@@ -27,9 +27,9 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 				
 				result = SystemInformation.TerminalServerSession;
 				String sessionName = Environment.GetEnvironmentVariable("SESSIONNAME");
-				// An RDP session counts only when Windows also reports a terminal server session;
-				// a session name containing "nc-vspace#" counts on its own.
-				if (result == true && !String.IsNullOrEmpty(sessionName) && sessionName.Contains("RDP-"))
+				// A terminal server session reported by Windows, an "RDP-" session name or a session
+				// name containing "nc-vspace#" each count on their own.
+				if (result == true || (!String.IsNullOrEmpty(sessionName) && sessionName.Contains("RDP-")))
 				{
 					result = true;
 				}
