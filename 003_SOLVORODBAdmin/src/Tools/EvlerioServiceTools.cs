@@ -30,11 +30,11 @@ namespace SOLVORO.DBAdmin.Tools
             {
                 try
                 {
-                    // A service that is already stopped or stopping is left alone and reported as
-                    // stopped.
-                    if (evlerioService.Status != ServiceControllerStatus.Stopped && evlerioService.Status != ServiceControllerStatus.StopPending)
+                    // A service that is already stopping is waited for without a new stop request.
+                    if (evlerioService.Status != ServiceControllerStatus.Stopped)
                     {
-                        evlerioService.Stop();
+                        if (evlerioService.Status != ServiceControllerStatus.StopPending)
+                            evlerioService.Stop();
                         // Waits at most three minutes; after a timeout the current state is
                         // reported instead of failing.
                         evlerioService.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 3, 0));
