@@ -118,7 +118,8 @@ namespace Dorrezo.Common.Validation {
 
     public override int GetHashCode() {
       int hashValue = 0;
-      foreach (IValidator<T> validator in _Validators) hashValue += validator.Id.GetHashCode();
+      // Uses only the verifier's own Id, as Equals does.
+      if (Id != null) hashValue = StringComparer.InvariantCulture.GetHashCode(Id);
       return hashValue;
     }
   }
