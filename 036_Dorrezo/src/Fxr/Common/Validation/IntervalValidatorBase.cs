@@ -68,11 +68,11 @@ namespace Dorrezo.Fxr.Common.Validation
             // check.
             if (IsLowerBoundAttributeAvailable() && IsUpperBoundAttributeAvailable())
             {
-                // Bounds are compared as floats here, and a failed parse leaves zero, so an
-                // unparsable bound can pass this check and is only caught by the integer checks in
-                // derived classes.
-                ValidatorHelper.TryToGetFloatValue(GetAttributeValue(LowerBoundAttributeName), out var minValue);
-                ValidatorHelper.TryToGetFloatValue(GetAttributeValue(UpperBoundAttributeName), out var maxValue);
+                // Bounds are compared as floats here. An unparsable bound is not compared; the
+                // checks in derived classes name it.
+                if (!ValidatorHelper.TryToGetFloatValue(GetAttributeValue(LowerBoundAttributeName), out var minValue) ||
+                    !ValidatorHelper.TryToGetFloatValue(GetAttributeValue(UpperBoundAttributeName), out var maxValue))
+                    return;
 
                 // Equal bounds are allowed, giving a one-value interval such as 5 to 5.
                 if (minValue > maxValue)
