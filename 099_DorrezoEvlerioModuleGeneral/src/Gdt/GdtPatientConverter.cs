@@ -1,6 +1,7 @@
 #region Using
 
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Text;
 using Dorrezo.Common.Util;
@@ -68,16 +69,16 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             // Needed for AO-10446: Kinder koennen ein abrechnungsrelevantes Koerpergewicht
             // melden, entsprechend muessen wir das darstellen.
             string vWeight = reader.GetDataValue("FK3623");
-            // A missing, unparsable, zero or negative weight leaves Weight unchanged. Replacing
-            // "." with "," only yields a fraction under a culture whose decimal separator is a
-            // comma.
+            // A missing, unparsable, zero or negative weight leaves Weight unchanged. Commas
+            // become dots and the invariant culture parses, so both separators work on any
+            // machine.
             if (!string.IsNullOrEmpty(vWeight))
             {
                 float vResult = 0F;
 
                 // XD-Schnittstelle liefert korrekterweise ein Gewicht in Kilogramm,
                 // allerdings mit einem dezimalen Punkt.
-                if (float.TryParse(vWeight.Replace(".", ","), out vResult) && vResult > 0)
+                if (float.TryParse(vWeight.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out vResult) && vResult > 0)
                 {
                     // Kilograms are stored times 1000 and truncated, so "72.5" becomes 72500.
                     result.Weight = (int)(vResult * 1000);
