@@ -508,9 +508,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             }
 
             DateTime dt;
-            // A CurrentDateTime prints only when its text parses as a date; otherwise the generic
-            // Text property is used.
-            if (control is CurrentDateTime && DateTime.TryParse(control.Text, out dt))
+            // A CurrentDateTime prints only when its text parses in its own display format;
+            // otherwise the generic Text property is used.
+            if (control is CurrentDateTime && DateTime.TryParseExact(control.Text, "dd/MM/yy", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out dt))
                 printText = dt.ToString("dd.MM.yy");
 
             if (control is RadioButton)
