@@ -97,7 +97,10 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			e.Graphics.FillRectangle( _GradBrush, 0, 0, Width, Height );
 
 			// paint the text
-			e.Graphics.DrawString( Text, Font, new SolidBrush( ForeColor ), _TextRect );
+			using ( SolidBrush brush = new SolidBrush( ForeColor ) )
+			{
+				e.Graphics.DrawString( Text, Font, brush, _TextRect );
+			}
 		}
 
 		/// <summary>
