@@ -100,6 +100,7 @@ namespace Dorrezo.Evlerio.Services.Communications.Pxs
 			// The final true argument restricts the search to certificates that pass validation,
 			// so an expired or untrusted certificate yields null.
 			var signingCert = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, true);
+			store.Close();
 
 			var enumerator = signingCert.GetEnumerator();
 			// Returns the first match only; with no match the loop body never runs and null is
