@@ -13,6 +13,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
     protected override void Dispose(bool disposing)
     {
+      base.Dispose(disposing);
     }
 
     #region Vom Komponenten-Designer generierter Code
