@@ -693,7 +693,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 						_kvConnectMgntService.SaveCredentialsForCareProvider(_CareProvider.ID, this.kvcCreds);
 					}
 
-					Dorrezo.Evlerio.Module.UserManagement.Dialogs.ChangeKVConnectPasswordDialog changePassDialog = new Dorrezo.Evlerio.Module.UserManagement.Dialogs.ChangeKVConnectPasswordDialog(this.kvcCreds);
+					using (Dorrezo.Evlerio.Module.UserManagement.Dialogs.ChangeKVConnectPasswordDialog changePassDialog = new Dorrezo.Evlerio.Module.UserManagement.Dialogs.ChangeKVConnectPasswordDialog(this.kvcCreds))
 					if (changePassDialog.ShowDialog() == DialogResult.OK)
 					{
 						// The previous credentials are kept so they can be restored if the backend
@@ -842,7 +842,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 					IntPtr pinBstr = Marshal.SecureStringToBSTR(pin);
 					string pinString = Marshal.PtrToStringBSTR(pinBstr);
 					Marshal.ZeroFreeBSTR(pinBstr);
-					Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog importLannetor = new Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog();
+					using (Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog importLannetor = new Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog())
 					if (importLannetor.ShowDialog(this) == DialogResult.OK)
 					{
 						try
