@@ -159,13 +159,17 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 this.clbExistingContexts.SelectedIndex = 0;
             else if (allConnectorContexts.Length == 0)
             {
-                this.lblSelectedConnectorContext.Font = new Font(this.lblSelectedConnectorContext.Font, FontStyle.Italic);
+                var oldFont = this.lblSelectedConnectorContext.Font;
+                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
+                oldFont.Dispose();
                 this.lblSelectedConnectorContext.Text = "(Kein Kontext vorhanden, bitte legen Sie in den Einstellungen einen an!)";
             }
             else
             {
                 this.clbExistingContexts.SelectedIndex = -1; // explizit keine Selektion vordefinieren, erst beim Create oder Load muss der Wert gesetzt werden
-                this.lblSelectedConnectorContext.Font = new Font(this.lblSelectedConnectorContext.Font, FontStyle.Italic);
+                var oldFont = this.lblSelectedConnectorContext.Font;
+                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
+                oldFont.Dispose();
                 this.lblSelectedConnectorContext.Text = "(Kein Kontext ausgewählt)";
             }
         }
@@ -186,12 +190,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     if (!accountInfo.AreNecessaryFieldsFilled)
                     {
                         MessageBox.Show("Die Angaben für KIM sind unvollständig und können daher nicht gespeichert werden!", "Daten unvollständig", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                         return;
                     }
 
                     if (!_medMsgService.SaveAccountInfo(accountInfo))
                     {
                         MessageBox.Show("Die Angaben für KIM konnten nicht gespeichert werden!", "Unbekannter Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -345,7 +351,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     sbResult.AppendLine("Fehler beim Verbindungstest 'Abrufen'.");
                     sbResult.AppendLine();
                 }
-                else
+                else if (testResult.ConnectivityOnReceive == ConnectivityStatus.ServerReachable)
                 {
                     sbResult.AppendLine("Verbindungstest 'Abrufen' erfolgreich.");
                     sbResult.AppendLine();
@@ -360,7 +366,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     sbResult.AppendLine("Fehler beim Verbindungstest 'Senden'.");
                     sbResult.AppendLine();
                 }
-                else
+                else if (testResult.ConnectivityOnSend == ConnectivityStatus.ServerReachable)
                 {
                     sbResult.AppendLine("Verbindungstest 'Senden' erfolgreich.");
                     sbResult.AppendLine();
@@ -390,7 +396,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (this.clbExistingContexts.SelectedItem != null)
             {
-                this.lblSelectedConnectorContext.Font = new Font(this.lblSelectedConnectorContext.Font, FontStyle.Regular);
+                var oldFont = this.lblSelectedConnectorContext.Font;
+                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
+                oldFont.Dispose();
                 this.lblSelectedConnectorContext.Text = (this.clbExistingContexts.SelectedItem as ConnectorContext).ToString();
                 this.lblSelectedConnectorContext.ForeColor = SystemColors.ControlText;
 
@@ -436,6 +444,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && componentContainer != null)
+                componentContainer.Dispose();
             base.Dispose(disposing);
         }
 
