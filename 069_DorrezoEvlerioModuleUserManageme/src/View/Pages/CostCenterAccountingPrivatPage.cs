@@ -105,6 +105,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages {
 
 			if (TripleOfSBOD.SecurityBusinessObject is CostCenter) {
 				_costCenter = TripleOfBSOD.SecurityBusinessObject as CostCenter;
+			} else {
+				_costCenter = null;
 			}
 
 			if (_costCenter != null) {
