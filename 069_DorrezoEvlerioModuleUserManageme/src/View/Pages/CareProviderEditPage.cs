@@ -79,10 +79,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 		{
 			InitializeComponent();
 
-            txtName.TextChanged += new EventHandler(LocalControlChanged);
             costCenterList.HasChanged += new EventHandler(CostCenterList_HasChanged);
             costCenterAnnexList.RelationHasChanged += new EventHandler(costCenterAnnexList_RelationHasChanged);
-            surgeryStampControl.SurgeryStampTextChanged += new EventHandler(LocalControlChanged);
 
 			this.Description = SR.UM_CareProvider;
             this.Key = PageKeys.CareProviderEditPage;

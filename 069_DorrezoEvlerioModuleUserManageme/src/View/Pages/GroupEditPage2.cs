@@ -18,8 +18,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-            this.gpcUsers.SelectedItemsChanged += new EventHandler(this.LocalControlChanged);
-
             Description = SR.GroupAssignControl_AssignedUsers.Replace(":", string.Empty);
 
             Key = PageKeys.GroupEditPage2;
