@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
             } catch (Exception ex) {
                 // The error dialog needs an active child window with an active subview, or showing
                 // the message itself throws.
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
             }
         }
 
