@@ -78,8 +78,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         [ExecuteHandler("Formular.Mutterpass.Close")]
         private void OnCommandClose(object sender, CommandEventArgs e)
         {
-            CloseForm(null);
-            Close();
+            if (CloseForm(null))
+                Close();
         }
 
         [ExecuteHandler("Formular.Mutterpass.DeleteDetailRows")]
@@ -801,9 +801,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         /// <summary>
         /// e is null when closing by command, and only then is a Yes/No prompt shown; during MDI
         /// shutdown a Yes/No/Cancel prompt is shown. Other close reasons prompt nothing. On a
-        /// successful save the caller handles closing and only the callback is raised.
+        /// successful save the caller handles closing and only the callback is raised. False keeps
+        /// the view open.
         /// </summary>
-        private void CloseForm(FormClosingEventArgs e)
+        private bool CloseForm(FormClosingEventArgs e)
         {
             String message = string.Format(SR.SaveMessage, 
                 _MutterpassControl.Documentation.PatientFirstName + " " + _MutterpassControl.Documentation.PatientLastName);
@@ -822,19 +823,17 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                             OnDocumentationSaved(new MutterKindDocCallbackArgs(
                                                                patientId.Value));
                             //das schließen erledigt der Aufrufer, wenn die Daten noch benötigt werden, lediglich subview entfernen
-                            return;
+                            return true;
                         }
                         break;
                     case DialogResult.No:
                         DeleteOrphanedImages();
                         OnDocumentationCancelled(EventArgs.Empty);
-                        return;
+                        return true;
                 }
 
-                // Reached on Cancel or a failed save: closing is stopped, yet the cancelled
-                // callback is still raised.
+                // Reached on Cancel or a failed save: closing is stopped.
                 if(e != null) e.Cancel = true;
-                OnDocumentationCancelled(EventArgs.Empty);
             }
             else if (e == null)
             {
@@ -848,12 +847,16 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                         OnDocumentationSaved(new MutterKindDocCallbackArgs(
                                                                patientId.Value));
                         //das schließen erledigt der Aufrufer, wenn die Daten noch benötigt werden, lediglich subview entfernen
-                        return;
+                        return true;
                     }
+
+                    return false;
                 }
                 if (e != null) e.Cancel = true;
                 OnDocumentationCancelled(EventArgs.Empty);
+                return true;
             }
+            return false;
         }
 
         #endregion
