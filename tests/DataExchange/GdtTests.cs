@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo.Gdt;
 using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
@@ -55,6 +56,17 @@ namespace Dorrezo.Evlerio.Tests.DataExchange
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ImportCommandLineKeepsAWindowsPathAsTheInputFile()
+        {
+            // The command line a device hands to the GDT import (GdtObjectFactory): a value with a
+            // drive colon stays the value of the switch before it.
+            CommandlineArguments args = new CommandlineArguments(@"/InputFile C:\GDT\in.gdt /Action ALLG00");
+
+            Assert.Equal(@"C:\GDT\in.gdt", args["InputFile"]);
+            Assert.Equal("ALLG00", args["Action"]);
         }
     }
 }
