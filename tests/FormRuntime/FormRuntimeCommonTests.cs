@@ -1,5 +1,7 @@
 using System;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Core;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.FormRuntime
@@ -43,6 +45,27 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
             Assert.Null(locator.PopUp);
             Assert.Throws<ArgumentException>(() => new Locator("Tab/Group"));
             Assert.Throws<ArgumentException>(() => new Locator("/Tab/Gr*up"));
+        }
+
+        [Fact]
+        public void ValidFormVersionIsTheLatestThatHasAlreadyBegun()
+        {
+            var current = new FormInfo { UniqueName = "Muster_1", ValidFrom = new DateTime(2020, 1, 1) };
+            var next = new FormInfo { UniqueName = "Muster_1", ValidFrom = DateTime.Today.AddYears(1) };
+            var service = new FormInfoService(new Templates(current, next), new InstanceTracker());
+
+            Assert.Same(current, service.GetValidFormInfo("Muster_1", DateTime.Today));
+        }
+
+        /// <summary>The form templates the backend lists.</summary>
+        private sealed class Templates : IFormTemplateAgent
+        {
+            private readonly FormInfo[] _Templates;
+            public Templates(params FormInfo[] templates) { _Templates = templates; }
+            public FormInfo[] ListAllKnownTemplates() => _Templates;
+            public void RefreshKnownTemplates() { }
+            public string GetTemplate(Dorrezo.Fxr.FormResolutionKey key) => null;
+            public void BeginListAllKnownTemplates(ListAllKnownTemplatesCompletedDelegate loadedCallback) => loadedCallback(_Templates);
         }
     }
 }
