@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -206,7 +206,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return null;
@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return laboratory;
@@ -253,7 +253,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return laboratories;
@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return laboratories;
@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return null;
@@ -337,7 +337,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return orders;
@@ -360,7 +360,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return order;
@@ -383,7 +383,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return labSlip;
@@ -411,7 +411,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return null;
@@ -428,7 +428,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -444,7 +444,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
             return findings;
         }
@@ -466,7 +466,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
             return dates;
         }
@@ -483,7 +483,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return findings;
@@ -500,7 +500,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -668,7 +668,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -689,7 +689,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return order;
@@ -712,7 +712,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
             return b;
         }
@@ -734,7 +734,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
                 return null;
             }
         }
@@ -759,7 +759,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
 
             return null;

@@ -574,7 +574,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             catch (Exception exc)
             {
 
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, exc.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, exc.Message);
             }
 
         }

@@ -215,9 +215,8 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
                 this.ShowControl(view, doc);
 
             } catch (Exception ex) {
-                // The error dialog needs an active child window with an active subview, or showing
-                // the message itself throws.
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                // Without an active child window the error is shown without an owner.
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 

@@ -98,7 +98,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             {
                 // Errors go to the active sub view of the active child window, not to
                 // windowContext.
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
             }
         }
 
@@ -127,7 +127,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
             }
         }
 
@@ -155,7 +155,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
             }
         }
 
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
             }
         }
 
@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -240,7 +240,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -276,7 +276,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -312,7 +312,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -330,7 +330,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -348,7 +348,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -366,7 +366,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -384,7 +384,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -402,7 +402,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -420,7 +420,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
                 return null;
             }
         }
@@ -442,7 +442,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
             catch ( Exception ex )
             {
-                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message );
+                MessageDialog.ShowError( AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message );
             }
         }
 

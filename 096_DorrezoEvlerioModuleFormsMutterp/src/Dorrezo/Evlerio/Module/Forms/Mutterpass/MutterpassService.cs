@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
                 return null;
             }
         }
@@ -98,7 +98,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
                 return null;
             }
         }
@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
         }
 
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
                 // On error the record is treated as existing, so the user gets the "create
                 // anyway?" question instead of a silent duplicate.
                 return true;
@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
                 return null;
             }
         }
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             }
             catch (Exception ex)
             {
-                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow != null ? AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView : null, ex.Message);
+                MessageDialog.ShowError(AppRuntime.LayoutManager.ActiveChildWindow?.ActiveSubView, ex.Message);
             }
             // The matching open view is closed even when the delete call failed.
             MutterpassView mutterpassView = null;
