@@ -162,6 +162,17 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
             this.ApplyChanges(e);
         }
 
+        /// <summary>
+        /// Gives a label that owns its font the same font in another style and releases the font
+        /// it replaces.
+        /// </summary>
+        protected static void SetFontStyle(Label label, FontStyle style)
+        {
+            var oldFont = label.Font;
+            label.Font = new Font(oldFont, style);
+            oldFont.Dispose();
+        }
+
         protected virtual void InitializePage(TripleOfSBOD TripleOfBSOD)
         {
             this.PageWasInitialized = false;

@@ -162,18 +162,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             else if (conCon.Length == 0)
             {
                 //keiner
-                var oldFont = lblSelectedConnectorContext.Font;
-                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
-                oldFont.Dispose();
+                SetFontStyle(lblSelectedConnectorContext, FontStyle.Italic);
                 lblSelectedConnectorContext.Text = @"(Kein Kontext vorhanden, bitte legen Sie in den Einstellungen einen an!)";
             }
             else
             {
                 //mehrere
                 clbExistingContexts.SelectedIndex = -1; //unausgewählt
-                var oldFont = lblSelectedConnectorContext.Font;
-                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
-                oldFont.Dispose();
+                SetFontStyle(lblSelectedConnectorContext, FontStyle.Italic);
                 lblSelectedConnectorContext.Text = @"(Kein Kontext ausgewählt)";
             }
 
@@ -394,9 +390,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (clbExistingContexts.SelectedItem != null)
             {
-                var oldFont = lblSelectedConnectorContext.Font;
-                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
-                oldFont.Dispose();
+                SetFontStyle(lblSelectedConnectorContext, FontStyle.Regular);
                 lblSelectedConnectorContext.Text = (clbExistingContexts.SelectedItem as ConnectorContext).ToString();
             }
 
@@ -410,9 +404,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (clbExistingContexts.SelectedItem != null)
             {
-                var oldFont = lblSelectedConnectorContext.Font;
-                lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
-                oldFont.Dispose();
+                SetFontStyle(lblSelectedConnectorContext, FontStyle.Regular);
                 lblSelectedConnectorContext.Text = (clbExistingContexts.SelectedItem as ConnectorContext).ToString();
                 lblSelectedConnectorContext.ForeColor = SystemColors.ControlText;
                 if (PageWasInitialized)

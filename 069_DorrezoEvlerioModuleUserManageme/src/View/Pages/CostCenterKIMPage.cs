@@ -159,17 +159,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 this.clbExistingContexts.SelectedIndex = 0;
             else if (allConnectorContexts.Length == 0)
             {
-                var oldFont = this.lblSelectedConnectorContext.Font;
-                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
-                oldFont.Dispose();
+                SetFontStyle(this.lblSelectedConnectorContext, FontStyle.Italic);
                 this.lblSelectedConnectorContext.Text = "(Kein Kontext vorhanden, bitte legen Sie in den Einstellungen einen an!)";
             }
             else
             {
                 this.clbExistingContexts.SelectedIndex = -1; // explizit keine Selektion vordefinieren, erst beim Create oder Load muss der Wert gesetzt werden
-                var oldFont = this.lblSelectedConnectorContext.Font;
-                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Italic);
-                oldFont.Dispose();
+                SetFontStyle(this.lblSelectedConnectorContext, FontStyle.Italic);
                 this.lblSelectedConnectorContext.Text = "(Kein Kontext ausgewählt)";
             }
         }
@@ -396,9 +392,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             if (this.clbExistingContexts.SelectedItem != null)
             {
-                var oldFont = this.lblSelectedConnectorContext.Font;
-                this.lblSelectedConnectorContext.Font = new Font(oldFont, FontStyle.Regular);
-                oldFont.Dispose();
+                SetFontStyle(this.lblSelectedConnectorContext, FontStyle.Regular);
                 this.lblSelectedConnectorContext.Text = (this.clbExistingContexts.SelectedItem as ConnectorContext).ToString();
                 this.lblSelectedConnectorContext.ForeColor = SystemColors.ControlText;
 
