@@ -22,7 +22,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 		public event DelegateIdentificationString CostCenterAnnexIdentificationString;
 		private Dorrezo.Evlerio.Security.CostCenterAnnexData _CostCenterAnnexData;
 		private Dorrezo.Evlerio.Security.CostCenterAnnex _CostCenterAnnex;
-		private EventHandler _LocalControlChangedEventHandler;
 		private bool lockEdit = false;
 		private System.Windows.Forms.TextBox txtPhone;
 		private System.Windows.Forms.TextBox txtName;
@@ -73,9 +72,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			InitializeComponent();
 			this.Description = SR.UM_CostCenter_Annexes;
 			this.Key = Dorrezo.Evlerio.Module.UserManagement.View.Base.PageKeys.CostCenterAnnexEditPage;
-			_LocalControlChangedEventHandler = new System.EventHandler(LocalControlChanged);
-			surgeryStampControl.SurgeryStampTextChanged -= _LocalControlChangedEventHandler;
-			surgeryStampControl.SurgeryStampTextChanged += _LocalControlChangedEventHandler;
 		}
 
 		protected override void Discard(System.EventArgs e)
