@@ -47,10 +47,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			World.Right[] rights = World.Instance.Rights;
 			Dictionary<string,RightType> groupRights = group.Rights;
 
-			Control[] oldControls = new Control[pnlMain.Controls.Count];
-			pnlMain.Controls.CopyTo(oldControls, 0);
-			pnlMain.Controls.Clear();
-			foreach (Control oldControl in oldControls) oldControl.Dispose();
+			ClearRightRows();
 			pnlMain.SuspendLayout();
 
 			for (int i = 0; i < rights.Length; i++)
@@ -71,14 +68,20 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			_HasChanged = false;
 		}
 		
-		public void InitializeControlNew()
+		/// <summary>Removes the rows of an earlier load and releases them.</summary>
+		private void ClearRightRows()
 		{
-			World.Right[] rights = World.Instance.Rights;
-			
 			Control[] oldControls = new Control[pnlMain.Controls.Count];
 			pnlMain.Controls.CopyTo(oldControls, 0);
 			pnlMain.Controls.Clear();
 			foreach (Control oldControl in oldControls) oldControl.Dispose();
+		}
+
+		public void InitializeControlNew()
+		{
+			World.Right[] rights = World.Instance.Rights;
+			
+			ClearRightRows();
 			pnlMain.SuspendLayout();
 
 			for (int i = 0; i < rights.Length; i++)
