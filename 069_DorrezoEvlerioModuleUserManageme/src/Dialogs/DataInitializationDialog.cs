@@ -88,7 +88,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     {
                         // The state is recorded before rethrowing so the completion handler can
                         // name the step that failed.
-                        e.Result = _failedState = ImportState.CostCenterError;
+                        _failedState = ImportState.CostCenterError;
                         throw;
                     }
                 }
@@ -139,7 +139,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     }
                     catch
                     {
-                        e.Result = _failedState = ImportState.CareProviderError;
+                        _failedState = ImportState.CareProviderError;
                         throw;
                     }
                 }
@@ -164,7 +164,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                     }
                     catch
                     {
-                        e.Result = _failedState = ImportState.UserError;
+                        _failedState = ImportState.UserError;
                         throw;
                     }
                 }
@@ -192,20 +192,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                 if (result is ImportState)
                 {
                     ImportState state = ((ImportState)result);
+                    // Only a failed step leaves a state other than AllDone, and it always comes
+                    // with the error that stopped the worker.
                     if (state != ImportState.AllDone)
                     {
-                        if (e.Error != null)
-                        {
-                            MessageBox.Show("Fehler beim Speichern der Daten: " + e.Error.Message,
-                                "Fehler - " + state.ToString(),
-                                MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        }
-                        else
-                        {
-                            MessageBox.Show("Fehler beim Speichern der Daten: " + state.ToString(),
-                                "Fehler - " + state.ToString(),
-                                MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        }
+                        MessageBox.Show("Fehler beim Speichern der Daten: " + e.Error.Message,
+                            "Fehler - " + state.ToString(),
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
