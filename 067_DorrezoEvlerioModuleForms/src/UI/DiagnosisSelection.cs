@@ -35,7 +35,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
     private string _ToolTipText;
     readonly ToolTip _ToolTip;
     private bool _SuspendSelectedDiagnosisChanged;
-    private Exception _LastCaughtApplicationException;
+    private static Exception _LastCaughtApplicationException;
 
     /// <summary>
     /// Der ToolTipText des Auswahlfeldes
