@@ -801,8 +801,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         /// <summary>
         /// e is null when closing by command, and only then is a Yes/No prompt shown; during MDI
         /// shutdown a Yes/No/Cancel prompt is shown. Other close reasons prompt nothing. On a
-        /// successful save the caller handles closing and only the callback is raised. False keeps
-        /// the view open.
+        /// successful save the caller handles closing and only the callback is raised. Only the
+        /// close command reads the result: false, after a failed save, keeps the view open.
         /// </summary>
         private bool CloseForm(FormClosingEventArgs e)
         {
@@ -854,9 +854,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                 }
                 if (e != null) e.Cancel = true;
                 OnDocumentationCancelled(EventArgs.Empty);
-                return true;
             }
-            return false;
+            return true;
         }
 
         #endregion
