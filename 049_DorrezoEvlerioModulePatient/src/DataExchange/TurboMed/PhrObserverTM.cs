@@ -237,10 +237,8 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed
 							if( !IsInsideTmBaseDir( filePath ) )
 								continue;
 							file.File = System.IO.File.ReadAllBytes( filePath );
-						}
-						
-						if( file != null )
 							service.SaveEntryFile( file );
+						}
 					}
 					catch( Exception )
 					{
