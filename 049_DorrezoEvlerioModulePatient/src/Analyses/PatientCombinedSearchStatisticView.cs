@@ -556,8 +556,6 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             StatisticHelper.FillCriteriaType(cmbEntryType, false);
             // The table is reset and existing CriteriaControls are removed.
             ClearAllCriteriaRows();
-            tlpCriterias.RowCount = 0;
-            tlpCriterias.RowStyles.Clear();
             AddCriteriaRow(null);
 
             ClearGrid();
