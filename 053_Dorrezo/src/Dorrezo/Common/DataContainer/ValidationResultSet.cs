@@ -173,7 +173,7 @@ namespace Dorrezo.Common.DataContainer
             List<ValidationResult> results = new List<ValidationResult>();
             foreach (ValidationResult result in this)
             {
-                if ((result.Severity & code) == result.Severity || (result.Severity & code) != 0)
+                if (result.Severity == SeverityCode.Undefined || (result.Severity & code) != 0)
                     results.Add(result);
             }
 
