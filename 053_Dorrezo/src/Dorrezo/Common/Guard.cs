@@ -23,8 +23,7 @@ namespace Dorrezo.Common
             // do indeed have nullable versions (nullables) so they
             // need to be checked.
             if (value == null)
-                if (typeof(T).IsEnum == false)
-                    throw new ArgumentNullException(name);
+                throw new ArgumentNullException(name);
         }
 
         /// <summary>
