@@ -43,9 +43,8 @@ namespace Dorrezo.Common.Validation {
     }
 
     public override int GetHashCode() {
-      // The hash uses only Id, matching Equals.
-      int hashValue = StringComparer.InvariantCulture.GetHashCode(Id);
-      return hashValue;
+      // The base hash uses only Id, matching Equals.
+      return base.GetHashCode();
     }
 
     public bool Equals(IFDVerifier rule) {
