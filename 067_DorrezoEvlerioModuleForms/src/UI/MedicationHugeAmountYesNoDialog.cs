@@ -145,11 +145,10 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                         }
 
                         data.AppendFormat(
-                            "|{0}x| \"{1} [{2}]\"{3}", 
+                            "|{0}x| \"{1} [{2}]\"", 
                             this.Amounts[i], 
                             this.PackageNames[i], 
-                            this.Pcns[i],
-                            string.Empty);
+                            this.Pcns[i]);
                     }
                 }
 
