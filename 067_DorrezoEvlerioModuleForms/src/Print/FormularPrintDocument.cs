@@ -354,6 +354,17 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             }
         }
 
+        /// <summary>The paper size of the given kind that the printer lists, or null.</summary>
+        private static PaperSize FindPaperSize(PaperKind paperKind, PrinterSettings printerSettings)
+        {
+            foreach (PaperSize papersize in printerSettings.PaperSizes)
+            {
+                if (papersize.Kind == paperKind)
+                    return papersize;
+            }
+            return null;
+        }
+
         /// <summary>
         /// Gets a paper size from an existing printer setup.
         /// </summary>
@@ -364,11 +375,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
         {
             // An exact paper kind offered by the printer is preferred over the calculated
             // fallback.
-            foreach (PaperSize papersize in printerSettings.PaperSizes)
-            {
-                if (papersize.Kind == paperKind)
-                    return papersize;
-            }
+            PaperSize listedSize = FindPaperSize(paperKind, printerSettings);
+            if (listedSize != null)
+                return listedSize;
 
             SizeF printerResolution = GetMilimetersPerPixelFromPrinter(printerSettings);
             // The fallback relies on FormularSize having a member with the same name as the
@@ -407,15 +416,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             {
                 //The default printer paper size is an A4, since the std form paper also is an A4
                 Size formularPaperSize = GetPhysicalSizeFromFormularSize(FormularSize.A4);
-                Size printerPaperSize = new Size(GetHundredthsOfInchFromMM(formularPaperSize.Width), GetHundredthsOfInchFromMM(formularPaperSize.Height));
-                foreach (PaperSize papersize in printerSettings.PaperSizes)
-                {
-                    if (papersize.Kind == PaperKind.A4)
-                    {
-                        printerPaperSize = new Size(papersize.Width, papersize.Height);
-                        break;
-                    }
-                }
+                PaperSize listedA4 = FindPaperSize(PaperKind.A4, printerSettings);
+                Size printerPaperSize = listedA4 != null
+                    ? new Size(listedA4.Width, listedA4.Height)
+                    : new Size(GetHundredthsOfInchFromMM(formularPaperSize.Width), GetHundredthsOfInchFromMM(formularPaperSize.Height));
                 // Ratio of the form's A4 size to the printer's A4 size, both from their own unit
                 // sources.
                 factor.Height = (float)(formularPaperSize.Height / (float)printerPaperSize.Height);
@@ -507,11 +511,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
 					printText = control_DTP.Value.ToString("dd.MM.yy");
             }
 
-            DateTime dt;
-            // A CurrentDateTime prints only when its text parses in its own display format;
-            // otherwise the generic Text property is used.
-            if (control is CurrentDateTime && DateTime.TryParseExact(control.Text, "dd/MM/yy", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out dt))
-                printText = dt.ToString("dd.MM.yy");
+            if (control is CurrentDateTime)
+                printText = ((CurrentDateTime)control).Value.ToString("dd.MM.yy");
 
             if (control is RadioButton)
                 printText = ((RadioButton)control).Checked ? "X" : string.Empty;
