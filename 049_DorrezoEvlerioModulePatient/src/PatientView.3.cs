@@ -752,7 +752,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     e.Cancel = !isDateChanged 
                                && AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.HI_PATIENTV3)
                                && DialogResult.No == MessageDialog.YesNo(this, SR.PatientView_WarnOnChangesBirthdate);
-                    if (!isDateChanged)
+                    if (!isDateChanged && !e.Cancel)
                     {
                         _dtpBirthDate.Tag = _dtpBirthDate.SelectedDate;
                     }
