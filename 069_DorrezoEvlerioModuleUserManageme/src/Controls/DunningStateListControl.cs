@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             }
             else
             {
-                if ((e.RowIndex > 0) && (e.ColumnIndex > 0))
+                if ((e.RowIndex > -1) && (e.ColumnIndex > 0))
                 {
                     DataGridViewRow dr = dataGridDunningStates.Rows[e.RowIndex];
                     // A row without a stage number gets the next free one, for example 3 when
