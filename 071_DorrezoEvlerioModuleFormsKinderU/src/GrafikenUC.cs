@@ -211,6 +211,26 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
         }
 
         /// <summary>
+        /// parses the patient's date of birth; shows an error dialog if it cannot be read
+        /// </summary>
+        /// <param name="pDateOfBirth">the parsed date of birth</param>
+        /// <returns>true if the date of birth could be parsed</returns>
+        private bool TryParseDateOfBirth(out DateTime pDateOfBirth)
+        {
+            try
+            {
+                pDateOfBirth = System.DateTime.ParseExact(_kinderuntersuchungsheft.PatientBirthTime, "yyyyMMdd", new System.Globalization.CultureInfo("DE-de"));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                pDateOfBirth = DateTime.MinValue;
+                MessageDialog.ShowError(ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// The event in case the BMI Graphics has been pressed
         /// </summary>
         /// <param name="sender">The sender of the event. Part of the C# API</param> 
@@ -347,7 +367,9 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             #endregion
 
             //Chart Date of birth: we use this as U1
-            DateTime tDateOfBirth = System.DateTime.ParseExact(_kinderuntersuchungsheft.PatientBirthTime, "yyyyMMdd", new System.Globalization.CultureInfo("DE-de"));
+            DateTime tDateOfBirth;
+            if (!TryParseDateOfBirth(out tDateOfBirth))
+                return;
             TimeSpan tSpan;
             ArrayList _Age_WeightPairs = new ArrayList();
 
@@ -446,7 +468,9 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             #endregion
 
             //Chart Date of birth: we use this as U1
-            DateTime tDateOfBirth = System.DateTime.ParseExact(_kinderuntersuchungsheft.PatientBirthTime, "yyyyMMdd", new System.Globalization.CultureInfo("DE-de"));
+            DateTime tDateOfBirth;
+            if (!TryParseDateOfBirth(out tDateOfBirth))
+                return;
             TimeSpan tSpan;
             ArrayList _Age_LengthPairs = new ArrayList();
 
@@ -534,7 +558,9 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             NormkurvenUtility normkurvenUtility = new NormkurvenUtility();
 
             //Chart Date of birth: we use this as U1
-            DateTime tDateOfBirth = System.DateTime.ParseExact(_kinderuntersuchungsheft.PatientBirthTime, "yyyyMMdd", new System.Globalization.CultureInfo("DE-de"));
+            DateTime tDateOfBirth;
+            if (!TryParseDateOfBirth(out tDateOfBirth))
+                return;
             TimeSpan tSpan;
             ArrayList _FrontoKUGrowthPairs = new ArrayList();
 
@@ -598,7 +624,9 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
 
             //Chart Date of birth: we use this as U1
-            DateTime tDateOfBirth = System.DateTime.ParseExact(_kinderuntersuchungsheft.PatientBirthTime, "yyyyMMdd", new System.Globalization.CultureInfo("DE-de"));
+            DateTime tDateOfBirth;
+            if (!TryParseDateOfBirth(out tDateOfBirth))
+                return;
             TimeSpan tSpan;
             ArrayList _FrontoKUGrowthPairs = new ArrayList();
 
