@@ -125,8 +125,11 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             bNaseU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
             bNaseU8UC1._errorProvider.DataSource = bNaseU8UC1.bindingSource1;
             bOhrenU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
+            bOhrenU8UC1._errorProvider.DataSource = bOhrenU8UC1.bindingSource1;
             bSkelettsystemU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
+            bSkelettsystemU8UC1._errorProvider.DataSource = bSkelettsystemU8UC1.bindingSource1;
             cErgaenzendeAngabenU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
+            cErgaenzendeAngabenU8UC1._errorProvider.DataSource = cErgaenzendeAngabenU8UC1.bindingSource1;
 
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click +=
                 _btgbUntersuchungsstatusStandardwerte_Click;
