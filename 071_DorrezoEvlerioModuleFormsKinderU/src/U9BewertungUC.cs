@@ -842,7 +842,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource1, "U9BodyAbzuklaerendeVerdachtsdiagnoseText3", true));
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.Font = new System.Drawing.Font("Courier New", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.Location = new System.Drawing.Point(105, 187);
-      this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.MaxLength = 255;
+      this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.MaxLength = 65;
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.Multiline = true;
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.Name = "_tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3";
       this._tbU9BodyAbzuklaerendeVerdachtsdiagnoseText3.Size = new System.Drawing.Size(603, 24);
