@@ -130,12 +130,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             // unchanged.
             if (_CareProviderParticipation.ParticipationFrom != null)
             {
-                if (CheckSelectedParticipationFromDate())
-                {
-                    // The time part is dropped before storing.
-                    _CareProviderParticipation.ParticipationFrom = dtpParticipationFrom.DateTime.Date;
-                }
-                else
+                if (!CheckSelectedParticipationFromDate())
                 {
                     dtpParticipationFrom.Focus();
                     dtpParticipationFrom.SelectAll();
@@ -159,6 +154,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
                         dtpParticipationUntil.SelectAll();
                         e.Cancel = true;
                     }
+                }
+                if (!e.Cancel)
+                {
+                    // The time part is dropped before storing.
+                    _CareProviderParticipation.ParticipationFrom = dtpParticipationFrom.DateTime.Date;
                 }
             }
             // Always called, with e.Cancel set to true when a check failed so the dialog stays
