@@ -215,13 +215,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
 
         private void NewDA_Click(object sender, CommandEventArgs e)
         {
-            DAWizardForm wizardForm = new DAWizardForm(this._Presenter);
-
-            // Only a wizard closed with OK creates an office. Cancelling changes nothing.
-            if (wizardForm.ShowDialog(this) == DialogResult.OK)
+            using (DAWizardForm wizardForm = new DAWizardForm(this._Presenter))
             {
-                DAData data = wizardForm.GetDA();
-                this.InsertDA(data);
+                // Only a wizard closed with OK creates an office. Cancelling changes nothing.
+                if (wizardForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    DAData data = wizardForm.GetDA();
+                    this.InsertDA(data);
+                }
             }
         }
 
@@ -238,13 +239,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
 
                 if (dataFullView != null)
                 {
-                    DAWizardForm wizardForm = new DAWizardForm(this._Presenter);
-                    wizardForm.PopulateDA(dataFullView);
-
-                    if (wizardForm.ShowDialog(this) == DialogResult.OK)
+                    using (DAWizardForm wizardForm = new DAWizardForm(this._Presenter))
                     {
-                        DAData data = wizardForm.GetDA();
-                        this.UpdateDA(data);
+                        wizardForm.PopulateDA(dataFullView);
+
+                        if (wizardForm.ShowDialog(this) == DialogResult.OK)
+                        {
+                            DAData data = wizardForm.GetDA();
+                            this.UpdateDA(data);
+                        }
                     }
                 }
             }
