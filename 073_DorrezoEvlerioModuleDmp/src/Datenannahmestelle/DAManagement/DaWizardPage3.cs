@@ -47,6 +47,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
                         if (!kvAreaList.Contains(kvA))
                         {
                             GroupPanel.Controls.Remove(ct);
+                            ct.Dispose();
                             // Removing shifts the later controls down one index, so the index is
                             // stepped back to avoid skipping the next control.
                             i--;// since we deleted one
