@@ -57,6 +57,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
                         if (!listRequiredKvKtTags.Contains(kvKtTag))
                         {
                             GroupPanel.Controls.Remove(ctl);
+                            ctl.Dispose();
                             // Removing a control shifts the next one into index i, so step back to
                             // avoid skipping it.
                             i--;
