@@ -50,10 +50,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
         /// <param name="formSize">Size of the form.</param>
         public static DialogResult ShowError(IWin32Window owner, string errorMessage, Size formSize)
         {
-            ScrollableErrorMessage frm = new ScrollableErrorMessage();
-            frm.Size = formSize;
-            frm.ErrorMessage = errorMessage;
-            return frm.ShowDialog(owner);
+            using (ScrollableErrorMessage frm = new ScrollableErrorMessage())
+            {
+                frm.Size = formSize;
+                frm.ErrorMessage = errorMessage;
+                DialogResult result = frm.ShowDialog(owner);
+                if (frm.pictureBox.Image != null)
+                {
+                    frm.pictureBox.Image.Dispose();
+                }
+                return result;
+            }
         }
 
         #region Properties
