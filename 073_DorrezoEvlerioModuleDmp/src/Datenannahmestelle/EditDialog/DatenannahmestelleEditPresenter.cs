@@ -119,8 +119,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.EditDialog
             View.CityIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.City);
            
             View.POBIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.POBox);
-            View.ContactPersonNameIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Firstname);
-            View.ContactPersonFirstNameIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Lastname);
+            View.ContactPersonNameIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Lastname);
+            View.ContactPersonFirstNameIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Firstname);
             View.PhoneNummerIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Phone);
             View.EMailAddressIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Email);
             View.HomePageIsValid = !String.IsNullOrEmpty(_Datenannahmestelle.Http);
