@@ -81,11 +81,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
 				_DaSearchAttributes.SelectedSearch = DaSearchAttributes.SearchType.KTGroup;
 			}
 
-			// MaxLength is only lowered when the current text is already longer than 200
-			// characters. Otherwise the limit stays as it was.
+			// MaxLength is set to 200 characters. Text that is already longer is cut back to it.
+			textBoxSimpleSearchInput.MaxLength = maxLenght;
 			if (maxLenght < textBoxSimpleSearchInput.Text.Length)
 			{
-				textBoxSimpleSearchInput.MaxLength = maxLenght;
+				textBoxSimpleSearchInput.Text = textBoxSimpleSearchInput.Text.Substring(0, maxLenght);
 			}
 
 			SetTextboxFocus();
@@ -168,10 +168,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
         private void NewButtonClick(object sender, EventArgs e)
         {
             // Create new datenannahmestelle
-            DatenannahmestelleEditDialog diag = new DatenannahmestelleEditDialog(new DatenannahmestelleEditPresenter(DmpService, null));
-            // The dialog's result is not read here. A newly created office is not handed back to
-            // the search.
-            diag.ShowDialog();
+            using (DatenannahmestelleEditDialog diag = new DatenannahmestelleEditDialog(new DatenannahmestelleEditPresenter(DmpService, null)))
+            {
+                // The dialog's result is not read here. A newly created office is not handed back to
+                // the search.
+                diag.ShowDialog();
+            }
             
         }
 
