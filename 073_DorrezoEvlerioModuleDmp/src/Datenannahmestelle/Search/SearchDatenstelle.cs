@@ -70,6 +70,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
                 // duplicate handlers for repeated calls.
                 if (_EventNotInitialize)
                 {
+                    searchWindow.SearchResultAccepted -= new EventHandler<SearchResultAcceptedEventArgs>(DaSearchWindow_SearchResultAccepted);
                     searchWindow.SearchResultAccepted += new EventHandler<SearchResultAcceptedEventArgs>(DaSearchWindow_SearchResultAccepted);
                 }
                 subView.ActivateFlyoutWindow(searchKey);
