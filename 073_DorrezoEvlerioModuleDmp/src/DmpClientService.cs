@@ -156,6 +156,10 @@ namespace Dorrezo.Evlerio.Module.Dmp
             {
                 Beo.PatientManagement.Patient caredPatient = this.PhrService.CurrentPatient;
                 Security.CostCenterBase caredCostCenter = this.UmService.GetSelectedCostCenter();
+                if (caredCostCenter == null)
+                {
+                    return;
+                }
 
                 bool disabled = false;
 
@@ -361,13 +365,14 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 }
 
                 //dmp
-                this._DmpCareproviderParticipationEnabled = DmpService.DmpCareProviderParticipationExists(costCenter.ID, e.SelectedCareProvider.ID, DateTime.Now, "DMP");
+                long? selectedCareProvider = (e.SelectedCareProvider == null) ? (long?)null : e.SelectedCareProvider.ID;
+                this._DmpCareproviderParticipationEnabled = DmpService.DmpCareProviderParticipationExists(costCenter.ID, selectedCareProvider, DateTime.Now, "DMP");
 
                 // Ribbon button for the active resource
                 this.UiService["dmp.documentation"].Enabled = _DmpCareproviderParticipationEnabled && disabled;
 
                 //hks
-                this._HksCareproviderParticipationEnabled = DmpService.DmpCareProviderParticipationExists(costCenter.ID, e.SelectedCareProvider.ID, DateTime.Now, "HKS");
+                this._HksCareproviderParticipationEnabled = DmpService.DmpCareProviderParticipationExists(costCenter.ID, selectedCareProvider, DateTime.Now, "HKS");
 
                 // Ribbon button for the active resource
                 this.UiService["hks.documentation"].Enabled = _HksCareproviderParticipationEnabled && disabled;
@@ -533,8 +538,10 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 MessageDialog.Show(AppRuntime.MainWindow, result.ErrorOutput);
             }
 
+            bool dataProcessed = false;
             foreach (Common.Collections.XmlSerializableKeyValuePair<long, byte[]> reportData in result.PrintData)
             {
+                dataProcessed = true;
                 if (showPreview)
                 {
                     //show the preview from a temporary file
@@ -550,8 +557,11 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 }
             }
 
-            //if anything fails an exception is thrown so print was successful
-            printDocument.SuccessfulPrinted = true;
+            //if anything fails an exception is thrown; an error text without any print data is not successful
+            if (result.ErrorOutput == null || dataProcessed)
+            {
+                printDocument.SuccessfulPrinted = true;
+            }
         }
 
         /// <summary>
