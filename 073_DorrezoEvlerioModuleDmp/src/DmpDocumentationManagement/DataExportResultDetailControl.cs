@@ -295,6 +295,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 
             if (isValid)
             {
+                toolTip1.SetToolTip(_ulDatenannahmestelleInfo, String.Empty);
+                lblKVConnect.Visible = false;
                 // Datenannahmestelle 
                 if (_Result.DatenannahmestelleManuallySelected && _Result.Datenannahmestelle != null)
                 {
@@ -550,11 +552,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         {
             if (lvErrorInfo.Items.Count > 0)
             {
-                // _ErrorItems is reset only when the list currently shows items. Errors stored for
-                // other records stay when the visible list is already empty.
+                // _ErrorItems is reset in every case, so errors stored for other records are
+                // dropped as well.
                 lvErrorInfo.Items.Clear();
-                _ErrorItems = new SortedList<long, List<ListViewItem>>();
             }
+            _ErrorItems = new SortedList<long, List<ListViewItem>>();
         }
 
         internal void SetValidationErrors(List<DmpValidationResultBase> resultBaseList)
