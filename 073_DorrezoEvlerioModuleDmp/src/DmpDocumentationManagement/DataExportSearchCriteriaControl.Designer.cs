@@ -17,6 +17,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             {
                 components.Dispose();
             }
+            if (disposing && _UMService != null)
+            {
+                _UMService.CostCenterSelectionChanged -= _UMService_CostCenterSelectionChanged;
+            }
             base.Dispose(disposing);
         }
 

@@ -185,8 +185,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         void _UMService_CostCenterSelectionChanged(object sender, EventArgs e)
         {
             // The cost center is cached here and read by GetDmpExportSearchCriteria, FillQuarter
-            // and FillDAs. The care provider list is not rebuilt when the selection changes.
-            _CurrentCostCenter = _UMService.GetSelectedCostCenter();
+            // and FillDAs. The care provider list and the filters are rebuilt when the selection changes.
+            SetCareProviders();
+            RefreshControls();
 
         }
 
@@ -771,7 +772,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         {
             // Runs while the birth date box is validating. Text of 1 to 5 characters is rejected.
             // Six characters are read as ddMMyy and the year is expanded with the prefix 19, so
-            // for example 010260 becomes 01021960. Longer text takes the year from index 4 on. The
+            // for example 010260 becomes 01021960. Longer text takes the year after the last dot,
+            // or from index 4 on when there is no dot. The
             // year must be 0 or between 1850 and the current year, and a date that parses must not
             // lie in the future. Invalid input clears the box and shows an error.
             bool isValidInput = true;
@@ -787,13 +789,16 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 }
                 else
                 {
-                    // int.Parse throws when the characters from index 4 on are not a plain number,
-                    // for example when they contain dots.
-                    yearPart = int.Parse(tbBirthDate.Text.Substring(4));
+                    // Text that is not a plain number leaves the year part at -1, which is invalid.
+                    string yearText = tbBirthDate.Text.Contains(".") ? tbBirthDate.Text.Substring(tbBirthDate.Text.LastIndexOf('.') + 1) : tbBirthDate.Text.Substring(4);
+                    if (!int.TryParse(yearText, out yearPart))
+                    {
+                        yearPart = -1;
+                    }
                 }
 
                 // At this point either the year part is (above) prefixed with 19, when the input is a string with length = 6, or
-                // the year part (below) is given by the user from index[4].
+                // the year part (below) is given by the user after the last dot or from index[4].
 
                 isValidInput = yearPart == 00 || (yearPart >= 1850 && yearPart <= DateTime.Now.Year);
 
