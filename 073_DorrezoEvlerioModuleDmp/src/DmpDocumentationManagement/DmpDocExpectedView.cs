@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
@@ -536,10 +537,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                     else
                     {
                         string tempFilePath = Path.GetTempFileName();
-                        File.WriteAllBytes(tempFilePath, printData);
-                        _PdfService.Print(tempFilePath,
-                            printProperties.PrintingSettings.ProfilePrinterSettings,
-                            printProperties.PrintingSettings.ProfilePageSettings);
+                        try
+                        {
+                            File.WriteAllBytes(tempFilePath, printData);
+                            _PdfService.Print(tempFilePath,
+                                printProperties.PrintingSettings.ProfilePrinterSettings,
+                                printProperties.PrintingSettings.ProfilePageSettings);
+                        }
+                        finally
+                        {
+                            File.Delete(tempFilePath);
+                        }
                     }
                 }
             }
@@ -558,12 +566,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 return null;
 
             DataTable dtDmpDocExpectedTable = this.GetDmpDocExpectedTable();
-            for (int exportRowIndex = 0;
-              exportRowIndex < _bsExpectedResult.Count;
-              exportRowIndex++)
+            // Rows are added in due-date order, so the print layout gets them sorted by date
+            // rather than by the date's text.
+            foreach (DmpExportSearchResult searchResult in _bsExpectedResult.Cast<DmpExportSearchResult>().OrderBy(r => r.DueDate))
             {
-                DmpExportSearchResult searchResult = _bsExpectedResult[exportRowIndex] as DmpExportSearchResult;
-
                 DataRow dtDmpDocExpectedRow = dtDmpDocExpectedTable.NewRow();
                 dtDmpDocExpectedRow["Indikation"] = searchResult.IndicationShort; //entspricht der shortindication, bedeutet wird in die Indikation-Spate reingesetzt
                 dtDmpDocExpectedRow["Fall-Nr"] = searchResult.DmpFallNummer;
@@ -574,10 +580,6 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 dtDmpDocExpectedRow["FälligZum"] = searchResult.DueDate;
                 dtDmpDocExpectedTable.Rows.Add(dtDmpDocExpectedRow);
             }
-            // Re-sorts by due date and copies the view into a new table, so the print layout gets
-            // rows in that order.
-            dtDmpDocExpectedTable.DefaultView.Sort = String.Format("{0} {1}", "FälligZum", "ASC");
-            dtDmpDocExpectedTable = dtDmpDocExpectedTable.DefaultView.ToTable();
 
             return dtDmpDocExpectedTable;
         }
