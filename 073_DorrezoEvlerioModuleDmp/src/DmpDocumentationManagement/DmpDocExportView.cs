@@ -138,6 +138,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             } catch (Exception ex) {
                 // Aktivieren von oberflächenelementen, die zu beginn deaktiviert wurden
                 AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
+                AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
+                dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
                 dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
                 if (null != ex.InnerException && false == String.IsNullOrEmpty(ex.InnerException.Message)) {
                     MessageDialog.ShowStop(String.Format(SR.Msg_ExportConfigurationError, ex.InnerException.Message));
@@ -487,9 +489,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             // Remembered so HandleExportedDmps, which may run later on the async completion, can
             // add the filtered-out documents back into its counts.
             this.numberOfRemovedWithoutSignatureDate = originalCount - dmpExports.Length;
-            // Returns with ExportFinishedAndHandled still false and the export command, checking
-            // command and start button still disabled; nothing here turns them back on.
+            // When nothing is left, the export command, checking command and start button are
+            // turned back on before returning.
             if (0 == dmpExports.Length) {
+                this.ExportFinishedAndHandled = true;
+                AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
+                AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
+                dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
+                dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
                 return;
             }
             if (clearValidationErrors) {
