@@ -382,10 +382,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             // Turns off the grid's own prompt so that only the dialog below asks the user.
             e.DisplayPromptMsg = false;
             // Only the first row is read because the grid allows single row selection. The prompt
-            // text uses _SelectedResult, which is the active row, and that can differ from the row
-            // being deleted.
+            // text uses the row being deleted.
             long result = (long)e.Rows[0].Cells["DmpDocumentationId"].Value;
-            if (MessageDialog.YesNo(this, String.Format(CultureInfo.CurrentCulture, SR.DeleteDocumentation, this._SelectedResult.Indication)) == DialogResult.Yes)
+            if (MessageDialog.YesNo(this, String.Format(CultureInfo.CurrentCulture, SR.DeleteDocumentation, ((DmpExportSearchResult)e.Rows[0].ListObject).Indication)) == DialogResult.Yes)
             {
                 // The record is deleted on the server before the grid drops the row. Cancelling
                 // leaves both the record and the row in place.
