@@ -694,7 +694,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
         }
 
         /// <summary>
-        /// In the designer, only the male and female radios are wired to this handler. When
+        /// In the designer, all four gender radios are wired to this handler. When
         /// BindData sets Checked itself, the result matches the patient's stored gender, so no
         /// update happens.
         /// </summary>
@@ -1287,6 +1287,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
             this._optGenderDivers.TabStop = true;
             this._optGenderDivers.Text = "divers";
             this._optGenderDivers.UseVisualStyleBackColor = true;
+            this._optGenderDivers.CheckedChanged += new EventHandler(this._optGender_CheckedChanged);
             //
             // _optGenderUndefined
             //
@@ -1298,6 +1299,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
             this._optGenderUndefined.TabStop = true;
             this._optGenderUndefined.Text = "unbest.";
             this._optGenderUndefined.UseVisualStyleBackColor = true;
+            this._optGenderUndefined.CheckedChanged += new EventHandler(this._optGender_CheckedChanged);
             //
             // _optGenderFemale
             //
