@@ -261,12 +261,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 
 			if (ModuleParticipationVisible)
 			{
+				_optModuleParticipationYes.CheckedChanged -= new EventHandler(_optModuleParticipation_CheckedChanged);
+				_optModuleParticipationNo.CheckedChanged -= new EventHandler(_optModuleParticipation_CheckedChanged);
+
 				_optModuleParticipationYes.Checked = _Data.ModuleParticipation.HasValue ? _Data.ModuleParticipation.Value : false;
 				_optModuleParticipationNo.Checked = _Data.ModuleParticipation.HasValue ? !_Data.ModuleParticipation.Value : false;
 
 				// These handlers are attached here, not in the designer, so setting the stored
-				// answer above raises no change event. Each further call to BindData attaches them
-				// again, and the event then fires once per attachment.
+				// answer above raises no change event. They are detached first on every call to
+				// BindData, so each stays attached only once.
 				_optModuleParticipationYes.CheckedChanged += new EventHandler(_optModuleParticipation_CheckedChanged);
 				_optModuleParticipationNo.CheckedChanged += new EventHandler(_optModuleParticipation_CheckedChanged);
 			}
