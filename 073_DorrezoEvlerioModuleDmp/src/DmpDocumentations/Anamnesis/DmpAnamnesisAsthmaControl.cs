@@ -204,10 +204,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
             else
             {
-                // Older versions never ask for reliever-medication use, so the question and its
-                // options are hidden; the activity and sleep panels stay as designed.
+                // Older versions never ask for reliever-medication use, activity or sleep, so these
+                // questions and their options are hidden.
                 _lblBedarfsmedikation.Visible = false;
                 _pnlMedicationFrequency.Visible = false;            
+                _lblRDA.Visible = false;
+                _pnlRestrictionDailyActivity.Visible = false;
+                _lblDS.Visible = false;
+                _pnlDisorderSleep.Visible = false;
 
             }
 
@@ -409,17 +413,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
         private void _optRDA_CheckedChanged(object sender, EventArgs e)
         {
-            // Any event from the pair stores Yes or No, so clearing both buttons still leaves
-            // false in the document, not null.
-            _AsthmaDocument.RestrictionDailyActivity = _optRDAYes.Checked;
+            // Any event from the pair reads both buttons, so clearing both buttons stores null
+            // in the document.
+            _AsthmaDocument.RestrictionDailyActivity = _optRDAYes.Checked || _optRDANo.Checked ? _optRDAYes.Checked : (bool?)null;
             _Validator.ValidateField(_pnlRestrictionDailyActivity);
             ValidateMandatoryFields();
         }
 
         private void _optDS_CheckedChanged(object sender, EventArgs e)
         {
-            // Same as the activity question: clearing both buttons stores false, not null.
-            _AsthmaDocument.DisorderSleep = _optDSYes.Checked;
+            // Same as the activity question: clearing both buttons stores null.
+            _AsthmaDocument.DisorderSleep = _optDSYes.Checked || _optDSNo.Checked ? _optDSYes.Checked : (bool?)null;
             _Validator.ValidateField(_pnlDisorderSleep);
             ValidateMandatoryFields();
         }
