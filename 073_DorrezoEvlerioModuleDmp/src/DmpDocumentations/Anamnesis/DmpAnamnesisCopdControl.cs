@@ -63,7 +63,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 // PBTI 9956: Since 01/2018 the value should be up to 999.9, for older documentations the value should be only up to 9.99.
                 // BDT requires that we send a substring of the value in case the entered value is longer that the one allowed by the QM.
                 if (fev1String.Length > _txtCurrentFev1Value.MaxLength)
-                    fev1String = fev1String.Substring(0, 4);
+                    fev1String = fev1String.Substring(0, _txtCurrentFev1Value.MaxLength);
 
                 _txtCurrentFev1Value.Text = fev1String;
             }
