@@ -398,6 +398,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                             {
                                 // Goes through HbA1c TextChanged. That stores the value as a
                                 // percentage, clears the mol value and disables the mol box.
+                                _txtHbA1cValueMol.Text = string.Empty;
                                 _txtHbA1cValuePerc.Text = lasthba1.LastDMPHBA1Level.ToString();
                             }
                         }
@@ -424,6 +425,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                                 {
                                     // Goes through the KOF TextChanged handler. That parses the
                                     // value into eGFR.KOF and disables "Nicht bestimmt".
+                                    _chkEgfrNotSpecified.Checked = false;
                                     _txtEgfrKof.Text = lastGFR.LastDMPGFRLevel.ToString();
                                 }
                             }
@@ -454,8 +456,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
         /// <param name="e"></param>
         private void _btnOpenArmstrongWagnerTable_Click(object sender, EventArgs e)
         {
-            FrmArmstrongWagnerTable w = new FrmArmstrongWagnerTable();
-            w.ShowDialog();
+            using (FrmArmstrongWagnerTable w = new FrmArmstrongWagnerTable())
+            {
+                w.ShowDialog();
+            }
             
         }
 
@@ -467,7 +471,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
         private void _optAffectedFoot_CheckedChanged(object sender, EventArgs e)
         {
             // When neither side is checked, for example while the foot section is being cleared,
-            // AffectedFoot keeps its previous value.
+            // AffectedFoot is set to null.
+            _DiabetesDocument.AffectedFoot = null;
+
             if (_optAffectedFootLeft.Checked)
             {
                 _DiabetesDocument.AffectedFoot = DmpAffectedFoot.Left;
@@ -908,7 +914,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 // Unchecking these options fires their handlers. Those set WagnerStage and
                 // ArmstrongClassification to null and call this method again. The nested call
                 // makes no further change because the options are already unchecked. The
-                // affected-foot handler leaves AffectedFoot as it was.
+                // affected-foot handler sets AffectedFoot to null.
                 _optAmstrongA.Checked = false;
                 _optAmstrongB.Checked = false;
                 _optAmstrongC.Checked = false;
