@@ -560,7 +560,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                                                   : Document.DocumentationDiabetes.CreatedDate.HasValue ? Document.DocumentationDiabetes.CreatedDate.Value : DateTime.Today;
 
                 // The age here comes from GetAgeAtSpecificDate on the reference date.
-                // ValidateMandatoryFields instead uses a plain year difference.
+                // ValidateMandatoryFields instead counts full years at the creation date.
                 if (Document.CurrentPatient.GetAgeAtSpecificDate(documentCreateDate) >= 18)
                 {
                     // The hint is only considered when at least one foot finding is "not
@@ -593,10 +593,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                                         // after the reference date counts the same as one dated
                                         // before it.
                                         int footCheckMonthsElapsed = (int)(Math.Abs(documentCreateDate.Subtract(examinationDate.Value).Days) / 30.5f);
-                                        // The value 0 also stands for "no entry taken yet". A gap
-                                        // that truncates to 0 months is therefore replaced by the
-                                        // next qualifying entry's gap.
-                                        if (minFootCheckMonthsElapsed == 0 || minFootCheckMonthsElapsed > footCheckMonthsElapsed)
+                                        // The first qualifying entry always sets the gap; later
+                                        // entries only replace it with a smaller one.
+                                        if (footCheckCounter == 0 || minFootCheckMonthsElapsed > footCheckMonthsElapsed)
                                         {
                                             minFootCheckMonthsElapsed = footCheckMonthsElapsed;
                                         }
@@ -756,10 +755,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
 
             DateTime? birthDate = DmpBirthDateHelper.ParsePatientBirthDate(_Document.CurrentPatient.BirthDate);
-            // The age is only the difference of calendar years, with no month or day. For example,
-            // a birth in December 2006 and a creation in January 2024 give 18. The value -1 marks
-            // an unparsable birth date, and it falls into the under-18 branch.
-            int patientAge = birthDate == null ? -1 : _Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year;
+            // The age is counted in full years at the creation date, so a birthday not yet reached
+            // in that year is not counted. The value -1 marks an unparsable birth date, and it
+            // falls into the under-18 branch.
+            int patientAge = birthDate == null ? -1 : _Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year - (_Document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(_Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year) ? 1 : 0);
 
             // Fuß-Status (ab 18. Lebensjahr)
             if ((birthDate != null) && (birthDate != DateTime.MinValue) && (patientAge >= 18))
@@ -998,8 +997,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
         private void _btnShowFootInspectionIntervalTable_Click(object sender, EventArgs e)
         {
-            FrmFootInspectionInterval frm = new FrmFootInspectionInterval();
-            frm.ShowDialog();
+            using (FrmFootInspectionInterval frm = new FrmFootInspectionInterval())
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void _optFootInspectionInterval_CheckedChanged(object sender, EventArgs e)
