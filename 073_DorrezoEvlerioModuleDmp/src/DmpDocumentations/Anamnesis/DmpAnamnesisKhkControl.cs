@@ -155,8 +155,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                     }
                     else if (_KhkDocument.LdlMol.HasValue)
                     {
-                        // Shown with one decimal place, so 2.45 becomes "2.5" and 3 becomes "3.0".
-                        _txtLdlMol.Text = string.Format("{0:0.0}", _KhkDocument.LdlMol.Value);
+                        // Shown with all stored decimal places, so the text parses back to the same value.
+                        _txtLdlMol.Text = _KhkDocument.LdlMol.Value.ToString();
                     }
                 }
             }
@@ -535,8 +535,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
         void _btnShowCCS_Click(object sender, EventArgs e)
         {
 
-            FrmCCS frmCcs = new FrmCCS();
-            frmCcs.ShowDialog();
+            using (FrmCCS frmCcs = new FrmCCS())
+            {
+                frmCcs.ShowDialog();
+            }
         }
         #endregion Public Methode
 
