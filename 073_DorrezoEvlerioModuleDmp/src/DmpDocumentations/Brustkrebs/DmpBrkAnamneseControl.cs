@@ -178,9 +178,20 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
             // For Pnp documents the section does not react to changes of the Ein_ fields, so
             // enabling and mandatory colours stay as set at load time.
+            _BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
+            this.Disposed -= new EventHandler(DmpBrkAnamneseControl_Disposed);
+            this.Disposed += new EventHandler(DmpBrkAnamneseControl_Disposed);
             if (this._BrkDocument.IsPnp == false)
             {
                 _BrkDocument.PropertyChanged += _BrkDocument_PropertyChanged;
+            }
+        }
+
+        private void DmpBrkAnamneseControl_Disposed(object sender, EventArgs e)
+        {
+            if (_BrkDocument != null)
+            {
+                _BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
             }
         }
 
@@ -209,7 +220,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         /// </summary>
         private void EnableFields()
         {
-            bool isAnyFieldEnabled = true;
+            bool isAnyFieldEnabled = false;
             if (this._BrkDocument.IsPnp == true)
             {
                 isAnyFieldEnabled = true;
