@@ -40,6 +40,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         {
             set
             {
+                if (_BrkDocument != null)
+                {
+                    ((DmpDocumentation)_BrkDocument).PropertyChanged -= new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
+                }
                 _Document = value;
                 // Assigning a null document throws here, because DocumentationBrk is read straight
                 // away.
@@ -254,6 +258,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // Event-Handler fuer PropertyChanged
             if (_BrkDocument.IsPnp == false)
             {
+                ((DmpDocumentation)_BrkDocument).PropertyChanged -= new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
                 ((DmpDocumentation)_BrkDocument).PropertyChanged += new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
             }
         }
