@@ -66,6 +66,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 _chkAAT_Keine.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Keine.GetValueOrDefault(false);
             }
 
+            FieldLogicAll();
             ValidateMandatoryFields();
             EnableFields();
             // Events are hooked only after the boxes are loaded, so loading a record does not
@@ -96,7 +97,18 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
 			// PND relevant ?
 			if (_BrkDocument.IsPnp == false)
+			{
+				((DmpDocumentation)_BrkDocument).PropertyChanged -= _BrkDocument_PropertyChanged;
 				((DmpDocumentation)_BrkDocument).PropertyChanged += _BrkDocument_PropertyChanged;
+				this.Disposed -= Control_Disposed;
+				this.Disposed += Control_Disposed;
+			}
+		}
+
+		private void Control_Disposed(object sender, EventArgs e)
+		{
+			if (_BrkDocument != null)
+				((DmpDocumentation)_BrkDocument).PropertyChanged -= _BrkDocument_PropertyChanged;
 		}
 
 		void _BrkDocument_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -133,11 +145,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				// Mandatory when Field12PD is fully known, Field13PD is undefined and no therapy
 				// is entered yet.
 				if (_ValidationHelper.Field12PD.IsDefined && _ValidationHelper.Field12PD.HasUnknownParts == false &&
-					_ValidationHelper.Field13PD.IsDefined == false && _BrkDocument.BTR_AndAbgTherapie.IsSet == false)
+					_ValidationHelper.Field13PD.IsDefined == false && (_BrkDocument.BTR_AndAbgTherapie == null || _BrkDocument.BTR_AndAbgTherapie.IsSet == false))
 				{
 					set = true;
 				}
-				if (_ValidationHelper.IsStdCheck2() && _BrkDocument.BTR_AndAbgTherapie.IsSet == false)
+				if (_ValidationHelper.IsStdCheck2() && (_BrkDocument.BTR_AndAbgTherapie == null || _BrkDocument.BTR_AndAbgTherapie.IsSet == false))
 				{
 					set = true;
 				}
