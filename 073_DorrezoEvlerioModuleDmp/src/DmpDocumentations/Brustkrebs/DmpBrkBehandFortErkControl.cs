@@ -574,6 +574,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				// Setting the document also caches its breast-cancer part. Every handler reads and
 				// writes that cached part, so replace the document before InitializeControls is
 				// called.
+				if (_BrkDocument != null)
+				{
+					_BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
+				}
 				_BrkDocument = _Document.DocumentationBrk;
 			}
 		}
@@ -644,21 +648,25 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
                 if(_BrkDocument.BFE_DenosumabTheraKnochMet != null)
                 {
-                   // A null JaNein leaves both Ja and Nein unchecked, meaning no answer. This
-                   // method only ever checks these boxes and never clears them.
-                   if(_BrkDocument.BFE_DenosumabTheraKnochMet.JaNein != null)
+                   // A null JaNein leaves both Ja and Nein unchecked, meaning no answer. Both
+                   // boxes are cleared first, so no answer from an earlier document remains.
+                   bool? dtkJaNein = _BrkDocument.BFE_DenosumabTheraKnochMet.JaNein;
+                   bool dtkKontraindikation = _BrkDocument.BFE_DenosumabTheraKnochMet.Kontraindikation ?? false;
+                   this._chkDTK_Ja.Checked = false;
+                   this._chkDTK_Nein.Checked = false;
+                   if(dtkJaNein != null)
                     {
-                        if(_BrkDocument.BFE_DenosumabTheraKnochMet.JaNein.Value)
+                        if(dtkJaNein.Value)
                         {
                             this._chkDTK_Ja.Checked = true;
                         }
-                        else if(!_BrkDocument.BFE_DenosumabTheraKnochMet.JaNein.Value)
+                        else if(!dtkJaNein.Value)
                         {
                             this._chkDTK_Nein.Checked = true;
                         }
                    }
 
-                    this._chkDTK_Kontraindikation.Checked = _BrkDocument.BFE_DenosumabTheraKnochMet.Kontraindikation ?? false;
+                    this._chkDTK_Kontraindikation.Checked = dtkKontraindikation;
                 }               
             }
 
@@ -667,19 +675,23 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			{
 				// Yes/No is stored as one nullable flag: true checks Ja, false checks Nein, and
 				// null checks neither.
-				if(_BrkDocument.BFE_BisphoTheraKnochMet.JaNein != null)
+				bool? btkJaNein = _BrkDocument.BFE_BisphoTheraKnochMet.JaNein;
+				bool btkKontraindikation = _BrkDocument.BFE_BisphoTheraKnochMet.Kontraindikation ?? false;
+				this._chkBTK_Ja.Checked = false;
+				this._chkBTK_Nein.Checked = false;
+				if(btkJaNein != null)
                 {
-                    if(_BrkDocument.BFE_BisphoTheraKnochMet.JaNein.Value)
+                    if(btkJaNein.Value)
                     {
                         this._chkBTK_Ja.Checked = true;
                     }
-                    else if(!_BrkDocument.BFE_BisphoTheraKnochMet.JaNein.Value)
+                    else if(!btkJaNein.Value)
                     {
                         this._chkBTK_Nein.Checked = true;
                     }
                 }
 
-				this._chkBTK_Kontraindikation.Checked = _BrkDocument.BFE_BisphoTheraKnochMet.Kontraindikation ?? false;
+				this._chkBTK_Kontraindikation.Checked = btkKontraindikation;
 			}
 
 			// Check checkbox logic
@@ -758,7 +770,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			this._chkBTK_Nein.CheckedChanged += this._chkBisphoTheraKnochMet_CheckedChanged;
 			this._chkBTK_Kontraindikation.CheckedChanged += this._chkBisphoTheraKnochMet_CheckedChanged;
 
-            // This subscription has no matching removal, unlike the checkbox handlers above.
+            // This subscription is removed before it is added, like the checkbox handlers above.
+            _BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
             _BrkDocument.PropertyChanged += _BrkDocument_PropertyChanged;
         }
 
@@ -847,6 +860,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         this._lblBFE_AktBehandStatus.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
                 }
+                else
+                {
+                    this._lblBFE_AktBehandStatus.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                }
 
                 // The local-relapse therapy question is required only for local relapse, from
                 // enrolment or from a dated manifestation.
@@ -862,6 +879,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         this._lblLetzteDokuAbgTherLR.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
                 }
+                else
+                {
+                    this._lblLetzteDokuAbgTherLR.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                }
 
                 // The distant-metastasis therapy question is required only for distant metastases,
                 // from enrolment or from a dated manifestation.
@@ -876,6 +897,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                     {
                         this._lblBFE_LetzteDokuAbgTherFern.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
+                }
+                else
+                {
+                    this._lblBFE_LetzteDokuAbgTherFern.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 }
             }
             else
@@ -895,6 +920,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         this._lblBFE_DenosumabTheraKnochMet.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
                 }
+                else
+                {
+                    this._lblBFE_DenosumabTheraKnochMet.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                }
             }
 
 			// Applies to both versions. The denosumab link counts only in the new version, because
@@ -910,6 +939,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					this._lblBFE_BisphoTheraKnochMet.ForeColor = DmpUtilities.MANDATORY_COLOR;
 				}
+			}
+			else
+			{
+				this._lblBFE_BisphoTheraKnochMet.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
 			}
 		}
 
