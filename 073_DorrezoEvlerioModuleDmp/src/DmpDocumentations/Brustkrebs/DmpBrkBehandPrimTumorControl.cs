@@ -16,6 +16,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		private Services.Dmp.Contract.DmpDocumentationBrustkrebs _BrkDocument;
 		private DmpGuiValidationTool _Validator;
 		private DmpValidationHelper _ValidationHelper;
+		private bool _IsLoading;
 
 		#endregion
 
@@ -47,6 +48,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				// and nowhere else. Assigning a new document replaces both, and the controls show
 				// the new data only after InitializeControls runs again. A null value throws at
 				// the next line.
+				if (null != _BrkDocument)
+				{
+					((Services.Dmp.Contract.DmpDocumentation)_BrkDocument).PropertyChanged -= new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
+				}
 				_Document = value;
 				_BrkDocument = _Document.DocumentationBrk;
 				_ValidationHelper = new DmpValidationHelper(_Document.DocumentationBrk);
@@ -114,12 +119,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		internal void InitializeControls()
 		{
+			_IsLoading = true;
 			// Only one panel is ever visible. The FlowLayoutPanel stacks its children top-down, so
 			// hiding one panel moves the other to the top.
 			if (IsOldInterfaceVersion)
 			{
 				pnlOldVersion.Visible = true;
 				pnlNewVersion.Visible = false;
+
+				// Start from an empty state so answers of a previously loaded document do not remain.
+				_optStrahlentherapie_Geplant.Checked = _optStrahlentherapie_Andauernd.Checked = _optStrahlentherapie_RegAbg.Checked = _optStrahlentherapie_VorzBeend.Checked = _optStrahlentherapie_Keine.Checked = false;
+				_optChemotherapie_Geplant.Checked = _optChemotherapie_Andauernd.Checked = _optChemotherapie_RegAbg.Checked = _optChemotherapie_VorzBeend.Checked = _optChemotherapie_Keine.Checked = false;
+				_optEndokrineTherapie_Geplant.Checked = _optEndokrineTherapie_Andauernd.Checked = _optEndokrineTherapie_RegAbg.Checked = _optEndokrineTherapie_VorzBeend.Checked = _optEndokrineTherapie_Keine.Checked = false;
+				_optAntikTrastuzumab_Geplant.Checked = _optAntikTrastuzumab_Andauernd.Checked = _optAntikTrastuzumab_RegAbg.Checked = _optAntikTrastuzumab_VorzBeend.Checked = _optAntikTrastuzumab_Keine.Checked = false;
 
 				// A null answer leaves every button of the group unchecked. An enum value outside
 				// the five listed cases also leaves the group blank.
@@ -226,6 +238,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				pnlOldVersion.Visible = false;
 				pnlNewVersion.Visible = true;
 
+				// Start from an empty state so answers of a previously loaded document do not remain.
+				_optBPK_AktAdjEndokrineTherapie_ATI.Checked = _optBPK_AktAdjEndokrineTherapie_Tamoxifen.Checked = _optBPK_AktAdjEndokrineTherapie_Andere.Checked = _optBPK_AktAdjEndokrineTherapie_Keine.Checked = _optBPK_AktAdjEndokrineTherapie_Geplant.Checked = false;
+				_optBPK_NebenwAktAdjEndokrineTherapie_Nein.Checked = _optBPK_NebenwAktAdjEndokrineTherapie_NB.Checked = _optBPK_NebenwAktAdjEndokrineTherapie_MB.Checked = _optBPK_NebenwAktAdjEndokrineTherapie_SB.Checked = _optBPK_NebenwAktAdjEndokrineTherapie_NE.Checked = false;
+				_optBPK_FortfAdjEndokrineTherapie_Abgebrochen.Checked = _optBPK_FortfAdjEndokrineTherapie_Abgeschlossen.Checked = _optBPK_FortfAdjEndokrineTherapie_Andauernd_4.Checked = _optBPK_FortfAdjEndokrineTherapie_Andauernd_5.Checked = _optBPK_FortfAdjEndokrineTherapie_Keine.Checked = false;
+				_optBPK_DXABefund_Auff.Checked = _optBPK_DXABefund_Unauff.Checked = _optBPK_DXABefund_Unbek.Checked = false;
+
 				// This answer is a flags value shown as independent check boxes, so several boxes
 				// can end up checked at once. For example, ATI | Tamoxifen checks both of those
 				// boxes.
@@ -327,6 +345,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
 			// Runs before the handlers are attached, so the initial label colours come from the
 			// stored data alone.
+			_IsLoading = false;
 			ValidateMandatoryFields();
 			EnableFields();
 			InitializeEvents();
@@ -444,6 +463,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			// to be PNP. A null IsPnp counts as PNP here, so no subscription is made.
 			if (false == (_BrkDocument.IsPnp ?? true))
 			{
+				((Services.Dmp.Contract.DmpDocumentation)_BrkDocument).PropertyChanged -= new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
 				((Services.Dmp.Contract.DmpDocumentation)_BrkDocument).PropertyChanged += new PropertyChangedEventHandler(_BrkDocument_PropertyChanged);
 			}
 		}
@@ -456,6 +476,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optBPK_DXABefund_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optBPK_DXABefund_Auff.Checked)
 			{
 				_BrkDocument.BPK_DXABefund = Services.Dmp.Contract.DmpBK_BPK_DXABefund.Auffaellig;
@@ -481,6 +505,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optBPK_FortfAdjEndokrineTherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optBPK_FortfAdjEndokrineTherapie_Abgebrochen.Checked)
 			{
 				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AbbruchVor5Jahren;
@@ -514,6 +542,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optBPK_NebenwAktAdjEndokrineTherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optBPK_NebenwAktAdjEndokrineTherapie_Nein.Checked)
 			{
 				_BrkDocument.BPK_NebenwAktAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_NebenwAktAdjEndokrineTherapie.Nein;
@@ -549,6 +581,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optBPK_AktAdjEndokrineTherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			_BrkDocument.BPK_AktAdjEndokrineTherapie = null;
 
 			if (_optBPK_AktAdjEndokrineTherapie_ATI.Checked)
@@ -1129,6 +1165,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optStrahlentherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optStrahlentherapie_Geplant.Checked)
 			{
 				_BrkDocument.BPK_Strahlentherapie = Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.Geplant;
@@ -1165,6 +1205,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optChemotherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optChemotherapie_Geplant.Checked)
 			{
 				_BrkDocument.BPK_Chemotherapie = Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.Geplant;
@@ -1198,6 +1242,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optEndokrineTherapie_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optEndokrineTherapie_Geplant.Checked)
 			{
 				_BrkDocument.BPK_EndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.Geplant;
@@ -1231,6 +1279,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		/// </summary>
 		private void _optAntikTrastuzumab_CheckedChanged(object sender, EventArgs e)
 		{
+			if (_IsLoading)
+			{
+				return;
+			}
 			if (_optAntikTrastuzumab_Geplant.Checked)
 			{
 				_BrkDocument.BPK_AntikTrastuzumab = Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.Geplant;
