@@ -42,6 +42,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 // Throws if value is null, because DocumentationBrk is read straight away. The Brk
                 // part is cached here, so later replacing DocumentationBrk on the same document is
                 // not seen by this control.
+                if (_BrkDocument != null)
+                {
+                    _BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
+                }
                 _Document = value;
                 _BrkDocument = _Document.DocumentationBrk;
             }
@@ -201,6 +205,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // when "Nein" is set, and with handlers not yet attached those changes do not write
             // back into the document during loading.
             ValidateMandatoryFields();
+            _pnlLDE_BioptischeSicherung.Enabled = _chkMFM_Leber_Viszeral.Checked;
             InitializeEvents();
         }
 
@@ -264,6 +269,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
             // Handler for the document's own changes, so revalidation also happens when Leber is
             // changed by something other than this control.
+            _BrkDocument.PropertyChanged -= _BrkDocument_PropertyChanged;
             _BrkDocument.PropertyChanged += _BrkDocument_PropertyChanged;
         }
 
