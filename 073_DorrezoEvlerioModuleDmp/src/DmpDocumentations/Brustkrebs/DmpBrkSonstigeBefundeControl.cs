@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         }
 
         /// <summary>
-        /// Labels are coloured by whether the document holds a value, not by what the controls
+        /// Labels are coloured by the values the document holds, not by what the controls
         /// show. Nothing is coloured for PNP documents. When IsPnp is true, colours already set are
         /// left as they are.
         /// </summary>
@@ -335,7 +335,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                     {
                         _lblSoB_ZNBesKardiotoxicTTherapie.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
-                    if (_BrkDocument.SoB_Koerpergroesse.HasValue)
+                    if (_BrkDocument.SoB_Koerpergroesse.HasValue && _BrkDocument.SoB_Koerpergroesse.Value >= 0 && _BrkDocument.SoB_Koerpergroesse.Value <= 250)
                     {
                         _lblSoB_Koerpergroesse.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                     }
@@ -343,7 +343,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                     {
                         _lblSoB_Koerpergroesse.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
-                    if (_BrkDocument.SoB_Koerpergewicht.HasValue)
+                    if (_BrkDocument.SoB_Koerpergewicht.HasValue && _BrkDocument.SoB_Koerpergewicht.Value >= 0 && _BrkDocument.SoB_Koerpergewicht.Value <= 300)
                     {
                         _lblSoB_Koerpergewicht.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                     }
@@ -420,9 +420,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 if (Int32.TryParse(_tbSoB_Koerpergewicht.Text, out koerpergewicht))
                 {
                     _BrkDocument.SoB_Koerpergewicht = koerpergewicht;
-                    // The range colour set here can be overwritten by the following
-                    // ValidateMandatoryFields, which only checks HasValue. For example, 400 kg
-                    // would end up with the non-mandatory colour.
+                    // The following ValidateMandatoryFields applies the same range, so the
+                    // colour set here is kept.
                     if (koerpergewicht < 0 || koerpergewicht > 300)
                     {
                         _lblSoB_Koerpergewicht.ForeColor = DmpUtilities.MANDATORY_COLOR;
@@ -432,6 +431,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         _lblSoB_Koerpergewicht.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                     }
 
+                }
+                else
+                {
+                    _BrkDocument.SoB_Koerpergewicht = null;
                 }
             }
             this.Validator.ValidateField(_pnlKoerpergroesse_gewicht);
