@@ -2641,6 +2641,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 _HasChanges = true;
             }
+            else
+            {
+                _HasChanges = true;
+            }
         }
 
         private void _DocumentationKhk_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -3117,7 +3121,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                 // When preliminary data exists, the general values are applied even if the
                 // per-indication dialog was not answered with Yes. The choices made in the
                 // pre-dialog decide which fields are copied.
-                if (result == DialogResult.Yes || preliminaryData != null)
+                if (copyDialog != null && tempDocumentation != null && (result == DialogResult.Yes || preliminaryData != null))
                 {
                     MapGeneralData(preliminaryData, copyDialog, tempDocumentation, followUpDocumentationCount);
                 }
