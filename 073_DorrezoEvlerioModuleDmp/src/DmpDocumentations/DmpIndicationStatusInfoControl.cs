@@ -25,10 +25,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
         /// </summary>
         public void SetStatus(DmpDocumentStatus? status)
         {
-            // With no status, only the icon is cleared and the method returns before the switch.
+            // With no status, the icon and tooltip are cleared and the method returns before the switch.
             if (!status.HasValue)
             {
                 _picDisplayedStatus.Image = null;
+                _statusToolTip.RemoveAll();
                 return;
             }
 
@@ -68,6 +69,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
             if (!status.HasValue)
             {
                 _picDisplayedStatus.Image = null;
+                _statusToolTip.RemoveAll();
                 return;
             }
 
