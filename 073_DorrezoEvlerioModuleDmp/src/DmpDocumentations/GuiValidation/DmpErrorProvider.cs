@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 {
     /// <summary>
-    /// Keeps a list of every error it is given, so the errors can be shown as links in a panel.
+    /// Keeps a list of the errors it is given, so the errors can be shown as links in a panel.
     /// </summary>
     [ToolboxItem(false)]
     public class DmpErrorProvider : ErrorProvider
@@ -78,7 +78,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 
         /// <summary>
         /// This hides ErrorProvider.SetError, so it must be called through this type for the error
-        /// to be listed. Each call appends an entry, including calls with an empty message.
+        /// to be listed. Each call with a message appends an entry; an empty message removes the
+        /// control's entries.
         /// </summary>
         public new void SetError(Control control, string value)
         {
@@ -88,7 +89,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             // Null means the control lies on no tab page, or there is no tab control.
             errorInfo.ErrorControlTabIndex = GetTabIndexForControl(control);
 
-            _AllErrors.Add(errorInfo);
+            if (string.IsNullOrEmpty(value))
+            {
+                _AllErrors.RemoveAll(each => each.ErrorControl == control);
+            }
+            else
+            {
+                _AllErrors.Add(errorInfo);
+            }
             base.SetError(control, value);
         }
 
@@ -103,6 +111,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string linkText = string.Empty;
             int linkCount = 0;
             int ypos = 0;
+            for (int i = errorPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                if (errorPanel.Controls[i] is DmpControlTargetLinkLabel)
+                {
+                    errorPanel.Controls[i].Dispose();
+                }
+            }
             errorPanel.Controls.Clear();
 
             List<int> tabErrors = new List<int>();
@@ -223,7 +238,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 int tabIndex = 0;
                 foreach (TabPage eachTabPage in _MainTabControl.TabPages)
                 {
-                    if (((ArrayList)_TabPageControls[eachTabPage]).Contains(control))
+                    ArrayList pageControls = (ArrayList)_TabPageControls[eachTabPage];
+                    if (pageControls != null && pageControls.Contains(control))
                     {
                         return tabIndex;
                     }
