@@ -376,7 +376,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     dataBinding.ReadValue();
                     // Moves the caret back one, past the rejected character. For example, typing
                     // at position 4 leaves the caret at 3.
-                    field.SelectionStart = --cursorPosition;
+                    field.SelectionStart = Math.Max(0, --cursorPosition);
                 }
 
                 return true;
@@ -416,6 +416,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // branch is safe to repeat.
                 if ((ValidationErrorProvider.GetError(controlShowingErrorProvider) ?? string.Empty).Contains(SR.ValMsg_DatabaseFieldExceeded))
                 {
+                    field.Validating -= Field_PrevendFocusLost;
                     field.Validating += Field_PrevendFocusLost;
                 }
                 else
