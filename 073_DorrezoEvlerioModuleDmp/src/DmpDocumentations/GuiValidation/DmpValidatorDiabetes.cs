@@ -101,15 +101,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateDiabeticReferal()
         {
             string returnString = "";
-            // Each referral flag's .Value is read directly, so all four nullable flags must be
-            // set. None of them being ticked means the field is not set.
-            if (!_DmpDocumentation.DiabeticReferal.FootSyndrome.Value && !_DmpDocumentation.DiabeticReferal.None.Value && !_DmpDocumentation.DiabeticReferal.Other.Value && !_DmpDocumentation.DiabeticReferal.Specialist.Value)
+            // An unset referral flag counts as unticked. None of them being ticked means the
+            // field is not set.
+            if (_DmpDocumentation.DiabeticReferal.FootSyndrome != true && _DmpDocumentation.DiabeticReferal.None != true && _DmpDocumentation.DiabeticReferal.Other != true && _DmpDocumentation.DiabeticReferal.Specialist != true)
             {
                 returnString = SR.ValMsg_NotSet;
             }
             // "None" combined with any real referral is contradictory. This check runs second, so
             // its message overrides the not-set one.
-            if (_DmpDocumentation.DiabeticReferal.None.Value && (_DmpDocumentation.DiabeticReferal.FootSyndrome.Value || _DmpDocumentation.DiabeticReferal.Other.Value || _DmpDocumentation.DiabeticReferal.Specialist.Value))
+            if (_DmpDocumentation.DiabeticReferal.None == true && (_DmpDocumentation.DiabeticReferal.FootSyndrome == true || _DmpDocumentation.DiabeticReferal.Other == true || _DmpDocumentation.DiabeticReferal.Specialist == true))
             {
                 returnString = SR.ValMsg_DiabeticReferalNotValid;
             }
@@ -313,15 +313,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 else
                 {
-                    // Unlike ValidateMedicationStatus, this dereferences ContraIndication.Value
-                    // directly, so it requires ContraIndication to have a value whenever the
-                    // Glibenclamid entry exists.
-                    if ((_DmpDocumentation.Glibenclamid.Prescribed == null && _DmpDocumentation.Glibenclamid.ContraIndication.Value == false))
+                    // Unlike ValidateMedicationStatus, this checks ContraIndication inline. An
+                    // unset ContraIndication counts as no contraindication.
+                    if ((_DmpDocumentation.Glibenclamid.Prescribed == null && _DmpDocumentation.Glibenclamid.ContraIndication != true))
                         returnString = SR.ValMsg_NotSet;
 
                     // This is evaluated after the not-set check, so if both conditions held, the
                     // contradiction message would win.
-                    if (_DmpDocumentation.Glibenclamid.Prescribed == true && _DmpDocumentation.Glibenclamid.ContraIndication.Value == true)
+                    if (_DmpDocumentation.Glibenclamid.Prescribed == true && _DmpDocumentation.Glibenclamid.ContraIndication == true)
                         returnString = SR.ValMsg_MedicationPrescribedAndContraIndication;
                 }
             }
@@ -534,13 +533,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 else
                 {
-                    // Metformin uses the same direct ContraIndication.Value rule as Glibenclamid
-                    // rather than ValidateMedicationStatus. A null ContraIndication throws instead
-                    // of yielding a message.
-                    if ((_DmpDocumentation.Metformin.Prescribed == null && _DmpDocumentation.Metformin.ContraIndication.Value == false))
+                    // Metformin uses the same inline ContraIndication rule as Glibenclamid
+                    // rather than ValidateMedicationStatus. A null ContraIndication counts as no
+                    // contraindication.
+                    if ((_DmpDocumentation.Metformin.Prescribed == null && _DmpDocumentation.Metformin.ContraIndication != true))
                         returnString = SR.ValMsg_NotSet;
 
-                    if (_DmpDocumentation.Metformin.Prescribed == true && _DmpDocumentation.Metformin.ContraIndication.Value == true)
+                    if (_DmpDocumentation.Metformin.Prescribed == true && _DmpDocumentation.Metformin.ContraIndication == true)
                         returnString = SR.ValMsg_MedicationPrescribedAndContraIndication;
                 }
             }
