@@ -25,10 +25,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 // Ermitteln des Patientenalters.
                 DateTime? birthDate = DmpBirthDateHelper.ParsePatientBirthDate(document.CurrentPatient.BirthDate);
-                // Age is the plain difference of calendar years, with no check whether the
-                // birthday has passed yet; born 1950-12-31 and created 2020-01-01 gives 70.
+                // Age is the difference of calendar years, reduced by one if the birthday has
+                // not passed yet; born 1950-12-31 and created 2020-01-01 gives 69.
                 // Without a birth date it is -1. CreatedDate.Value throws if CreatedDate is null.
                 int age = birthDate.HasValue ? document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year : -1;
+                if (birthDate.HasValue && document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(age)) age--;
 
                 validators.ValidatorDiabetes = new DmpValidatorDiabetes(document.DocumentationDiabetes, age);
                 validators.ValidatorGeneral = new DmpValidatorGeneral(document.DocumentationDiabetes);
@@ -58,7 +59,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             if (document.DocumentationOsteoporose != null)
             {
                 // The osteoporosis checker gets the raw birth date and works out an exact age
-                // itself, unlike the year difference used for the diabetes checker.
+                // itself, unlike the diabetes checker, which is handed the age.
                 DateTime? birthDate = DmpBirthDateHelper.ParsePatientBirthDate(document.CurrentPatient.BirthDate);
                 validators.ValidatorOst = new DmpValidatorOst(document.DocumentationOsteoporose, birthDate);
                 validators.ValidatorGeneral = new DmpValidatorGeneral(document.DocumentationOsteoporose);
