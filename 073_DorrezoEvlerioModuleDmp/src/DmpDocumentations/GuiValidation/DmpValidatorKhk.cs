@@ -129,7 +129,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 else if (_DmpDocumentation.ClinicalEmergencyTreatmentCount.Value < 0 || _DmpDocumentation.ClinicalEmergencyTreatmentCount.Value > 99)
                 {
-                    returnValue = SR.ValMsg_NotSet + Environment.NewLine + SR.ValMsg_ClinicalEmergencyTreatmentNotValid;
+                    returnValue = SR.ValMsg_ClinicalEmergencyTreatmentNotValid;
                 }
             }
             return returnValue;
@@ -480,7 +480,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             string returnValue = "";
 
-            if (!_DmpDocumentation.RelevantOccurences.HeartAttackWithinLast12Months.HasValue)
+            if (_DmpDocumentation.RelevantOccurences == null || !_DmpDocumentation.RelevantOccurences.HeartAttackWithinLast12Months.HasValue)
             {
                 returnValue = SR.ValMsg_NotSet;
             }
