@@ -396,11 +396,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                 _optHistoMalignesMelanomYes.Checked = _DermaDocument.HistoMalignesMelanom.GetValueOrDefault(false);
                 _optHistoMalignesMelanomNo.Checked = !_DermaDocument.HistoMalignesMelanom.GetValueOrDefault(false);
 
-                // The details are restored only when the finding is yes. The detail panel itself
-                // is not enabled here, so until the user toggles the finding again the stored
-                // details show but cannot be edited.
+                // The details are restored only when the finding is yes. The detail panel is
+                // enabled as well, so the stored details can be edited.
                 if (_optHistoMalignesMelanomYes.Checked)
                 {
+                    _pnlAllHistoMalignesMelanom.Enabled = true;
+
                     if (_DermaDocument.MelanomInSitu != null)
                     {
                         // Only the in-situ or the invasive flag is expected to be true, because
@@ -479,6 +480,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                 // decimal.TryParse uses when reading them back in the text handlers.
                 if (_optHistoBasalzellkarzinomYes.Checked)
                 {
+                    _pnlAllBasalkarzinomSize.Enabled = true;
+
                     if (_DermaDocument.BasalkarzinomHorizontalDiameter != null)
                     {
                         // A null diameter leaves the box as it is rather than clearing it. That
@@ -505,6 +508,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
 
                 if (_optHistoSpinozellularesKarzinomYes.Checked)
                 {
+                    _pnlAllHistoSpinozellularesKarzinomKlassifikation.Enabled = true;
+
                     if (_DermaDocument.KarzinomInSitu != null)
                     {
                         _optKarzinomaInSitu.Checked = _DermaDocument.KarzinomInSitu.GetValueOrDefault(false);
@@ -827,8 +832,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
             }
 
             // On older reports, the referring doctor's diagnosis questions are required only when
-            // the referral answer is yes. When the referral is no, their colours stay whatever
-            // they were before.
+            // the referral answer is yes. Otherwise their labels are shown in the normal colour.
             if (isOldInterfaceVersion)
             {
                 // DMP-582 Neue Dokumentation
@@ -864,6 +868,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                     {
                         _lblSpinozellularesKarzinom.ForeColor = DmpUtilities.MANDATORY_COLOR;
                     }
+                }
+                else
+                {
+                    _lblMalignesMelanom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    _lblBasalzellkarzinom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    _lblSpinozellularesKarzinom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 }
             }
             else
@@ -1036,7 +1046,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
             }
 
             // The histology questions count only after a biopsy. When no biopsy is recorded, their
-            // labels keep their last colours.
+            // labels are shown in the normal colour.
             if (_optBiopsieYes.Checked)
             {
                 if (!isOldInterfaceVersion)
@@ -1179,7 +1189,22 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                     }
                 }
             }
-            else if (!isOldInterfaceVersion)
+            else
+            {
+                _lblHistoMalignesMelanom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblHistoMalignesMelanomKlassifikation.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblHistoBasalzellkarzinom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblBasalkarzinomHorSize.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblHistoSpinozellularesKarzinom.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblHistoSpinozellularesKarzinomKlassifikation.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblAndererHautkrebsHisto.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblAtypischerNN.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lbljcdaNN.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblAktinischeKeratose.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblAndereNRHautveraenderung.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+            }
+
+            if (!_optBiopsieYes.Checked && !isOldInterfaceVersion)
             {
                 // DMP-582 Neue Dokumentation
 
@@ -1195,8 +1220,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
         }
 
         /// <summary>
-        /// Stores the referral answer and resets the referring doctor's diagnosis when there is no
-        /// referral.
+        /// Stores the referral answer and, on older reports, resets the referring doctor's diagnosis
+        /// when there is no referral.
         /// </summary>
         private void _optReferral_CheckedChanged(object sender, EventArgs e)
         {
@@ -1217,7 +1242,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
             }
 
             // DMP-582 Neue Dokumentation
-            if (_DermaDocument.Ueberweisung == null || _DermaDocument.Ueberweisung == false)
+            if (IsOldInterfaceVersion && (_DermaDocument.Ueberweisung == null || _DermaDocument.Ueberweisung == false))
             {
                 _optMalignesMelanomYes.Checked = false;
                 _optMalignesMelanomNo.Checked = false;
