@@ -534,12 +534,25 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
 
         /// <summary>
         /// The gate answer itself is not stored; it is derived from the diagnosis fields when
-        /// loading. Switching to "Nein" only disables the sub-questions. Answers already written to
-        /// the document remain there, so on the next load the gate will show "Ja" again if any of
-        /// them is non-null.
+        /// loading. Switching to "Nein" disables the sub-questions and clears their answers. The
+        /// button handlers then set those document fields to null, so the next load shows "Nein".
         /// </summary>
         void _optNIVerdachtsdiagnose_CheckedChanged(object sender, EventArgs e)
         {
+            if (_optNIVerdachtsdiagnoseNo.Checked)
+            {
+                _optNIMalignesMelanomYes.Checked = false;
+                _optNIMalignesMelanomNo.Checked = false;
+                _optNIBasalzellkarzinomYes.Checked = false;
+                _optNIBasalzellkarzinomNo.Checked = false;
+                _optNISpinozellularesKarzinomYes.Checked = false;
+                _optNISpinozellularesKarzinomNo.Checked = false;
+                _optNIAndererHautkrebsYes.Checked = false;
+                _optNIAndererHautkrebsNo.Checked = false;
+                _optNISonstBefundYes.Checked = false;
+                _optNISonstBefundNo.Checked = false;
+            }
+
             ToggleKarzinomControls(_optNIVerdachtsdiagnoseYes.Checked);
             ValidateMandatoryFields();
         }
