@@ -170,7 +170,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         /// <param name="e">control arguments.</param>
         private void _optYes_CheckedChanged(object sender, EventArgs e)
         {
-            if (!GuiUpdateRunning)
+            if (!GuiUpdateRunning && _MedicationStatus != null)
             {
                 if (_optYes.Checked)
                 {
@@ -196,7 +196,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         /// <param name="e">control arguments.</param>
         private void _optNo_CheckedChanged(object sender, EventArgs e)
         {
-            if (!GuiUpdateRunning)
+            if (!GuiUpdateRunning && _MedicationStatus != null)
             {
                 if (_optNo.Checked)
                 {
@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         /// <param name="e">control arguments.</param>
         private void _chkContraIndication_CheckedChanged(object sender, EventArgs e)
         {
-            if (!GuiUpdateRunning)
+            if (!GuiUpdateRunning && _MedicationStatus != null)
             {
                 // Contraindication and additional value both clear Yes but leave No as it is, so
                 // No can be combined with either box.
@@ -239,7 +239,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         /// <param name="e">control arguments.</param>
         private void _chkAdditionalValue_CheckedChanged(object sender, EventArgs e)
         {
-            if (!GuiUpdateRunning)
+            if (!GuiUpdateRunning && _MedicationStatus != null)
             {
                 _MedicationStatus.AdditionalValue = _chkAdditionalValue.Checked;
                 if (_chkAdditionalValue.Checked)
