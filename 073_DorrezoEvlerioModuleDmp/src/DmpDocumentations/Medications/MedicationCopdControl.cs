@@ -171,13 +171,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
                 this._lblLongTimeAnticholinergics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
 
-            // On newer documents theophylline counts as answered. Without this, an unchecked,
-            // hidden box would keep the label marked as mandatory after another choice is made.
+            // On newer documents theophylline does not count as an answer, because the box is
+            // hidden and only the remaining boxes can answer the group.
             bool theophylline = this._chkOtherMedicationsTheophylline.Checked;
             if (!Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22024(this._CopdDocument))
             {
-                // Not pre q2-2024, theophylline is not mandatory
-                theophylline = true;
+                // Not pre q2-2024, theophylline is not offered
+                theophylline = false;
             }
 
             // The group is answered when at least one box is ticked. None counts as an answer.
