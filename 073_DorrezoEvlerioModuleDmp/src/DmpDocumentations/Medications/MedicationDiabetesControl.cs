@@ -59,10 +59,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             {
                 _gbxMedicationDiabetes.Text = SR.DMP_DA_DM2;
 
-            if (this._DiabetesDocument.InsulinTreatment.HasValue)
-            {
-                    this._optInsulinTreatmentYes.Checked = this._DiabetesDocument.InsulinTreatment.Value;
-                    this._optInsulinTreatmentNo.Checked = !this._DiabetesDocument.InsulinTreatment.Value;
+                bool? insulinTreatment = this._DiabetesDocument.InsulinTreatment;
+                this._optInsulinTreatmentYes.Checked = false;
+                this._optInsulinTreatmentNo.Checked = false;
+                if (insulinTreatment.HasValue)
+                {
+                    this._optInsulinTreatmentYes.Checked = insulinTreatment.Value;
+                    this._optInsulinTreatmentNo.Checked = !insulinTreatment.Value;
                 }
 
                 // Both buttons are cleared first, so a missing answer shows as unanswered rather
