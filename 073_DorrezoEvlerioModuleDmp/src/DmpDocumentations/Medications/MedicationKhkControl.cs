@@ -204,6 +204,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         {
             // Yes and No are kept mutually exclusive here. Clearing both maps to null, so the
             // question can become unanswered again.
+            if (_InitControlsRunning)
+                return;
+
             if (_optOtherMedicationYes.Checked)
             {
                 _optOtherMedicationNo.Checked = false;
@@ -465,8 +468,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         /// </summary>
         private void _btnShowStatinDosis_Click(object sender, EventArgs e)
         {
-            FrmStatin fs = new FrmStatin();
-            fs.ShowDialog();
+            using (FrmStatin fs = new FrmStatin())
+            {
+                fs.ShowDialog();
+            }
         }
     }
 }
