@@ -118,9 +118,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
         public void InitializeControls()
         {
             // Throws if Document was never assigned, because _DiabetesDocument is only filled by
-            // the Document setter. A missing IsFirstDocumentation value counts as a follow-up
-            // here, but ValidateMandatoryFields treats it like a first documentation.
-            if (this._DiabetesDocument.IsFirstDocumentation.GetValueOrDefault(false))
+            // the Document setter. A missing IsFirstDocumentation value counts as a first
+            // documentation here, as it does in ValidateMandatoryFields.
+            if (this._DiabetesDocument.IsFirstDocumentation.GetValueOrDefault(true))
             {
                 this._lblAnnotation.Text = SR.AnnotationFirst;
             }
@@ -267,10 +267,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
                 EnableCheckboxes();
             }
 
-            // The stroke term is grouped with the pre-Q3-2015 test, so before Q3-2015 the whole
-            // condition is false and the "not set" error is never shown, even with nothing ticked.
+            // The stroke term only counts from Q3-2015 on; before that it is ignored, so the
+            // "not set" error is shown whenever nothing else is ticked.
             if (!this._chkNoMentionedOccurrences.Checked && !this._chkAmputation.Checked && !this._chkBlindness.Checked && !this._chkHeartAttack.Checked &&
-                !this._chkNephriticSubstituteTherapy.Checked && (!DmpUtilities.IsPreQ32015() && !this._chkStroke.Checked))
+                !this._chkNephriticSubstituteTherapy.Checked && (DmpUtilities.IsPreQ32015() || !this._chkStroke.Checked))
             {
                 this._Validator.ValidationErrorProvider.SetError(this._lblRelevantOccurences1, SR.ValMsg_NotSet);
             }
