@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
                     }
                 }
                 // HeartAttackWithinLast12Months
-                if (_Document.DocumentationKhk.RelevantOccurences.HeartAttackWithinLast12Months.HasValue)
+                if (_Document.DocumentationKhk.RelevantOccurences != null && _Document.DocumentationKhk.RelevantOccurences.HeartAttackWithinLast12Months.HasValue)
                 {
                     if (_Document.DocumentationKhk.RelevantOccurences.HeartAttackWithinLast12Months.Value)
                     {
