@@ -121,10 +121,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
           pnlTrainingPriorToDMP.Enabled = true;
           if (_CopdDocument.TrainingPriorToDMP.HasValue)
           {
-            // When TrainingPriorToDMP is null neither button is touched, so a choice left from a
+            // When TrainingPriorToDMP is null both buttons are cleared, so no choice from a
             // previous record stays visible.
             if (_CopdDocument.TrainingPriorToDMP.Value) _rbTrainingToDMP_COPDYes.Checked = true;
             else _rbTrainingToDMP_COPDNo.Checked = true;
+          }
+          else
+          {
+            _rbTrainingToDMP_COPDYes.Checked = false;
+            _rbTrainingToDMP_COPDNo.Checked = false;
           }
         }
       }
