@@ -220,7 +220,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             {
                 ///Feld wird erst ab 02.19 angezeigt, daher nur hier abfragen
 
-                if (this._rbTrainingToDMP_HypertensionYes.Checked || this._rbTrainingToDMP_HypertensionNo.Checked)
+                if (this._rbTrainingToDMP_HypertensionYes.Checked || this._rbTrainingToDMP_HypertensionNo.Checked || this._Document.DocumentationHypertension.IsFirstDocumentation == false)
                 {
                     this._lblHypertensionTrainingPerceivedBeforeDMP.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 }
