@@ -178,8 +178,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 
             if (_Document.DocumentationDiabetes != null)
             {
-                // Only follow-up or undetermined documentations listen for diabetes changes. This
-                // subscription is never removed here, so every call adds another.
+                // Only follow-up or undetermined documentations listen for diabetes changes. Any
+                // earlier subscription is removed first, so repeated calls leave at most one.
+                _Document.DocumentationDiabetes.PropertyChanged -= new PropertyChangedEventHandler(DocumentationDiabetes_PropertyChanged);
                 if (!_Document.DocumentationKhk.IsFirstDocumentation.HasValue || (!_Document.DocumentationKhk.IsFirstDocumentation.Value))
                 {
                     _Document.DocumentationDiabetes.PropertyChanged += new PropertyChangedEventHandler(DocumentationDiabetes_PropertyChanged);
@@ -426,6 +427,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _Document != null && _Document.DocumentationDiabetes != null)
+            {
+                _Document.DocumentationDiabetes.PropertyChanged -= new PropertyChangedEventHandler(DocumentationDiabetes_PropertyChanged);
             }
             base.Dispose(disposing);
         }
