@@ -37,6 +37,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             get { return _Document; }
             set
             {
+                if (_Document != null)
+                {
+                    _Document.DocumentationGeneral.PropertyChanged -= new PropertyChangedEventHandler(_Document_PropertyChanged);
+                }
                 _Document = value;
                 // Cached here, so a later change to DocumentationCopd on the same document is not
                 // picked up until Document is assigned again.
