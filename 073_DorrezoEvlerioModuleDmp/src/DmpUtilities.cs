@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     // "Foo".
                     controlName = controlName.Substring(4, controlName.Length - 7);
                 }
-                if (controlName.EndsWith("No"))
+                else if (controlName.EndsWith("No"))
                 {
                     // This cuts off the prefix and the two-character "No" suffix. For example
                     // "_optFooNo" (length 9) gives Substring(4, 3), which is "Foo".
@@ -120,7 +120,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 {
                     controlName = controlName.Substring(4, controlName.Length - 7);
                 }
-                if (controlName.EndsWith("No"))
+                else if (controlName.EndsWith("No"))
                 {
                     controlName = controlName.Substring(4, controlName.Length - 6);
                 }
