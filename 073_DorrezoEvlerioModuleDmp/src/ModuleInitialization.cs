@@ -593,12 +593,12 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 {
                     string patientBirthYear = (kvk == null || string.IsNullOrEmpty(kvk.DateOfBirth)) ? patient.BirthDate : kvk.DateOfBirth;
                     DateTime dateofBirth;
-                    if (!string.IsNullOrEmpty(patientBirthYear) && !patientBirthYear.EndsWith("0000"))
+                    if (!string.IsNullOrEmpty(patientBirthYear) && !patientBirthYear.EndsWith("0000")
+                        && DateTime.TryParseExact(patientBirthYear, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateofBirth))
                     {
                         // The birth date is read strictly as day, month, four-digit year with
-                        // invariant culture; any other shape makes ParseExact throw. A value
-                        // ending in "0000" (unknown year) never gets here.
-                        dateofBirth = DateTime.ParseExact(patientBirthYear, "ddMMyyyy", CultureInfo.InvariantCulture);
+                        // invariant culture; any other shape is treated as an unknown birth date.
+                        // A value ending in "0000" (unknown year) never gets here.
                         DateTime today = DateTime.Today;
                         // Age in whole years: the year difference, one less if this year's
                         // birthday is still to come. Example: born 15.03.1990, today 10.03.2025,
