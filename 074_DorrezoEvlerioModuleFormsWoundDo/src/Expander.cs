@@ -87,6 +87,44 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 			}
 		}
 
+		/// <summary>
+		/// Returns the registered containers that are not a child of another registered container.
+		/// </summary>
+		private List<ExpanderContainer> GetRootContainers()
+		{
+			List<ExpanderContainer> roots = new List<ExpanderContainer>();
+			foreach( ExpanderContainer ec in _ControlExpanderRelation.Values )
+			{
+				bool isChild = false;
+				foreach( ExpanderContainer other in _ControlExpanderRelation.Values )
+				{
+					if( other.HasChildren && other.Children.Contains( ec ) )
+						isChild = true;
+				}
+				if( !isChild )
+					roots.Add( ec );
+			}
+			return roots;
+		}
+
+		/// <summary>
+		/// Removes the child containers of the passed container recursively from the panel and the dictionary.
+		/// </summary>
+		private void RemoveChildContainers( ExpanderContainer cnt )
+		{
+			if( !cnt.HasChildren )
+				return;
+
+			foreach( ExpanderContainer child in cnt.Children )
+			{
+				RemoveChildContainers( child );
+				flowLayoutPanel.Controls.Remove( child );
+				flowLayoutPanel.Controls.Remove( child.Control );
+				child.StateChanged -= OnContainerStateChanged;
+				_ControlExpanderRelation.Remove( child.Control );
+			}
+		}
+
 
 		#region Overrides
 
@@ -102,7 +140,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 			if( flowLayoutPanel.Controls.Count == 0 && flowLayoutPanel.Controls.Count == 0 )
 				// Adding containers within the OnLayout method, so that the expandr
 				// has an actual height to determine the children visibility.
-				AddContainers( _ControlExpanderRelation.Values );
+				AddContainers( GetRootContainers() );
 		}
 
 		#endregion
@@ -184,8 +222,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 			if( cnt.Control == null )
 				throw new ArgumentNullException( "cnt.Control" );
 
-			// Only this container and its editor leave the panel. Its own child containers stay in
-			// the panel and in the dictionary.
+			// This container, its editor and all of its child containers leave the panel and the
+			// dictionary.
+			RemoveChildContainers( cnt );
 			flowLayoutPanel.Controls.Remove( cnt );
 			flowLayoutPanel.Controls.Remove( cnt.Control );
 
@@ -232,6 +271,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
 			try
 			{
+				if( _ControlExpanderRelation != null && !_ControlExpanderRelation.ContainsValue( exp ) && _ControlExpanderRelation.ContainsKey( exp.Control ) )
+					throw new ArgumentException( "The control is already registered with another container.", "exp" );
+
 				flowLayoutPanel.SuspendLayout();
 
 				exp.SuspendLayout();
@@ -247,9 +289,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 				flowLayoutPanel.Controls.Add( exp.Control );
 				flowLayoutPanel.Controls.SetChildIndex( exp.Control, pIdx + 3 );
 
-				// The key is exp.Control, but the duplicate check tests the value. If another
-				// container is already registered with the same control, Add throws
-				// ArgumentException.
+				// The key is exp.Control, but the duplicate check tests the value. A control that is
+				// already registered with another container is rejected before the panel changes.
 				if( _ControlExpanderRelation != null && !_ControlExpanderRelation.ContainsValue( exp ) )
 					_ControlExpanderRelation.Add( exp.Control, exp );
 
@@ -298,7 +339,6 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 				{
 					if( components != null )
 						components.Dispose();
-				}
 
 				// Dispose methods now responsible for preventing GC
 				if( _ControlExpanderRelation != null )
@@ -312,6 +352,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 					}
 
 					_ControlExpanderRelation.Clear();
+				}
 				}
 
 				// Finalization is suppressed on the first call, so the finalizer does not run
@@ -327,7 +368,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 		/// </summary>
 		~Expander()
 		{
-			Dispose();
+			Dispose( false );
 		}
 
 		#endregion
