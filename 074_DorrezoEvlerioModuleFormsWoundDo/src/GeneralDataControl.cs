@@ -239,8 +239,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
             foreach (var control in _DetensionControls)
             {
-                // The misc reason box is only ever locked here, never unlocked;
-                // LbHospitalReasonMisc_SelectedIndexChanged unlocks it when the reason is Misc.
+                // The misc reason box is unlocked here only when the stay is unlocked and the
+                // reason is Misc; LbHospitalReasonMisc_SelectedIndexChanged applies the same rule.
                 if (control != tbHospitalReasonMisc)
                 {
                     TextBoxBase text = control as TextBoxBase;
@@ -268,13 +268,10 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                 }
                 else
                 {
-                    if (!state)
+                    TextBoxBase text = control as TextBoxBase;
+                    if (text != null)
                     {
-                        TextBoxBase text = control as TextBoxBase;
-                        if (text != null)
-                        {
-                            ApplicationAppearance.SetTextBoxReadOnly(text, !state);
-                        }
+                        ApplicationAppearance.SetTextBoxReadOnly(text, !state || _Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc);
                     }
                 }
             }
@@ -290,9 +287,11 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
         void LbHospitalReasonMisc_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The text box is editable only when the reason is Misc; it reads the bound model, so
-            // the binding must already have written the selection.
-            ApplicationAppearance.SetTextBoxReadOnly(tbHospitalReasonMisc, (_Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc));
+            // The text box is editable only when the stay fields are unlocked and the reason is
+            // Misc; it reads the bound model, so the binding must already have written the selection.
+            bool stayUnlocked = _Documentation.Hospitalization == Hospitalization.True
+                && (_LastHospitalizationFlag == Hospitalization.False || _LastHospitalizationFlag == Hospitalization.Unknown);
+            ApplicationAppearance.SetTextBoxReadOnly(tbHospitalReasonMisc, !stayUnlocked || (_Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc));
 
             ComboBox cb = sender as ComboBox;
             if (cb != null && cb.Focused)
