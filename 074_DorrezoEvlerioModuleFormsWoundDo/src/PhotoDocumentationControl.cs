@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             using (OpenFileDialog openDialog = new OpenFileDialog())
             {
                 // Setup filter
-                string filterCaption = "{0} |*.bmp;*.ico;*.gif;*.jpg;*.jpg;*.png;*.tif;*.tiff";
+                string filterCaption = "{0} |*.bmp;*.ico;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff";
                 openDialog.Filter = string.Format(filterCaption, Properties.Resources.WoundSpecificDataDialog_AllPictures);
                 openDialog.Multiselect = false;
 
@@ -225,6 +225,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         {
             // Which branch runs depends only on _IsNewFile; ShowPhoto sets it to false and the
             // new-document command sets it to true.
+            PhotoDocument savedDoc;
             if (this._IsNewFile)
             {
                 // If no file name is found user filename with empty string.
@@ -243,6 +244,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
                 // The image is shared by reference with the picture box, not copied.
                 _PhotoList.Add(doc);
+                savedDoc = doc;
             }
             else
             {
@@ -267,12 +269,18 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                 }
 
                 doc.Image = this.pbPhoto.Image;
+                savedDoc = doc;
             }
 
             // After any save the control switches to update mode, so a second click on Save
             // updates the selected item instead of adding a duplicate.
             _IsNewFile = false;
             this.RefreshPhotosUI();
+            foreach (ListViewItem item in lvPhotos.Items)
+            {
+                item.Selected = item.Tag == savedDoc;
+            }
+
             // This marks the container as changed; nothing in this control stores the data.
             _ContainerControl.SetDocumentDirty();
         }
