@@ -57,6 +57,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             _PageSettingsCache = new PageSettingsCache();
             _PageSettingsCache.PrintableArea = DefaultPageSettings.PrintableArea;
 
+            _CurrentPrintPosition = 0;
+            _CurrentPageNumber = 1;
+
             _Y = StartPositionY;
 
             base.OnBeginPrint(e);
