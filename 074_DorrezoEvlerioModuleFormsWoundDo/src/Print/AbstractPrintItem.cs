@@ -55,12 +55,12 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
         /// </summary>
         public void Dispose()
         {
-            // Disposes the Graphics given in the constructor, which is shared with the document's
-            // page event. After disposal the item can't draw any more.
+            // Releases the reference to the Graphics given in the constructor, which is shared with the document's
+            // page event and is left to its owner. After disposal the item can't draw any more.
             if (!_Disposed)
             {
                 if (_Gfx != null)
-                        _Gfx.Dispose();
+                        _Gfx = null;
 
                 GC.SuppressFinalize(this);
 
@@ -69,8 +69,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
         }
 
         /// <summary>
-        /// The finalizer also disposes the Graphics, so an item that is never disposed may still
-        /// release a shared context later.
+        /// The finalizer also releases the reference to the Graphics; the shared context itself
+        /// is left to its owner.
         /// </summary>
         ~AbstractPrintItem()
         {
