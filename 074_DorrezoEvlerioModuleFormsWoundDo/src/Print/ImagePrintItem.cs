@@ -36,11 +36,13 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
             if (positionAfterDrawing + imageHeight > printRectangle.Bottom)
             {
-                // Shrinks the width in steps of 10 until the image fits. The image is never moved
-                // to a new page, and if it can't fit the width goes to zero or below.
+                // Shrinks the width in steps of 10 until the image fits. If it can't fit at a
+                // positive width, nothing is drawn and a new page is requested.
                 while (positionAfterDrawing + imageHeight > printRectangle.Bottom)
                 {
                     imageWidth = imageWidth - 10;
+                    if (imageWidth <= 0)
+                        return true;
                     imageHeight = (imageWidth / _Image.Width) * _Image.Height;
                 }
             }
