@@ -69,14 +69,14 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
             if (!string.IsNullOrEmpty(_AdditionalString))
             {
-                // The value is drawn at two-thirds of the width, measured from x = 0 and not from
-                // the rectangle's left margin. It uses the first string's Format, so
-                // FormatSecondString is never used here.
+                // The value is drawn at two-thirds of the width, measured from the rectangle's
+                // left margin. It uses FormatSecondString when set, otherwise the first
+                // string's Format.
                 Graphics.DrawString(_AdditionalString,
                                     Font,
                                     Brushes.Black,
-                                    new PointF((2 * printRectangle.Width) / 3, printRectangle.Y),
-                                    Format);
+                                    new PointF(printRectangle.X + (2 * printRectangle.Width) / 3, printRectangle.Y),
+                                    _FormatSecondString ?? Format);
             }
 
             // The returned position comes from the key text only. A value that wraps further down
