@@ -12,6 +12,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
         private string _Text;
         private StringFormat _Format;
         private Font _Font;
+        private bool _MovedToNextPage;
+        private int _PrintedCharacters;
 
         /// <summary>
         /// Instantiates a new <see cref="TextPrintItem"/>
@@ -74,7 +76,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             positonAfterDrawing = rectangle.Y + (linesFilled * font.GetHeight(Graphics));
 
             // Text that reaches the bottom is not split. The whole item moves to the next page,
-            // and text taller than a full page would request a new page on every pass.
+            // and text that still does not fit there is split across pages by Print.
             if (positonAfterDrawing >= rectangle.Bottom)
                 return true; // we need more space
 
@@ -91,9 +93,31 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
             positionAfterDrawing = printRectangle.Y;
 
-            if (DrawString(_Text, _Font, printRectangle, out positionAfterDrawing))
+            string text = _Text == null ? null : _Text.Substring(_PrintedCharacters);
+
+            if (DrawString(text, _Font, printRectangle, out positionAfterDrawing))
+            {
+                if (!_MovedToNextPage)
+                {
+                    _MovedToNextPage = true;
+                    return true;
+                }
+
+                // Already moved to a new page and still too tall: print the part that fits.
+                int charactersFitted;
+                int linesFitted;
+                Graphics.MeasureString(text, _Font, printRectangle.Size, Format, out charactersFitted, out linesFitted);
+                if (charactersFitted > 0)
+                {
+                    Graphics.DrawString(text.Substring(0, charactersFitted), _Font, Brushes.Black, printRectangle, Format);
+                    _PrintedCharacters += charactersFitted;
+                }
+                positionAfterDrawing = printRectangle.Bottom;
                 return true;
-            
+            }
+
+            _MovedToNextPage = false;
+            _PrintedCharacters = 0;
             return false;
         }
 
