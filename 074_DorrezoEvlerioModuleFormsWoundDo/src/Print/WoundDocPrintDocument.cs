@@ -71,6 +71,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             }
             // _EnumDictionary is created in the constructor, so it is never null here.
             _EnumDictionary.Clear();
+            _Font.Dispose();
+            _HeaderFont.Dispose();
+            _CategoryFont.Dispose();
         }
         /// <summary>
         /// Fills a dictionary between enums and string values, which are used in printing to re-use codes from windows forms.
@@ -277,7 +280,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
                     // an entry prints an empty value.
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Krankenhauseinweisung: ", GetEnumString(spec.Confinement.ToString())), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Länge der Wunde in cm:", spec.WoundLength.ToString()), gfx, _Font));
-                    _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Tiefe der Wunde in cm:", spec.WoundWidth.ToString()), gfx, _Font));
+                    _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Breite der Wunde in cm:", spec.WoundWidth.ToString()), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Fläche der Wunde in cm²:", spec.WoundSurface.ToString()), gfx, _Font));
 
                     _PrintElements.Add(new HeaderTextPrintItem("Infektionsgrad", gfx, _CategoryFont));
