@@ -336,6 +336,18 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         }
 
         /// <summary>
+        /// Gibt die Komponenten der View frei.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (_Components != null))
+            {
+                _Components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Creates a new instance of the WoundDocumentationView-Class
         /// </summary>
         public WoundDocumentationView(CareProvider doctor, Patient patient)
@@ -645,12 +657,12 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         /// </param>
         protected override void OnShowUI(EventArgs e)
         {
-            // The save command is bound disabled every time the UI is shown; it is only enabled
-            // through SetDocumentDirty, so a record opened without changes cannot be saved until
+            // The save command is bound every time the UI is shown and enabled only when there are
+            // unsaved changes, so a record opened without changes cannot be saved until
             // something is edited.
             this._SaveCommand = this._UIService.BindCommand("Formular.WoundDocumentation.Save", new CommandEventHandler(this.OnCommandSave));
             this._UIService.GetButton("ribbon.save").LinkedCommand = this._SaveCommand;
-            this._SaveCommand.Enabled = false;
+            this._SaveCommand.Enabled = _DirtyFlag;
 
             this._CancelCommand = this._UIService.BindCommand("ribbon.cancel", "Patient.RootData.Cancel", new CommandEventHandler(this.OnCommandClose));
             this._CancelCommand.Enabled = true;
