@@ -83,9 +83,17 @@ namespace Dorrezo.Evlerio.Module.Imaging.Dialogs
             {
                 int selectedIndex = 0;
                 // Select last used device.
-                if (!string.IsNullOrEmpty(list[_Settings.ScanLastDevice]))
+                if (!string.IsNullOrEmpty(_Settings.ScanLastDevice))
                 {
-                    selectedIndex = Convert.ToInt32((list[_Settings.ScanLastDevice]));
+                    for (int i = 0; i < cbDevices.Items.Count; i++)
+                    {
+                        DeviceComboBoxItem item = (DeviceComboBoxItem)cbDevices.Items[i];
+                        if (item.ToString() == _Settings.ScanLastDevice || item.DeviceID == _Settings.ScanLastDevice)
+                        {
+                            selectedIndex = i;
+                            break;
+                        }
+                    }
                 }
                 // Setting SelectedIndex raises SelectedIndexChanged, which loads the stored scan
                 // options and calls UpdateUI before the constructor finishes.
@@ -219,9 +227,9 @@ namespace Dorrezo.Evlerio.Module.Imaging.Dialogs
 
         private void LoadScanImgOptions()
         {
-            // Options are read for the device named in _Settings.ScanLastDevice and written into
+            // Options are read for the device selected in the combo box and written into
             // the same _Settings instance later passed to AcquireImage.
-            IPropertyContainer propertyContainer = GetPropertyContainerScanConfig(_Settings.ScanLastDevice);
+            IPropertyContainer propertyContainer = GetPropertyContainerScanConfig(cbDevices.SelectedItem == null ? null : cbDevices.SelectedItem.ToString());
             if (propertyContainer == null)
                 throw new ArgumentNullException("Property Container");
 
