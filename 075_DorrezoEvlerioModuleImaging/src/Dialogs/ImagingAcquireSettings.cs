@@ -134,12 +134,15 @@ namespace Dorrezo.Evlerio.Module.Imaging.Dialogs
             if (cbDevices.Items.Count > 0)
             {
                 int selIdx = 0;
-                // The stored last device is used as a key into the device list. If that entry has
-                // a value, the value is parsed as the combo index. Convert.ToInt32 throws if the
-                // value is not numeric.
-                if (!String.IsNullOrEmpty(devices[_Settings.ScanLastDevice]))
+                // The stored last device is compared with each combo item's text, the same text
+                // that cbDevices_SelectedIndexChanged stores, and the matching item is selected.
+                for (int i = 0; i < cbDevices.Items.Count; i++)
                 {
-                    selIdx = Convert.ToInt32(devices[_Settings.ScanLastDevice]);
+                    if (cbDevices.Items[i].ToString() == _Settings.ScanLastDevice)
+                    {
+                        selIdx = i;
+                        break;
+                    }
                 }
                 // This assignment raises SelectedIndexChanged, so ScanLastDevice and the scan
                 // options follow the selected item.
@@ -555,6 +558,7 @@ namespace Dorrezo.Evlerio.Module.Imaging.Dialogs
                 // The handler is detached so that the preview instance no longer holds this
                 // dialog.
                 prev.ImageManipulationOptions_Changed -= this.prev_ImageManipulationOptions_Changed;
+                prev.Dispose();
             }
         }
 
