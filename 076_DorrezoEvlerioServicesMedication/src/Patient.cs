@@ -6,9 +6,10 @@ using System.Xml.Serialization;
 namespace Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract
 {
 	/// <summary>
-	/// Not marked Serializable, unlike the other types here; XML serialization still works through
+	/// Marked Serializable, like the other types here; XML serialization works through
 	/// public properties.
 	/// </summary>
+	[Serializable]
 	[DebuggerDisplay("{this.ID} {this.FirstName} {this.Name} {this.ZIP} {this.City}")]
 	public class Patient
 	{
