@@ -48,12 +48,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract
 		}
 
 		/// <summary>
-		/// Keeps reference hashing while Equals compares values, so two equal instances can hash
-		/// differently and are unreliable as dictionary keys.
+		/// Hashes FrequentPackagesCount, consistent with Equals.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return FrequentPackagesCount.GetHashCode();
 		}
 	}
 }
