@@ -31,7 +31,10 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
                 new Document()
             };
 
-            PrepareDocument(this.TeleCont, from, result[0]);
+            if (PrepareDocument(this.TeleCont, from, result[0]) == null)
+            {
+                return new Document[0];
+            }
 
             return result;
         }
