@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Security;
 
@@ -63,8 +64,8 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
                 // The format string goes unchanged to CareProvider.ToString; what its letters
                 // select is defined by that type.
                 string authorName = careProvider.ToString("t A F L");
-                // Only the first entry of the provider's number list becomes the LANR.
-                string lanr = careProvider.CareProviderNumbers.Items[0];
+                // Only the first entry of the provider's number list becomes the LANR; an empty list leaves it null.
+                string lanr = careProvider.CareProviderNumbers.Items.FirstOrDefault();
 
                 this.AuthorName = authorName;
                 this.LANR = lanr;
