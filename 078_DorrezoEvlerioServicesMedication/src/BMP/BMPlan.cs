@@ -271,8 +271,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
                 if (plaene.Count > 1)
                 {
                     BMPlan seite1 = null;
-                    BMPlan seite2 = null;
-                    BMPlan seite3 = null;
+                    SortedDictionary<int, BMPlan> weitereSeiten = new SortedDictionary<int, BMPlan>();
                     string instanzID = null;
 
                     #region finde Seiten
@@ -292,10 +291,8 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
                             // the earlier one.
                             if (plan.PageNumber == 1)
                                 seite1 = plan;
-                            else if (plan.PageNumber == 2)
-                                seite2 = plan;
-                            else if (plan.PageNumber == 3)
-                                seite3 = plan;
+                            else if (plan.PageNumber > 1)
+                                weitereSeiten[plan.PageNumber] = plan;
                         }
                     }
 
@@ -306,12 +303,12 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
                     if (seite1 != null)
                     {
                         // Page 1 is the master. Because the clone shares the block list, page 1's
-                        // own list grows as page 2 is merged in.
+                        // own list grows as the later pages are merged in.
                         result = seite1.Clone(true, true);
 
                         #region Seite 2
 
-                        if (seite2 != null)
+                        foreach (BMPlan seite2 in weitereSeiten.Values)
                         {
                             foreach (MedicationBlock medBlock in seite2.MedicationBlocks)
                             {
@@ -319,7 +316,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
 
                                 if (result.MedicationBlocks != null)
                                 {
-                                    // A page-2 block joins an existing block with the same coded
+                                    // A block of a later page joins an existing block with the same coded
                                     // heading, otherwise one with the same free-text heading
                                     // compared without case. A block with neither kind of heading
                                     // is always appended as a new block.
