@@ -83,10 +83,10 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
         public override int GetHashCode()
         {
             var hashCode = 1602829690;
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(rezepturFreitext);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(gebundeneZusatzzeile);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(RezepturFreitext);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(GebundeneZusatzzeile);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(rezepturFreitext ?? string.Empty);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(gebundeneZusatzzeile ?? string.Empty);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(RezepturFreitext ?? string.Empty);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(GebundeneZusatzzeile ?? string.Empty);
             return hashCode;
         }
 
