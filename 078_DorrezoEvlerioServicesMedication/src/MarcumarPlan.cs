@@ -199,7 +199,21 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         #region GetHashCode
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = PatientId.GetHashCode();
+                hash = hash * 31 + RowDate.GetHashCode();
+                hash = hash * 31 + Quick.GetHashCode();
+                hash = hash * 31 + INR.GetHashCode();
+                hash = hash * 31 + Monday.GetHashCode();
+                hash = hash * 31 + Tuesday.GetHashCode();
+                hash = hash * 31 + Wednesday.GetHashCode();
+                hash = hash * 31 + Thursday.GetHashCode();
+                hash = hash * 31 + Friday.GetHashCode();
+                hash = hash * 31 + Saturday.GetHashCode();
+                hash = hash * 31 + Sunday.GetHashCode();
+                return hash;
+            }
         }
         #endregion
 
