@@ -202,9 +202,15 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The hash code is the reference hash, so two packages that are Equal usually hash
-            // differently; hash-based collections will not treat them as the same key.
-            return base.GetHashCode();
+            // The hash code is built from fields that Equals compares, so two packages that are
+            // Equal hash the same.
+            unchecked
+            {
+                int hash = Number;
+                hash = hash * 31 + (PCN == null ? 0 : PCN.GetHashCode());
+                hash = hash * 31 + (DisplayText == null ? 0 : DisplayText.GetHashCode());
+                return hash;
+            }
         }
         #endregion
     }
