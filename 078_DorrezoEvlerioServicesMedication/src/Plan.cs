@@ -121,7 +121,16 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = CareProviderId.GetHashCode();
+                hash = hash * 31 + CostCenterId.GetHashCode();
+                hash = hash * 31 + PatientId.GetHashCode();
+                hash = hash * 31 + PrintDate.GetHashCode();
+                hash = hash * 31 + (Comment == null ? 0 : Comment.GetHashCode());
+                hash = hash * 31 + Packages.Length;
+                return hash;
+            }
         }
 
         public override bool Equals(object obj)
