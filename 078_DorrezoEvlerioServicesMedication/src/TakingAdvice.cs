@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 {
@@ -72,9 +73,8 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
             }
             else if (amount.IndexOf('.') != -1)
             {
-                // The '.' is swapped for ',' before parsing with the current culture, so the
-                // result depends on that culture's decimal separator.
-                parsedAmount = Double.Parse(amount.Replace('.', ','));
+                // The '.' is read as the decimal separator whatever the current culture is.
+                parsedAmount = Double.Parse(amount, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -88,13 +88,13 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         #region constructor
                        
         /// <summary>
-        /// DisplayText is set while _Validate is still false, so Value is reset to 0.0 and the
-        /// value argument is lost; validation only applies to later DisplayText changes.
+        /// DisplayText is set while _Validate is still false, and Value is then set to the
+        /// value argument; validation only applies to later DisplayText changes.
         /// </summary>
         public TakingAdvice(Double value, string displayText, bool validate)
         {
-            Value = value;
             DisplayText = displayText;
+            Value = value;
             _Validate = validate;
         }
 
@@ -110,11 +110,11 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         #region Public methods
 
         /// <summary>
-        /// This is the reference hash, which does not follow the value-based Equals.
+        /// This hash follows the value-based Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (DisplayText == null ? 0 : DisplayText.GetHashCode()) ^ (Value == 0.0 ? 0.0 : Value).GetHashCode();
         }
 
         public override bool Equals(object obj)
