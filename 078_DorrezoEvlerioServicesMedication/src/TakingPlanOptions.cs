@@ -81,13 +81,13 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         }
 
         /// <summary>
-        /// Serves the default hash function.
+        /// Serves the hash function based on the two flags.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // This is the reference hash, so options that are Equal can still hash differently.
-            return base.GetHashCode();
+            // Built from the same two flags that Equals compares, so Equal options hash alike.
+            return (_AdoptPermanentMedication ? 1 : 0) | (_AdoptPrescriptionMedication ? 2 : 0);
         }
 
         #endregion
