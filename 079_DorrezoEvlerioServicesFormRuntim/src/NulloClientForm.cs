@@ -8,7 +8,7 @@ using Dorrezo.Fxr.Foundation;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 {
     /// <summary>
-    /// A form that does nothing. Queries return null (FindAll included, not an empty array),
+    /// A form that does nothing. Queries return null (FindAll returns an empty array),
     /// actions do nothing, and the instance id is empty. It therefore never matches an active-view
     /// lookup.
     /// </summary>
@@ -230,12 +230,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         }
 
         /// <summary>
-        /// Returns null, not an empty array, so callers such as IsFormReadonly fail when they
+        /// Returns an empty array, not null, so callers such as IsFormReadonly can safely
         /// enumerate the result.
         /// </summary>
         public Component[] FindAll(Predicate<Component> predicate)
         {
-            return null;
+            return new Component[0];
         }
 
         public T FindAndCast<T>(Predicate<Component> predicate) where T : Component
