@@ -298,16 +298,16 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                 // If the short name already ends in a seven-digit number in parentheses, for
                 // example "Name (1234567)", it is used as it is and only cut to the column length.
                 // That cut can remove the number.
-                if (Regex.IsMatch(item.PharmaceuticalOccurence.ShortName ?? string.Empty, "\\( *\\d{7} *\\)$"))
+                if (Regex.IsMatch((item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty, "\\( *\\d{7} *\\)$"))
                 {
-                    shortName = item.PharmaceuticalOccurence.ShortName ?? string.Empty;
+                    shortName = (item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty;
                     // Takes the column length from the DataTable, so changing MaxLength above also
                     // changes the cut here.
                     row["m"] = shortName.Length > table.Columns["m"].MaxLength ? shortName.Substring(0, table.Columns["m"].MaxLength) : shortName;
                 }
                 else
                 {
-                    shortName = item.PharmaceuticalOccurence.ShortName ?? string.Empty;
+                    shortName = (item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty;
                     string centralNumber = item.PharmaceuticalCentralNumber ?? string.Empty;
                     string format = "{0} ({1})";
                     string pattern = " *\\( *\\)";
@@ -846,6 +846,10 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             else
             {
                 // An existing panel is cleared so the new message replaces the old one.
+                while (panel.Controls.Count > 0)
+                {
+                    panel.Controls[0].Dispose();
+                }
                 panel.Controls.Clear();
             }
             panel.Controls.Add(content);
