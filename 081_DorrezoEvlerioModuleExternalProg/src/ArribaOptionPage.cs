@@ -26,13 +26,15 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
 
     private void ButtonOpenFileDialog_Click(object sender, EventArgs e)
     {
-      OpenFileDialog openFileDialog = new OpenFileDialog();
-      openFileDialog.Multiselect = false;
-      openFileDialog.Filter = ExternalProgramsStrings.Arriba_OpenFileDialogFilter;
-
-      if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+      using (OpenFileDialog openFileDialog = new OpenFileDialog())
       {
-        this.textBoxFileName.Text = openFileDialog.FileName;
+        openFileDialog.Multiselect = false;
+        openFileDialog.Filter = ExternalProgramsStrings.Arriba_OpenFileDialogFilter;
+
+        if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+        {
+          this.FileName = openFileDialog.FileName;
+        }
       }
     }
 
