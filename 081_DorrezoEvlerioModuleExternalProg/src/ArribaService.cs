@@ -412,9 +412,9 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
       doc.SelectSingleNode("//ns:start-modul", nsmgr).InnerText = "cvp";
       doc.SelectSingleNode("//ns:reminder-support", nsmgr).InnerText = "true";
 
-      // bool.ToString writes "True" or "False", unlike the lowercase literals below. Both smoker
+      // Written as lowercase "true" or "false", like the literals below. Both smoker
       // statuses count as smoking.
-      doc.SelectSingleNode("//ns:raucher", nsmgr).InnerText = (patient.SmokerStatus == SmokerStatus.Smoker || patient.SmokerStatus == SmokerStatus.YesButNotConsiderableSmoking).ToString();
+      doc.SelectSingleNode("//ns:raucher", nsmgr).InnerText = (patient.SmokerStatus == SmokerStatus.Smoker || patient.SmokerStatus == SmokerStatus.YesButNotConsiderableSmoking) ? "true" : "false";
       doc.SelectSingleNode("//ns:khk-selbst", nsmgr).InnerText = "false";
       doc.SelectSingleNode("//ns:khk-familie", nsmgr).InnerText = "false";
       doc.SelectSingleNode("//ns:antihypertensiva", nsmgr).InnerText = "false";
@@ -540,7 +540,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
       {
         // The result file path is derived from the input path written by CreateArribaArguments.
         string input = _Processes[id].Value;
-        string output = input.Replace("input", "ergebnis");
+        string output = Path.Combine(Path.GetDirectoryName(input), Path.GetFileName(input).Replace("input", "ergebnis"));
         SaveResultFile(id, output);
         // The input file and process entry are removed even when no result file was found.
         File.Delete(input);
