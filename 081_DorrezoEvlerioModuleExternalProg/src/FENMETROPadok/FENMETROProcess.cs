@@ -39,8 +39,8 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.FENMETROPadok
                 return false;
             }
 
-            // GetTempFileName creates an empty file that the export then fills. It is not deleted
-            // here.
+            // GetTempFileName creates an empty file that the export then fills. It is deleted
+            // here only when writing or starting fails.
             string bdtFilePath = Path.GetTempFileName();
             string arguments = this.BuildFENMETROArguments(bdtFilePath);
 
@@ -54,10 +54,18 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.FENMETROPadok
                 // Padok is not awaited, so true only means the process was started. Any failure
                 // while writing or starting returns false.
                 process.Start();
+                process.Dispose();
                 return true;
             }
             catch
             {
+                try
+                {
+                    File.Delete(bdtFilePath);
+                }
+                catch
+                {
+                }
             }
 
             return false;
