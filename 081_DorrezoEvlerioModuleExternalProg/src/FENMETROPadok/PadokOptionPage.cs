@@ -18,7 +18,8 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.FENMETROPadok
 
         private void ButtonOpenFileDialog_Click(object sender, EventArgs e)
         {
-            var dialog = new OpenFileDialog();
+            using (var dialog = new OpenFileDialog())
+            {
             dialog.Title = "Bitte Pfad zur Padok.exe wählen";
             dialog.Multiselect = false;
             dialog.Filter = ExternalProgramsStrings.Arriba_OpenFileDialogFilter;
@@ -27,6 +28,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.FENMETROPadok
             {
                 this.textBoxFileName.Text = dialog.FileName;
             }           
+            }
         }
 
         /// <summary>
