@@ -199,19 +199,21 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void ButtonOpenFileDialog_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dial = new OpenFileDialog();
-            dial.Multiselect = false;
-            dial.Filter = "Batchdateien (*.bat)|*.bat|Alle Dateien (*.*)|*.*";
-            // Without a registry hint the dialog opens in its own default folder.
-            if (!string.IsNullOrWhiteSpace(startUpPathHint))
+            using (OpenFileDialog dial = new OpenFileDialog())
             {
-                dial.InitialDirectory = startUpPathHint;
-            }
-            if (dial.ShowDialog(this) == DialogResult.OK)
-            {
-                // Sets the text box directly rather than through StartupScriptFilename, so the
-                // red/normal colouring is not updated here.
-                tbStartupScriptFilename.Text = dial.FileName;
+                dial.Multiselect = false;
+                dial.Filter = "Batchdateien (*.bat)|*.bat|Alle Dateien (*.*)|*.*";
+                // Without a registry hint the dialog opens in its own default folder.
+                if (!string.IsNullOrWhiteSpace(startUpPathHint))
+                {
+                    dial.InitialDirectory = startUpPathHint;
+                }
+                if (dial.ShowDialog(this) == DialogResult.OK)
+                {
+                    // Sets the text box directly rather than through StartupScriptFilename, so the
+                    // red/normal colouring is not updated here.
+                    tbStartupScriptFilename.Text = dial.FileName;
+                }
             }
         }
 
