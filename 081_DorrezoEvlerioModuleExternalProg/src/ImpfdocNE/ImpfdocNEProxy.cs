@@ -76,7 +76,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
                 // Only a missing endpoint is ignored. Other communication errors reach the caller.
                 impfdocNEClientInstance.BringImpfdocToFront();
             }
-            catch (EndpointNotFoundException) { }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; }
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
             {
                 impfdocNEClientInstance.CloseImpfdocSession();
             }
-            catch (EndpointNotFoundException) { }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; }
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
             {
                 impfdocNEClientInstance.ExitImpfdoc(forced ? 1 : 0);
             }
-            catch (EndpointNotFoundException) { }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; }
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
                 // the option page treats the same as null.
                 return impfdocNEClientInstance.GetImpfdocStatus();
             }
-            catch (EndpointNotFoundException) { return null; }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; return null; }
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
                 // this thread.
                 return impfdocNEClientInstance.GetNextEvent(maxWaitms);
             }
-            catch (EndpointNotFoundException) { return null; }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; return null; }
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
             {
                 return impfdocNEClientInstance.ImpfdocRequest(data);
             }
-            catch (EndpointNotFoundException) { return null; }
+            catch (EndpointNotFoundException) { impfdocNEClientInstance = null; return null; }
         }
 
         #region Requests
