@@ -218,7 +218,9 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
             {
                 try
                 {
-                    var result = Process.Start(this._idnStartupScript, "--aisinterface=3.3");
+                    using (var result = Process.Start(this._idnStartupScript, "--aisinterface=3.3"))
+                    {
+                    }
                 }
                 catch
                 {
