@@ -66,9 +66,9 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
 
             var arguments = CreateArguments(currentPatient);
 
-            Uri uri = new Uri(url + arguments);
             try
             {
+                Uri uri = new Uri(url + arguments);
                 Process process = new Process();
                 // Passing the URI as the file name lets the shell open it with the default
                 // handler.
@@ -78,16 +78,17 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
                 process.Exited += process_Exited;
                 return true;
             }
+            catch (UriFormatException) { return false; }
             catch (Exception ex)
             {
-                // A Win32Exception ends the attempt with false. Any other exception gets one retry
+                // A Win32Exception or an invalid address ends the attempt with false. Any other exception gets one retry
                 // through IExplore.exe.
                 if (ex.GetType().ToString() != "System.ComponentModel.Win32Exception")
                 {
                     try
                     {
                         Process execProcess = new Process();
-                        execProcess.StartInfo = new ProcessStartInfo("IExplore.exe", url + " " + arguments);
+                        execProcess.StartInfo = new ProcessStartInfo("IExplore.exe", url + arguments);
                         execProcess.Start();
                         execProcess.EnableRaisingEvents = true;
                         execProcess.Exited += process_Exited;
@@ -148,7 +149,10 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
 
         private string GetURLForAccess()
         {
-            return ("http://" + GetURL().Replace("http://", string.Empty) + "/admin/import/");
+            string baseUrl = GetURL().TrimStart('\\');
+            if (baseUrl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                return (baseUrl + "/admin/import/");
+            return ("http://" + baseUrl.Replace("http://", string.Empty) + "/admin/import/");
         }
 
         /// <summary>
@@ -156,7 +160,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
         /// </summary>
         public string GetStandardURL()
         {
-            return "\\127.0.0.1";
+            return "127.0.0.1";
         }
 
         private string CreateArguments(Patient patient)
