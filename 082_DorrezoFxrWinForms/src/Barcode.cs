@@ -98,6 +98,7 @@ namespace Dorrezo.Fxr.WinForms
             barcodeImage.SetResolution(Barcode.Dpi, Barcode.Dpi);
 
             e.GetGraphics().DrawImageUnscaled(barcodeImage, (int) e.GetTargetRectangle().X, (int) e.GetTargetRectangle().Y);
+            barcodeImage.Dispose();
         }
 
         public new bool Visible
