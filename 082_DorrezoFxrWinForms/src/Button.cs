@@ -71,6 +71,7 @@ namespace Dorrezo.Fxr.WinForms
                 _Model.OnClick();
                 Tooltip = _Model != null ? _Model.Tooltip : string.Empty;
             }
+            base.OnClick(e);
         }
         
         public System.Windows.Forms.FlatStyle Style
