@@ -170,7 +170,7 @@ namespace Dorrezo.Fxr.WinForms
         /// <param name="e"><see cref="EventArgs">EventArgs</see> that contains data related to this event.</param>
         protected override void OnLeave(EventArgs e)
         {
-            base.OnLostFocus(e);
+            base.OnLeave(e);
             Validate();
         }
 
@@ -193,7 +193,11 @@ namespace Dorrezo.Fxr.WinForms
             if (e.KeyChar == '\r' || e.KeyChar == ' ')
             {
                 // Toggle on the key press - Note: Needed as key events occur prior to the check box getting updated.
-                this.Checked = !this.Checked;
+                if (!this.AutoCheck || e.KeyChar == ' ')
+                {
+                    this.Checked = !this.Checked;
+                }
+
                 // Called directly so the model is updated at once; the write inside is guarded by
                 // a difference check, so a second call for the same change writes nothing.
                 OnCheckStateChanged(e);
@@ -235,9 +239,9 @@ namespace Dorrezo.Fxr.WinForms
 
             set
             {
+                base.Enabled = value;
                 if (value == false)
                 {
-                    base.Enabled = false;
                     base.AutoCheck = true;
                 }
             }
@@ -288,7 +292,11 @@ namespace Dorrezo.Fxr.WinForms
 
             // The tooltip is read again after each state change, since the model may change its
             // text with the state.
-            Tooltip = _Model.Tooltip;
+            if (_Model != null)
+            {
+                Tooltip = _Model.Tooltip;
+            }
+
             this.Invalidate();
             this.Refresh();
         }
