@@ -58,6 +58,7 @@ namespace Dorrezo.Fxr.WinForms
         {
             // Everything below that reads _Model needs a code-system selector model.
             _Model = Shared.TryDownCast<Dorrezo.Fxr.Elements.CodesystemTreeSelector>(modelElement);
+            _Model.PropertyChanged += OnModelPropertyChanged;
             _NotificationProvider = notificationProvider;
 
             _ToolTip.AutoPopDelay = Shared.TooltipAutoPopDelay;
@@ -103,6 +104,7 @@ namespace Dorrezo.Fxr.WinForms
             // Read-only, so the text changes only through the dialog or the model.
             _ValueTextBox.ReadOnly = true;
             _ValueTextBox.BackColor = Color.White;
+            _ValueTextBox.TextChanged += OnValueTextBoxTextChanged;
 
             this.Padding = new Padding(0);
 
@@ -137,6 +139,7 @@ namespace Dorrezo.Fxr.WinForms
             // Unhooks the handler added in Initialize so the button no longer refers to this
             // control.
             _SelectButton.Click -= OnSelectButtonClick;
+            _ValueTextBox.TextChanged -= OnValueTextBoxTextChanged;
             _Model = null;
             _NotificationProvider = null;
         }
@@ -296,6 +299,17 @@ namespace Dorrezo.Fxr.WinForms
         #endregion SDK methods overriden
 
         #region Private Methods
+
+        /// <summary>Pushes text box changes into the model.</summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">Provides data for the event.</param>
+        private void OnValueTextBoxTextChanged(object sender, EventArgs e)
+        {
+            if (ModelAndViewStateDiffer())
+            {
+                _Model.Text = _ValueTextBox.Text;
+            }
+        }
 
         /// <summary>Determines whether the view and the model text differ.</summary>
         /// <returns>Returns a Boolean where true indicates the view text differs from the model text.</returns>
