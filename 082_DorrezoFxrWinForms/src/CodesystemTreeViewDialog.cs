@@ -160,7 +160,7 @@ namespace Dorrezo.Fxr.WinForms
                 // Null and empty node names are rejected.
                 Guard.ArgumentNotNullOrEmptyString(value, "value");
 
-                _TreeView.SelectedNode = new System.Windows.Forms.TreeNode(value);
+                _TreeView.SelectedNode = _TreeView.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == value);
             }
         }
 
