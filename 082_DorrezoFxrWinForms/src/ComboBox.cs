@@ -551,9 +551,8 @@ namespace Dorrezo.Fxr.WinForms
 			}
 			else if (e.PropertyName == "Visible")
 			{
-				// This toggles the current visibility without reading the model value, so it stays
-				// correct only while each notification reflects a real change.
-				Visible = !Visible;
+				// Visibility always follows the model value.
+				Visible = _Model.Visible;
 			}
 			else if (e.PropertyName == "Tooltip")
 			{
