@@ -169,6 +169,7 @@ namespace Dorrezo.Fxr.WinForms
 
 		protected override void OnGotFocus(EventArgs e)
 		{
+			base.OnGotFocus(e);
             Tooltip = _Model.Tooltip;
 
 			// While FormatValue is running, the format is not applied again.
@@ -197,6 +198,7 @@ namespace Dorrezo.Fxr.WinForms
 			{
 				FormatValue();
 			}
+			base.OnBeforeDropDown(args);
 		}
 
 		/// <summary>
@@ -276,8 +278,8 @@ namespace Dorrezo.Fxr.WinForms
 			{
 				if ( e.PropertyName == "Visible" )
 				{
-					// Toggle visibility as the model element has reported it changes
-					this.Visible = !this.Visible;
+					// Mirror visibility as the model element has reported it changes
+					this.Visible = _Model.Visible;
 				}
 				if (e.PropertyName == "State")
 				{
