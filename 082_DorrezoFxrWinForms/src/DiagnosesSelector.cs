@@ -143,7 +143,8 @@ namespace Dorrezo.Fxr.WinForms
         {
             base.Dispose(disposing);
 
-            _ToolTipManager.Dispose();
+            if (_ToolTipManager != null)
+                _ToolTipManager.Dispose();
             // Cleared after disposal; a later call to Tooltip or ForceShowTooltip would then
             // throw.
             _ToolTipManager = null; // to prevent double dispose
@@ -256,6 +257,7 @@ namespace Dorrezo.Fxr.WinForms
             // With no selected row the model is left as it is.
             if (base.SelectedRow != null)
             {
+                _SelectedRow = base.SelectedRow;
                 var diagnosis = base.SelectedRow.ListObject as Diagnosis;
 
                 // This throws when the list object is not a Diagnosis, because diagnosis is then
@@ -297,7 +299,8 @@ namespace Dorrezo.Fxr.WinForms
                         if (Font != null && Appearance != null)
                         {
                             ForeColor = _Model.ForeColor;
-                            Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Italic);
+                            if (!Font.Italic)
+                                Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Italic);
                             Appearance.BackColor = System.Drawing.Color.LightBlue;
                         }
                     }
@@ -305,7 +308,8 @@ namespace Dorrezo.Fxr.WinForms
                     {
                         if (Font != null && Appearance != null)
                         {
-                            Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Italic);
+                            if (!Font.Italic)
+                                Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Italic);
                             Appearance.BackColor = System.Drawing.Color.White;
                             ForeColor = _Model.ForeColor;
                         }
