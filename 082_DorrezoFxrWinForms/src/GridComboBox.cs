@@ -28,6 +28,7 @@ namespace Dorrezo.Fxr.WinForms
         private const string RememberLastIndex = "RememberLastIndex";
         private const string ArrowKeysPressed = "ArrowKeysPressed";
         private const string LeftRightArrowKeyPressed = "LeftRightArrowKeyPressed";
+        private const int WM_KEYDOWN = 0x0100;
 
         private readonly PredicateFilter<ContextualKey<Keys>> _Filter = new PredicateFilter<ContextualKey<Keys>>(new ContextualKeyEqualityComparer<Keys>());
 
@@ -81,6 +82,7 @@ namespace Dorrezo.Fxr.WinForms
         {
             if (!IsDroppedDown && !_ManuallyExpanded)
             {
+                _LastSelectedIndex = SelectedIndex;
                 ToggleDropdown();
                 _ManuallyExpanded = true;
                 return true;
@@ -94,7 +96,10 @@ namespace Dorrezo.Fxr.WinForms
 
         private bool FilterEscapeKey(ContextualKey<Keys> contextKey)
         {
-            SelectedIndex = _LastSelectedIndex;
+            if (_ManuallyExpanded)
+            {
+                SelectedIndex = _LastSelectedIndex;
+            }
             _ManuallyExpanded = false;
             return !IsDroppedDown;
         }
@@ -177,8 +182,9 @@ namespace Dorrezo.Fxr.WinForms
         public override bool PreProcessMessage(ref Message msg)
         {
             var keys = (Keys)(msg.WParam.ToInt64() & 0xffff);
-            return _Filter.FilterMessage(new ContextualKey<Keys>(keys, ArrowKeysPressed)) ||
-                   _Filter.FilterMessage(new ContextualKey<Keys>(keys, LeftRightArrowKeyPressed)) ||
+            return (msg.Msg == WM_KEYDOWN &&
+                    (_Filter.FilterMessage(new ContextualKey<Keys>(keys, ArrowKeysPressed)) ||
+                     _Filter.FilterMessage(new ContextualKey<Keys>(keys, LeftRightArrowKeyPressed)))) ||
                    base.PreProcessMessage(ref msg);
         }
 
@@ -241,8 +247,9 @@ namespace Dorrezo.Fxr.WinForms
             DropDownWidth = -1; // automatically tries to grow to the correct width
             if (SelectedIndex >= 0)
             {
-                _Model.SelectedItem = _Model.Items[SelectedIndex];
-                _Model.SelectedIndex = SelectedIndex;
+                int listIndex = SelectedRow.ListIndex;
+                _Model.SelectedItem = _Model.Items[listIndex];
+                _Model.SelectedIndex = listIndex;
             }
         }
 
@@ -257,7 +264,7 @@ namespace Dorrezo.Fxr.WinForms
             }
             else if (e.PropertyName == "Visible")
             {
-                Visible = !Visible;
+                Visible = _Model.Visible;
             }
             else if (e.PropertyName == "Tooltip")
             {

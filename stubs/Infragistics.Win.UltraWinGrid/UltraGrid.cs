@@ -403,6 +403,8 @@ namespace Infragistics.Win.UltraWinGrid
         internal int Position { get; set; }
         public int VisibleIndex { get { return Index; } }
         public object ListObject { get { return GridRow != null ? GridRow.DataBoundItem : DataRow; } }
+        /// <summary>The row's position in its data table, whatever order the view shows.</summary>
+        public int ListIndex { get { var row = ListObject is System.Data.DataRowView view ? view.Row : DataRow; return row != null ? row.Table.Rows.IndexOf(row) : Index; } }
         public UltraGridBand Band { get { return ownBand ?? Grid.DisplayLayout.Bands[0]; } }
         public bool Hidden { get { return GridRow != null ? !GridRow.Visible : hidden; } set { if (GridRow != null) GridRow.Visible = !value; else hidden = value; } }
         /// <summary>Whether the row is selected; a row the view no longer holds (it made new rows when it sorted) keeps its own flag.</summary>
