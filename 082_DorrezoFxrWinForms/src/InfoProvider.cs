@@ -134,7 +134,7 @@ namespace Dorrezo.Fxr.WinForms
         {
             if (e.PropertyName == "Visible")
             {
-                Visible = !Visible;
+                Visible = _Model.Visible;
                 if (!Visible)
                 {
                     _ToolTip.Hide(this);
