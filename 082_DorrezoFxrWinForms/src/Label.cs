@@ -38,8 +38,7 @@ namespace Dorrezo.Fxr.WinForms
             _ToolTip.ShowAlways = true;
 
             Shared.Initialize(this, _Model);
-            // Text is bound to DisplayText, but the State handler below sets it from Text. The
-            // last event decides which one is shown.
+            // Text is bound to DisplayText, and the State handler below also sets it from DisplayText.
             Shared.AddBinding(this, "Text", _Model, "DisplayText");
             Shared.AddBinding(this, "HasNotifications", _Model, "HasNotifications");
 
@@ -104,7 +103,8 @@ namespace Dorrezo.Fxr.WinForms
         {
             base.Dispose(disposing);
 
-            _ToolTip.Dispose();
+            if (_ToolTip != null)
+                _ToolTip.Dispose();
             _ToolTip = null; // to prevent double dispose
         }
 
@@ -135,13 +135,12 @@ namespace Dorrezo.Fxr.WinForms
         {
             if (e.PropertyName == "State")
             {
-                Text = _Model.Text;
+                Text = _Model.DisplayText;
             }
             else if (e.PropertyName == "Visible")
             {
-                // The flag is toggled, not copied from the model, so each notification is assumed
-                // to flip the value.
-                Visible = !Visible;
+                // The flag is copied from the model.
+                Visible = _Model.Visible;
             }
             else if (e.PropertyName == "Tooltip")
             {
