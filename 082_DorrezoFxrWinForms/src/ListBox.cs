@@ -204,9 +204,8 @@ namespace Dorrezo.Fxr.WinForms
                 if (itemBinding.IsNotNull())
                     DataBindings.Remove(itemBinding);
 
-                // Compares a ReadOnlyCollection with the ListBox item collection. Unless that type
-                // overrides Equals this is a reference test, which always differs, so every Items
-                // event refills the list.
+                // Compares the model's items with the ListBox items element by element, so the list
+                // is refilled only when they really differ.
                 if (ModelAndViewItemsDiffer())
                 {
                     FillItems(_Model.Items);
@@ -218,7 +217,7 @@ namespace Dorrezo.Fxr.WinForms
             }
             else if (e.PropertyName == "Visible")
             {
-                Visible = !Visible;
+                Visible = _Model.Visible;
             }
             else if (e.PropertyName == "Tooltip")
             {
@@ -235,7 +234,16 @@ namespace Dorrezo.Fxr.WinForms
 
         private bool ModelAndViewItemsDiffer()
         {
-            return !(_Model.Items.Equals(Items));
+            var modelItems = _Model.Items;
+            int count = modelItems == null ? 0 : modelItems.Count;
+            if (count != Items.Count)
+                return true;
+            for (int i = 0; i < count; i++)
+            {
+                if (!Equals(modelItems[i], Items[i]))
+                    return true;
+            }
+            return false;
         }
 
         private bool ModelAndViewEnableDiffer()
