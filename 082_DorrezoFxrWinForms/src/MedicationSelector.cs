@@ -241,7 +241,7 @@ namespace Dorrezo.Fxr.WinForms {
 			}
 			else if (e.PropertyName == "Visible")
 			{
-				Visible = !Visible;
+				Visible = _Model.Visible;
 			}
 			else if(e.PropertyName == "Tooltip")
 			{
