@@ -15,11 +15,14 @@ namespace Dorrezo.Fxr.WinForms
 	{
 		private List<Notification> _Group;
 
+		private readonly string _DesignerCaption;
+
 		private readonly IList<Notification> _HandledNotifications = new List<Notification>();
 
 		public NotificationMessageBox()
 		{
 			InitializeComponent();
+			_DesignerCaption = Text;
 		}
 
 		#region [INotificationMessageBox Member]
@@ -89,6 +92,9 @@ namespace Dorrezo.Fxr.WinForms
 		{
 			// Any other defined icon, such as None, keeps the icon panel hidden and the designer
 			// caption.
+			_IconBox.Image = null;
+			_IconPanel.Visible = false;
+			Text = _DesignerCaption;
 			switch (icon)
 			{
 				case MessageBoxIcon.Hand:
@@ -120,6 +126,8 @@ namespace Dorrezo.Fxr.WinForms
 		/// </summary>
 		private void CreateNotifications(IEnumerable<Notification> notifications)
 		{
+			_HandledNotifications.Clear();
+			_NotificationsExplorerBar.Groups.Clear();
 			foreach (var notification in notifications)
 			{
 				if (this.IsUnhandledNotificaction(notification))
@@ -191,8 +199,8 @@ namespace Dorrezo.Fxr.WinForms
 
 		private void OnOkClicked(object sender, EventArgs e)
 		{
-			// Clearing lets this instance be shown again with the same notifications. Otherwise
-			// they would all count as handled and no groups would be built.
+			// Clearing releases the handled list; CreateNotifications also clears it before each
+			// show, so this instance can be shown again with the same notifications.
 			_HandledNotifications.Clear();
 			Close();
 		}
