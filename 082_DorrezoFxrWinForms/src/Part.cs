@@ -176,6 +176,15 @@ namespace Dorrezo.Fxr.WinForms
 			this.PerformLayout();
 
 		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && _Components != null)
+			{
+				_Components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		private System.Windows.Forms.ErrorProvider _ErrorProvider;
 		private System.ComponentModel.IContainer _Components;
 	}
