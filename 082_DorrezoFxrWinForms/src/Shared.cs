@@ -88,8 +88,8 @@ namespace Dorrezo.Fxr.WinForms
 		}
 
 		/// <summary>
-		/// int.MaxValue keeps a tooltip open for as long as the mouse stays over the control.
+		/// short.MaxValue is the longest delay the native tooltip accepts, so a tooltip stays open as long as the platform allows.
 		/// </summary>
-		private const int _TooltipAutoPopDelay = int.MaxValue;
+		private const int _TooltipAutoPopDelay = short.MaxValue;
 	}
 }
