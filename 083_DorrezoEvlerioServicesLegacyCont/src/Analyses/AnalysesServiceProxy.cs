@@ -118,8 +118,8 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses
             if ((this.GetChroniclerStatisticOperationCompleted == null)) {
                 this.GetChroniclerStatisticOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetChroniclerStatisticOperationCompleted);
             }
-            this.InvokeAsync("GetDailyList", new object[] {
-                        r}, this.GetDailyListOperationCompleted, userState);
+            this.InvokeAsync("GetChroniclerStatistic", new object[] {
+                        r}, this.GetChroniclerStatisticOperationCompleted, userState);
         }
         
         private void OnGetChroniclerStatisticOperationCompleted(object arg) {
@@ -147,8 +147,8 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses
             if ((this.GetPseudoCypher88192StatisticOperationCompleted == null)) {
                 this.GetPseudoCypher88192StatisticOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPseudoCypher88192StatisticOperationCompleted);
             }
-            this.InvokeAsync("GetDailyList", new object[] {
-                        r}, this.GetDailyListOperationCompleted, userState);
+            this.InvokeAsync("GetPseudoCypher88192Statistic", new object[] {
+                        r}, this.GetPseudoCypher88192StatisticOperationCompleted, userState);
         }
         
         private void OnGetPseudoCypher88192StatisticOperationCompleted(object arg) {
