@@ -125,7 +125,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses
         private void OnGetChroniclerStatisticOperationCompleted(object arg) {
             if ((this.GetChroniclerStatisticCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetChroniclerStatisticCompleted(this, new GetDailyListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetChroniclerStatisticCompleted(this, new GetChroniclerStatisticCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -154,7 +154,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses
         private void OnGetPseudoCypher88192StatisticOperationCompleted(object arg) {
             if ((this.GetPseudoCypher88192StatisticCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPseudoCypher88192StatisticCompleted(this, new GetDailyListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPseudoCypher88192StatisticCompleted(this, new GetPseudoCypher88192StatisticCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
-    public delegate void GetChroniclerStatisticCompletedEventHandler(object sender, GetDailyListCompletedEventArgs e);
+    public delegate void GetChroniclerStatisticCompletedEventHandler(object sender, GetChroniclerStatisticCompletedEventArgs e);
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
     public delegate void GetDailyListCompletedEventHandler(object sender, GetDailyListCompletedEventArgs e);
@@ -49,5 +49,5 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Analyses {
     public delegate void GetEntryFilesCompletedEventHandler(object sender, GetEntryFilesCompletedEventArgs e);
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
-    public delegate void GetPseudoCypher88192StatisticCompletedEventHandler(object sender, GetDailyListCompletedEventArgs e);
+    public delegate void GetPseudoCypher88192StatisticCompletedEventHandler(object sender, GetPseudoCypher88192StatisticCompletedEventArgs e);
 }
