@@ -225,7 +225,7 @@ namespace Dorrezo.Communication.Data
         /// </returns>
         public override Int32 GetHashCode()
         {
-            return (ToString().GetHashCode());
+            return (null == IDExtension ? 0 : IDExtension.GetHashCode()) ^ (null == IDRoot ? 0 : IDRoot.GetHashCode());
         }
         #endregion
     }
