@@ -151,6 +151,8 @@ namespace Dorrezo.Communication.Exchange
 
                 if (fis != null && fis.Length > 0)
                 {
+                    Thread[] threads = new Thread[fis.Length];
+                    int threadCount = 0;
                     foreach (FileInfo fi in fis)
                     {
                         if (!_PollingWithThread)
@@ -169,8 +171,11 @@ namespace Dorrezo.Communication.Exchange
                             // scans skip that folder.
                             Thread th = new Thread(new ParameterizedThreadStart(ProcessFileWithThread));
                             th.Start(new object[] { fi.Name, fi.FullName });
+                            threads[threadCount++] = th;
                         }
                     }
+                    for (int i = 0; i < threadCount; i++)
+                        threads[i].Join();
                 }
             }
             catch (Exception exc)
@@ -179,9 +184,14 @@ namespace Dorrezo.Communication.Exchange
             }
             finally
             {
-                // The timer is re-armed even if the scan threw. In threaded mode this happens as
-                // soon as the threads are started, not when they finish.
-                _PollingTimer.Change(_Polling, _Polling);
+                // The timer is re-armed even if the scan threw. In threaded mode this happens
+                // only after the started threads have finished.
+                System.Threading.Timer pollingTimer = _PollingTimer;
+                if (pollingTimer != null)
+                {
+                    try { pollingTimer.Change(_Polling, _Polling); }
+                    catch (ObjectDisposedException) { }
+                }
                 _PollingBrowseRunning = false;
                 _PollingBrowseRunningSince = null;
             }
@@ -274,7 +284,7 @@ namespace Dorrezo.Communication.Exchange
             if (!file.ToLowerInvariant().EndsWith(".xml"))
             {
                 log.Info("Skipping file: " + file);
-                if (_DeleteSkippedContents)
+                if (_DeleteSkippedContents && File.Exists(fullName))
                 {
                     File.Delete(fullName);
                 }
@@ -490,7 +500,7 @@ namespace Dorrezo.Communication.Exchange
             {
                 try
                 {
-                    // Archiving moves the whole containing folder, marker and siblings included,
+                    // Archiving moves the files of the containing folder, marker and siblings included,
                     // whether delivery succeeded or failed. For example, C:\in\job1\a.xml with
                     // DirectoryCleanup C:\arch goes to C:\arch\Delivered\job1.
                     if (!string.IsNullOrEmpty(_DirectoryCleanup))
@@ -541,8 +551,8 @@ namespace Dorrezo.Communication.Exchange
         }
         /// <summary>
         /// Copies each top-level file, overwriting any file of the same name in "to", then deletes
-        /// the source file. A file that fails is logged and skipped, but the recursive delete below
-        /// still removes "from" with everything left in it.
+        /// the source file. A file that fails is logged and left in place; "from" is removed only
+        /// when it is empty and is not the watched directory.
         /// </summary>
         private void MoveDirectory(string from, string to)
         {
@@ -561,11 +571,14 @@ namespace Dorrezo.Communication.Exchange
                     File.Copy(f, t, true);
                     File.Delete(f);
                 }
-                catch (Exception exc) { log.Debug("Could not copy or delete file", exc); }
+                catch (Exception exc) { log.Warn("Could not copy or delete file", exc); }
             }
 
-            log.Debug("Deleting Directory [" + from + "]");
-            System.IO.Directory.Delete(from, true);
+            if (di.GetFileSystemInfos().Length == 0 && !string.Equals(Path.GetFullPath(from).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(this.Directory).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+            {
+                log.Debug("Deleting Directory [" + from + "]");
+                System.IO.Directory.Delete(from, false);
+            }
         }
         #endregion
 
