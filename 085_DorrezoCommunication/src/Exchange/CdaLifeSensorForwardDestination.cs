@@ -461,7 +461,7 @@ namespace Dorrezo.Communication.Exchange
                                                 log.Debug("Filename has no extension: " + obsMed.Filename);
                                                 // We use the MediaType to determine the extension to use.
                                                 string extension = ".jpg";
-                                                if (obsMed.MediaType.ToLowerInvariant().Equals("image/jpeg"))
+                                                if (obsMed.MediaType == null || obsMed.MediaType.ToLowerInvariant().Equals("image/jpeg"))
                                                 {
                                                     extension = ".jpg";
                                                 }
