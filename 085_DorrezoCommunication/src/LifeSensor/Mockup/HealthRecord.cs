@@ -154,6 +154,10 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 								break;
 							}
 						}
+						if (data == null)
+						{
+							return null;
+						}
 						// Only metadata is copied; the document's content is read from its ".bin"
 						// file further down, and ForceUpdate is cleared so that a later save keeps
 						// the same VersionId.
@@ -333,7 +337,10 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 				{
 					// Creates the root folder; SaveDocument then creates the per-record folder
 					// under it.
-					Directory.CreateDirectory(RootPath);
+					if (RootPath != null)
+					{
+						Directory.CreateDirectory(RootPath);
+					}
 					SaveDocument((Dorrezo.Communication.Data.Document)entry, false, LocalPath);
 				}
 						
@@ -474,10 +481,12 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 				if (File.Exists(metaDataPath))
 				{
 					XmlSerializer ser = new XmlSerializer(typeof(DocumentMetadata));
-					System.Xml.XmlReader reader = System.Xml.XmlReader.Create(metaDataPath);
-					// Replaces all in-memory metadata with the file contents.
-					_MetaData = (DocumentMetadata)ser.Deserialize(reader);
-					reader.Close();
+					using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(metaDataPath))
+					{
+						// Replaces all in-memory metadata with the file contents.
+						_MetaData = (DocumentMetadata)ser.Deserialize(reader);
+						reader.Close();
+					}
 
 					// The index is stepped back after each removal so the element that shifts into
 					// slot i is still checked.
@@ -566,13 +575,15 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 		{
 			try
 			{
-				Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(extension);
-				if (key != null)
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(extension))
 				{
-					string contentType = (string)key.GetValue("Content Type");
-					if (!string.IsNullOrEmpty(contentType))
+					if (key != null)
 					{
-						return contentType;
+						string contentType = (string)key.GetValue("Content Type");
+						if (!string.IsNullOrEmpty(contentType))
+						{
+							return contentType;
+						}
 					}
 				}
 			}
