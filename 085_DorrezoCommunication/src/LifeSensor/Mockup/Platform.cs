@@ -74,8 +74,8 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 		/// <summary/>
 		protected virtual void Dispose(bool disposing)
 		{
-			// The configuration reference is released only on the non-disposing path.
-			if (!disposing)
+			// The configuration reference is released only on the disposing path.
+			if (disposing)
 			{
 				_Configuration = null;
 			}
