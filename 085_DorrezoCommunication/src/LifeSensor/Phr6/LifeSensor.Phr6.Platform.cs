@@ -44,8 +44,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6 {
 		public bool CheckCredentials() {
 
 			try {
-                GetUserManager(_PlatformConnection.Platform);
-				return true;
+				return GetUserManager(_PlatformConnection.Platform) != null;
 			} catch (Exception) {
 			}
 			return false;
