@@ -129,12 +129,12 @@ namespace Dorrezo.Communication.Sdk
         #region IDisposable Members
 
         /// <summary>
-        /// With disposing true nothing is released; only the finalizer path clears the platform
-        /// reference.
+        /// With disposing true the platform reference is cleared; the finalizer path releases
+        /// nothing.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
+            if (disposing)
             {
                 this._Platform = null;
             }
