@@ -11,10 +11,9 @@ namespace Dorrezo.Communication.Sdk
     {
         private static ILog log = LogManager.GetLogger("Dorrezo.Communication.Sdk.DorrezoPlatformConnectionPool");
 
-        private Int32 _NextConnectionId;
+        private static Int32 _NextConnectionId;
         /// <summary>
-        /// Static, so every pool instance shares the same connections, while _NextConnectionId is
-        /// per instance.
+        /// Static, so every pool instance shares the same connections and the same _NextConnectionId.
         /// </summary>
         private static Dictionary<DorrezoPlatformConnectionLookup, DorrezoPlatformConnection> _Connections
           = new Dictionary<DorrezoPlatformConnectionLookup, DorrezoPlatformConnection>();
@@ -46,9 +45,8 @@ namespace Dorrezo.Communication.Sdk
                     // threads have ended before the map grows.
                     CheckThreads();
                     DorrezoPlatformConnection ic = new DorrezoPlatformConnection(_NextConnectionId, cl.Config);
-                    // Ids come from the instance counter, so two pool instances can hand out the
-                    // same Id.
-                    this._NextConnectionId++;
+                    // Ids come from the shared counter, so every pool instance hands out distinct Ids.
+                    _NextConnectionId++;
                     _Connections.Add(cl, ic);
                     connection = ic;
                 }
@@ -73,7 +71,8 @@ namespace Dorrezo.Communication.Sdk
                 {
                     foreach (DorrezoPlatformConnectionLookup t in TerminatedThreadLookups)
                     {
-                        // Removed connections are dropped from the map without being disposed.
+                        // Removed connections are disposed and dropped from the map.
+                        _Connections[t].Dispose();
                         _Connections.Remove(t);
                     }
                 }
@@ -84,16 +83,19 @@ namespace Dorrezo.Communication.Sdk
         #region IDisposable Members
 
         /// <summary>
-        /// Clears the shared static map, which affects every pool instance; this runs without
-        /// taking the lock.
+        /// Clears the shared static map, which affects every pool instance; this runs while
+        /// holding the lock.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            foreach (DorrezoPlatformConnection c in _Connections.Values)
+            lock (_Connections)
             {
-                c.Dispose();
+                foreach (DorrezoPlatformConnection c in _Connections.Values)
+                {
+                    c.Dispose();
+                }
+                _Connections.Clear();
             }
-            _Connections.Clear();
         }
 
         public void Dispose()
