@@ -180,6 +180,7 @@ namespace Dorrezo.Communication.Sdk
                         // The default value of InprocServer32 holds the path of the registered
                         // DLL. A stale path whose file no longer exists returns null.
                         string path = (string)key.GetValue(null);
+                        key.Close();
                         if (System.IO.File.Exists(path))
                         {
                             System.Diagnostics.FileVersionInfo info = System.Diagnostics.FileVersionInfo.GetVersionInfo(path);
