@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
 		/// <param name="e">EventArgs object.</param>
 		protected override void OnHideUI(EventArgs e)
 		{
-			if(Presenter == null)
+			if(StatisticsDocument == null || StatisticsDocument.Presenter == null)
 				return;
 			Presenter.SyncSettingsControls();
 			base.OnHideUI(e);
@@ -111,9 +111,10 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
 		/// <returns>true active</returns>
 		protected internal bool CheckIsCurrentView()
 		{
-			// The Presenter getter can throw here instead of this returning false.
+			// The document and its presenter are checked first, so this returns false instead of throwing.
 			return (
-			  Presenter != null
+			  StatisticsDocument != null
+			  && StatisticsDocument.Presenter != null
 			  && Presenter.LayoutManager != null
 			  && Presenter.LayoutManager.ActiveChildWindow != null
 			  && Presenter.LayoutManager.ActiveChildWindow.ActiveSubView == this);
