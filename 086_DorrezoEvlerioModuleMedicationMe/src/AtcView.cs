@@ -19,8 +19,13 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
         /// </summary>
         internal void ApplyAtcPartsControlToContractName(string contractName)
         {
+            AbstractAtcPartsControl previous = AtcPartsControl;
             CreateAtcPartsControl(contractName);
             this.groupBoxContent.Controls.Clear();
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
             if (AtcPartsControl == null)
             {
                 return;
