@@ -184,12 +184,16 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                                     }
                             }
                             // Each brush is created per cell.
-                            e.Graphics.FillRectangle(new SolidBrush(lightGray), rectangle);
+                            using (SolidBrush cellBrush = new SolidBrush(lightGray))
+                            {
+                                e.Graphics.FillRectangle(cellBrush, rectangle);
+                            }
                             e.Graphics.DrawRectangle(System.Drawing.Pens.Black, rectangle);
                             e.Graphics.DrawString(level, this.Font, System.Drawing.Brushes.Black, rectangle, stringFormat);
                         }
                     }
                 }
+                stringFormat.Dispose();
             }
             catch
             {
