@@ -13,6 +13,8 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
     {
         public event EventHandler<QuartersControl.SelectedQuarterEventArgs> Changed;
 
+        private bool _SettingQuarter;
+
         public QuartersControl()
         {
         }
@@ -21,10 +23,18 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
         {
             // An unknown value leaves no selection, so the first quarter is taken when the list is
             // not empty.
-            this.SelectedValue = value;
-            if (base.SelectedItem == null && base.Items.Count > 0)
+            this._SettingQuarter = true;
+            try
             {
-                this.SelectedIndex = 0;
+                this.SelectedValue = value;
+                if (base.SelectedItem == null && base.Items.Count > 0)
+                {
+                    this.SelectedIndex = 0;
+                }
+            }
+            finally
+            {
+                this._SettingQuarter = false;
             }
             EventHandler<QuartersControl.SelectedQuarterEventArgs> changed = this.Changed;
             if (changed != null)
@@ -38,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
         {
             base.OnSelectedIndexChanged(e);
             EventHandler<QuartersControl.SelectedQuarterEventArgs> changed = this.Changed;
-            if (changed != null)
+            if (changed != null && !this._SettingQuarter)
             {
                 changed(this, new QuartersControl.SelectedQuarterEventArgs(this.SelectedQuarter));
             }
