@@ -81,8 +81,11 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
         /// </summary>
         internal void ApplySummaryControlToContractName(string contractName)
         {
+            Control previous = (this.SummaryControl as Control);
             CreateSummaryControl(contractName);
             this.groupBoxContent.Controls.Clear();
+            if (previous != null)
+                previous.Dispose();
 
             Control c = (this.SummaryControl as Control);
 
