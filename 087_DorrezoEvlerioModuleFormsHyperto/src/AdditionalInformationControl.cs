@@ -160,6 +160,10 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
          {
             e.Cancel = true;
          }
+         catch (FormatException)
+         {
+            e.Cancel = true;
+         }
       }
       #endregion
 
