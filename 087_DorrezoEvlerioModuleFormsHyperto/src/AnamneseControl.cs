@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             // documentation.
             if (dtpADiagnoseSince.Value == null)
             {
-                dtpADiagnoseSince.Value = _Documentation.Anamnesis.DiagnoseKnownSince.Value;
+                dtpADiagnoseSince.Value = _Documentation.Anamnesis.DiagnoseKnownSince;
                 return;
             }
             _Documentation.Anamnesis.DiagnoseKnownSince = (DateTime) dtpADiagnoseSince.Value;
@@ -152,8 +152,9 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
         private void OnNoneCheckedChanged(object sender, EventArgs e)
         {
             bool isChecked = cbANone.Checked;
-            // The diagnosis date is locked together with the risk factors while "none" is ticked.
-            ApplicationAppearance.SetDateTimeEditorReadOnly(dtpADiagnoseSince, isChecked);
+            // The diagnosis date is locked together with the risk factors while "none" is ticked,
+            // and always on a follow-up documentation.
+            ApplicationAppearance.SetDateTimeEditorReadOnly(dtpADiagnoseSince, isChecked || _Documentation.IsFollowUpDocumentation);
             foreach(UltraCheckEditor obj in _CheckBoxArray)
             {
                 // A ticked "none" disables every risk factor. Unticking re-enables only those that
