@@ -491,9 +491,10 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
             }
             else if (fileExtension == InclPdfExtensionPdf)
             {
+                PdfReader reader = null;
                 try
                 {
-                    PdfReader reader = new PdfReader(file);
+                    reader = new PdfReader(file);
                     PdfContentByte cb = writer.DirectContent;
                     PdfImportedPage page;
 
@@ -524,6 +525,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
 
                     }
                     //as another lifescience entry could follow, start a new page now
+                    doc.SetPageSize(iTextSharp.text.PageSize.A4);
                     doc.NewPage();
                     reader.Close();
 
@@ -533,6 +535,9 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
                 catch (Exception ex)
                 {
                     log.Warn(string.Format(SR.DocumentExportPdfMaker_Exception_IncludingPdf, file), ex);
+                    if (reader != null)
+                        reader.Close();
+                    doc.SetPageSize(iTextSharp.text.PageSize.A4);
                     return true;
                 }
 
