@@ -680,7 +680,8 @@ namespace Dorrezo.Communication.Sdk
             }
 
            
-            SdkConfiguration otherConfig = (SdkConfiguration)obj;
+            SdkConfiguration otherConfig = obj as SdkConfiguration;
+            if (otherConfig == null) return false;
 
             // Equal key counts plus a match for every key of this instance means both dictionaries
             // hold the same pairs. Values are compared with ordinal string equality.
