@@ -168,6 +168,7 @@ namespace Dorrezo.Communication.Sdk
             sb.Append("<Originator>" + SecurityElement.Escape(this.Originator) + "</Originator>");
             sb.Append("<Severity>" + this.Severity + "</Severity>");
             sb.Append("<System>" + SecurityElement.Escape(this.System) + "</System>");
+            sb.Append("<UniqueCode>" + this.UniqueCode + "</UniqueCode>");
             sb.Append("</SDKError>");
             return sb.ToString();
         }
