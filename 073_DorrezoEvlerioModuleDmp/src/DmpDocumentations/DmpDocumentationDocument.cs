@@ -2680,6 +2680,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 _HasChanges = true;
             }
+            else
+            {
+                _HasChanges = true;
+            }
         }
 
         private void _DocumentationOsteoporose_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
