@@ -831,15 +831,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 _lblPathUrinAlbuminExpulsion.ForeColor = DmpUtilities.MANDATORY_COLOR;
             }
 
-            // The age is the difference of calendar years only. Someone born in December 2000
-            // counts as 18 for a record created in January 2018. When the birth date is present,
-            // CreatedDate must have a value.
+            // The age is counted in full years at the creation date. When the birth date is
+            // present, CreatedDate must have a value.
             DateTime? birthDate = DmpBirthDateHelper.ParsePatientBirthDate(_Document.CurrentPatient.BirthDate);
 
             // An unparsable birth date gives -1, so the age-dependent fields are skipped.
             int yearsSinceBirth = birthDate == null
                 ? -1
                 : _Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year;
+            if (birthDate != null && _Document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(yearsSinceBirth)) yearsSinceBirth--;
 
             // Foot findings are marked mandatory only for patients counted as 18 or older.
             // Otherwise these labels keep whatever colour they already have.
