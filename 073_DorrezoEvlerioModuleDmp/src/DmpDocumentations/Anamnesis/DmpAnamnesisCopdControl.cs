@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
                     // Moves the caret back one place so it sits where the rejected character was
                     // typed.
-                    if (selectionStart != -1)
+                    if (selectionStart > 0)
                         _txtCurrentFev1Value.SelectionStart = --selectionStart;
 
                     // Returns early so validation and formatting run only for parsed or empty
