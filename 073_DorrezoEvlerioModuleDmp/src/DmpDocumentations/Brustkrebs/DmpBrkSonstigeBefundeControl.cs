@@ -462,6 +462,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         _lblSoB_Koerpergroesse.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                     }
                 }
+                else
+                {
+                    _BrkDocument.SoB_Koerpergroesse = null;
+                }
             }
             this.Validator.ValidateField(_pnlKoerpergroesse_gewicht);
             ValidateMandatoryFields();
