@@ -388,7 +388,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
                                 frm.Dispose();
                                 if (lastHba1 != null)
+                                {
+                                    this._txtHbA1cValueMol.Text = string.Empty;
                                     this._txtHbA1cValuePerc.Text = lastHba1.LastDMPHBA1Level.ToString();
+                                }
 
                             }
 
@@ -405,7 +408,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
                                     frm.Dispose();
                                     if (lastDmpGfr != null)
+                                    {
+                                        this._chkEgfrNotSpecified.Checked = false;
                                         this._txtEgfrKof.Text = lastDmpGfr.LastDMPGFRLevel.ToString();
+                                    }
 
                                 }
                             }
