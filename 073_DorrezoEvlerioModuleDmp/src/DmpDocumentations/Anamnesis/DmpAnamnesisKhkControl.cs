@@ -229,10 +229,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                             {
                                 // Setting Text fires Ldl_Changed, which clears the other unit box
                                 // and writes the parsed value to the document.
+                                _chkLdlNichtBestimmt.Checked = false;
                                 _txtLdlMg.Text = LDL_Level_Mg;
                             }
                             else if (!String.IsNullOrEmpty(LDL_Level_Mmol))
                             {
+                                _chkLdlNichtBestimmt.Checked = false;
+                                _txtLdlMg.Text = string.Empty;
                                 _txtLdlMol.Text = LDL_Level_Mmol;
                             }
 
