@@ -221,14 +221,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
         }
 
         /// <summary>
-        /// The delete flag is written before any check, and a later cancel does not undo it. Each
-        /// step below writes its field as soon as it passes, so a cancel from a later check keeps
-        /// the earlier writes.
+        /// The fields are written only when every check has passed, so a cancel leaves the
+        /// participation as it was.
         /// </summary>
         protected override void OnOkButtonClick(CancelEventArgs e)
         {
-            this._CareProviderParticipation.IsDeleted = this._cbDelete.Checked;
-
             if (_CheckLANR && this._cbLANR.SelectedIndex == -1)
             {
                 MessageDialog.ShowError(SR.LANR_NotExist);
@@ -239,11 +236,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             // physician number written back.
             if (this._CareProviderParticipation.ParticipationFrom.HasValue == true)
             {
-                if (this.CheckSelectedParticipationFromDate())
-                {
-                    this._CareProviderParticipation.ParticipationFrom = this.dtpParticipationFrom.DateTime.Date;
-                }
-                else
+                if (!this.CheckSelectedParticipationFromDate())
                 {
                     e.Cancel = true;
                 }
@@ -253,11 +246,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                 if (this.dtpParticipationUntil.Enabled == true && e.Cancel == false)
                 {
                     DateTime? suggestion;
-                    if (ContractManagementS3C.S3CContractManagement.CheckParticipationUntilDate(this.dtpParticipationUntil.Value, this.dtpParticipationFrom.DateTime, this._ParticipationMaxDate, out suggestion, this))
-                    {
-                        this._CareProviderParticipation.ParticipationUntil = this.dtpParticipationUntil.DateTime.Date;
-                    }
-                    else
+                    if (!ContractManagementS3C.S3CContractManagement.CheckParticipationUntilDate(this.dtpParticipationUntil.Value, this.dtpParticipationFrom.DateTime, this._ParticipationMaxDate, out suggestion, this))
                     {
                         // On failure the picker is moved to the suggested date, if one is given,
                         // so the user can confirm it with a second OK.
@@ -302,10 +291,19 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                     this._CareProviderParticipation.DefaultDispatchType = (DispatchType)this._cbDispatchType.SelectedValue;
                     this._CareProviderParticipation.FeeAnnexIdentifyingName = (string)this._cbFeeAnnex.SelectedValue;
                     this._CareProviderParticipation.LANR = (string)this._cbLANR.SelectedItem;
+                    this._CareProviderParticipation.ParticipationFrom = this.dtpParticipationFrom.DateTime.Date;
+                    if (this.dtpParticipationUntil.Enabled == true)
+                    {
+                        this._CareProviderParticipation.ParticipationUntil = this.dtpParticipationUntil.DateTime.Date;
+                    }
                 }
 
             }
 
+            if (e.Cancel == false)
+            {
+                this._CareProviderParticipation.IsDeleted = this._cbDelete.Checked;
+            }
 
             base.OnOkButtonClick(e);
         }
