@@ -110,13 +110,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
 
         protected override void OnOkButtonClick(CancelEventArgs e)
         {
-            _CareProviderParticipation.IsDeleted = _cbDelete.Checked;
-
             if (_CareProviderParticipation.ParticipationFrom != null)
             {
-                if (CheckSelectedParticipationFromDate())
-                    _CareProviderParticipation.ParticipationFrom = dtpParticipationFrom.DateTime.Date;
-                else
+                if (!CheckSelectedParticipationFromDate())
                     e.Cancel = true;
 
                 if (dtpParticipationUntil.Enabled && e.Cancel == false)
@@ -134,6 +130,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
 
                 if (e.Cancel == false)
                 {
+                    _CareProviderParticipation.ParticipationFrom = dtpParticipationFrom.DateTime.Date;
                     string group = string.Empty;
                     if (_cbGroup.SelectedValue != null)
                     {
@@ -146,6 +143,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
                     _CareProviderParticipation.Group = group;
                 }
             }
+            if (e.Cancel == false)
+                _CareProviderParticipation.IsDeleted = _cbDelete.Checked;
             base.OnOkButtonClick(e);
         }
 
