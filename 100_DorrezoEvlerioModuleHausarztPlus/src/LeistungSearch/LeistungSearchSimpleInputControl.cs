@@ -93,9 +93,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch
         void _sortingChanged(object sender, EventArgs e)
         {
             int newMaxLen = 200;
+            this.textBoxSimpleSearchInput.MaxLength = newMaxLen;
             if (newMaxLen < this.textBoxSimpleSearchInput.Text.Length)
             {
-                this.textBoxSimpleSearchInput.MaxLength = newMaxLen;
+                this.textBoxSimpleSearchInput.Text = this.textBoxSimpleSearchInput.Text.Substring(0, newMaxLen);
             }
             SetTextboxFocus();
         }
