@@ -129,7 +129,7 @@ namespace Dorrezo.Fxr.WinForms
         {
             if (e.PropertyName == "Visible")
             {
-                Visible = !Visible;
+                Visible = _Model.Visible;
             }
             else if (e.PropertyName == "Text")
             {

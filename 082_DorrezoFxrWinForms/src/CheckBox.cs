@@ -255,7 +255,7 @@ namespace Dorrezo.Fxr.WinForms
             switch (e.PropertyName)
             {
             case "Visible":
-                this.Visible = !this.Visible;
+                this.Visible = _Model.Visible;
                 break;
             case "Tooltip":
                 this.Tooltip = _Model.Tooltip;

@@ -532,9 +532,7 @@ namespace Dorrezo.Fxr.WinForms
             }
             else if (e.PropertyName == "Visible")
             {
-                // The flag is toggled, not read from the model, so the view stays right only if
-                // each notification really flips the model value.
-                Visible = !Visible;
+                Visible = _Model.Visible;
             }
         }
     }
