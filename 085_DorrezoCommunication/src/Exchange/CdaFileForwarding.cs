@@ -473,9 +473,11 @@ namespace Dorrezo.Communication.Exchange
                         // Also Delete Path
                         if (_DeleteForwardedContentsPaths)
                         {
-                            // This removes the file's entire folder recursively. When the file
-                            // sits directly in Directory, that is the watched root itself.
-                            System.IO.Directory.Delete(Path.GetDirectoryName(fullName), true);
+                            // This removes the file's entire folder recursively, but never the
+                            // watched root itself, where the file may sit directly.
+                            string folder = Path.GetDirectoryName(fullName);
+                            if (!string.Equals(Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(this.Directory).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+                                System.IO.Directory.Delete(folder, true);
                         }
                     }
                     catch (Exception exc)
