@@ -226,7 +226,7 @@ namespace Dorrezo.Communication.Sdk
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
+            if (disposing)
             {
                 _Configuration = null;
 
