@@ -48,9 +48,8 @@ namespace Dorrezo.Communication.Sdk
 
         public override bool Equals(object obj)
         {
-            // Direct cast: comparing with an object of another type throws instead of returning
-            // false.
-            DorrezoPlatformConnectionLookup other = (DorrezoPlatformConnectionLookup)obj;
+            DorrezoPlatformConnectionLookup other = obj as DorrezoPlatformConnectionLookup;
+            if (other == null) return false;
             // Threads compare by reference; configurations use SdkConfiguration.Equals, which must
             // agree with its GetHashCode.
             return this.Config.Equals(other.Config) && this._thread == other._thread;
