@@ -388,9 +388,10 @@ namespace Dorrezo.Evlerio.Module.Communication.General
             }
             else if (MySuffix == InclPdfExtensionPdf)
             {
+                PdfReader reader = null;
                 try
                 {
-                    PdfReader reader = new PdfReader(MyFile);
+                    reader = new PdfReader(MyFile);
                     PdfContentByte cb = writer.DirectContent;
                     PdfImportedPage page;
                     int rotation;
@@ -402,8 +403,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                         count++;
                         // The page size must be set before NewPage, because it only takes effect
                         // on the next page. Every imported page keeps its own size and
-                        // orientation, so the rest of the document continues in the size of the
-                        // last imported page.
+                        // orientation; the document returns to A4 after the last one.
                         doc.SetPageSize(reader.GetPageSizeWithRotation(count));
                         doc.NewPage();
                         page = writer.GetImportedPage(reader, count);
@@ -427,12 +427,16 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                     // Starts a fresh page after the imported pages, because they are drawn
                     // straight onto the page content and not through the text flow. Without it the
                     // following text would be laid over the last imported page.
+                    doc.SetPageSize(PageSize.A4);
                     doc.NewPage();
                     reader.Close();
                 }
                 catch (Exception ex)
                 {
                     log.Warn(string.Format(SR.DocumentExportPdfMaker_Exception_IncludingPdf, MyFile), ex);
+                    if (reader != null)
+                        reader.Close();
+                    doc.SetPageSize(PageSize.A4);
                     NotInclude = true;
                 }
             }
