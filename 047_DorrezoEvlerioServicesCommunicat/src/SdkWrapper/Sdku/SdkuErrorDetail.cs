@@ -33,9 +33,6 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         /// </summary>
         public int Severity { get { return _Severity; } set { _Severity = value; } }
         public string System { get { return _System; } set { _System = value; } }
-        /// <summary>
-        /// UniqueCode is copied but ToXml leaves it out.
-        /// </summary>
         public int UniqueCode { get { return _UniqueCode; } set { _UniqueCode = value; } }
 
         private string _Component;
@@ -74,6 +71,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             strData.Append("<Originator>" + SecurityElement.Escape(this.Originator) + "</Originator>");
             strData.Append("<Severity>" + this.Severity + "</Severity>");
             strData.Append("<System>" + SecurityElement.Escape(this.System) + "</System>");
+            strData.Append("<UniqueCode>" + this.UniqueCode + "</UniqueCode>");
             strData.Append("</SDKError>");
             return strData.ToString();
         }
