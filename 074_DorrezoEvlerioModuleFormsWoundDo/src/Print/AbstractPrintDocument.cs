@@ -67,9 +67,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
-            // The Graphics is disposed here, and print items also dispose their Graphics, so items
-            // must be built fresh for every page through GetHeaderItems and GetPrintItems.
-            using (Graphics g = e.Graphics)
+            // The Graphics belongs to the print framework and stays undisposed; items are built
+            // fresh for every page through GetHeaderItems and GetPrintItems.
+            Graphics g = e.Graphics;
             {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
