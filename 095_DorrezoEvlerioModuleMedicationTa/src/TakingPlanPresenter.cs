@@ -1194,7 +1194,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                         var pcnReq = new PackageDataRequest();
                         // The first care provider number is sent as LANR for the catalogue
                         // request.
-                        string lanr = currentCareProvider.CareProviderNumbers.Items[0]; //2.5.3397
+                        string lanr = currentCareProvider.CareProviderNumbers.Items.FirstOrDefault(); //2.5.3397
                         pcnReq.LANR = lanr;
                         pcnReq.Pcns = pcns;
                         newList = _MedService.GetPackageDataFromRequest(pcnReq);
