@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
             }
             else
             {
-                parsedAmount = Double.Parse(amount);
+                parsedAmount = Double.Parse(amount.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             return parsedAmount;
         }
