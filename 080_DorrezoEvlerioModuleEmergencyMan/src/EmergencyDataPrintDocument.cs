@@ -415,7 +415,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             {
                 List<PrintElement> resultElementList = new List<PrintElement>(headerElementsList.Count);
 
-                resultElementList.Add(new PrintElement(med.PharmaceuticalOccurence.ShortName, this.printFontTnr12, col1));
+                resultElementList.Add(new PrintElement(med.PharmaceuticalOccurence == null ? string.Empty : med.PharmaceuticalOccurence.ShortName, this.printFontTnr12, col1));
                 resultElementList.Add(new PrintElement(med.Group.GetDisplayText(), this.printFontTnr12, col2));
                 // As in the diagnosis table, an unparseable date is shown in its stored form.
                 resultElementList.Add(new PrintElement(DateTime.TryParse(med.Date, out tmpDate) ? tmpDate.ToString("yyyyMMdd") : med.Date, this.printFontTnr12, col3, StringAlignment.Far));
