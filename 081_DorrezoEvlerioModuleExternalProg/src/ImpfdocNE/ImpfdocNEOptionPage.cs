@@ -210,9 +210,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
                 }
                 if (dial.ShowDialog(this) == DialogResult.OK)
                 {
-                    // Sets the text box directly rather than through StartupScriptFilename, so the
-                    // red/normal colouring is not updated here.
-                    tbStartupScriptFilename.Text = dial.FileName;
+                    StartupScriptFilename = dial.FileName;
                 }
             }
         }
