@@ -341,6 +341,7 @@ namespace Dorrezo.Fxr.WinForms
                     HideRowWhileSecundaryAndNoPrimarySelected(row, diagnosis);
                 }
             }
+            base.OnBeforeDropDown(e);
         }
 
         private static void HideRowWhileDeleted(UltraGridRow row, Diagnosis diagnosis)
