@@ -162,7 +162,7 @@ namespace Dorrezo.Fxr.WinForms
             // Note: We will call the protected method in the base class and then
             // release the tool tip object...
             base.Dispose(disposing);
-            _ToolTip.Dispose();
+            _ToolTip?.Dispose();
             _ToolTip = null;
         }
 

@@ -405,7 +405,7 @@ namespace Dorrezo.Fxr.WinForms
             base.Dispose(disposing);
             // The tooltip is disposed after the base call, and the field is set to null, so a
             // later access to Tooltip will fail.
-            _ToolTip.Dispose();
+            _ToolTip?.Dispose();
             _ToolTip = null;
         }
 		#endregion

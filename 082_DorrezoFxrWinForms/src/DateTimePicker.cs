@@ -163,7 +163,7 @@ namespace Dorrezo.Fxr.WinForms
 			// The tooltip is disposed after the base class, and is not part of the designer
 			// container.
 			base.Dispose(disposing);
-			_ToolTip.Dispose();
+			_ToolTip?.Dispose();
 			_ToolTip = null;
 		}
 

@@ -152,7 +152,7 @@ namespace Dorrezo.Fxr.WinForms
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            _ToolTip.Dispose();
+            _ToolTip?.Dispose();
             // The tooltip is disposed after the base call and the field is set to null, so Tooltip
             // cannot be used once disposed; ForceShowTooltip checks for null.
             _ToolTip = null;

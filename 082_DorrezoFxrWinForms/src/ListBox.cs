@@ -141,7 +141,7 @@ namespace Dorrezo.Fxr.WinForms
         {
             base.Dispose(disposing);
 
-            _ToolTip.Dispose();
+            _ToolTip?.Dispose();
             _ToolTip = null; // to prevent double dispose
         }
 

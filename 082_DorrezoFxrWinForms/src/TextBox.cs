@@ -110,7 +110,7 @@ namespace Dorrezo.Fxr.WinForms
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            _ToolTip.Dispose();
+            _ToolTip?.Dispose();
             _ToolTip = null;
         }
 
