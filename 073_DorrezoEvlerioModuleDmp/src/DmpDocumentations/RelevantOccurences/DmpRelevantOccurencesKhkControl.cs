@@ -188,9 +188,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
                 _lblAnnotation1.Visible = false;
             }
 
-            // A null IsFirstDocumentation is treated as a follow-up here, since
-            // GetValueOrDefault(false) yields false.
-            if (_KhkDocument.IsFirstDocumentation.GetValueOrDefault(false))
+            // A null IsFirstDocumentation is treated as a first documentation, as in
+            // ValidateMandatoryFields.
+            if (_KhkDocument.IsFirstDocumentation.GetValueOrDefault(true))
             {
                 _lblAnnotation.Text = SR.AnnotationFirst;
                 _lblAnnotation1.Text = SR.AnnotationFirst;
