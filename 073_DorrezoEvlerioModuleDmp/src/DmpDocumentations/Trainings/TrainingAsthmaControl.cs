@@ -200,7 +200,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             {
                 ///Feld wird erst ab 02.19 angezeigt, daher nur hier abfragen
 
-                if (this._rbTrainingToDMP_AsthmaYes.Checked || this._rbTrainingToDMP_AsthmaNo.Checked)
+                if (this._rbTrainingToDMP_AsthmaYes.Checked || this._rbTrainingToDMP_AsthmaNo.Checked || this._Document.DocumentationAsthma.IsFirstDocumentation == false)
                 {
                     this._lblAsthmaTrainingPerceivedBeforeDMP.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 }
