@@ -10,6 +10,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             {
                 components.Dispose();
             }
+            if (disposing && _Document != null && _Document.DocumentationKhk != null)
+            {
+                _Document.DocumentationKhk.PropertyChanged -= DocumentationKhk_PropertyChanged;
+            }
             base.Dispose(disposing);
         }
 

@@ -120,8 +120,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 
             if (_Document.DocumentationKhk != null)
             {
-                // Only follow-up documentations listen for KHK changes. Calling this method again
-                // subscribes a second time.
+                // Only follow-up documentations listen for KHK changes. Any earlier subscription is
+                // removed first, so repeated calls leave at most one.
+                _Document.DocumentationKhk.PropertyChanged -= DocumentationKhk_PropertyChanged;
                 if (_Document.DocumentationDiabetes.IsFirstDocumentation != true)
                 {
                     // get informed about property changes in the KHK documentation
