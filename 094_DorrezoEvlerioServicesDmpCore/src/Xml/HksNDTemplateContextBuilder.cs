@@ -166,11 +166,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 			string birthDate = string.IsNullOrEmpty( KVK.DateOfBirth ) ? Patient.BirthDate : KVK.DateOfBirth;
 			// A year part of "0000" marks an unknown birth year, and the age then stays 0, as it
 			// does when no date exists at all.
-			if ( !string.IsNullOrEmpty( birthDate ) && !birthDate.EndsWith( "0000" ) )
+			// A value that is not a date in ddMMyyyy form leaves the age at 0 as well.
+			DateTime birth;
+			if ( !string.IsNullOrEmpty( birthDate ) && !birthDate.EndsWith( "0000" )
+				&& DateTime.TryParseExact( birthDate, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out birth ) )
 			{
-				// Throws FormatException for any non-empty value that is not exactly eight digits
-				// in ddMMyyyy form.
-				DateTime birth = DateTime.ParseExact( birthDate, "ddMMyyyy", CultureInfo.InvariantCulture );
 				DateTime today = DateTime.Today;
 				age = today.Year - birth.Year;
 				// Subtracts one when this year's birthday is still ahead, e.g. born 15.06.1980,
