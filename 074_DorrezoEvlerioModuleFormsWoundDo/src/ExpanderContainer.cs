@@ -269,22 +269,22 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             {
                 if( components != null )
                     components.Dispose();
-            }
 
-            // Dispose methods now responsible for preventing GC
-            if( imageList != null )
-                imageList.Dispose();
+                // Dispose methods now responsible for preventing GC
+                if( imageList != null )
+                    imageList.Dispose();
 
-            // Children are disposed with their parent. A container that is also held elsewhere,
-            // for example in the Expander dictionary, ends up disposed again.
-            if( _Children != null && _Children.Count > 0 )
-            {
-                foreach( ExpanderContainer temp in _Children )
+                // Children are disposed with their parent. A container that is also held elsewhere,
+                // for example in the Expander dictionary, ends up disposed again.
+                if( _Children != null && _Children.Count > 0 )
                 {
-                    temp.Dispose();
-                }
+                    foreach( ExpanderContainer temp in _Children )
+                    {
+                        temp.Dispose();
+                    }
 
-                _Children.Clear();
+                    _Children.Clear();
+                }
             }
 
             base.Dispose( disposing );
