@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Epidermis: ", spec.WoundDepth.Epidermis ? "X" : "-"), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Subcutis: ", spec.WoundDepth.Subcutis ? "X" : "-"), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Faszie: ", spec.WoundDepth.Faszie ? "X" : "-"), gfx, _Font));
-                    _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Muskel: ", spec.WoundDepth.Faszie ? "X" : "-"), gfx, _Font));
+                    _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Muskel: ", spec.WoundDepth.Muscle ? "X" : "-"), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Knochen/Sehne: ", spec.WoundDepth.Bones ? "X" : "-"), gfx, _Font));
                     
                     _PrintElements.Add(new HeaderTextPrintItem("Wundrand", gfx, _CategoryFont));
