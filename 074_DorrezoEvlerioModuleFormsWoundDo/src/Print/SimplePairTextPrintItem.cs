@@ -62,6 +62,11 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
             positionAfterDrawing = printRectangle.Y;
 
+            // A key without a value, such as a photo description, prints as a plain text, which
+            // is split over pages when it is taller than one.
+            if (string.IsNullOrEmpty(_AdditionalString))
+                return base.Print(printRectangle, out positionAfterDrawing);
+
             // If the key doesn't fit, neither string is printed and the item is retried on the
             // next page.
             if (DrawString(Text, Font, printRectangle, out positionAfterDrawing))
