@@ -738,6 +738,13 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 DateTime day = AnalysesPatient.Day.Date;
                 Func<PatientList, long[]> ids = list => list.Patients.Select(p => p.PatientId).Where(id => id == data.PatientId).ToArray();
                 Assert.Equal(new[] { data.PatientId }, ids(proxy.GetChroniclerStatistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day, Until = day })));
+                // Asked asynchronously, the statistic arrives through its own completed event.
+                var arrived = new System.Threading.ManualResetEvent(false);
+                PatientList asynchronous = null;
+                proxy.GetChroniclerStatisticCompleted += (s, e) => { asynchronous = e.Result; arrived.Set(); };
+                proxy.GetChroniclerStatisticAsync(new DailyListRequest { CostCenterId = _CostCenterId, From = day, Until = day });
+                Assert.True(arrived.WaitOne(TimeSpan.FromSeconds(30)));
+                Assert.Equal(new[] { data.PatientId }, ids(asynchronous));
                 Assert.Equal(new[] { data.PatientId }, ids(proxy.GetPseudoCypher88192Statistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day, Until = day })));
                 // A day before the service, the 88192 statistic has no one.
                 Assert.Empty(ids(proxy.GetPseudoCypher88192Statistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day.AddDays(-1), Until = day.AddDays(-1) })));
