@@ -71,6 +71,16 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void APaperPlanReadPageByPageIsMergedWithAllItsPages()
+        {
+            Func<int, string, BMPlan> page = (number, heading) => new BMPlan { InstanceId = "A1", PageNumber = number, MedicationBlocks = new System.Collections.Generic.List<MedicationBlock> { new MedicationBlock { FreitextUeberschrift = heading } } };
+
+            BMPlan merged = BMPlan.MergeMultiplePages(new System.Collections.Generic.List<BMPlan> { page(3, "Bedarf"), page(1, "Dauer"), page(2, "Akut") });
+
+            Assert.Equal(new[] { "Dauer", "Akut", "Bedarf" }, merged.MedicationBlocks.Select(b => b.FreitextUeberschrift));
+        }
+
+        [Fact]
         public void AMarcumarPlansEntriesAreSavedReadAndDeleted()
         {
             using (MedicationTakingPlanServiceProxy proxy = _Host.Address(new MedicationTakingPlanServiceProxy(), "Medication.TakingPlanService"))
