@@ -1,7 +1,6 @@
 using Dorrezo.Evlerio.Security;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -405,8 +404,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             BMPAuthor a = new BMPAuthor();
             CostCenterBase cc = _Presenter.UserManagementService.GetSelectedCostCenter();
             CareProvider cp = (CareProvider)_Presenter.UserManagementService.SelectedCareProvider;
-            // The first of the care provider's numbers; an empty list leaves the LANR null.
-            string lanr = cp.CareProviderNumbers.Items.FirstOrDefault();
+            // Assumes the care provider has at least one number. An empty Items list throws here.
+            string lanr = cp.CareProviderNumbers.Items[0];
             a.AuthorAddress = (cc.Street + " " + cc.HouseNumber).Trim();
             a.AuthorName = cp.ToString("t A F L");
             a.City = cc.City;

@@ -1797,7 +1797,6 @@ namespace Dorrezo.Communication.Sdk
                 if (key != null)
                 {
                     string contenttype = (string)key.GetValue("Content Type");
-                    key.Close();
                     if (!string.IsNullOrEmpty(contenttype))
                     {
                         return contenttype;

@@ -93,10 +93,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch
         void _sortingChanged(object sender, EventArgs e)
         {
             int newMaxLen = 200;
-            this.textBoxSimpleSearchInput.MaxLength = newMaxLen;
             if (newMaxLen < this.textBoxSimpleSearchInput.Text.Length)
             {
-                this.textBoxSimpleSearchInput.Text = this.textBoxSimpleSearchInput.Text.Substring(0, newMaxLen);
+                this.textBoxSimpleSearchInput.MaxLength = newMaxLen;
             }
             SetTextboxFocus();
         }
