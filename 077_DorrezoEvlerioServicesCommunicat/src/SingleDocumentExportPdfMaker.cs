@@ -527,7 +527,6 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
                     //as another lifescience entry could follow, start a new page now
                     doc.SetPageSize(iTextSharp.text.PageSize.A4);
                     doc.NewPage();
-                    reader.Close();
 
 
 
@@ -535,10 +534,13 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
                 catch (Exception ex)
                 {
                     log.Warn(string.Format(SR.DocumentExportPdfMaker_Exception_IncludingPdf, file), ex);
-                    if (reader != null)
-                        reader.Close();
                     doc.SetPageSize(iTextSharp.text.PageSize.A4);
                     return true;
+                }
+                finally
+                {
+                    if (reader != null)
+                        reader.Close();
                 }
 
             }

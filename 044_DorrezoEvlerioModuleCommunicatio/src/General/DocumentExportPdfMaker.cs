@@ -429,15 +429,17 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                     // following text would be laid over the last imported page.
                     doc.SetPageSize(PageSize.A4);
                     doc.NewPage();
-                    reader.Close();
                 }
                 catch (Exception ex)
                 {
                     log.Warn(string.Format(SR.DocumentExportPdfMaker_Exception_IncludingPdf, MyFile), ex);
-                    if (reader != null)
-                        reader.Close();
                     doc.SetPageSize(PageSize.A4);
                     NotInclude = true;
+                }
+                finally
+                {
+                    if (reader != null)
+                        reader.Close();
                 }
             }
             else if (MySuffix == InclTextExtensionTxt)
