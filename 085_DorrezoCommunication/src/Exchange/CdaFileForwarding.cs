@@ -476,7 +476,7 @@ namespace Dorrezo.Communication.Exchange
                             // This removes the file's entire folder recursively, but never the
                             // watched root itself, where the file may sit directly.
                             string folder = Path.GetDirectoryName(fullName);
-                            if (!string.Equals(Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(this.Directory).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+                            if (!IsWatchedDirectory(folder))
                                 System.IO.Directory.Delete(folder, true);
                         }
                     }
@@ -576,11 +576,19 @@ namespace Dorrezo.Communication.Exchange
                 catch (Exception exc) { log.Warn("Could not copy or delete file", exc); }
             }
 
-            if (di.GetFileSystemInfos().Length == 0 && !string.Equals(Path.GetFullPath(from).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(this.Directory).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+            if (di.GetFileSystemInfos().Length == 0 && !IsWatchedDirectory(from))
             {
                 log.Debug("Deleting Directory [" + from + "]");
                 System.IO.Directory.Delete(from, false);
             }
+        }
+
+        /// <summary>
+        /// Whether the path names the watched root itself, which is never deleted.
+        /// </summary>
+        private bool IsWatchedDirectory(string path)
+        {
+            return string.Equals(Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(this.Directory).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
         }
         #endregion
 
