@@ -294,20 +294,18 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
 
                 //Die Anzeige auf der Übergabemaske soll NIVAC-konform sein:
                 //Name des Medikaments mit Zentralnummer, gekürzt auf die Spaltenlänge.
-                string shortName;
+                string shortName = (item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty;
                 // If the short name already ends in a seven-digit number in parentheses, for
                 // example "Name (1234567)", it is used as it is and only cut to the column length.
                 // That cut can remove the number.
-                if (Regex.IsMatch((item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty, "\\( *\\d{7} *\\)$"))
+                if (Regex.IsMatch(shortName, "\\( *\\d{7} *\\)$"))
                 {
-                    shortName = (item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty;
                     // Takes the column length from the DataTable, so changing MaxLength above also
                     // changes the cut here.
                     row["m"] = shortName.Length > table.Columns["m"].MaxLength ? shortName.Substring(0, table.Columns["m"].MaxLength) : shortName;
                 }
                 else
                 {
-                    shortName = (item.PharmaceuticalOccurence == null ? null : item.PharmaceuticalOccurence.ShortName) ?? string.Empty;
                     string centralNumber = item.PharmaceuticalCentralNumber ?? string.Empty;
                     string format = "{0} ({1})";
                     string pattern = " *\\( *\\)";
