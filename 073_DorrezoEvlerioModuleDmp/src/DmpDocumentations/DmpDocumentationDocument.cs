@@ -2638,13 +2638,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                         break;
                 }
+            }
 
-                _HasChanges = true;
-            }
-            else
-            {
-                _HasChanges = true;
-            }
+            _HasChanges = true;
         }
 
         private void _DocumentationKhk_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -2677,13 +2673,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                         break;
                 }
+            }
 
-                _HasChanges = true;
-            }
-            else
-            {
-                _HasChanges = true;
-            }
+            _HasChanges = true;
         }
 
         private void _DocumentationOsteoporose_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
