@@ -72,17 +72,14 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             if (DrawString(Text, Font, printRectangle, out positionAfterDrawing))
                 return true;
 
-            if (!string.IsNullOrEmpty(_AdditionalString))
-            {
-                // The value is drawn at two-thirds of the width, measured from the rectangle's
-                // left margin. It uses FormatSecondString when set, otherwise the first
-                // string's Format.
-                Graphics.DrawString(_AdditionalString,
-                                    Font,
-                                    Brushes.Black,
-                                    new PointF(printRectangle.X + (2 * printRectangle.Width) / 3, printRectangle.Y),
-                                    _FormatSecondString ?? Format);
-            }
+            // The value is drawn at two-thirds of the width, measured from the rectangle's
+            // left margin. It uses FormatSecondString when set, otherwise the first
+            // string's Format.
+            Graphics.DrawString(_AdditionalString,
+                                Font,
+                                Brushes.Black,
+                                new PointF(printRectangle.X + (2 * printRectangle.Width) / 3, printRectangle.Y),
+                                _FormatSecondString ?? Format);
 
             // The returned position comes from the key text only. A value that wraps further down
             // is not counted.
