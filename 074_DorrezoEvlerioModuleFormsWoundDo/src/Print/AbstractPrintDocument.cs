@@ -67,40 +67,38 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
-            // The Graphics belongs to the print framework and stays undisposed; items are built
-            // fresh for every page through GetHeaderItems and GetPrintItems.
+            // The Graphics belongs to the print framework and stays undisposed; GetHeaderItems
+            // and GetPrintItems hand the items this page's Graphics.
             Graphics g = e.Graphics;
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+
+            bool hasMorePages = e.HasMorePages;
+
+            // Headers are printed first and move _Y down, so body items start below them. A
+            // header's own page-break result is overwritten by the body pass.
+            List<AbstractPrintItem> headerItems = GetHeaderItems(g, _CurrentPageNumber);
+            if (headerItems != null)
+                PrintItems(headerItems, ref hasMorePages, true);
+
+            List<AbstractPrintItem> printItems = GetPrintItems(g);
+
+            // If the list returns fewer items than the saved position, the page ends without
+            // setting HasMorePages, so the job stops.
+            if (printItems == null ||
+                _CurrentPrintPosition > printItems.Count)
+                return;
+
+            PrintItems(printItems, ref hasMorePages, _CurrentPrintPosition, printItems.Count, false);
+
+            e.HasMorePages = hasMorePages;
+
+            // After the last page, the position, y and page counter are reset so the same
+            // document can be printed again.
+            if (!e.HasMorePages)
             {
-                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-
-                bool hasMorePages = e.HasMorePages;
-
-                // Headers are printed first and move _Y down, so body items start below them. A
-                // header's own page-break result is overwritten by the body pass.
-                List<AbstractPrintItem> headerItems = GetHeaderItems(g, _CurrentPageNumber);
-                if (headerItems != null)
-                    PrintItems(headerItems, ref hasMorePages, true);
-
-                List<AbstractPrintItem> printItems = GetPrintItems(g);
-
-                // If the list returns fewer items than the saved position, the page ends without
-                // setting HasMorePages, so the job stops.
-                if (printItems == null ||
-                    _CurrentPrintPosition > printItems.Count)
-                    return;
-
-                PrintItems(printItems, ref hasMorePages, _CurrentPrintPosition, printItems.Count, false);
-
-                e.HasMorePages = hasMorePages;
-
-                // After the last page, the position, y and page counter are reset so the same
-                // document can be printed again.
-                if (!e.HasMorePages)
-                {
-                    _CurrentPrintPosition = 0;
-                    _Y = StartPositionY;
-                    _CurrentPageNumber = 1;
-                }
+                _CurrentPrintPosition = 0;
+                _Y = StartPositionY;
+                _CurrentPageNumber = 1;
             }
 
             base.OnPrintPage(e);
