@@ -485,7 +485,6 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 					{
 						// Replaces all in-memory metadata with the file contents.
 						_MetaData = (DocumentMetadata)ser.Deserialize(reader);
-						reader.Close();
 					}
 
 					// The index is stepped back after each removal so the element that shifts into
