@@ -184,8 +184,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 
         void _UMService_CostCenterSelectionChanged(object sender, EventArgs e)
         {
-            // The cost center is cached here and read by GetDmpExportSearchCriteria, FillQuarter
-            // and FillDAs. The care provider list and the filters are rebuilt when the selection changes.
+            // SetCareProviders caches the new cost center, which GetDmpExportSearchCriteria,
+            // FillQuarter and FillDAs read, and rebuilds the care provider list; the filters follow.
             SetCareProviders();
             RefreshControls();
 
