@@ -722,9 +722,14 @@ namespace Dorrezo.Evlerio.Module.GDT
         {
             try
             {
+                // Every watcher is stopped directly: going through ValidGDTFileWatcher would
+                // create missing device folders at shutdown.
                 if (_List != null)
                 {
-                    StopGdtSurveillance();
+                    foreach (var gfw in _List)
+                    {
+                        gfw.StopSurveillance();
+                    }
                 }
             }
             finally
@@ -1248,16 +1253,7 @@ namespace Dorrezo.Evlerio.Module.GDT
                 // neuen entry file anhängen
                 if (!string.IsNullOrEmpty(fileName) && File.Exists(fileName))
                 {
-                    byte[] content = null;
-
-                    try
-                    {
-                        content = File.ReadAllBytes(fileName);
-                    }
-                    catch
-                    {
-                        throw;
-                    }
+                    byte[] content = File.ReadAllBytes(fileName);
 
                     if (content != null && content.Length > 0)
                     {
