@@ -419,23 +419,16 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void UpdateCareProviderParticipation(CareProviderParticipation participation)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    Service.UpdateCareProviderParticipation(participation);
-                }
-
-                // Listeners are told only after the server update returned without throwing.
-                if (CareProviderParticipationChanged != null)
-                {
-                    CareProviderParticipationChanged(this,
-                        new CareProviderParticipationChangedEventArgs(participation));
-                }
+                Service.UpdateCareProviderParticipation(participation);
             }
-            catch (Exception)
+
+            // Listeners are told only after the server update returned without throwing.
+            if (CareProviderParticipationChanged != null)
             {
-                throw;
+                CareProviderParticipationChanged(this,
+                    new CareProviderParticipationChangedEventArgs(participation));
             }
         }
 
@@ -470,25 +463,18 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void UpdatePatientParticipation(PatientParticipation participation)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
+                // HzV and FaV enrolments use the general update; all other types use the S3C
+                // update. Any failure is passed on to the caller.
+                if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                 {
-                    // HzV and FaV enrolments use the general update; all other types use the S3C
-                    // update. Any failure is passed on to the caller.
-                    if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
-                    {
-                        service.UpdatePatientParticipation(participation);
-                    }
-                    else
-                    {
-                        service.UpdateS3CPatientParticipation(participation);
-                    }
+                    service.UpdatePatientParticipation(participation);
                 }
-            }
-            catch (Exception)
-            {
-                throw;
+                else
+                {
+                    service.UpdateS3CPatientParticipation(participation);
+                }
             }
         }
 
@@ -609,25 +595,18 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void DeletePatientParticipation(PatientParticipation participation)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
+                // The type decides which delete call is used; both record the current time as
+                // the time of deletion.
+                if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                 {
-                    // The type decides which delete call is used; both record the current time as
-                    // the time of deletion.
-                    if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
-                    {
-                        service.DeletePatientParticipation(participation.PatientParticipationId, DateTime.Now);
-                    }
-                    else
-                    {
-                        service.DeleteS3CPatientParticipation(participation.PatientParticipationId, DateTime.Now);
-                    }
+                    service.DeletePatientParticipation(participation.PatientParticipationId, DateTime.Now);
                 }
-            }
-            catch (Exception)
-            {
-                throw;
+                else
+                {
+                    service.DeleteS3CPatientParticipation(participation.PatientParticipationId, DateTime.Now);
+                }
             }
         }
 
@@ -636,19 +615,11 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void ActivatePatientParticipations(List<long> patientParticipationIds, DateTime participationFrom)
         {
-            // Null is rejected before the try block, so this argument error reaches the caller
-            // before any server call is made.
+            // Null is rejected before any server call is made.
             Guard.ArgumentNotNull(patientParticipationIds, "PatientParticipationIds");
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    Service.ActivatePatientParticipations(patientParticipationIds.ToArray(), participationFrom);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                Service.ActivatePatientParticipations(patientParticipationIds.ToArray(), participationFrom);
             }
         }
 
@@ -657,19 +628,11 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void DeclinePatientParticipations(List<long> patientParticipationIds, DateTime declineDate)
         {
-            // The null check runs outside the try block, so a null list throws before any server
-            // call.
+            // A null list throws before any server call.
             Guard.ArgumentNotNull(patientParticipationIds, "PatientParticipationIds");
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService Service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    Service.DeclinePatientParticipations(patientParticipationIds.ToArray(), declineDate);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                Service.DeclinePatientParticipations(patientParticipationIds.ToArray(), declineDate);
             }
         }
 
@@ -757,16 +720,9 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// <param name="document">Object CareProviderDocument which is to be created.</param>
         public void CreateCareProviderDocument(CareProviderDocument document)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    service.CreateCareProviderDocument(document);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                service.CreateCareProviderDocument(document);
             }
         }
 
@@ -775,19 +731,12 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void UpdateCareProviderDocument(CareProviderDocument document)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    service.UpdateCareProviderDocument(document);
-                    // Raised inside the using block, so the service is still open while handlers
-                    // run.
-                    if (CareProviderDocumentCreated != null) CareProviderDocumentCreated(this, new EventArgs());
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                service.UpdateCareProviderDocument(document);
+                // Raised inside the using block, so the service is still open while handlers
+                // run.
+                if (CareProviderDocumentCreated != null) CareProviderDocumentCreated(this, new EventArgs());
             }
         }
 
@@ -893,16 +842,9 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
         /// </summary>
         public void UpdateS3CPatientParticipation(PatientParticipation participation)
         {
-            try
+            using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
             {
-                using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
-                {
-                    service.UpdateS3CPatientParticipation(participation);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                service.UpdateS3CPatientParticipation(participation);
             }
         }
 
