@@ -235,15 +235,7 @@ namespace Dorrezo.Fxr.WinForms
         private bool ModelAndViewItemsDiffer()
         {
             var modelItems = _Model.Items;
-            int count = modelItems == null ? 0 : modelItems.Count;
-            if (count != Items.Count)
-                return true;
-            for (int i = 0; i < count; i++)
-            {
-                if (!Equals(modelItems[i], Items[i]))
-                    return true;
-            }
-            return false;
+            return modelItems == null ? Items.Count != 0 : !modelItems.ItemsEquals(Items);
         }
 
         private bool ModelAndViewEnableDiffer()
