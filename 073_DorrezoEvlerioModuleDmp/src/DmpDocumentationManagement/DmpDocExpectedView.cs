@@ -536,18 +536,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                     }
                     else
                     {
-                        string tempFilePath = Path.GetTempFileName();
-                        try
-                        {
-                            File.WriteAllBytes(tempFilePath, printData);
-                            _PdfService.Print(tempFilePath,
-                                printProperties.PrintingSettings.ProfilePrinterSettings,
-                                printProperties.PrintingSettings.ProfilePageSettings);
-                        }
-                        finally
-                        {
-                            File.Delete(tempFilePath);
-                        }
+                        // Printed from the bytes, as the file overload would after reading them
+                        // back, without fitting the page.
+                        _PdfService.Print(printData,
+                            printProperties.PrintingSettings.ProfilePrinterSettings,
+                            printProperties.PrintingSettings.ProfilePageSettings, false, false);
                     }
                 }
             }
