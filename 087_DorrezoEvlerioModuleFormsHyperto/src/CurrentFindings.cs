@@ -261,6 +261,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                 // not run for this edit.
                 e.Cancel = true;
             }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -283,6 +291,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                 _Documentation.PatientContext.BloodPressureDiastolic = number;
             }
             catch (ArgumentException)
+            {
+                e.Cancel = true;
+            }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
             {
                 e.Cancel = true;
             }
@@ -311,6 +327,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             {
                 e.Cancel = true;
             }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -333,6 +357,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                 _Documentation.PatientContext.BodyWeight = number;
             }
             catch (ArgumentException)
+            {
+                e.Cancel = true;
+            }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
             {
                 e.Cancel = true;
             }
@@ -361,6 +393,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             {
                 e.Cancel = true;
             }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -383,6 +423,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                 _Documentation.PatientContext.Ldl = number;
             }
             catch (ArgumentException)
+            {
+                e.Cancel = true;
+            }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
             {
                 e.Cancel = true;
             }
@@ -411,6 +459,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             {
                 e.Cancel = true;
             }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -433,6 +489,14 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                 _Documentation.PatientContext.TriGlyceride = number;
             }
             catch (ArgumentException)
+            {
+                e.Cancel = true;
+            }
+            catch (FormatException)
+            {
+                e.Cancel = true;
+            }
+            catch (OverflowException)
             {
                 e.Cancel = true;
             }
