@@ -71,7 +71,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             this._CategoryFont = new Font("Times New Roman", 12, FontStyle.Underline | FontStyle.Bold);
 
             // Handling our own Disposed event lets the cached header and body lists be emptied
-            // when the document is disposed.
+            // and the fonts released when the document is disposed.
             this.Disposed += this.OnPrintDocumentDisposed;
         }
 
@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
                         new SimplePairTextPrintItem(
                             new KeyValuePair<string, string>(
                                 ambulantTreatmentText,
-                                this._Documentation.RelevantEvents.AmountOfStationaryTreatments.ToString(
+                                this._Documentation.RelevantEvents.AmountOfAmbulantTreatments.ToString(
                                     CultureInfo.InvariantCulture)),
                             gfx,
                             this._Font));
@@ -562,6 +562,10 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             {
                 this._PrintElements.Clear();
             }
+
+            this._Font.Dispose();
+            this._HeaderFont.Dispose();
+            this._CategoryFont.Dispose();
         }
     }
 }
