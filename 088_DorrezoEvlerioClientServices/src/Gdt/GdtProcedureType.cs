@@ -125,12 +125,12 @@ namespace Dorrezo.Evlerio.Client.Services.Gdt
 		}
 
 		/// <summary>
-		/// Uses reference identity, so two equal instances can hash differently and hashed
-		/// collections will not match them by IdentName.
+		/// Hashes IdentName, so equal instances hash alike and hashed collections
+		/// match them by IdentName.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return IdentName == null ? 0 : IdentName.GetHashCode();
 		}
 
 		/// <summary>
