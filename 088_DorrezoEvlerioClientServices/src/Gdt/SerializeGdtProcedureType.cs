@@ -179,10 +179,13 @@ namespace Dorrezo.Evlerio.Client.Services.Gdt
                             break;
                         case "ValidFrom":
                             result.ValidFrom = Convert.ToDateTime(childNode.InnerText);
-                            // This reader sets Load from the presence of ValidFrom and never reads
-                            // the "load" attribute, so a procedure written as static comes back as
+                            // This reader sets Load when ValidFrom is present, honouring a "load"
+                            // attribute of "static" and otherwise treating the procedure as
                             // isDynamic.
-                            result.Load = GdtProcedureType.LoadAttribute.isDynamic;
+                            XmlAttribute loadAttr = node.Attributes != null ? node.Attributes["load"] : null;
+                            result.Load = loadAttr != null && loadAttr.Value == "static"
+                                ? GdtProcedureType.LoadAttribute.isStatic
+                                : GdtProcedureType.LoadAttribute.isDynamic;
                             break;
                         case "Type":
                             result.Type = childNode.InnerText;
