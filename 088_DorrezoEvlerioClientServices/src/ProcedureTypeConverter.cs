@@ -22,10 +22,10 @@ namespace Dorrezo.Evlerio.Client.Services
 			if (typeUpperCase.IndexOf(ProcedureIdent) == 0 && typeUpperCase.Length > ProcedureIdent.Length)
 			{
 				//convert number part to ProcedureType
-				int val = Convert.ToInt32(typeUpperCase.Substring(ProcedureIdent.Length));
+				int val;
 				// Numbers outside the enum's defined values map to None rather than to an
 				// undefined cast.
-				if (Enum.IsDefined(typeof(ProcedureType), val))
+				if (int.TryParse(typeUpperCase.Substring(ProcedureIdent.Length), out val) && Enum.IsDefined(typeof(ProcedureType), val))
 				{
 					return (ProcedureType)val;
 				}
