@@ -106,6 +106,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
                 _SelectedPatient = new PatientDocument(_service.GetPatientByID(patientID, this));
             }
 
+            _OkIsClicked = true;
+
             // If neither source has a selection, the dialog still closes with OK, and
             // SelectedPatient keeps its earlier value, which may be null.
             base.OnOkButtonClick(e);
@@ -190,9 +192,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
         {
             switch (e.Column)
             {
-                // Column 4 is the fifth column, the street column. The birth dates sit in column
-                // 3, so they never reach this case.
-                case 4: // BirthDate
+                // Column 3 is the fourth column, the birth date column.
+                case 3: // BirthDate
                     //implement custom comparisons:
                     // example date format: 02.04.2009
                     string sStrA = e.StrA;
@@ -223,7 +224,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
 
                     e.Result = string.Compare(sStrA, sStrB, e.IgnoreCase, e.Culture);
                     break;
-                // Any column other than 4 throws. This includes the birth date column at index 3.
+                // Any column other than 3 throws.
                 default:
                     // do not run any custom sorting for the remaining columns
                     throw new ApplicationException("column not supported for custom comparison");
@@ -236,12 +237,6 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
 
         private void _lvSearchResult_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
         {
-            // make sure that resizing is disabled for the hidden PatCase column
-            if (e.ColumnIndex == 1)
-            {
-                e.NewWidth = 0;
-                e.Cancel = true;
-            }
         }
 
         private void _lvSearchResult_MouseDoubleClick(object sender, MouseEventArgs e)
