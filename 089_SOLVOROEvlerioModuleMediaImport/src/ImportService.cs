@@ -321,15 +321,16 @@ namespace SOLVORO.Evlerio.Module.MediaImport
         /// </summary>
         public bool InitializeImportSurveillance()
         {
-            // Any failure while building watchers is swallowed and reported only as false.
+            // Any failure while building watchers is traced and reported only as false.
             bool retVal = false;
             try
             {
                 LoadSnapScanDevices();
                 retVal = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
             return retVal;
         }
@@ -345,6 +346,13 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             StopImportSurveillance();
             if (_IsInitialized)
             {
+                if (_ListSnapScanDevices != null)
+                {
+                    foreach (ImportFileWatcher device in _ListSnapScanDevices)
+                    {
+                        device.Dispose();
+                    }
+                }
                 // The order matters: devices first, then watchers built from them, then the
                 // ribbon, then watching starts. Nothing is reloaded before Initialize has
                 // succeeded.
@@ -545,6 +553,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                         }
 
                         DialogSettings.Save(Name + "_" + (importDevice as ImportDeviceSnapScan).DeviceShort, (long)0, "AutomaticRefresh", lannetor.AutomaticRefresh);
+                        lannetor.Dispose();
                     }
                 }
             }
@@ -569,6 +578,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             {
                 type = lannetor.SelectedProfile;
             }
+            lannetor.Dispose();
 
             if (type == ImportDeviceType.SnapScan)
             {
@@ -608,6 +618,10 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             if (it.ShowDialog() == DialogResult.OK)
             {
                 returnValue = it.Device;
+                // The dialog has saved the profile; the cached list and the ribbon are reloaded
+                // so it can be chosen at once.
+                LoadImportDevices();
+                AddMenuEntries();
             }
 
             it.Dispose();
@@ -686,6 +700,11 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                     // no longer watched.
                     RefreshSurveillance();
                 }
+                else
+                {
+                    LoadImportDevices();
+                    AddMenuEntries();
+                }
             }
 
             return returnValue;
@@ -761,10 +780,19 @@ namespace SOLVORO.Evlerio.Module.MediaImport
         {
             try
             {
+                StopImportSurveillance();
+                if (_ListSnapScanDevices != null)
+                {
+                    foreach (ImportFileWatcher device in _ListSnapScanDevices)
+                    {
+                        device.Dispose();
+                    }
+                    _ListSnapScanDevices = null;
+                }
             }
             finally
             {
-                // Shutdown only clears the flag. Watchers are not stopped here.
+                // The watchers are stopped and disposed first, then the flag is cleared.
                 _IsInitialized = false;
             }
         }
@@ -779,8 +807,9 @@ namespace SOLVORO.Evlerio.Module.MediaImport
         private void Directory_Changed(object sender, System.IO.FileSystemEventArgs e)
         {
             // The sending FileSystemWatcher is used to find which profile raised the event. Events
-            // from a watcher that is not in the current list are ignored.
-            ImportFileWatcher dev = _ListSnapScanDevices.Find(delegate(ImportFileWatcher p) { return p.IsSameFileWatcher(sender as System.IO.FileSystemWatcher); });
+            // from a watcher that is not in the current list, or that arrive after Shutdown has
+            // dropped the list, are ignored.
+            ImportFileWatcher dev = _ListSnapScanDevices?.Find(delegate(ImportFileWatcher p) { return p.IsSameFileWatcher(sender as System.IO.FileSystemWatcher); });
             if (dev != null && !string.IsNullOrEmpty(e.FullPath))
             {
                 // Created, Changed and Renamed events can each start the import dialog. Deleted
@@ -803,10 +832,9 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                             string strFileExt = (System.IO.Path.GetExtension(e.FullPath) == null ? string.Empty : System.IO.Path.GetExtension(e.FullPath)).ToLower();
                             // Asterisks and spaces are stripped and the rest is split on commas.
                             // For example, "*.pdf, *.jpg" becomes ".pdf" and ".jpg". The
-                            // comparison below is exact, so an entry matches only if it is written
-                            // in lowercase.
+                            // comparison below ignores case.
                             List<string> Filters = new List<string>(dev.ImportDevice.FileFilter.Replace("*", "").Replace(" ", "").Split(','));
-                            if (Filters.Exists(delegate(string s) { return s.Equals(strFileExt); }))
+                            if (Filters.Exists(delegate(string s) { return s.Equals(strFileExt, StringComparison.OrdinalIgnoreCase); }))
                             {
                                 fileMatches = true;
                             }
