@@ -178,15 +178,21 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: Stopped Listening and calling ImportDialog");
                 
                 // The import call blocks, so the flag covers the whole import dialog and is
-                // cleared only after it returns.
+                // cleared only after it ends.
                 _importDialogIsOpen = true;
 
-                // execute Import
-                ExecuteDeviceImport(sender, null);
-                _importDialogIsOpen = false;
-                Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: Restart Listening");
-                // restart listening
-                ((SerialSwitcher)sender).StartListening();
+                try
+                {
+                    // execute Import
+                    ExecuteDeviceImport(sender, null);
+                }
+                finally
+                {
+                    _importDialogIsOpen = false;
+                    Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: Restart Listening");
+                    // restart listening
+                    ((SerialSwitcher)sender).StartListening();
+                }
             }
         }
 
