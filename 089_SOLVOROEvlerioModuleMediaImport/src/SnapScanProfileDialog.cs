@@ -265,6 +265,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             {
                 path = fbd.SelectedPath;
             }
+            fbd.Dispose();
 
             // On cancel the start path comes back, so the path field keeps its old text.
             return path;
