@@ -309,7 +309,9 @@ public class VideoCaptureProfileDialog : Form
 
 	private void cmbDevice_SelectedIndexChanged(object sender, EventArgs e)
 	{
+		initializationLock = true;
 		cmbInput.DataSource = null;
+		initializationLock = false;
 		if (_videoImgService == null || _videoImgService.Devices == null)
 		{
 			return;
