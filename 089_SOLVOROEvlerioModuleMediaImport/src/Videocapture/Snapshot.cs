@@ -105,6 +105,9 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Videocapture
                 screenGraphics.ReleaseHdc(hdcFrame);
                 frameGraphics.ReleaseHdc(hdcBitmap);
                 Trace.TraceError("API-Fehler beim Aufruf von BitBlt: {0}", Marshal.GetLastWin32Error());
+                frameGraphics.Dispose();
+                frame.Dispose();
+                screenGraphics.Dispose();
 
                 // Callers receive null instead of an exception when the copy fails.
                 return null;
@@ -113,6 +116,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Videocapture
             {
                 screenGraphics.ReleaseHdc(hdcFrame);
                 frameGraphics.ReleaseHdc(hdcBitmap);
+                frameGraphics.Dispose();
+                screenGraphics.Dispose();
                 return frame;
             }
         }
