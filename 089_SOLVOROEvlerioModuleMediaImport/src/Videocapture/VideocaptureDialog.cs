@@ -322,6 +322,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Videocapture
                 int index = pList.IndexOf(selPatient);
                 if (index < cboPatient.Items.Count)
                     cboPatient.SelectedIndex = index;
+                if (index < 0)
+                    _selectedPatient = null;
             }
             else if (cboPatient.Items.Count > 0)
             {
