@@ -603,7 +603,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Common {
                     return -1;
                 }
                 if (info1.LocatorOrder == 0 && info2.LocatorOrder == 0) {
-                    return -1;
+                    return 0;
                 }
                 if (info1.LocatorOrder == info2.LocatorOrder) {
                     return 0;
@@ -902,7 +902,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Common {
                     isEqual = true;
                 }
                 else {
-                    isEqual = true;
+                    UIElementInfoLocatorSpecification spec = other as UIElementInfoLocatorSpecification;
+                    isEqual = spec != null && String.Equals(_Key, spec._Key, StringComparison.Ordinal);
                 }
             }
             return isEqual;
