@@ -540,8 +540,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
             this.AceInhibitor = new DmpMedicationStatus();
             this.HmgCoaReductaseInhibitor = new DmpMedicationStatus();
             this.Thiaziddiuretika = new DmpMedicationStatus();
-            // SGLT2_Inhibitor and GLP_1_Rezeptoragonist get no instance here and keep their
-            // default value until assigned.
+            this.SGLT2_Inhibitor = new DmpMedicationStatus();
+            this.GLP_1_Rezeptoragonist = new DmpMedicationStatus();
             this.TrainingAdvised = new DmpTrainingAdvised();
             this.RetinalAnalysis = new DmpRetinalAnalysis();
             this.DiabeticReferal = new DmpDiabeticReferal();
