@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 			set
 			{
 				_TrainingAdvisedOld = value;
-				OnPropertyChanged("TrainingAdvised");
+				OnPropertyChanged("TrainingAdvisedOld");
 			}
 		}
         /// <summary>
