@@ -47,7 +47,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dto
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((this.KTGruppe * 397) ^ (this.Name == null ? 0 : this.Name.GetHashCode()));
         }
     }
 }
