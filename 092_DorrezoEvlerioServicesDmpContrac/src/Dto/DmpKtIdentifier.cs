@@ -72,7 +72,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dto
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.DmpIdentifier.GetHashCode();
         }
     }
 }
