@@ -114,12 +114,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dto
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.KvCode.GetHashCode();
         }
 
         /// <summary>
-        /// A larger KvCode returns 1 and every other DmpKvArea returns -1. An object of another
-        /// type returns 0.
+        /// A larger KvCode returns 1, a smaller KvCode returns -1 and an equal KvCode returns 0. An
+        /// object of another type returns 0.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -128,7 +128,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dto
                 DmpKvArea item = (DmpKvArea)obj;
                 if (this.KvCode > item.KvCode)
                     return 1;
-                return -1;
+                return this.KvCode < item.KvCode ? -1 : 0;
             }
             return 0;
         }
