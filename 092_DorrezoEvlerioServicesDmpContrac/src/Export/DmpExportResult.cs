@@ -304,8 +304,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
                         }
 
                         DmpValidationResultPdf validationResultXml = (DmpValidationResultPdf)validationResult;
-                        string targetPath = Path.Combine(targetDirInfo.FullName, datenannahmestelle.Name);
-                        if (validationResultXml.DmpDocContext.DmpDoc.KbvIdentifierDmp != null)
+                        string targetPath = (datenannahmestelle != null ? Path.Combine(targetDirInfo.FullName, datenannahmestelle.Name) : targetDirInfo.FullName);
+                        if (validationResultXml.DmpDocContext.DmpDoc != null && validationResultXml.DmpDocContext.DmpDoc.KbvIdentifierDmp != null)
                         {
                             // The programme folder is added only when the documentation has a KBV
                             // identifier. Otherwise the PDF lands directly in the receiver folder.
@@ -433,14 +433,14 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
                         if (Dorrezo.Evlerio.Security.World.Instance.CurrentUser.CostCenters.Length != 0 && Dorrezo.Evlerio.Security.World.Instance.CurrentUser.CostCenters[0].Organisation.CostCenters.Length > 1)
                             evlpath = Path.Combine(evlpath, exportKey1.Originator);
 
-                        evlpath = Path.Combine(evlpath, exportResult.ConductNotes.Dictionary[exportKey1].Key);
+                        evlpath = Path.Combine(evlpath, exportResult.EvlVersandlisteFile.Key);
 
                         FileInfo fileInfo = new FileInfo(evlpath);
 
                         if (!fileInfo.Directory.Exists)
                             fileInfo.Directory.Create();
 
-                        File.WriteAllBytes(evlpath, exportResult.ConductNotes.Dictionary[exportKey1].Value.Value);
+                        File.WriteAllBytes(evlpath, exportResult.EvlVersandlisteFile.Value);
                     }
                 }
             }
@@ -540,13 +540,19 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
                         FileInfo[] files = subDir.GetFiles("*.idx", SearchOption.AllDirectories);
                         foreach (FileInfo idxFile in files)
                         {
-                            idxFile.MoveTo(Path.Combine(archiveDirPath, idxFile.Name));
+                            string archivedIdx = Path.Combine(archiveDirPath, idxFile.Name);
+                            if (File.Exists(archivedIdx))
+                                File.Delete(archivedIdx);
+                            idxFile.MoveTo(archivedIdx);
                         }
 
                         files = subDir.GetFiles("*.xkm", SearchOption.AllDirectories);
                         foreach (FileInfo xkmFile in files)
                         {
-                            xkmFile.MoveTo(Path.Combine(archiveDirPath, xkmFile.Name));
+                            string archivedXkm = Path.Combine(archiveDirPath, xkmFile.Name);
+                            if (File.Exists(archivedXkm))
+                                File.Delete(archivedXkm);
+                            xkmFile.MoveTo(archivedXkm);
                         }
 
                         // After the moves, every remaining file and nested folder of the subfolder
