@@ -74,10 +74,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
             if (obj is VerificationModuleKey)
             {
                 VerificationModuleKey duKey = (VerificationModuleKey)obj;
-                if(duKey.DMPQuarter == this._Quarter  && duKey.DMPIndication == this._Indication)
+                int result = System.String.CompareOrdinal(this._Quarter, duKey.DMPQuarter);
+                if (result != 0)
                 {
-                    return 0;
+                    return result;
                 }
+                return System.Collections.Generic.Comparer<DmpIndication>.Default.Compare(this._Indication, duKey.DMPIndication);
             }
             return 1;
         }
