@@ -218,9 +218,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
             {
                 DmpValidationResultBase validationRes = dmpResults[i];
 
-                // The originator is chosen with the same precedence as in CreateZipFileName: BSNR
-                // first, then KrankenhausIK. The grouping key and the archive name therefore
-                // agree.
+                // An originator is required, with the same precedence as in CreateZipFileName:
+                // BSNR first, then KrankenhausIK. The value is not used further; the archive name
+                // in the grouping key below carries it.
                 string originatorId;
                 if (!String.IsNullOrEmpty(validationRes.DmpDocContext.BSNR))
                 {
@@ -250,9 +250,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
                 }
 
                 Type docType = validationRes.DmpDocContext.DmpDoc.GetType();
-                // Documents are grouped by recipient, originator and concrete documentation type.
+                // Documents are grouped by recipient, concrete documentation type and the archive
+                // name parts (originator, sequence number and abbreviation with version).
                 // Each group becomes exactly one archive.
-                ZipPackageKey dmpPackageKey = new ZipPackageKey(recipientId, originatorId, docType);
+                ZipPackageKey dmpPackageKey = new ZipPackageKey(recipientId, CreateZipFileName(validationRes.DmpDocContext, validationRes.DmpDocContext.SequenceNumber, DateTime.MinValue), docType);
                 // Diabetes type 1 and type 2 share one document class, so the subtype is added to
                 // the key to keep them in separate archives with different abbreviations and
                 // folders.
@@ -324,8 +325,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
             foreach (DmpValidationResultBase dmpResult in dmpResults)
             {
                 // The archive name is built from each document and must be identical for all of
-                // them. A group that mixes sequence numbers, or lacks a BSNR and KrankenhausIK,
-                // throws here instead of producing a misnamed archive.
+                // them. Zip already groups by this name (built there with a placeholder date), so
+                // the check only fails if that grouping and this name ever disagree.
                 string currentZipFileName = CreateZipFileName(dmpResult.DmpDocContext, dmpResult.DmpDocContext.SequenceNumber, horodating);
                 if (String.IsNullOrEmpty(zipFileName))
                 {
@@ -375,8 +376,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
         #region Helper nested classes
 
         /// <summary>
-        /// This is the grouping key for archives. Equality and ordering both cover recipient,
-        /// originator, document type, HzV flag and diabetes subtype.
+        /// This is the grouping key for archives. OriginatorId holds the archive name built with a
+        /// placeholder date (originator, sequence number and abbreviation with version). Equality and
+        /// ordering both cover recipient, that name, document type, HzV flag and diabetes subtype.
         /// </summary>
         private class ZipPackageKey : IComparable
         {
