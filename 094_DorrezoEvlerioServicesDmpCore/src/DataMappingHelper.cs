@@ -55,6 +55,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             // Both branches make the same call; SetProperty itself picks the source per column.
             foreach (PropertyInfo pInfo in properties)
             {
+                if (!pInfo.CanWrite)
+                {
+                    continue;
+                }
+
                 if (isRowSet)
                 {
                     SetProperty(pInfo.Name);
@@ -153,7 +158,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
             // If property is an enum, set it accordingly and exit the routine 
             // because we don't want to fall into the set field value code
-            if (propertyInfo.PropertyType.BaseType.Name == "Enum")
+            if (propertyInfo.PropertyType.IsEnum)
             {
                 propertyInfo.SetValue(_Container, Enum.Parse(propertyInfo.PropertyType, value.ToString(), true), null);
                 return;
