@@ -822,9 +822,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             }
             catch
             {
-                // Any failure yields an empty array, which callers cannot tell apart from "no
-                // numbers in use".
-                return new string[0];
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
 
