@@ -145,9 +145,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 		{
 			var body = new BodyElement();
 
+			var paragraphOhneName = BuildParagraphOhneName();
 			var paragraphVerdachtsdiagnose = BuildParagraphVerdachtsdiagnose();
 			var paragraphGesundheitsuntersuchung = BuildParagraphGesundheitsuntersuchung();
 
+			body.AddParagraphElement( paragraphOhneName );
 			body.AddParagraphElement( paragraphVerdachtsdiagnose );
 			body.AddParagraphElement( paragraphGesundheitsuntersuchung );
 
