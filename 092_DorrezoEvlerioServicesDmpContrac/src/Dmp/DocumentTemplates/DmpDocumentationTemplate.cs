@@ -7,14 +7,14 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dmp.DocumentTemplates
         public DmpDocumentationTemplate() { }
 
         /// <summary>
-        /// Chooses the template bytes. Any non-null HeaderPreQ42014 selects the PreQ42014 variant.
-        /// The four HKS types get the HKS template, and every other type, None included, takes the
-        /// default branch. A null context throws.
+        /// Chooses the template bytes. A non-null HeaderPreQ42014 selects the PreQ42014 variant only
+        /// when no current Header is set. The four HKS types get the HKS template, and every other
+        /// type, None included, takes the default branch. A null context throws.
         /// </summary>
         public static byte[] DocumentationTemplate (DmpTemplateContext context)
         {
             bool isPreQ42014 = false;
-            if (context.HeaderPreQ42014 != null)
+            if (context.Header == null && context.HeaderPreQ42014 != null)
             {
                 isPreQ42014 = true;
             }

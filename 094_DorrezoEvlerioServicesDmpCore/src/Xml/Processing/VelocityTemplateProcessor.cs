@@ -83,7 +83,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml.Processing
 		private string SelectTemplate( DmpTemplateContext context )
 		{
 			var isPreQ42014 = false;
-			if ( context.HeaderPreQ42014 != null )
+			if ( context.Header == null && context.HeaderPreQ42014 != null )
 			{
 				isPreQ42014 = true;
 			}
