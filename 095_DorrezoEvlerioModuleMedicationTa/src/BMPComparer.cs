@@ -206,6 +206,37 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
 					data.Rows.Add(row);
 				}
+				else
+				{
+					// Without existing optional data each scanned field is offered as a new entry.
+					// The old side shows the field label with the same empty marker the branch
+					// above uses for an absent new value, since BuildMergedBMP picks the target
+					// field from the label at the start of contentOld.
+					var newFields = new object[][]
+					{
+						new object[] { "Allergien: " + newOptional.Allergien, newOptional.Allergien, "Allergien: (leer)" },
+						new object[] { "Krea: " + newOptional.CreatininWert, newOptional.CreatininWert, "Krea: (leer)" },
+						new object[] { "Größe: " + newOptional.Height, newOptional.Height, "Größe: (leer)" },
+						new object[] { "Gewicht: " + newOptional.Weight, newOptional.Weight, "Gewicht: (leer)" },
+						new object[] { "schwanger: " + (newOptional.Pregnant ? "ja" : "nein"), newOptional.Pregnant, "schwanger: k.A." },
+						new object[] { "stillend: " + (newOptional.Stillend ? "ja" : "nein"), newOptional.Stillend, "stillend: k.A." },
+						new object[] { "Sonstiges: " + newOptional.FreitextFeld, newOptional.FreitextFeld, "Sonstiges: (leer)" }
+					};
+
+					foreach (object[] field in newFields)
+					{
+						DataRow row = data.NewRow();
+						row["contentOld"] = field[2];
+						row["tagOld"] = null;
+						row["parentTagOld"] = null;
+
+						row["contentNew"] = field[0];
+						row["tagNew"] = field[1];
+						row["parentTagNew"] = newOptional;
+
+						data.Rows.Add(row);
+					}
+				}
 			}
 
 			// Work on a copy of the list, so that we can remove things during the comparison
