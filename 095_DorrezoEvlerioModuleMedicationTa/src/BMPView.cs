@@ -148,9 +148,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
             if (planToUse.Author != null && planToUse.Author.PrintingDate > DateTime.MinValue)
             {
-                // "hh" is the 12-hour clock, so an afternoon time shows the same hour as the
-                // morning one.
-                lblLatestPrintdate.Text = "Letzte Aktualisierung:\n" + planToUse.Author.PrintingDate.ToString("dd.MM.yyyy hh:mm");
+                // "HH" is the 24-hour clock, so morning and afternoon times stay distinct.
+                lblLatestPrintdate.Text = "Letzte Aktualisierung:\n" + planToUse.Author.PrintingDate.ToString("dd.MM.yyyy HH:mm");
             }
             else
             {
@@ -540,8 +539,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             {
                 ((MedBlockControlBase)sender).RequestMovementUp -= MedBlockitem_RequestMovementUp;
                 ((MedBlockControlBase)sender).RequestMovementDown -= MedBlockitem_RequestMovementDown;
-                ((MedBlockControlBase)sender).RequestDeletion -= MedBlockitem_RequestDeletion;
+                ((MedBlockControlBase)sender).RequestDeletion -= Group_RequestDeletion;
+                ((MedicationBlockContainer)sender).FocusHasChanged -= MedItemOrGroup_FocusHasChanged;
                 ContentPanel.Controls.Remove((Control)sender);
+                this.BeginInvoke(new Action(((Control)sender).Dispose));
             }
         }
 
@@ -715,11 +716,12 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
         {
             if (!string.IsNullOrEmpty(lastFocusedID))
             {
-                // The foreach casts every child of ContentPanel to MedicationBlockContainer. Any
-                // other kind of control in the panel throws an InvalidCastException here.
-                foreach (Controls.MedicationBlockContainer container in ContentPanel.Controls)
+                // Only children of ContentPanel that are MedicationBlockContainer are checked;
+                // other kinds of control in the panel are skipped.
+                foreach (Control child in ContentPanel.Controls)
                 {
-                    if (container.HoldsUniqueID(lastFocusedID))
+                    var container = child as Controls.MedicationBlockContainer;
+                    if (container != null && container.HoldsUniqueID(lastFocusedID))
                     {
                         return container;
                     }
