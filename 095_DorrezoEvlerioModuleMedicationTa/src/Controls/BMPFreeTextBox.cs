@@ -22,11 +22,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
 
         /// <summary>
         /// The count is taken before the new break is inserted. With MaxCRLFCount 1, Enter is still
-        /// accepted at 1 break and refused at 2. Only the Return key is checked here.
+        /// accepted at 0 breaks and refused at 1. Only the Return key is checked here.
         /// </summary>
         private void BMPFreeTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && CountCRLF() > _maxCRLFCount)
+            if (e.KeyCode == Keys.Return && CountCRLF() >= _maxCRLFCount)
             {
                 e.SuppressKeyPress = true; 
                 e.Handled = true;
