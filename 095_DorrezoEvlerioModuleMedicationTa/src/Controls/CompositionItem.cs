@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
                     //test every control(inner)
                     foreach (Control ctrl in contentPanel.Controls)
                     {
-                        if (ctrl.Focused)
+                        if (ctrl.ContainsFocus)
                         {
                             result = true;
                             break;
