@@ -568,8 +568,16 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
                 {
                     foreach (var item in itemsToRemove)
                     {
+                        ((MedBlockControlBase)item).RequestMovementUp -= new EventHandler(MedBlockitem_RequestMovementUp);
+                        ((MedBlockControlBase)item).RequestMovementDown -= new EventHandler(MedBlockitem_RequestMovementDown);
+                        ((MedBlockControlBase)item).RequestDeletion -= new EventHandler(MedBlockitem_RequestDeletion);
+                        item.Enter -= new EventHandler(MedBlockitem_GotFocus);
                         this.ContentHolderPanel.Controls.Remove(item);
+                        item.Dispose();
                     }
+                    if (this.ContentHolderPanel.Controls.Count == 0)
+                        EnableCloseButton();
+                    CheckValidity();
                 }
             }
         }
@@ -623,14 +631,16 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             String message = SR.TakingPlan_DeleteSingleRowQuestion;
             if (MessageDialog.YesNo(this, message) == DialogResult.Yes)
             {
-                // Validity is checked before the row is removed, so it still counts the row being
-                // deleted.
-                CheckValidity();
+                // Validity is checked after the row is removed, so it no longer counts the row
+                // being deleted.
                 ((MedBlockControlBase)sender).RequestMovementUp -= new EventHandler(MedBlockitem_RequestMovementUp);
                 ((MedBlockControlBase)sender).RequestMovementDown -= new EventHandler(MedBlockitem_RequestMovementDown);
                 ((MedBlockControlBase)sender).RequestDeletion -= new EventHandler(MedBlockitem_RequestDeletion);
+                ((Control)sender).Enter -= new EventHandler(MedBlockitem_GotFocus);
 
                 this.ContentHolderPanel.Controls.Remove((Control)sender);
+                this.BeginInvoke(new Action(((Control)sender).Dispose));
+                CheckValidity();
                 // The close button is re-enabled only when the last row is gone. Each add disables
                 // it.
                 if (this.ContentHolderPanel.Controls.Count == 0)
@@ -673,7 +683,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
         #region Catptions
         /// <summary>
         /// Turns the combo state into either a coded heading or a free-text heading. Setting one
-        /// clears the other only when a list entry is selected. Validity is recomputed afterwards.
+        /// always clears the other. Validity is recomputed afterwards.
         /// </summary>
         private void GetUeberschriftCodeFromItem()
         {
@@ -699,8 +709,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             }
             else
             {
-                // With no list entry selected, only the free text is updated. The code keeps
-                // whatever value it had before.
+                // With no list entry selected, the free text is updated and the code is cleared.
+                ueberschriftenCode = ZwischenueberschriftCode.None;
                 ueberschriftFreitext = cboBlockCaption.Text;
             }
             CheckValidity();
