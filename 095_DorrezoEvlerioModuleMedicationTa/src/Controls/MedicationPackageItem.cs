@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             else if (!string.IsNullOrWhiteSpace(itemToLoad.DosiereinheitCodiert))
             {
                 // Wert codiert aus Liste auswählen
-                Dosiereinheit einheit = dosierEinheiten.Find(de => string.Compare(de.DEKey, itemToLoad.DosiereinheitCodiert, true) == 0);
+                Dosiereinheit einheit = DosierEinheiten.Find(de => string.Compare(de.DEKey, itemToLoad.DosiereinheitCodiert, true) == 0);
                 if (einheit != null)
                 {
                     cboDE.SelectedItem = einheit;
@@ -203,6 +203,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             if (pcnDetails != null)
             {
                 this.utbHandelsname.Text = string.Format("{0} [{1}]", pcnDetails.Name, pcnDetails.PCN);
+                _pcn = Convert.ToString(pcnDetails.PCN);
                 _isPCNLocked = lockPCN;
                 this.utbHandelsname.ReadOnly = lockPCN;
                 // Image indexes refer to IL: 0 is the closed padlock, 1 is the open padlock. They
@@ -503,11 +504,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
                 bool res = base.HasFocus;
                 if (res == false)
                 {
-                    // Only direct children of contentPanel are checked. Nested controls count only
-                    // through base.HasFocus.
+                    // A direct child of contentPanel counts when it or any control nested in it,
+                    // such as a text box in tableLayoutPanel1, has focus.
                     foreach (object c in this.contentPanel.Controls)
                     {
-                        if (((Control)c).Focused == true)
+                        if (((Control)c).ContainsFocus == true)
                         {
                             res = true;
                             break;
