@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infragistics.Win;
@@ -222,6 +223,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             this.UIService["ribbon.medicationtakingplan.print"].Enabled = false;
             this.UIService["CPV.Preview"].Enabled = false;
             this.UIService["CPV.Print"].Enabled = false;
+            this.UIService["CPV.Edit.New"].Enabled = false;
+            this.UIService["CPV.Settings"].Enabled = false;
 
             this.UIService["Patient.RootData.Save"].CommandHandler = null;
             this.UIService["CPV.Edit.Delete"].CommandHandler = null;
@@ -229,11 +232,13 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             this.UIService["CPV.Refresh.Refresh"].CommandHandler = null;
             this.UIService["CPV.Preview"].CommandHandler = null;
             this.UIService["CPV.Print"].CommandHandler = null;
+            this.UIService["CPV.Edit.New"].CommandHandler = null;
+            this.UIService["CPV.Settings"].CommandHandler = null;
         }
 
         /// <summary>
         /// Attaches this view's handlers to the shared application commands each time the view is
-        /// shown. OnHideUI detaches most of them again.
+        /// shown. OnHideUI detaches them again.
         /// </summary>
         protected override void OnShowUI(EventArgs e)
         {
@@ -334,15 +339,30 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
         /// <summary>
         /// Recomputes the "enough until" date for one row on a background task. Any calculation
         /// still running is cancelled first, so only the most recent edit writes the column. The
-        /// task reads grid cells off the UI thread, and the continuation runs on the UI
-        /// synchronization context.
+        /// grid cells are read on the UI thread before the task starts, the task writes the result
+        /// through Invoke, and the continuation runs on the UI synchronization context.
         /// </summary>
         private void CalculateEnoughUntilColumn(UltraGridRow row)
         {
             // Cancelling the previous source makes that task's ThrowIfCancellationRequested checks
             // end it before it writes EnoughUntilColumn.
             if (this.tokenSource != null)
+            {
                 this.tokenSource.Cancel();
+                this.tokenSource.Dispose();
+            }
+
+            // Grid cells may only be read on the UI thread, so the task works on these copies.
+            var pcn = row.Cells["PCNColumn"].Text;
+            var morning = row.Cells["MorningColumn"].Text;
+            var noon = row.Cells["NoonColumn"].Text;
+            var evening = row.Cells["EveningColumn"].Text;
+            var night = row.Cells["NightColumn"].Text;
+            var repetitionList = row.Cells["RepetitionColumn"].ValueListResolved;
+            var repetition_index = repetitionList != null ? repetitionList.SelectedItemIndex : -1;
+            var cell_value = repetition_index != -1 ? repetitionList.GetValue(repetition_index) : null;
+            var repetitionText = row.Cells["RepetitionColumn"].Text;
+            var drugText = row.Cells["DrugColumn"].Text;
 
             this.tokenSource = new System.Threading.CancellationTokenSource();
             var token = this.tokenSource.Token;
@@ -351,13 +371,13 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 {
                     SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageData pd = null;
                     double amount = -1d;
-                    var pcn = row.Cells["PCNColumn"].Text;
                     if (!String.IsNullOrEmpty(pcn))
                     {
                         // The last looked-up package is cached in _ActualPackage, which saves a
                         // catalog call when the same PCN is edited repeatedly.
-                        if (_ActualPackage != null && _ActualPackage.PCN.Equals(pcn))
-                            pd = _ActualPackage;
+                        var cachedPackage = _ActualPackage;
+                        if (cachedPackage != null && cachedPackage.PCN.Equals(pcn))
+                            pd = cachedPackage;
                         else
                         {
                             pd = this._Presenter.GetMedicationPackage(pcn);
@@ -384,19 +404,15 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     token.ThrowIfCancellationRequested();
 
                     double dose = 0;
-                    var morning = row.Cells["MorningColumn"].Text;
                     if (IsValidTakingAdvice(morning))
                         dose += Services.Medication.TakingPlan.Contract.TakingAdvice.ParseTakingAdviceAmount(morning);
                     token.ThrowIfCancellationRequested();
-                    var noon = row.Cells["NoonColumn"].Text;
                     if (IsValidTakingAdvice(noon))
                         dose += Services.Medication.TakingPlan.Contract.TakingAdvice.ParseTakingAdviceAmount(noon);
                     token.ThrowIfCancellationRequested();
-                    var evening = row.Cells["EveningColumn"].Text;
                     if (IsValidTakingAdvice(evening))
                         dose += Services.Medication.TakingPlan.Contract.TakingAdvice.ParseTakingAdviceAmount(evening);
                     token.ThrowIfCancellationRequested();
-                    var night = row.Cells["NightColumn"].Text;
                     if (IsValidTakingAdvice(night))
                         dose += Services.Medication.TakingPlan.Contract.TakingAdvice.ParseTakingAdviceAmount(night);
                     token.ThrowIfCancellationRequested();
@@ -411,11 +427,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     {
                         // The repetition may be a chosen value-list item or typed text, so both
                         // paths resolve it to the RepetitionAdvice enum value.
-                        var repetition_index = row.Cells["RepetitionColumn"].ValueListResolved.SelectedItemIndex;
                         if (repetition_index != -1)
                         {
-                            var cell_value = row.Cells["RepetitionColumn"].ValueListResolved.GetValue(repetition_index);
-                            token.ThrowIfCancellationRequested();
                             if (cell_value != null)
                                 repetitionAmount = (Int32)Enum.Parse(typeof(Services.Medication.TakingPlan.Contract.RepetitionAdvice), cell_value.ToString(), false);
                             token.ThrowIfCancellationRequested();
@@ -424,7 +437,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                         {
                             // Leer oder als String? Das ist hier die Frage...
                             Services.Medication.TakingPlan.Contract.RepetitionAdvice result_repetition_index = 0;
-                            if (Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.TryParse(row.Cells["RepetitionColumn"].Text, ref result_repetition_index))
+                            if (Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.TryParse(repetitionText, ref result_repetition_index))
                                 repetitionAmount = (Int32)result_repetition_index;
                         }
                     }
@@ -444,7 +457,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     token.ThrowIfCancellationRequested();
                     enough_until_datum = TakingPlanPresenter.CalculateEnoughUntilDate(System.DateTime.Now, dose, amount, repetitionAmount);
                     token.ThrowIfCancellationRequested();
-                    row.Cells["EnoughUntilColumn"].Value = enough_until_datum;
+                    this.Invoke((MethodInvoker)delegate { row.Cells["EnoughUntilColumn"].Value = enough_until_datum; });
                     token.ThrowIfCancellationRequested();
 
                     // A pack that runs out today yields a warning text (catalog name and PCN, or
@@ -455,11 +468,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                         if (pd != null)
                             warning = String.Format(@"""{0} [{1}]""", pd.Name, pd.PCN);
                         else
-                            warning = row.Cells["DrugColumn"].Text;
+                            warning = drugText;
                         return warning;
                     }
                     return null;
-                }, this.tokenSource.Token);
+                }, null, token);
 
             try
             {
@@ -468,6 +481,12 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     // Re-enables the move buttons that CellChange disabled before starting this
                     // calculation.
                     ToggleUpDownButtons(true);
+
+                    if (antecedent.IsFaulted)
+                    {
+                        System.Diagnostics.Trace.WriteLine("Fehler beim Berechnen der EnoughUntil-Spalte: " + antecedent.Exception.GetBaseException().Message);
+                        return;
+                    }
 
                     // A null result means there is nothing to report, and no dialog is shown.
                     var warning = antecedent.Result;
@@ -494,8 +513,6 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             {
                 if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion || task.Status == System.Threading.Tasks.TaskStatus.Faulted || task.Status == System.Threading.Tasks.TaskStatus.Canceled)
                     task.Dispose();
-                tokenSource.Dispose();
-                tokenSource = null;
             }
         }
 
@@ -808,7 +825,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     }
                     catch (Exception ex)
                     {
-                        Common.Diagnostics.Log.Error(String.Format("Unable to parse unit: '{0}' as a Unit.", pd.AgentAmountUnit), ex);
+                        Common.Diagnostics.Log.Error(String.Format("Unable to parse unit: '{0}' as a Unit.", pd.AmountUnit), ex);
                     }
 
                     this.TakingPlanUG.ActiveRow.Cells["DrugColumn"].Value = String.Format("{0} [{1}]", pd.Name, pd.PCN);
@@ -865,7 +882,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
                 if (MessageDialog.YesNo(this, question) == DialogResult.Yes)
                 {
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.TakingPlanUG.Selected.Rows)
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.TakingPlanUG.Selected.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().ToArray())
                     {
                         // False suppresses the grid's own prompt, since the question was already
                         // asked.
@@ -970,8 +987,9 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     {
                         SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageData pd = null;
 
-                        if (_ActualPackage != null && _ActualPackage.PCN.Equals(pcn))
-                            pd = _ActualPackage;
+                        var cachedPackage = _ActualPackage;
+                        if (cachedPackage != null && cachedPackage.PCN.Equals(pcn))
+                            pd = cachedPackage;
                         else
                         {
                             pd = this._Presenter.GetMedicationPackage(pcn);
