@@ -311,6 +311,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
             else
             {                
                 PdfService.Print(byteArray, true, showSettings);
+                File.Delete(tempPdfPath);
                 // After printing, the plan is saved and the view closed; OnSave returns null on
                 // validation errors, which leaves _Container null until the Container getter
                 // rebuilds a default one.
@@ -353,9 +354,9 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
                 }
             }
 
-            // Returns the container read from the view, not the one returned by the service, even
-            // though _Container was set from the service just before.
-            return container;
+            // Returns the container held by the presenter, which after a save is the one returned
+            // by the service.
+            return _Container;
         }
 
         internal void OnAbort()
@@ -391,7 +392,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
                 result = MessageDialog.YesNoCancel(View,text);
                 if (result == DialogResult.Yes)
                 {
-                    _Container = OnSave(false);
+                    if (OnSave(false) == null)
+                    {
+                        result = DialogResult.Cancel;
+                    }
                 }
             }
             return result;
