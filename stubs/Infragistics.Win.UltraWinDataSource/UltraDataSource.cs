@@ -232,6 +232,7 @@ namespace Infragistics.Win.UltraWinDataSource
         }
 
         public void Clear() => _rows.Clear();
+        public void Remove(UltraDataRow row) => _rows.Remove(row);
         public int IndexOf(UltraDataRow row) => _rows.IndexOf(row);
 
         public IEnumerator<UltraDataRow> GetEnumerator() => _rows.GetEnumerator();

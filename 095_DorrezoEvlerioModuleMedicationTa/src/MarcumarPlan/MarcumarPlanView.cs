@@ -158,14 +158,20 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          if (ugData.ActiveRow != null && MessageDialog.YesNo(this, SR.MarcumarPlan_DeleteQuestion) == DialogResult.Yes)
          {
             object o = ugData.ActiveRow.Cells["ContainerColumn"].Value;
-            if (o is global::Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.MarcumarPlan)
+            global::Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.MarcumarPlan p = o as global::Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.MarcumarPlan;
+            // Only plans already stored (Id above zero) are flagged. The flag leaves the object
+            // in the grid and the next save removes it from the database. Rows not yet stored are
+            // removed from the grid.
+            if (p != null && p.Id > 0)
             {
-               global::Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.MarcumarPlan p = o as global::Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.MarcumarPlan;
-               // Only plans already stored (Id above zero) are flagged. The flag leaves the object
-               // in the grid and the next save removes it from the database.
-               if (p != null && p.Id > 0)
+               p.Deleted = true; // mark the plan class as deleted, so it will be deleted from the DB in the next save operation...
+            }
+            else
+            {
+               UltraDataRow dataRow = ugData.ActiveRow.ListObject as UltraDataRow;
+               if (dataRow != null)
                {
-                  p.Deleted = true; // mark the plan class as deleted, so it will be deleted from the DB in the next save operation...
+                  marcumarPlanDataSource.Rows.Remove(dataRow);
                }
             }
 
@@ -471,6 +477,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          UIService["ribbon.medicationtakingplan.print"].Enabled = false;
          UIService["CPV.Preview"].Enabled = false;
          UIService["CPV.Print"].Enabled = false;
+         UIService["CPV.Edit.New"].Enabled = false;
+         UIService["CPV.Settings"].Enabled = false;
 
          UIService["Patient.RootData.Save"].CommandHandler = null;
          UIService["CPV.Edit.Delete"].CommandHandler = null;
@@ -480,6 +488,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          UIService["ribbon.medicationtakingplan.print"].CommandHandler = null;
          UIService["CPV.Preview"].CommandHandler = null;
          UIService["CPV.Print"].CommandHandler = null;
+         UIService["CPV.Edit.New"].CommandHandler = null;
+         UIService["CPV.Settings"].CommandHandler = null;
       }
 
       protected override void OnShowUI(EventArgs e)
