@@ -195,19 +195,19 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 {
                     // The document id is matched as a case-insensitive substring of the
                     // patient-document prefix plus the patient id.
-                    if (childwindow.Document.DocumentId.IndexOf(searchedDocument, StringComparison.InvariantCultureIgnoreCase) != -1)
+                    if (childwindow.Document != null && childwindow.Document.DocumentId.IndexOf(searchedDocument, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
                         if (childwindow.Document != null)
                         {
                             SubView takingPlanView;
-                            // Available to reuse?
-                            if (AppRuntime.LayoutManager.ActiveChildWindow.Document.Views.ContainsKey("Medication.TakingPlan.View.Plan"))
+                            // An open plan view is not reused, since LoadBMP would add the
+                            // requested plan's blocks to those shown. It is removed first, which
+                            // runs its closing and save prompt; if the user cancels there, it stays
+                            // open as it is and is only activated.
+                            if (!AppRuntime.LayoutManager.ActiveChildWindow.Document.Views.ContainsKey("Medication.TakingPlan.View.Plan")
+                                || AppRuntime.LayoutManager.ActiveChildWindow.RemoveSubView("Medication.TakingPlan.View.Plan"))
                             {
-                                takingPlanView = AppRuntime.LayoutManager.ActiveChildWindow.Document.Views["Medication.TakingPlan.View.Plan"];
-                            }
-                            else
-                            {
-                                // Not found, so create a new one.
+                                // Not found or removed, so create a new one.
                                 takingPlanView = new BMPView();
                                 // The catalog data may be null. The view receives it as it is.
                                 List<SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageData> pkgData = GetPCNDetailsForBMP(BMP);
@@ -216,6 +216,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                             }
 
                             AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView("Medication.TakingPlan.View.Plan");
+                            break;
                         }
                     }
                 }
@@ -249,7 +250,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
                 foreach (Dorrezo.Evlerio.Client.Layouts.IChildWindow childwindow in AppRuntime.LayoutManager.ChildWindows)
                 {
-                    if (childwindow.Document.DocumentId.IndexOf(searchedDocument, StringComparison.InvariantCultureIgnoreCase) != -1)
+                    if (childwindow.Document != null && childwindow.Document.DocumentId.IndexOf(searchedDocument, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
                         if (childwindow.Document != null)
                         {
@@ -285,6 +286,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                             }
 
                             AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(TakingPlanView.ViewName);
+                            break;
                         }
                     }
                 }
@@ -313,7 +315,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
 					SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageDataResult result = _medicationService.GetPackageDataFromRequest(request);
 
-					package.DisplayText = result.Data[0].Name;
+					if (result != null && result.HasData && result.Data != null && result.Data.Count > 0)
+					{
+						package.DisplayText = result.Data[0].Name;
+					}
 				}
 
 			}
@@ -505,7 +510,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 foreach (Dorrezo.Evlerio.Client.Layouts.IChildWindow childwindow in AppRuntime.LayoutManager.ChildWindows)
                 {
                     // Unlike the plan views, this match is case-sensitive.
-                    if (childwindow.Document.DocumentId.IndexOf(searchedDocument) != -1)
+                    if (childwindow.Document != null && childwindow.Document.DocumentId.IndexOf(searchedDocument) != -1)
                     {
                         if (childwindow.Document != null)
                         {
@@ -532,6 +537,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                             }
 
                             AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView("Medication.MarcumarPlan.View.Plan");
+                            break;
                         }
                     }
                 }
