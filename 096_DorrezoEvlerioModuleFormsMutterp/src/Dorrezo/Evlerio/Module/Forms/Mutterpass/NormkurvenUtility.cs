@@ -148,8 +148,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         }
         /// <summary>
         /// Chart-wide shift read from the GesamtOffset node. It is added to the X of every drawn
-        /// element, but the Y sign differs by method: it is added to the grid origin and the
-        /// Trennlinie, and subtracted for curves, words and measurement points.
+        /// element, but the Y sign differs by method: it is added to the grid origin, and
+        /// subtracted for the Trennlinie, curves, words and measurement points.
         /// </summary>
         float globalOffsetX = 0;
         float globalOffsetY = 0;
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                 // disposed here.
                 grafic = Graphics.FromImage(bmp);
                 // Hintergrund weiss anlegen
-                grafic.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, Convert.ToInt32(imageBreite), Convert.ToInt32(imageHoehe)));
+                grafic.FillRectangle(Brushes.White, new Rectangle(0, 0, Convert.ToInt32(imageBreite), Convert.ToInt32(imageHoehe)));
                 schreibpinsel = new SolidBrush(Color.DarkSlateGray);
                 stift = new Pen(schreibpinsel);
                 PaintCoordAndMeasureGraphic(pChartName, bmp, grafic, schreibpinsel, stift);
@@ -522,16 +522,6 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             globalOffsetX = 0.0F;
             globalOffsetY = 0.0F;
             XmlNode rectNode = doc.SelectSingleNode(sPath + "/RechteckHintergrund");
-            if (rectNode != null)
-            {
-                PointF pRect = CalculateCoordinatePoint(new PointF(Convert.ToSingle(rectNode.Attributes["StartX"].Value),
-                    Convert.ToSingle(rectNode.Attributes["StartY"].Value)));
-                // Here the background rectangle is placed with CalculateCoordinatePoint before the
-                // grid values below are read, so it uses the scale from any previous chart. Its
-                // width and height are taken as plain pixels.
-                graphic.FillRectangle(new SolidBrush(Color.White), new RectangleF(pRect.X, pRect.Y,
-                   System.Convert.ToSingle(rectNode.Attributes["Breite"].Value), System.Convert.ToSingle(rectNode.Attributes["Hoehe"].Value)));
-            }
 
 
             XmlNode nodeOffset = doc.SelectSingleNode(sPath + "/GesamtOffset");
@@ -589,6 +579,19 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             //Zu Zeichnende Y-Werte pro Y-Rasterlinie
             XmlNode zuZeichnendYNode = doc.SelectSingleNode(sPath + "/WerteEinheitenY");
             yEinheitenJeRaster = System.Convert.ToSingle(zuZeichnendYNode.Attributes["value"].Value);
+
+            if (rectNode != null)
+            {
+                PointF pRect = CalculateCoordinatePoint(new PointF(Convert.ToSingle(rectNode.Attributes["StartX"].Value),
+                    Convert.ToSingle(rectNode.Attributes["StartY"].Value)));
+                pRect.X = pRect.X + globalOffsetX;
+                pRect.Y = pRect.Y - globalOffsetY;
+                // Here the background rectangle is placed with CalculateCoordinatePoint after the
+                // grid values above are read, so it uses the scale of this chart. Its
+                // width and height are taken as plain pixels.
+                graphic.FillRectangle(Brushes.White, new RectangleF(pRect.X, pRect.Y,
+                   System.Convert.ToSingle(rectNode.Attributes["Breite"].Value), System.Convert.ToSingle(rectNode.Attributes["Hoehe"].Value)));
+            }
 
             PointF p1;
             PointF p2;
@@ -709,20 +712,22 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             {
                 // A white line covers whatever was drawn before it. Errors are swallowed, so an
                 // incomplete Trennlinie node draws nothing.
-                Pen myPen = new Pen(new SolidBrush(Color.White));
-                myPen.Width = System.Convert.ToSingle(beschriftungen.Attributes["LinienStaerke"].Value);
+                using (Pen myPen = new Pen(Color.White))
+                {
+                    myPen.Width = System.Convert.ToSingle(beschriftungen.Attributes["LinienStaerke"].Value);
 
-                PointF aStart = CalculateCoordinatePoint(new PointF(Convert.ToSingle(beschriftungen.Attributes["StartX"].Value),
-                    Convert.ToSingle(beschriftungen.Attributes["StartY"].Value)));
-                aStart.X = aStart.X + globalOffsetX;
-                aStart.Y = aStart.Y + globalOffsetY;
+                    PointF aStart = CalculateCoordinatePoint(new PointF(Convert.ToSingle(beschriftungen.Attributes["StartX"].Value),
+                        Convert.ToSingle(beschriftungen.Attributes["StartY"].Value)));
+                    aStart.X = aStart.X + globalOffsetX;
+                    aStart.Y = aStart.Y - globalOffsetY;
 
-                PointF aEnd = CalculateCoordinatePoint(new PointF(Convert.ToSingle(beschriftungen.Attributes["EndX"].Value),
-                   Convert.ToSingle(beschriftungen.Attributes["EndY"].Value)));
-                aEnd.X = aEnd.X + globalOffsetX;
-                aEnd.Y = aEnd.Y + globalOffsetY;
+                    PointF aEnd = CalculateCoordinatePoint(new PointF(Convert.ToSingle(beschriftungen.Attributes["EndX"].Value),
+                       Convert.ToSingle(beschriftungen.Attributes["EndY"].Value)));
+                    aEnd.X = aEnd.X + globalOffsetX;
+                    aEnd.Y = aEnd.Y - globalOffsetY;
 
-                graphic.DrawLine(myPen, aStart, aEnd);
+                    graphic.DrawLine(myPen, aStart, aEnd);
+                }
             }
             catch { }
         }
@@ -791,6 +796,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                                          (startPoint).Value.Y + System.Convert.ToSingle(kurve.Attributes["dY"].Value)),
                                     rotation, graphic);
                             }
+                            fo.Dispose();
                             break;
 
                     }//switch
@@ -832,6 +838,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                     new PointF(System.Convert.ToSingle(beschriftung.Attributes["X"].Value),
                     System.Convert.ToSingle(beschriftung.Attributes["Y"].Value) + offsetY),
                     rotation, graphic);
+                fo.Dispose();
             }
         }
 
@@ -847,7 +854,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         {
             try
             {
-                Pen myPen = new Pen(new SolidBrush(Color.Black));
+                Pen myPen = new Pen(Color.Black);
                 myPen.Width = stiftBreite;
                 if (gestrichelt)
                 {
@@ -863,7 +870,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                     points[j].Y = points[j].Y - globalOffsetY;
                     j++;
                 }
-                graphic.DrawCurve(myPen, points);
+                using (myPen)
+                {
+                    graphic.DrawCurve(myPen, points);
+                }
             }
             catch { }
         }
@@ -884,17 +894,22 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                 location.X = location.X + globalOffsetX;
                 location.Y = location.Y - globalOffsetY;
 
-                // The rotation is appended around the image origin (0,0), not around the text
-                // position, so a rotated word ends up at a rotated location. Undoing it with the
-                // negated angle restores the transform.
+                // The rotation is appended around the text position, so a rotated word turns
+                // about its own anchor. Undoing it with the negated angle restores the transform.
+                grf.TranslateTransform(-location.X, -location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
                 grf.RotateTransform(rotation, System.Drawing.Drawing2D.MatrixOrder.Append);
+                grf.TranslateTransform(location.X, location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
 
                 Brush brush = new SolidBrush(schriftfarbe);
                 Pen myPen = new Pen(brush);
                 myPen.Width = 1;
                 grf.DrawString(word, font, brush, location);
+                myPen.Dispose();
+                brush.Dispose();
 
+                grf.TranslateTransform(-location.X, -location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
                 grf.RotateTransform(rotation * (-1), System.Drawing.Drawing2D.MatrixOrder.Append);
+                grf.TranslateTransform(location.X, location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
             }
             catch { }
         }
@@ -932,7 +947,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         {
             try
             {
-                Pen myPen = new Pen(new SolidBrush(messpunktFarbeNorm));
+                Pen myPen = new Pen(messpunktFarbeNorm);
                 myPen.Width = 2;
                 //Zentrum des Meßpunktes
                 PointF zentrum;
@@ -966,6 +981,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 
                     }
                 }
+                myPen.Dispose();
             }
             catch { }
 
