@@ -91,18 +91,21 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 			{
 				// The process is started before the watcher has fired, so the PDF opens from the
 				// watcher event, not from this method's return value.
-				Process p = Process.Start( startInfo );
-				// Waits at most 30 seconds; if the converter is still running then, reading
-				// ExitCode throws and the catch reports it as a failure.
-				p.WaitForExit( 30000 );
-				if ( p.ExitCode != 0 )
-					throw new Exception( "Bellanix Code: " + p.ExitCode );
+				using ( Process p = Process.Start( startInfo ) )
+				{
+					// Waits at most 30 seconds; if the converter is still running then, reading
+					// ExitCode throws and the catch reports it as a failure.
+					p.WaitForExit( 30000 );
+					if ( p.ExitCode != 0 )
+						throw new Exception( "Bellanix Code: " + p.ExitCode );
+				}
 			}
 			catch ( Exception e )
 			{
 				// Unhooks the handler so a PDF written late by a failed or timed-out run is not
 				// opened.
 				_pdfWatcher.Changed -= watcher_PdfWasCreated;
+				_pdfWatcher.Dispose( );
 				MessageDialog.ShowStop( string.Format( SR.Error_PdfPrint, e ) );
 				// A null return tells the caller that no PDF was produced.
 				pdfFile = null;
@@ -149,8 +152,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 			// watch directory, where eMUT writes pdf-file to
 			FileSystemWatcher watcher = new FileSystemWatcher( directory );
 
-			// file creation catched through lastaccess
-			watcher.NotifyFilter = NotifyFilters.LastAccess;
+			// file creation catched through lastaccess or lastwrite
+			watcher.NotifyFilter = NotifyFilters.LastAccess | NotifyFilters.LastWrite;
 
 			// filter to only catch when pdf-file is created
 			watcher.Filter = file;
