@@ -188,9 +188,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.Shortcuts
         /// <returns></returns>
         internal Shortcut CheckForRegisteredShortcut(object sender, KeyEventArgs e)
         {
-            // KeyValue carries only the key code without modifier flags, so a shortcut registered
-            // as Control | S is not found here. Only unmodified key registrations can match.
-            return FindByKeys((Keys)e.KeyValue);
+            // KeyData carries the key code together with modifier flags, so a shortcut registered
+            // as Control | S is found here.
+            return FindByKeys(e.KeyData);
         }
 
         /// <summary>
