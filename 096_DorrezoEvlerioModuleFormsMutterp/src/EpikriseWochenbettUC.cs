@@ -16,9 +16,11 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             : base()
         {
             InitializeComponent();
-            // Runs after InitializeComponent, which creates the date editor. Today is read once
-            // here, so a control left open past midnight still rejects the new day.
+            // Runs after InitializeComponent, which creates the date editor. Today is read again
+            // whenever the editor is entered, so a control left open past midnight accepts the
+            // new day.
             _dtpWochenbettDate.MaxDate = DateTime.Today;
+            _dtpWochenbettDate.Enter += (sender, e) => _dtpWochenbettDate.MaxDate = DateTime.Today;
         }
     }
 }
