@@ -171,6 +171,27 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         private bool _IsNewFile = true;
 
         /// <summary>
+        /// Disposes the shown image if it belongs to no listed image.
+        /// </summary>
+        private void DisposeUnsavedImage()
+        {
+            var shown = pbPhoto.Image;
+            if (shown == null) return;
+            foreach (ImageWrapper img in _ImageList)
+            {
+                if (object.ReferenceEquals(img.Image, shown))
+                    return;
+            }
+            foreach (ImageWrapper img in _DeleteList)
+            {
+                if (object.ReferenceEquals(img.Image, shown))
+                    return;
+            }
+            pbPhoto.Image = null;
+            shown.Dispose();
+        }
+
+        /// <summary>
         /// Shows the image.
         /// </summary>
         /// <param name="pImage">The image.</param>
@@ -185,6 +206,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             tbFileName.Text = pImage.FileName;
             tbFileDesc.Text = pImage.Description;
             dtpPhotoDate.Value = pImage.Date;
+            DisposeUnsavedImage();
             pbPhoto.Image = pImage.Image;
             // False marks the shown image as an existing entry, so saving edits it in place.
             _IsNewFile = pIsNew;
@@ -246,6 +268,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                         // missing file, leaves the form unchanged.
                         var img = Image.FromFile(open.FileName);
                         tbFileName.Text = open.FileName;
+                        DisposeUnsavedImage();
                         pbPhoto.Image = img;
                         pbPhoto.Update();
                         _IsNewFile = true;
@@ -272,6 +295,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             tbFileName.Text = string.Empty;
             tbFileDesc.Text = string.Empty;
             dtpPhotoDate.Value = DateTime.Now;
+            DisposeUnsavedImage();
             pbPhoto.Image = null;
             pbPhoto.Update();
         }
