@@ -88,9 +88,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         /// </summary>
         private void EnableDisableTiter()
         {
-            // This path asks UserControlUtil which results lock the titer, while
-            // InitalizeTextFields only locks on a null or empty result. The two rules can disagree
-            // for a result such as "negativ".
+            // This path asks UserControlUtil which results lock the titer; InitalizeTextFields
+            // applies the same rule at load and also locks on a null or empty result.
             if (UserControlUtil.ShouldDisableTiterAndComment(((SerologieRoeteln)this.Data).RoetelnErgebnis))
             {
                     this._tbRoetelnHahTiter.Enabled = false;
@@ -190,7 +189,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                     this._tbRoetelnHahKommentarIgm.Enabled = true;
                 }
 
-                if (string.IsNullOrEmpty(((SerologieRoeteln) this.Data).RoetelnErgebnis))
+                if (string.IsNullOrEmpty(((SerologieRoeteln) this.Data).RoetelnErgebnis)
+                    || UserControlUtil.ShouldDisableTiterAndComment(((SerologieRoeteln)this.Data).RoetelnErgebnis))
                 {
                     this._tbRoetelnHahTiter.Enabled = false;
                     this._tbRoetelnHahTiterKommentar.Enabled = false;
