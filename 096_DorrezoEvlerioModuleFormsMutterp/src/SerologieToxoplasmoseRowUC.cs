@@ -776,7 +776,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         {
             // Choosing the empty entry clears the IgG comment in the data as well as disabling its
             // box, so no comment is kept without a titer.
-            if (this._cbIgg.SelectedItem.Equals(string.Empty))
+            if (this._cbIgg.SelectedItem == null || this._cbIgg.SelectedItem.Equals(string.Empty))
             {
                 ((SerologieToxoplasmose)this.Data).ToxoplasmoseIggTiterKommentar = null;
                 this._tbToxoplasmoseKommentarIgg.Enabled = false;
@@ -791,7 +791,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         {
             // Choosing the empty entry clears the IgM comment in the data as well as disabling its
             // box, so no comment is kept without a titer.
-            if (this._cbIgm.SelectedItem.Equals(string.Empty))
+            if (this._cbIgm.SelectedItem == null || this._cbIgm.SelectedItem.Equals(string.Empty))
             {
                 ((SerologieToxoplasmose)this.Data).ToxoplasmoseIgmTiterKommentar = null;
                 this._tbToxoplasmoseKommentarIgm.Enabled = false;
