@@ -165,12 +165,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             {
                 lRow = (TableRowUC)Activator.CreateInstance(_RowControl);
                 lRow.Data = lRecord;
-                // The back reference is replaced by the document only when one is already set;
-                // records with a null back reference keep it null.
+                // The back reference is set to the document for every record, as for new ones.
                 if (lRecord is BusinessObject &&
                     _Mother != null &&
-                    lRecord is IHasBackReference &&
-                    ((IHasBackReference)lRecord).GetBackReference() != null)
+                    lRecord is IHasBackReference)
                 {
                     ((IHasBackReference)lRecord).SetBackReference(_Mother);
                 }
