@@ -216,8 +216,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
         internal int GetXPosOfDeleteCheckBox()
         {
-            // Uses a 4-pixel gap, while AppendDeleteCheckBox places the box 3 pixels after the
-            // same control; returns 0 until a checkbox has been appended.
+            // One pixel more than AppendDeleteCheckBox; with the header's +2 this matches the row's
+            // 3-pixel margin in _pnRows. Returns 0 until a checkbox has been appended.
             if (_LastControlOfRow != null)
                 return _LastControlOfRow.Location.X + _LastControlOfRow.Width + 4;
             else return 0;
@@ -477,7 +477,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // The tooltip is active only when the text, measured with the label font, is wider
             // than the label minus a 4-pixel margin, that is, when it is cut off by the ellipsis
             // trimming.
-            _toolTip1.Active = label.Size.Width - 4 < (Graphics.FromHwnd(Handle).MeasureString(labelText, label.Font)).Width;
+            using (Graphics g = Graphics.FromHwnd(Handle))
+                _toolTip1.Active = label.Size.Width - 4 < (g.MeasureString(labelText, label.Font)).Width;
             _toolTip1.SetToolTip(label, labelText);
 
             // The add-record label always gets an explanatory tooltip, whatever its width.
