@@ -46,8 +46,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             InitializeComponent();
 
             // The binding source must hold the document's screening instance before
-            // SetAuffaelligkeitenVisible runs, because that method casts DataSource to
-            // UltraschallScreening1.
+            // SetAuffaelligkeitenVisible runs, because that method reads the screening instance
+            // from DataSource.
             _bsUltraschallScreening1.DataSource = doc.UltraschallS1Instance;
 
             _errorProvider.DataSource = _bsUltraschallScreening1;
@@ -127,7 +127,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         {
             // The findings text box is shown only if the bound findings value is non-null and the
             // box is checked. An indeterminate or null state keeps it hidden.
-            if (((UltraschallScreening1)_bsUltraschallScreening1.DataSource).Screening1Auffaelligkeiten.HasValue
+            UltraschallScreening1 screening = _bsUltraschallScreening1.DataSource as UltraschallScreening1;
+            if (screening != null
+                && screening.Screening1Auffaelligkeiten.HasValue
                 && this._chScreening1Auffaelligkeiten.Checked)
             {
                 this._tbScreening1Auffaelligkeiten.Visible = true;
