@@ -216,6 +216,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                     // example, "12a3a" as Int32 becomes 123 and the cursor moves to index 2.
                     if (!regex.Contains(s1.ToString()) || 1 < anzSymbolKomma)
                     {
+                        valueToConvert = valueToConvert.Replace(s1.ToString(), string.Empty);
                         try
                         {
                             switch (d1)
@@ -338,8 +339,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
             string obj = field.Text;
 
-            // These conversions use the current culture, not the de-DE culture used when the text
-            // was cleaned.
+            // The integer and date conversions use the current culture; the decimal ones use the
+            // de-DE culture used when the text was cleaned.
             string errormsg = String.Format(SR.NumberInputError, obj);
 
             object value = obj;
@@ -358,10 +359,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                         value = System.Convert.ToInt64(obj);
                         break;
                     case "Single":
-                        value = System.Convert.ToSingle(obj);
+                        value = System.Convert.ToSingle(obj, new CultureInfo("de-DE"));
                         break;
                     case "Double":
-                        value = System.Convert.ToDouble(obj);
+                        value = System.Convert.ToDouble(obj, new CultureInfo("de-DE"));
                         break;
                     case "DateTime":
                         errormsg = String.Format(SR.DateInputError, obj);
