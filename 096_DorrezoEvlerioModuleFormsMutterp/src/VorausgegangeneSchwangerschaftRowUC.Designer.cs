@@ -66,7 +66,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                 return;
             }
 
-            if ((Convert.ToInt16(_tbVorausgegangeneSwJahr.Text) > Convert.ToInt16(DateTime.Today.Year))
+            short jahr;
+            if (!short.TryParse(_tbVorausgegangeneSwJahr.Text, out jahr)
+                || (jahr > Convert.ToInt16(DateTime.Today.Year))
                 || (4 > _tbVorausgegangeneSwJahr.Text.Length))
             {
                 _tbVorausgegangeneSwJahr.Text = string.Empty;
