@@ -100,6 +100,7 @@ namespace Dorrezo.Evlerio.FormRecognition
 			if(k>j) 
 				{
 					Console.WriteLine("ERROR: acnt > dcnt!!!");
+					_mapping=null;
 					return;
 				}
 
