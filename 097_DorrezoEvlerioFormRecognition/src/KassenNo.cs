@@ -37,6 +37,10 @@ namespace Dorrezo.Evlerio.FormRecognition
             {
                 Reset();
             }
+            catch (System.OverflowException)
+            {
+                Reset();
+            }
         }
  
 
