@@ -109,6 +109,7 @@ namespace Dorrezo.Evlerio.FormRecognition
             if (elements == 3)
             {
                 int idx = strs.Trim().IndexOf(' ');
+                if (idx < 0) return null;
                 return strs.Trim().Remove(idx);
             }
             return null;
@@ -127,6 +128,7 @@ namespace Dorrezo.Evlerio.FormRecognition
             if (elements == 3)
             {
                 int idx = strs.Trim().LastIndexOf(' ');
+                if (idx < 0) return null;
                 return strs.Trim().Remove(0, idx).Trim();
             }
             return null;
@@ -145,8 +147,10 @@ namespace Dorrezo.Evlerio.FormRecognition
             if (elements == 3)
             {
                 int idx = strs.Trim().IndexOf(' ');
+                if (idx < 0) return null;
                 string str = strs.Trim().Remove(0, idx);
                 idx = str.Trim().LastIndexOf(' ');
+                if (idx < 0) return null;
                 return str.Trim().Remove(idx).Trim();
             }
             return null;
