@@ -121,6 +121,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 				// gives "5678".
 				string rest = strs.Trim().Remove(0, firstBlank);
 				int lastBlank = rest.Trim().LastIndexOf(' ');
+				if (lastBlank < 0)
+					return null;
 				return rest.Trim().Remove(lastBlank).Trim();
 			}
 			return null;
@@ -161,6 +163,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 			// Keeps everything between the first and last words.
 			string rest = strs.Trim().Remove(0, firstBlank);
 			int lastBlank = rest.Trim().LastIndexOf(' ');
+			if (lastBlank < 0)
+				return null;
 			return rest.Trim().Remove(lastBlank).Trim();
 		}
 	}
