@@ -282,6 +282,10 @@ namespace Dorrezo.Evlerio.FormRecognition
 			{
 				return false;
 			}
+			catch (OverflowException)
+			{
+				return false;
+			}
 			if (lNo <0 || lNo >= 100)
 				return false;
 
