@@ -171,10 +171,9 @@ namespace Dorrezo.Evlerio.FormRecognition
                 return false;
             }
 
-            // The character is inserted into the pattern without escaping, so a regex
-            // metacharacter such as '.' or '+' changes the pattern's meaning. The \b anchors also
-            // need word characters at both ends, so punctuation runs never match.
-            Regex r = new Regex("^\\b" + c.ToString() + "+\\b$");
+            // The character is escaped so it is matched literally, and the whole trimmed text
+            // must consist of one or more of it.
+            Regex r = new Regex("^(?:" + Regex.Escape(c.ToString()) + ")+$");
 
             return r.Match(pc.Text.Trim()).Success;
         }
