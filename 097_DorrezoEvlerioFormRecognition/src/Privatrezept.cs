@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.FormRecognition
         {
             // Both calls pass null instead of text read from the page, so the field receives
             // whatever the subclass returns for null.
-            PersonenNo.Extract(ExtractVersicherungsNoStr(null));
+            PersonenNo.Extract(ExtractPersonenNoStr(null));
         }
 
         protected string ExtractVersicherungsNoStd(string strs)
