@@ -71,6 +71,9 @@ namespace Dorrezo.Evlerio.FormRecognition {
                         return;
                 }
             }
+            catch( System.OverflowException ) {
+                return;
+            }
             catch( System.FormatException ) {
                 return;
             }
@@ -81,6 +84,9 @@ namespace Dorrezo.Evlerio.FormRecognition {
                 if( y < 0 || y > 99 ) {
                     return;
                 }
+            }
+            catch( System.OverflowException ) {
+                return;
             }
             catch( System.FormatException ) {
                 return;
