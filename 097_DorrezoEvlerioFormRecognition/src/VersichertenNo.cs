@@ -28,10 +28,12 @@ namespace Dorrezo.Evlerio.FormRecognition
    public void Extract(string str)
    {
       try {
-         // Non-digit text resets to 0; an empty or null string also yields 0, while values above
-         // ulong's range throw OverflowException, which is not caught here.
+         // Non-digit text resets to 0; an empty or null string also yields 0, and values outside
+         // ulong's range reset to 0 as well.
          _VersichertenNo = Convert.ToUInt64(str);
       } catch (FormatException) {
+         Reset();
+      } catch (OverflowException) {
          Reset();
       }
    }
