@@ -21,8 +21,8 @@ namespace Dorrezo.Evlerio.FormRecognition {
 		}
         
 		/// <summary>
-		/// Only FormatException is caught, so null leaves the value at 0 and an overflowing number
-		/// throws OverflowException.
+		/// FormatException and OverflowException are caught, so null, non-numeric text and an
+		/// overflowing number leave the value at 0.
 		/// </summary>
 		public void Extract(string str) 
 		{
@@ -31,6 +31,10 @@ namespace Dorrezo.Evlerio.FormRecognition {
                 _VertragsarztNo = System.Convert.ToInt32(str); 
 			} 
 			catch( System.FormatException ) 
+			{
+				Reset();
+			}
+			catch( System.OverflowException ) 
 			{
 				Reset();
 			}
