@@ -113,8 +113,11 @@ namespace Dorrezo.Evlerio.Client.Common.Keymaps
                     else if (node.Name == "Value")
                     {
                         // A missing or unparsable Value leaves the code at -1 (TryParse sets 0 on
-                        // failure), which picks the constructor without a code.
-                        Int32.TryParse(node.InnerText.Trim(), out vlcCode);
+                        // failure, so it is set back), which picks the constructor without a code.
+                        if (!Int32.TryParse(node.InnerText.Trim(), out vlcCode))
+                        {
+                            vlcCode = -1;
+                        }
                     }
                 }
                 // gehe Key durch und weiß es gibt maximal 2 Modifier und 1 key... parse sie
