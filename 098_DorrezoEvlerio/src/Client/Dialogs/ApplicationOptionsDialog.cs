@@ -102,7 +102,10 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 				page.InitializePageInternal();
 			}
 
-			((OptionPage) e.NewPaneNode.PropertyPane.Controls[0]).OnActivateInternal(EventArgs.Empty);
+			if (e.NewPaneNode != null && e.NewPaneNode.PropertyPane.Controls.Count > 0)
+			{
+				((OptionPage) e.NewPaneNode.PropertyPane.Controls[0]).OnActivateInternal(EventArgs.Empty);
+			}
 
 		}
 
