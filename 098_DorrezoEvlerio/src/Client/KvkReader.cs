@@ -61,6 +61,8 @@ namespace Dorrezo.Evlerio.Client
                         }
 
                         Name = Config[0];
+                        if (Config.Length == 1)
+                            return;
                         Port = Convert.ToInt32(Config[1]);
                         CTN = Convert.ToInt32(Config[2]);
                         CTAPI = Config[3];
