@@ -267,13 +267,17 @@ namespace Dorrezo.Evlerio.Client.Layouts
         }
 
         /// <summary>
-        /// _Disposed makes Dispose and the finalizer close the main window at most once.
+        /// _Disposed makes Dispose close the main window at most once; the finalizer does not touch
+        /// it.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (!_Disposed)
             {
-                CloseMainWindow();
+                if (disposing)
+                {
+                    CloseMainWindow();
+                }
                 _Disposed = true;
             }
         }
