@@ -106,9 +106,8 @@ namespace Dorrezo.Evlerio.Client.Layouts
                 return;
             }
 
-            // Reads the active view of the layout manager's active child window, which need not be
-            // this form.
-            SubView subview = AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView;
+            // Reads the active view of this form.
+            SubView subview = ActiveSubView;
             if (subview != null)
             {
                 subview.OnRenderComplete(e);
@@ -434,7 +433,17 @@ namespace Dorrezo.Evlerio.Client.Layouts
             }
             else
             {
-                ChildTabControl.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Office2007Ribbon;
+                // switch by multiple tab style
+                switch (_TabStyleMultiple)
+                {
+                    case SubViewTabStyle.Invisible:
+                        ChildTabControl.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.VisualStudio2005;
+                        break;
+
+                    default:
+                        ChildTabControl.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Office2007Ribbon;
+                        break;
+                }
             }
         }
 
@@ -544,8 +553,9 @@ namespace Dorrezo.Evlerio.Client.Layouts
             // Hides the patient context group when this form is the active MDI child with context
             // "context.patient", or when the active child has no context group or a different one.
             // Only a form whose own ContextGroup is set gets this far.
-            if ((AppRuntime.MainWindow.ActiveMdiChild as TabbedChildForm) == this && (AppRuntime.MainWindow.ActiveMdiChild as TabbedChildForm).ContextGroup.Equals("context.patient") ||
-                 (String.IsNullOrEmpty((AppRuntime.MainWindow.ActiveMdiChild as TabbedChildForm).ContextGroup) || !(AppRuntime.MainWindow.ActiveMdiChild as TabbedChildForm).ContextGroup.Equals("context.patient")))
+            var activeChild = AppRuntime.MainWindow.ActiveMdiChild as TabbedChildForm;
+            if (activeChild == this && activeChild.ContextGroup.Equals("context.patient") ||
+                 (activeChild == null || String.IsNullOrEmpty(activeChild.ContextGroup) || !activeChild.ContextGroup.Equals("context.patient")))
             {
                 UITab.SetContextGroupVisible("context.patient", false);
             }
@@ -975,6 +985,11 @@ namespace Dorrezo.Evlerio.Client.Layouts
                 {
                     ChildTabControl.EndUpdate();
                 }
+            }
+            else if (tab != null)
+            {
+                // a tab without a view still has its key registered
+                Views.Remove(key);
             }
             // Tabs.Remove runs even when the tab lookup returned null.
             ChildTabControl.Tabs.Remove(tab);
