@@ -144,6 +144,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
                 }
                 catch
                 {
+                    document.TitleChanged -= DocumentTitleChanged;
                     child.Dispose();
                     throw;
                 }
@@ -207,7 +208,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
             {
                 return null;
             }
-            foreach (IChildWindow child in form.MdiChildren)
+            foreach (IChildWindow child in ChildWindows)
             {
                 // The first matching document wins.
                 if ((child != null) && (child.Document.DocumentId == documentId))
