@@ -1209,6 +1209,11 @@ namespace Dorrezo.Evlerio.Client.Layouts
                     StatusBar.Panels["ExpDatePanel"].Appearance.ForeColor = SystemColors.ControlText;
                 }
             }
+            else
+            {
+                StatusBar.Panels["ExpDatePanel"].Tag = null;
+                StatusBar.Panels["ExpDatePanel"].Text = string.Empty;
+            }
         }
 
         /// <summary>
@@ -1409,14 +1414,16 @@ namespace Dorrezo.Evlerio.Client.Layouts
                 sb.Append("\" ");
                 sb.Append("-customer -ip ");
                 sb.Append(QuoteArgument(remoteIP));
-                string[] creds = pass.Split(new char[] { '|' });
+                string[] creds = pass.Split(new char[] { '|' }, 2);
                 sb.Append(" -username ");
                 sb.Append(QuoteArgument(creds[0]));
                 sb.Append(" -password ");
                 sb.Append(QuoteArgument(creds[1]));
-                Process process = new Process();
-                process.StartInfo = new ProcessStartInfo(javaExe, sb.ToString());
-                process.Start();
+                using (Process process = new Process())
+                {
+                    process.StartInfo = new ProcessStartInfo(javaExe, sb.ToString());
+                    process.Start();
+                }
             }
         }
 
