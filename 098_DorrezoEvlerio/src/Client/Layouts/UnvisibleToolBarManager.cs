@@ -33,7 +33,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
 
 		~UnvisibleToolBarManager()
 		{
-			Dispose(true);
+			Dispose(false);
 		}
 
 		void Toolbars_SubObjectPropChanged(Infragistics.Shared.PropChangeInfo propChange)
