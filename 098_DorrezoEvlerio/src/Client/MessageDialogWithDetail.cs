@@ -99,10 +99,14 @@ namespace Dorrezo.Evlerio.Client
                     if (((Control)owner).InvokeRequired)
                     {
                         // When the caller is off the owner's thread, the current top-level form is
-                        // checked first, then the main window; if neither exists the given owner
-                        // is kept.
+                        // checked first, then the main window; if it belongs to the calling thread
+                        // it becomes the owner, otherwise the dialog has no owner.
                         Control owner_ = AppRuntime.CurrentTopLevelForm ?? AppRuntime.MainWindow;
-                        if (owner_ != null && owner_.InvokeRequired)
+                        if (owner_ != null && !owner_.InvokeRequired)
+                        {
+                            owner = owner_;
+                        }
+                        else
                         {
                             // Parenting a dialog to a window owned by another thread is not
                             // allowed, so the dialog is shown without an owner instead.
