@@ -31,12 +31,12 @@ namespace Dorrezo.Evlerio.Client {
 		}
 
 		/// <summary>
-		/// The proxy is disposed even when called from the finalizer; after that Service creates a
+		/// The proxy is disposed only when called from Dispose(); after that Service creates a
 		/// new proxy, since the getter never checks _Disposed.
 		/// </summary>
 		protected virtual void Dispose(bool disposing) {
 			if (!_Disposed) {
-				if(_Service != null) {
+				if(disposing && _Service != null) {
 					_Service.Dispose();
 					_Service = null;
 				}
