@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Client.Services
         /// <param name="service">The service object to add.</param>        
         public static void AddService<T>(T service) where T : class,IService
         {
-            lock("SMAddService")
+            lock(_SyncRoot)
             {
                 if (!_Map.ContainsKey(service.ServiceID))
                 {
