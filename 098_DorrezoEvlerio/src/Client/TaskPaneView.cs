@@ -116,12 +116,13 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 		/// </summary>
 		private void UpdateApplicationAppearance()
 		{
-			// With no main window nothing is styled. The main window must be a TabbedMainForm, or
-			// the as-cast yields null and the dereference throws.
-			if (AppRuntime.MainWindow != null)
+			// Nothing is styled unless there is a main window and it is a TabbedMainForm, whose
+			// toolbar manager is used.
+			Layouts.TabbedMainForm mainForm = AppRuntime.MainWindow as Layouts.TabbedMainForm;
+			if (mainForm != null)
 			{
 				ApplicationAppearance.ApplyStyle(this,
-					(UltraToolbarsManager) (AppRuntime.MainWindow as Layouts.TabbedMainForm).ToolbarManager);
+					(UltraToolbarsManager) mainForm.ToolbarManager);
 			}
 		}
 		#endregion
@@ -140,8 +141,8 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 		#region Public Methods
 
 		/// <summary>
-		/// Every show or hide reapplies styles and, unless the main window's DontSetProperty is
-		/// set, passes the new visibility to WorkstationShowTaskPaneView.
+		/// Every show or hide reapplies styles and, when the main window is a TabbedMainForm whose
+		/// DontSetProperty is not set, passes the new visibility to WorkstationShowTaskPaneView.
 		/// </summary>
 		protected override void SetVisibleCore(bool value)
 		{
@@ -151,10 +152,11 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 			this.UpdateApplicationAppearance();
 
 			//notify mediator
-			if ((this.DesignMode == false) &&
-				(AppRuntime.MainWindow as Layouts.TabbedMainForm).DontSetProperty == false)
+			Layouts.TabbedMainForm mainForm = AppRuntime.MainWindow as Layouts.TabbedMainForm;
+			if ((this.DesignMode == false) && (mainForm != null) &&
+				mainForm.DontSetProperty == false)
 			{
-				(AppRuntime.MainWindow as Layouts.TabbedMainForm).WorkstationShowTaskPaneView = value;
+				mainForm.WorkstationShowTaskPaneView = value;
 			}
 		}
 		#endregion
