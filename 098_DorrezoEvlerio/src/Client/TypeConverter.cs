@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -9,6 +10,9 @@ namespace Dorrezo.Evlerio.Client
     /// </summary>
     public static class TypeConverter
     {
+        private static readonly Dictionary<KeyValuePair<Type, Type>, XmlSerializer> serializerCache =
+            new Dictionary<KeyValuePair<Type, Type>, XmlSerializer>();
+
         #region Private methods
 
         /// <summary>
@@ -77,17 +81,25 @@ namespace Dorrezo.Evlerio.Client
                 // The stream is rewound so the reader starts at the XML just written.
                 ms.Position = 0;
 
-                // A new XmlSerializer is built on every call, and serializers built with overrides
-                // are not cached by the framework, so each call generates a new serialization
-                // assembly.
-                xs = new XmlSerializer(t, GetAttributeOverrides(o.GetType(), t));
+                // The target XmlSerializer is kept per source and target type, because serializers
+                // built with overrides are not cached by the framework, and each new one generates
+                // a new serialization assembly.
+                KeyValuePair<Type, Type> key = new KeyValuePair<Type, Type>(o.GetType(), t);
+                lock (serializerCache)
                 {
-                    // Any element, attribute or unreferenced object the target type cannot map
-                    // raises one of these handlers, and each one throws, so the source and target
-                    // shapes must match exactly.
-                    xs.UnknownAttribute += new XmlAttributeEventHandler(UnknownAttribute);
-                    xs.UnknownElement += new XmlElementEventHandler(UnknownElement);
-                    xs.UnreferencedObject += new UnreferencedObjectEventHandler(UnreferencedObject);
+                    if (!serializerCache.TryGetValue(key, out xs))
+                    {
+                        xs = new XmlSerializer(t, GetAttributeOverrides(o.GetType(), t));
+                        {
+                            // Any element, attribute or unreferenced object the target type cannot map
+                            // raises one of these handlers, and each one throws, so the source and target
+                            // shapes must match exactly.
+                            xs.UnknownAttribute += new XmlAttributeEventHandler(UnknownAttribute);
+                            xs.UnknownElement += new XmlElementEventHandler(UnknownElement);
+                            xs.UnreferencedObject += new UnreferencedObjectEventHandler(UnreferencedObject);
+                        }
+                        serializerCache.Add(key, xs);
+                    }
                 }
 
                 // Exceptions thrown from the handlers reach the caller wrapped in an
