@@ -329,7 +329,7 @@ namespace Dorrezo.Evlerio.Client.UI
 			o.AllowVerticalTabGroups = false;
 			o.MaxTabGroups = 0;
 			//	THIS HIDES THE ADD NEW TAB BUTTON WHICH SEEMS.... SILLY
-			o.TabGroupSettings.TabSizing = ShowCompressedTabs ? TabSizing.AutoSize : TabSizing.Compressed;
+			o.TabGroupSettings.TabSizing = ShowCompressedTabs ? TabSizing.Compressed : TabSizing.AutoSize;
 
 			return;
 		}
