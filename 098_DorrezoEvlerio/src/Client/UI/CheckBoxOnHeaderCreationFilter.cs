@@ -108,6 +108,7 @@ namespace Dorrezo.Evlerio.Client.UI
                     CheckBoxUIElement cc = (CheckBoxUIElement)parent.GetDescendant(typeof(CheckBoxUIElement));
 
                     // Create the CheckBoxUIElement that will be put on the header
+                    bool isNewBox = cc == null;
                     if (cc == null)
                     {
                         cc = new CheckBoxUIElement(parent);
@@ -141,11 +142,14 @@ namespace Dorrezo.Evlerio.Client.UI
                             cc.CheckState = (CheckState)columnHeader.Tag;
                         }
 
-                        // Wire up the Click event
-                        cc.ElementClick += new UIElementEventHandler(CheckBoxUIElementClick);
+                        if (isNewBox)
+                        {
+                            // Wire up the Click event
+                            cc.ElementClick += new UIElementEventHandler(CheckBoxUIElementClick);
 
-                        // Add the checkbox to the heading
-                        parent.ChildElements.Add(cc);
+                            // Add the checkbox to the heading
+                            parent.ChildElements.Add(cc);
+                        }
                         bool isText = _ModifiedColumns[h.Column.Key];
                         // Pixel offset of the box from the header's left edge when the text is
                         // kept.
@@ -242,7 +246,12 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (_HeaderCheckBoxes.ContainsKey(column.Index))
             {
-                _HeaderCheckBoxes[column.Index].CheckState = newValue ? (CheckState.Checked) : (CheckState.Unchecked);
+                CheckBoxUIElement box = _HeaderCheckBoxes[column.Index];
+                HeaderUIElement headerElement = box.GetAncestor(typeof(HeaderUIElement)) as HeaderUIElement;
+                if (headerElement != null && headerElement.Header == column.Header)
+                {
+                    box.CheckState = newValue ? (CheckState.Checked) : (CheckState.Unchecked);
+                }
                 // The Tag is updated too, so an element the grid recreates shows the same state.
                 column.Header.Tag = newValue ? (CheckState.Checked) : (CheckState.Unchecked);
             }
