@@ -90,8 +90,8 @@ public class ControlZoom : Component, IExtenderProvider
             // was.
             ZoomInfo info = new ZoomInfo(value);
             // Each set replaces the stored ZoomInfo with a fresh one whose OriginalSize is empty,
-            // so setting a new factor while the control is zoomed loses the size it was zoomed
-            // from.
+            // so the control is first returned to the size it was zoomed from.
+            ZoomOut(control);
             AddBehavior(control, info);
         }
     }
