@@ -190,11 +190,11 @@ public class CustomDrawListView : ListView
                             // Tell windows to notify 'item' painting operations
                             m.Result = new IntPtr((int)NativeMethods.CustomDrawReturnFlags.CDRF_NOTIFYITEMDRAW);
                         }
-                        if (IsCustomDrawn(CustomDrawTarget.Item, CustomDrawStage.PostPaint))
+                        if (IsCustomDrawn(CustomDrawTarget.Control, CustomDrawStage.PostPaint))
                         {
                             m.Result = new IntPtr(m.Result.ToInt32() | (int)NativeMethods.CustomDrawReturnFlags.CDRF_NOTIFYPOSTPAINT);
                         }
-                        if (IsCustomDrawn(CustomDrawTarget.Item, CustomDrawStage.PostErase))
+                        if (IsCustomDrawn(CustomDrawTarget.Control, CustomDrawStage.PostErase))
                         {
                             m.Result = new IntPtr(m.Result.ToInt32() | (int)NativeMethods.CustomDrawReturnFlags.CDRF_NOTIFYPOSTERASE);
                         }
