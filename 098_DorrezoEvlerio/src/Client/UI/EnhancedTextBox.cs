@@ -151,6 +151,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
 				_PictureBox.Image = value; 
 				this.ReArrange();
+				this.UpdateCueBanner();
 			}
 		}
 
@@ -223,6 +224,7 @@ namespace Dorrezo.Evlerio.Client.UI
 						while (g.MeasureString(sEnSpaces, this.Font, Int32.MaxValue, strFmt).Width < _PictureBox.Right + adjust)
 							sEnSpaces += " ";
 					}
+					strFmt.Dispose();
 
 					sEnSpaces += " "; // and then one more for specros
 
