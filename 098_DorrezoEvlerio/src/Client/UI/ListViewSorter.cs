@@ -41,6 +41,11 @@ namespace Dorrezo.Evlerio.Client.UI {
 		private System.Collections.SortedList _SortedColumns = null;
 		private System.Drawing.Bitmap _MoveUpBM = null;
 		private System.Drawing.Bitmap _MoveDownBM = null;
+		private IntPtr _MoveUpHbm = IntPtr.Zero;
+		private IntPtr _MoveDownHbm = IntPtr.Zero;
+
+		[System.Runtime.InteropServices.DllImport ("gdi32.dll")]
+		private static extern bool DeleteObject (IntPtr hObject);
         private bool _Disposed = false;
 
         /// <summary>
@@ -103,15 +108,14 @@ namespace Dorrezo.Evlerio.Client.UI {
 		/// <param name="ascending">True for ascending, false for descending</param>
 		public void SortColumns (ListView listView, int column1, int column2, bool ascending) {
 			if (_Columns != null) {
-				// Direction is set before sorting, but SortColumn without an explicit direction
-				// toggles it when the column is already sorted, so the final direction can be the
-				// opposite of the argument.
+				// Direction is set before sorting and passed explicitly, since SortColumn without an
+				// explicit direction toggles it when the column is already sorted.
 				_Columns[column1]._Ascending = ascending;
 				_Columns[column2]._Ascending = ascending;
 			}
-			SortColumn (listView, column1);
+			SortColumn (listView, column1, ascending, false, true);
 			// Added as a secondary key; ties on column1 are broken by column2.
-			SortColumn (listView, column2, true);
+			SortColumn (listView, column2, ascending, true, true);
 		}
 
 		/// <summary>
@@ -129,9 +133,9 @@ namespace Dorrezo.Evlerio.Client.UI {
 				_Columns[column2]._Ascending = false;
 				_Columns[column3]._Ascending = true;
 			}
-			SortColumn (listView, column1);
-			SortColumn (listView, column2, true);
-			SortColumn (listView, column3, true);
+			SortColumn (listView, column1, true, false, true);
+			SortColumn (listView, column2, false, true, true);
+			SortColumn (listView, column3, true, true, true);
 		}
 
         /// <summary>
@@ -259,7 +263,8 @@ namespace Dorrezo.Evlerio.Client.UI {
 					// returning 0.
 					_SkipSorting = false;
 				}
-			} else if (sortDirectly) {
+			}
+			if (sortDirectly) {
 				listView.Sort ();
 			}
 
@@ -402,6 +407,8 @@ namespace Dorrezo.Evlerio.Client.UI {
 				if (_MoveUpBM == null) {
 					_MoveUpBM = ListViewSorter.GetBitmap (true);
 					_MoveDownBM = ListViewSorter.GetBitmap (false);
+					_MoveUpHbm = _MoveUpBM.GetHbitmap ();
+					_MoveDownHbm = _MoveDownBM.GetHbitmap ();
 				}
 			}
 
@@ -441,11 +448,11 @@ namespace Dorrezo.Evlerio.Client.UI {
 							hitem.fmt |= HDF_BITMAP | HDF_BITMAP_ON_RIGHT;
 
 							if (info._Ascending) {
-								// GetHbitmap creates a new GDI bitmap on each call and it is
-								// handed to the header.
-								hitem.hbm = _MoveUpBM.GetHbitmap ();
+								// The GDI bitmap made once from the arrow bitmap is handed to
+								// the header.
+								hitem.hbm = _MoveUpHbm;
 							} else {
-								hitem.hbm = _MoveDownBM.GetHbitmap ();
+								hitem.hbm = _MoveDownHbm;
 							}
 						}
 					} else {
@@ -543,9 +550,9 @@ namespace Dorrezo.Evlerio.Client.UI {
 					// of the sort.
 					int i1 = Convert.ToInt32 (item1, this.CompareCulture);
 					int i2 = Convert.ToInt32 (item2, this.CompareCulture);
-					// Subtraction can overflow for values far apart, e.g. int.MaxValue and -1,
-					// giving the wrong sign.
-					return i1 - i2;
+					// Compared directly rather than by subtraction, so values far apart, e.g.
+					// int.MaxValue and -1, keep the correct sign.
+					return i1.CompareTo (i2);
 				
                     case ListViewCompareType.Float :
 					double d1 = Convert.ToDouble (item1, this.CompareCulture);
@@ -655,6 +662,14 @@ namespace Dorrezo.Evlerio.Client.UI {
                         _MoveUpBM.Dispose();
                     }
                     _MoveUpBM = null;
+                }
+                if(_MoveUpHbm != IntPtr.Zero) {
+                    DeleteObject(_MoveUpHbm);
+                    _MoveUpHbm = IntPtr.Zero;
+                }
+                if(_MoveDownHbm != IntPtr.Zero) {
+                    DeleteObject(_MoveDownHbm);
+                    _MoveDownHbm = IntPtr.Zero;
                 }
                 _Disposed = true;
             }
