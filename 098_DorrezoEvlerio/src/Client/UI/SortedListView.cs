@@ -88,13 +88,13 @@ namespace Dorrezo.Evlerio.Client.UI
         }
 
         /// <summary>
-        /// Finalizer for SortedListView Control.  Invokes Dispose( true )
+        /// Finalizer for SortedListView Control.  Invokes Dispose( false )
         /// </summary>
         ~SortedListView()
         {
-            // This passes true even when run from the finalizer, so the managed cleanup below may
-            // touch objects that have already been finalized.
-            Dispose(true);
+            // This passes false so the managed cleanup is skipped, as those objects may already
+            // have been finalized.
+            Dispose(false);
         }
 
         /// <summary>
@@ -230,19 +230,20 @@ namespace Dorrezo.Evlerio.Client.UI
                 // WM_CONTEXTMENU is never passed to the base class, so the default context menu
                 // handling is replaced by the ShowContextMenu event.
                 Point p;
+                int lParam = unchecked((int)m.LParam.ToInt64());
                 // An LParam of -1 means the menu was requested from the keyboard, so there are no
                 // mouse coordinates and the centre of the control is used.
-                if ((int)m.LParam == -1)
+                if (lParam == -1)
                 {
                     p = new Point(Width / 2, Height / 2);
                 }
                 else
                 {
                     // The x position is stored in the low order word
-                    int x = unchecked((short)(int)m.LParam);
+                    int x = unchecked((short)lParam);
 
                     // The y position is stored in the high order word
-                    int y = (int)m.LParam >> 16;
+                    int y = lParam >> 16;
 
                     // The packed coordinates are in screen space and the short cast keeps the
                     // sign, so positions on a monitor left of or above the primary one come out
@@ -385,6 +386,12 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (lvhi.iSubItem > 0)
             {
+                if (lvhi.iSubItem >= Items[lvhi.iItem].SubItems.Count)
+                {
+                    // An empty cell has no text to hide.
+                    return false;
+                }
+
                 // Get the width of the text
                 int textwidth = NativeMethods.ListView_GetStringWidth(Handle, Items[lvhi.iItem].SubItems[lvhi.iSubItem].Text);
 
