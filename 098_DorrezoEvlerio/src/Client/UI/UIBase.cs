@@ -90,7 +90,10 @@ namespace Dorrezo.Evlerio.Client.UI
                 // including UIControls being null, is turned into a null result.
                 return AppRuntime.UIControls.Find(delegate(UIBase ctrl)
                 {
-                    return (string.Compare(ctrl.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0);
+                    string ctrlKey;
+                    try { ctrlKey = ctrl.Key; }
+                    catch { return false; }
+                    return (string.Compare(ctrlKey, key, StringComparison.InvariantCultureIgnoreCase) == 0);
                 });
             }
             catch
@@ -241,7 +244,7 @@ namespace Dorrezo.Evlerio.Client.UI
 			set
 			{
 				// A null value clears the link and forces the tool disabled. The old command's
-				// event handlers are not removed here.
+				// event handlers are removed as well.
 				if (value != null)
 				{
 					// Relinking the same command skips re-subscribing, so handlers are never
@@ -259,6 +262,13 @@ namespace Dorrezo.Evlerio.Client.UI
 
                         value.ExecutingControls.Add(this);
 
+                        if (_LinkedCommand != null)
+                        {
+                            _LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
+                            _LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
+                            _LinkedCommand.ExecutingControls.Remove(this);
+                        }
+
                         _LinkedCommand = value;
 
                         // Reassigning the tooltip refreshes it now that the new command is stored,
@@ -268,7 +278,7 @@ namespace Dorrezo.Evlerio.Client.UI
                             this.DefaultTooltip = this.DefaultTooltip;
 
                         // Switching from one command to another adds handlers on the new command
-                        // without removing the ones on the old, so both can keep driving this
+                        // after removing the ones on the old, so only the new one drives this
                         // button.
                         _LinkedCommand.EnabledChanged += new EnabledChangedHandler(this.OnEnabledChanged);
                         _LinkedCommand.VisibilityChanged += new VisibilityChangedHandler(this.OnVisibilityChanged);
@@ -283,6 +293,12 @@ namespace Dorrezo.Evlerio.Client.UI
 				}
 				else
 				{
+					if (_LinkedCommand != null)
+					{
+						_LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
+						_LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
+						_LinkedCommand.ExecutingControls.Remove(this);
+					}
 					_LinkedCommand = null;
 					Enabled = false;
 				}
@@ -376,7 +392,7 @@ namespace Dorrezo.Evlerio.Client.UI
 			{
 				// With a linked command the command wins. The tool may always be disabled, but it
 				// can be enabled only while the command itself is enabled. RibbonGroup and
-				// RibbonTab take the unlinked branch.
+				// RibbonTab are not changed by this setter.
 				if (_LinkedCommand != null  && !(UnderlyingInfragisticsTool is RibbonGroup) && !(UnderlyingInfragisticsTool is RibbonTab))
 				{
 					if (UnderlyingInfragisticsTool is GalleryToolItem)
@@ -413,7 +429,7 @@ namespace Dorrezo.Evlerio.Client.UI
 						}
 					}
 				}
-				else if (!(UnderlyingInfragisticsTool is RibbonGroup))
+				else if (!(UnderlyingInfragisticsTool is RibbonGroup) && !(UnderlyingInfragisticsTool is RibbonTab))
 				{
 					if (UnderlyingInfragisticsTool is GalleryToolItem)
 					{
@@ -763,6 +779,7 @@ namespace Dorrezo.Evlerio.Client.UI
 			ControlPaint.DrawImageDisabled(gfx,origBmp,0,0,Color.Empty);
 
 			gfx.Dispose();
+			origBmp.Dispose();
 			return bitmp;
 		}
 
@@ -967,6 +984,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (group == null)
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcGroupDoesntExist);
             }
 
@@ -978,6 +996,7 @@ namespace Dorrezo.Evlerio.Client.UI
                 {
                     if (String.Compare(tool.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
+                        AppRuntime.UIControls.Remove(this);
                         throw new ClientException(SR.ExcToolAlreadyRegistered);
                     }
                 }
@@ -1136,14 +1155,16 @@ namespace Dorrezo.Evlerio.Client.UI
 		{
 			get
 			{
-				// Reading this throws for a button created with showInRibbon false, because the
+				// A button created with showInRibbon false reads as not big, because the
 				// root tool carries no InstanceProps.
-				if (this.UnderlyingInfragisticsTool.InstanceProps.MinimumSizeOnRibbon == RibbonToolSize.Large)
+				if (this.UnderlyingInfragisticsTool.InstanceProps != null && this.UnderlyingInfragisticsTool.InstanceProps.MinimumSizeOnRibbon == RibbonToolSize.Large)
 					return true;
 				return false;  // Normal and smaller sizes are not big tools
 			}
 			set
 			{
+				if (this.UnderlyingInfragisticsTool.InstanceProps == null)
+					return;
 				if (value == true)
 				{
 					this.UnderlyingInfragisticsTool.InstanceProps.PreferredSizeOnRibbon = Infragistics.Win.UltraWinToolbars.RibbonToolSize.Large;
