@@ -167,12 +167,16 @@ namespace Dorrezo.Evlerio.Client.UI
         {
             if ((!string.IsNullOrEmpty(key)) && (value != null))
             {
-                // A new ValueListItem is built only as a probe for the lookup. Whether anything is
-                // removed depends on how the collection compares it with the stored items.
-                ValueListItem temp = new ValueListItem(value, key);
-                if (this._Cmb.ValueList.ValueListItems.Contains(temp))
+                // The stored item is looked up by its display text and data value, and the first
+                // match is removed.
+                for (int i = 0; i < this._Cmb.ValueList.ValueListItems.Count; i++)
                 {
-                    this._Cmb.ValueList.ValueListItems.Remove(temp);
+                    ValueListItem temp = this._Cmb.ValueList.ValueListItems[i];
+                    if (temp.DisplayText == key && value.Equals(temp.DataValue))
+                    {
+                        this._Cmb.ValueList.ValueListItems.Remove(temp);
+                        break;
+                    }
                 }
             }
         }
@@ -245,7 +249,7 @@ namespace Dorrezo.Evlerio.Client.UI
                     return false;
                 }
 
-                if (this.UnderlyingInfragisticsTool.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this.UnderlyingInfragisticsTool))
+                if (this.UnderlyingInfragisticsTool.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this.Key))
                 {
                     return true;
                 }
@@ -285,7 +289,7 @@ namespace Dorrezo.Evlerio.Client.UI
                         }
 
                         ToolBase qatTool;
-                        if (!iImageTool.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this.infragisticsTool))
+                        if (!iImageTool.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this.Key))
                         {
                             qatTool = iImageTool.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.AddTool(this.Key);
                         }
@@ -309,11 +313,11 @@ namespace Dorrezo.Evlerio.Client.UI
 
                     //if any of the tools contains the specified image then we remove that tool
                     Ribbon r = this.ToolbarManager.Ribbon;
-                    // This is a check by key, but the removal below passes the tool object. Both
-                    // have to resolve to the same entry for the removal to happen.
+                    // This is a check by key, and the removal below passes the toolbar's copy
+                    // found under that same key.
                     if (r.QuickAccessToolbar.Tools.Contains(this.Key))
                     {
-                        r.QuickAccessToolbar.Tools.Remove(this.UnderlyingInfragisticsTool);
+                        r.QuickAccessToolbar.Tools.Remove(r.QuickAccessToolbar.Tools[this.Key]);
                     }
 
                     //remove the label toool!
