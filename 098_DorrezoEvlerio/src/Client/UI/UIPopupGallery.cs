@@ -179,8 +179,9 @@ namespace Dorrezo.Evlerio.Client.UI
                 ApplicationCommand cmd = null;
                 List<GalleryToolItem> gtiList = new List<GalleryToolItem>(_Items.Keys);
                 // The index is taken before the old entry is removed. It is the item's place in
-                // key order, and the same index is used for both the gallery and its group.
+                // key order. The gallery and its group use the count of shown items before it.
                 int chosenIndex = gtiList.FindIndex(x => x.Key.Equals(itemKey));
+                int displayIndex = gtiList.GetRange(0, chosenIndex).FindAll(x => UnderlyingInfragisticsTool.Items.Exists(x.Key)).Count;
                 
                 foreach (GalleryToolItem item in _Items.Keys)
                 {
@@ -204,8 +205,8 @@ namespace Dorrezo.Evlerio.Client.UI
                         newItem.Settings.Appearance.ImageHAlign = HAlign.Center;
                         newItem.Settings.Appearance.ImageVAlign = VAlign.Top;
                         
-                        UnderlyingInfragisticsTool.Items.Insert(chosenIndex, newItem);
-                        UnderlyingInfragisticsTool.Groups[0].Items.Insert(chosenIndex, newItem.Key);
+                        UnderlyingInfragisticsTool.Items.Insert(displayIndex, newItem);
+                        UnderlyingInfragisticsTool.Groups[0].Items.Insert(displayIndex, newItem.Key);
                         
                         // Local info update so we can modify the dictionary
                         oldGti = item;
@@ -219,7 +220,7 @@ namespace Dorrezo.Evlerio.Client.UI
                 if (oldGti != null)
                     _Items.Remove(oldGti);
                 
-                if (newGti != null && cmd != null)
+                if (newGti != null)
                 {
                     // Temp
                     Dictionary<GalleryToolItem, ApplicationCommand> tempDictionary = new Dictionary<GalleryToolItem,ApplicationCommand>(_Items);
