@@ -453,8 +453,10 @@ namespace Dorrezo.Evlerio.Client.UI
                 pm._SubLinkedCommand = button.LinkedCommand;
                 pm.Value = button.Value;
                 pm._DefaultActionSet = true;
-                // A handler is added on every call, so choosing the same command again subscribes
-                // it again and a reset then runs once per subscription.
+                // Any earlier subscription is removed first, so choosing the same command again
+                // leaves a single handler and a reset runs once.
+                pm._SubLinkedCommand.EnabledChanged -= new EnabledChangedHandler(UIPopupMenu.ChangeEnabledState);
+                pm._SubLinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(UIPopupMenu.ChangeVisibleState);
                 pm._SubLinkedCommand.EnabledChanged += new EnabledChangedHandler(UIPopupMenu.ChangeEnabledState);
                 pm._SubLinkedCommand.VisibilityChanged += new VisibilityChangedHandler(UIPopupMenu.ChangeVisibleState);
             }
@@ -495,6 +497,12 @@ namespace Dorrezo.Evlerio.Client.UI
                         if (!this._Latch.IsLatched)
                         {
                             ShortcutManager.Instance.ChangeAppCommand(this._LinkedCommand, value);
+                        }
+                        if (this._LinkedCommand != null)
+                        {
+                            this._LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
+                            this._LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
+                            this._LinkedCommand.ExecutingControls.Remove(this);
                         }
                         value.ExecutingControls.Add(this);
                         this._LinkedCommand = value;
