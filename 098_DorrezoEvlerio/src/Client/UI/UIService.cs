@@ -706,6 +706,7 @@ namespace Dorrezo.Evlerio.Client.UI
         {
             string tooltipText = string.Empty;
             UltraStatusBar statusBar = ((TabbedMainForm)AppRuntime.MainWindow).StatusBar;
+            object previousImage = statusBar.Panels["statusbar.StatusInformation"].Appearance.Image;
             // Tooltip count example: one notice gives "1 Hinweis", three give "3 Hinweise".
             if (AppRuntime.ListSI != null && AppRuntime.ListSI.Count > 0)
             {
@@ -720,7 +721,7 @@ namespace Dorrezo.Evlerio.Client.UI
                 }
 
 
-                System.Drawing.Bitmap image = SR.Filled_Bell.ToBitmap();
+                System.Drawing.Bitmap image = null;
                 // Priority is red for any general error, then yellow for warnings or patient,
                 // care-provider and cost-center notices; other types keep the plain filled bell.
                 if (AppRuntime.ListSI.Exists(delegate(StatusInformation p) { return (p.InformationType == StatusInformationType.GeneralError); }))
@@ -729,6 +730,8 @@ namespace Dorrezo.Evlerio.Client.UI
                     image = SR.FilledBell_Yellow;
                 else if (AppRuntime.ListSI.Exists(delegate(StatusInformation p) { return (p.InformationType == StatusInformationType.Patient || p.InformationType == StatusInformationType.CareProvider || p.InformationType == StatusInformationType.CostCenter); }))
                     image = SR.FilledBell_Yellow;
+                if (image == null)
+                    image = SR.Filled_Bell.ToBitmap();
 
                 statusBar.Panels["statusbar.StatusInformation"].Appearance.Image = image;
             }
@@ -738,6 +741,8 @@ namespace Dorrezo.Evlerio.Client.UI
                 System.Drawing.Icon icon = SR.Bell;
                 statusBar.Panels["statusbar.StatusInformation"].Appearance.Image = icon.ToBitmap();
             }
+            if (previousImage is System.Drawing.Image && !ReferenceEquals(previousImage, statusBar.Panels["statusbar.StatusInformation"].Appearance.Image))
+                ((System.Drawing.Image)previousImage).Dispose();
             // Every notice adds its short text; the full text is added only when the notice is not
             // handled by a callback.
             if (AppRuntime.ListSI != null)
