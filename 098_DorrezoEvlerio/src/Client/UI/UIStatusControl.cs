@@ -52,10 +52,10 @@ namespace Dorrezo.Evlerio.Client.UI
             // Default width of 100 px, replaced by the hosted control's width when one is
             // supplied.
             statusBar.Panels[index].Width = 100;
-            if (Ctrl != null)
+            if (ctrl != null)
             {
-                statusBar.Panels[index].Control = Ctrl;
-                statusBar.Panels[index].Width = Ctrl.Width;
+                statusBar.Panels[index].Control = ctrl;
+                statusBar.Panels[index].Width = ctrl.Width;
             }
             // This handler is added to the shared status bar once per created status control. With
             // three status controls, one button click invokes Execute three times.
