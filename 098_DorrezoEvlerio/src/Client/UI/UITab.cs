@@ -295,6 +295,7 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             set
             {
+                _Enabled = value;
                 // Controls with a linked command follow value through that command. Controls
                 // without one are only ever disabled here; enabling leaves them unchanged.
                 foreach (UIGroup g in _Groups)
@@ -434,6 +435,10 @@ namespace Dorrezo.Evlerio.Client.UI
             if (!ToolbarManager.Ribbon.Tabs.Exists(newTab.Key))
             {
                 ToolbarManager.Ribbon.Tabs.Add(newTab);
+            }
+            else
+            {
+                newTab = ToolbarManager.Ribbon.Tabs[newTab.Key];
             }
 
             infragisticsTool = newTab;
