@@ -263,7 +263,7 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 
 		public SubView GetSubViewByKey(string key, IChildWindow childWindow)
 		{
-			return this._Views.ContainsKey(key) ? this._Views[key] : null;
+			return childWindow.Views.ContainsKey(key) ? childWindow.Views[key] : null;
 		}
 
 		/// <summary>
