@@ -55,6 +55,7 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			ApplicationAppearance.ViewStyleChanged += new EventHandler(this.ApplicationAppearanceViewStyleChanged);
 		}
 		
 		#endregion
