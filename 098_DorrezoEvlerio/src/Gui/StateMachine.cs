@@ -48,9 +48,13 @@ namespace Dorrezo.Evlerio.Gui
 
         private void TransitionToFirst()
         {
-            // If the first state refuses to activate, no state is active and ActiveState stays
+            // States are tried in order until one activates; if none does, ActiveState stays
             // null.
-            TryTransition(state => true);
+            foreach (IState candidate in _States)
+            {
+                if (TryTransition(state => state == candidate))
+                    break;
+            }
         }
 
         private readonly List<IState> _States = new List<IState>();
