@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Gui.WinForms
             // Enabled means marquee, animating for work of unknown length; false switches back to
             // block style.
             get { return Control.Style == ProgressBarStyle.Marquee; }
-            set { Control.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks; }
+            set { InvokeIfNeeded(() => Control.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks); }
         }
     }
 }
