@@ -198,7 +198,10 @@ namespace Dorrezo.Evlerio.Module.General
             if (Opacity > 0)
                 Opacity -= OPACITYSTEP;
             else
+            {
+                _timer.Enabled = false;
                 Close();
+            }
         }
 
         private void btnClose_Click(object sender, EventArgs e)
