@@ -123,6 +123,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
 
         public void BurnDisc(MsftDiscRecorder2 rec, bool ejectMedia)
         {
+            BurnCompleted = false;
             if (rec == null)
                 return;
             if (DataToBurn == null)
@@ -317,8 +318,8 @@ namespace Dorrezo.Evlerio.Module.General.Burner
                 mediaInfo.NumberOfFiles = fileSystemImage.FileCount;
                 mediaInfo.NumberOfDirectories = fileSystemImage.DirectoryCount;
                 // Blocks are 2048-byte sectors. Example: 1,000 used blocks gives 2,048,000 bytes.
-                mediaInfo.UsedSize = 2048 * fileSystemImage.UsedBlocks;
-                mediaInfo.Size = 2048 * fileSystemImage.FreeMediaBlocks;
+                mediaInfo.UsedSize = 2048L * fileSystemImage.UsedBlocks;
+                mediaInfo.Size = 2048L * fileSystemImage.FreeMediaBlocks;
 
                 // DataOnDisk is derived only from UsedSize. MediaHasFreespace accepts media only
                 // when Blank or DataOnDisk is set.
@@ -480,6 +481,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
                         // GetRecorder returns null for an unknown key, and BurnDisc then returns
                         // at once without raising any event.
                         BurnDisc(GetRecorder(dialog.Recorder), this.EjectMedia);
+                        this.BurningEvent -= Burner_BurningEvent;
                         // state records only which action ran. Whether it succeeded is in
                         // BurnCompleted and Error.
                         state = BurnDialogState.DataBurned;
@@ -502,6 +504,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
                 {
                     retry = false;
                     state = BurnDialogState.Cancelled;
+                    dialog.Dispose();
                 }
             }
             return state;
@@ -625,7 +628,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
             {
                 // Percent of the estimated erase time. Example: 30 of 120 seconds gives 25. A zero
                 // estimate reports 0 instead of dividing.
-                progress = elapsedSeconds * 100 / estimatedTotalSeconds;
+                progress = Math.Min(100, elapsedSeconds * 100 / estimatedTotalSeconds);
             }
             _bgwEraseDisc.ReportProgress(progress);
 
@@ -956,7 +959,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
 
         private void Burner_ErasingEvent(ErasingEventArgs e)
         {
-            if (e.Successful == true)
+            if (e.Successful == true || string.IsNullOrEmpty(e.Error) == false)
             {
                 if (_ProgressDialog != null)
                 {
@@ -983,7 +986,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
 
         private void Burner_BurningEvent(BurningEventArgs e)
         {
-            if (e.Successful == true)
+            if (e.Successful == true || string.IsNullOrEmpty(e.Error) == false)
             {
                 if (_ProgressDialog != null)
                 {
