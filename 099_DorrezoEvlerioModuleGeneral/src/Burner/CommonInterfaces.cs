@@ -104,7 +104,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner {
     /// </summary>
     public struct SHFILEINFO {
         public IntPtr hIcon;
-        public IntPtr iIcon;
+        public int iIcon;
         public uint dwAttributes;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
         public string szDisplayName;
