@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.General.Chat.Dialogs
 
             // The balloon, shown for 2000 ms, and flashing only happen while the dialog is not
             // focused.
-            if (this.Focused == false)
+            if (this.ContainsFocus == false)
             {
                 if (e.ShowIcon)
                 {
