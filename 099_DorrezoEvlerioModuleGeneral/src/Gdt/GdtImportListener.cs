@@ -233,9 +233,10 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
                 throw;
             }
             catch (DirectoryNotFoundException) {
-                // Here the pending procedure is kept and no exception is passed on, unlike the two
-                // other catch blocks.
+                // Here the pending procedure is finished and no exception is passed on, unlike the
+                // two other catch blocks.
                 MessageDialog.ShowError(SR.GdtImportListener_DirectoryNotFoundException);
+                FinishLastMessage();
             }
             catch (Exception e) {
                 _LastIncommingCommand = null;
