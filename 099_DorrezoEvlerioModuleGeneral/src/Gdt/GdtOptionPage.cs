@@ -198,8 +198,16 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             }
 
             // When no row has a code the file is not written, so an existing file stays as it was.
+            // When one code is assigned to several forms an error is shown and the file is not
+            // written either.
             if (customImportProcedureTypes.Count > 0)
             {
+                if (!this.CheckForDuplicates(customImportProcedureTypes))
+                {
+                    MessageDialog.ShowError("Eine GDT-Nummer ist mehreren Formularen zugeordnet. Die Zuordnungen wurden nicht gespeichert.");
+                    return;
+                }
+
                 string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), _CustomProceduresFile);
 
                 SerializeGdtProcedureType.WriteXml(path, customImportProcedureTypes);
