@@ -39,8 +39,10 @@ namespace Dorrezo.Evlerio.Module.General.HtmlHandling
         {
             // A new dialog is created on every call, so no viewer state carries over between
             // documents.
-            var dlviewer = new HtmlDialogViewer();
-            dlviewer.Show(htmlContent, caption);
+            using (var dlviewer = new HtmlDialogViewer())
+            {
+                dlviewer.Show(htmlContent, caption);
+            }
         }
 
         void IHtmlHandlingService.ShowHTMLInViewer(byte[] htmlContent, string caption) {
