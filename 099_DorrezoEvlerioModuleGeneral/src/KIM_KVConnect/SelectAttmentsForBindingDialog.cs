@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.General.KIM_KVConnect
             for (int i = 0; i < _attachments.Count; i++)
             {
                 CommonMessageAttachmentDTO current = _attachments[i];
-                string[] filenameParts = splitFileNameAndExtension(current.FileName);
+                string[] filenameParts = splitFileNameAndExtension(current.FileName) ?? new[] { current.FileName ?? String.Empty, String.Empty };
                 // Column 0 holds the base name and sub-item 1 the extension with its dot, e.g.
                 // "Befund.pdf" gives "Befund" and ".pdf", and "archiv.tar.gz" gives "archiv.tar"
                 // and ".gz".
