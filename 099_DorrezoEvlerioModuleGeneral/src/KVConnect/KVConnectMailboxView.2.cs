@@ -58,9 +58,9 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             // accounts and is disposed when the loop ends.
             using (Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService pmSrv = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
             {
-                // A single request object is shared by all accounts; the background task sets the
-                // care provider and cost center fields before each fetch, so those values belong
-                // to the latest account.
+                // This request holds the common settings; each background task copies them into
+                // its own request and sets the care provider and cost center fields for its
+                // account.
                 CommonGetMailsRequest gmr = new CommonGetMailsRequest();
                 gmr.KIM_UseTLS = true;
                 gmr.TransportServiceType = MedicalMessageTransportMethod.KIM;
@@ -179,20 +179,23 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             // responsive while the mail server is queried.
                             retVal = Task.Factory.StartNew((func) =>
                             {
+                                CommonGetMailsRequest accountRequest = new CommonGetMailsRequest();
+                                accountRequest.KIM_UseTLS = gmr.KIM_UseTLS;
+                                accountRequest.TransportServiceType = gmr.TransportServiceType;
                                 if (acti is KIMPraxisAccountInfo)
                                 {
                                     // Practice accounts fetch by cost center and mark the care
                                     // provider as -1; personal accounts do the reverse. The
                                     // backend reads whichever field is not -1.
-                                    gmr.CareProviderId = -1;
-                                    gmr.CostCenterId = (acti as KIMPraxisAccountInfo).CostCenterId;
+                                    accountRequest.CareProviderId = -1;
+                                    accountRequest.CostCenterId = (acti as KIMPraxisAccountInfo).CostCenterId;
                                 }
                                 else
                                 {
-                                    gmr.CareProviderId = acti.CareProviderId;
-                                    gmr.CostCenterId = -1;
+                                    accountRequest.CareProviderId = acti.CareProviderId;
+                                    accountRequest.CostCenterId = -1;
                                 }
-                                return _medMsgService.GetAllMessagesFromServiceBackend(gmr);
+                                return _medMsgService.GetAllMessagesFromServiceBackend(accountRequest);
                             }, ct, System.Threading.Tasks.TaskCreationOptions.LongRunning);
                         }
                         catch (AggregateException ex)
@@ -212,9 +215,18 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             // method must be called from the UI thread.
                             retVal.ContinueWith((antecedent) =>
                             {
-                                // Reading Result rethrows the background task's exception inside
-                                // the continuation, not in the catch blocks here; those only see
-                                // exceptions thrown while scheduling.
+                                if (antecedent.IsFaulted)
+                                {
+                                    Exception fetchEx = antecedent.Exception.InnerException ?? antecedent.Exception;
+                                    lblMailGetStatus.Text = "Status: Fehler beim Abrufen der KIM-Nachrichten. Fehler: " + fetchEx.Message;
+                                    spCCentral.Enabled = true;
+                                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                                    MessageBox.Show("Fehler beim Abrufen der Mails:\n" + fetchEx.Message, "Fehler beim Abrufen der KIM-Nachrichten auf dem Server", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                    timerCloseAbrufPanel.Start();
+                                    return;
+                                }
+                                // A faulted fetch is reported above; the catch blocks here only
+                                // see exceptions thrown while scheduling.
                                 SOLVORO.Evlerio.Services.Communication.Contract.MedicalMessageFetchMailsStatus status = antecedent.Result;
                                 if (status == null || status.GetStatus == MailGetStatus.NoMails)
                                 {
@@ -520,6 +532,10 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             break;
                     }
                 }
+                else
+                {
+                    miscMails.Add(mail);
+                }
             }
             else
             {
@@ -616,9 +632,11 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                 if (sPinCH != null)
                 {
                     // The PIN is copied into an unmanaged BSTR and then into a managed string.
-                    // Neither copy is freed or used again in this method.
+                    // The BSTR is cleared and freed at once; the managed copy is not used again
+                    // in this method.
                     IntPtr pBSTR = Marshal.SecureStringToBSTR(sPinCH);
                     string pin = Marshal.PtrToStringBSTR(pBSTR);
+                    Marshal.ZeroFreeBSTR(pBSTR);
                     bool sendMDN = Dorrezo.Evlerio.Client.AppRuntime.PropertyService.GetPropertyContainer(careProviderId, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath("KVConnect/eABMDNHandling"), false).GetBoolean("SendMDN", true);
                     // The status is passed by reference so the service can report the transfer
                     // result; it stays null when there is no service or no cached PIN.
