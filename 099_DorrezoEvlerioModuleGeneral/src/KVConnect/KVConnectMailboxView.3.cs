@@ -257,7 +257,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             // each failure returns immediately.
             SignErrorDTO result = new SignErrorDTO { Category = ErrorCategory.NoError, Message = null };
 
-            long costcenterid = eebParams.CostCenterId;
+            long costcenterid = eebParams.CostCenterIdFrom;
             long cpid = eebParams.CareproviderIdFrom;
             TIConnectorClientService service = new TIConnectorClientService();
 
@@ -687,7 +687,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         case CommonAttachmentFileTypes.PDFDokument:
                             // PDFs whose name contains "Signaturpruef" are excluded, so only the
                             // remaining PDFs are bound to the patient.
-                            if (!attachment.FileName.Contains("Signaturpruef"))
+                            if (String.IsNullOrEmpty(attachment.FileName) || !attachment.FileName.Contains("Signaturpruef"))
                             {
                                 CommonMessageAttachmentDTO receivedAttachment = CommonMessageAttachmentDTO.FromMimeKitMimePart(attachment);
                                 if (receivedAttachment != null)
