@@ -272,6 +272,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             // The reference-system checkbox is read once before the loop, so all accounts in this
             // run use the same target system.
             bool useTestSystem = this.uchk_RefSystem.CheckState == CheckState.Checked;
+            int pendingFetches = 0;
 
             // Each account is only fetched after a PIN is available for it; accounts for which no
             // PIN is obtained are skipped silently. The progress panel and disabled view are set
@@ -308,6 +309,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             {
                                 return this.GetMessagesFromServer2((CancellationToken)state, acti, true, useTestSystem);
                             }, token, TaskCreationOptions.LongRunning);
+                            pendingFetches++;
                         }
                         catch (AggregateException ae)
                         {
@@ -327,10 +329,21 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         {
                             // The continuation is marshalled back to the UI thread through the
                             // current synchronization context, since it touches controls. It runs
-                            // whether the task succeeded or faulted, and only hides the progress
-                            // panel and re-enables the view; the returned list is not used here.
+                            // whether the task succeeded or faulted, reports a failure, and once the
+                            // last pending account is done hides the progress panel and re-enables
+                            // the view; the returned list is not used here.
                             task.ContinueWith(t =>
                             {
+                                pendingFetches--;
+                                if (t.IsFaulted)
+                                {
+                                    string exmess = t.Exception.GetBaseException().Message;
+                                    this.lblMailGetStatus.Text = "Status: Fehler beim Abrufen der Mails. Fehler: " + exmess;
+                                    MessageBox.Show("Fehler beim Abrufen der Mails:\n" + exmess, "Abruf nicht erfolgreich", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    this.timerCloseAbrufPanel.Start();
+                                }
+                                if (pendingFetches > 0)
+                                    return;
                                 this.pnlProgress.Visible = false;
                                 this.spCCentral.Enabled = true;
                                 this.Cursor = Cursors.Default;
