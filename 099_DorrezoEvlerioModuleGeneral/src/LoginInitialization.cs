@@ -71,9 +71,10 @@ namespace Dorrezo.Evlerio.Module.General
         {
             // The fade-out is marshalled to the dialog's thread only when called from another
             // thread. On the dialog's own thread this method does nothing.
-            if (_loginDialog.InvokeRequired)
+            LoginDialog loginDialog = _loginDialog;
+            if (loginDialog != null && loginDialog.InvokeRequired)
             {
-                _loginDialog.Invoke(new FadeOutDelegate(_loginDialog.FadeOut));
+                loginDialog.Invoke(new FadeOutDelegate(loginDialog.FadeOut));
             }
         }
 
