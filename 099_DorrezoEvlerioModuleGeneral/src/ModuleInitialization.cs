@@ -283,18 +283,20 @@ namespace Dorrezo.Evlerio.Module.General
                     }
                 });
                 // The changelog is only shown when the update succeeded and has a non-blank
-                // changelog. A successful update with a blank changelog takes the else branch.
-                if (updateSuccessfull && string.IsNullOrWhiteSpace(mostRecentUpdate.ChangeLogXML) == false)
+                // changelog. A successful update with a blank changelog shows no changelog.
+                if (updateSuccessfull)
                 {
-                    // Disables the menu command after an update has been installed and its
-                    // changelog shown.
+                    // Disables the menu command after an update has been installed.
                     UI["cmd.am.UpdateGALRAVIO"].Enabled = false;
-                    var changeLogXML =
-                        prepareMedicationUpdateChangelog(mostRecentUpdate.ChangeLogXML);
-                    // If the selected cost center has no changelog entry,
-                    // prepareMedicationUpdateChangelog returns null, and that null is what gets
-                    // passed here.
-                    ServiceManager.GetService<ILinksService>().NavigateTo(changeLogXML);
+                    if (string.IsNullOrWhiteSpace(mostRecentUpdate.ChangeLogXML) == false)
+                    {
+                        var changeLogXML =
+                            prepareMedicationUpdateChangelog(mostRecentUpdate.ChangeLogXML);
+                        // If the selected cost center has no changelog entry,
+                        // prepareMedicationUpdateChangelog returns null, and that null is what gets
+                        // passed here.
+                        ServiceManager.GetService<ILinksService>().NavigateTo(changeLogXML);
+                    }
                 }
                 else
                 {
@@ -656,6 +658,7 @@ namespace Dorrezo.Evlerio.Module.General
                     // OK re-initializes the session for the new user, and Cancel closes the
                     // application. Any other result leaves the application logged off and open.
                     result = dialog.ShowDialog(AppRuntime.MainWindow);
+                    dialog.Dispose();
                     if (result == DialogResult.OK)
                     {
 
@@ -978,8 +981,7 @@ namespace Dorrezo.Evlerio.Module.General
             buttonUpdateGALRAVIO.LargeImage = SR.UpdateGALRAVIO32;
             buttonUpdateGALRAVIO.Text = SR.AppMenu_ExecuteGALRAVIOUpdate;
             buttonUpdateGALRAVIO.LinkedCommand = cmdClickUpdateGALRAVIO;
-            // Starts disabled. ExecuteGALRAVIOUpdate disables it again after an update whose changelog
-            // was shown.
+            // Starts disabled. ExecuteGALRAVIOUpdate disables it again after a successful update.
             cmdClickUpdateGALRAVIO.Enabled = false;
         }
         void OnUpdateGALRAVIOButtonClick(object sender, CommandEventArgs e)
