@@ -132,8 +132,8 @@ namespace Dorrezo.Evlerio.Module.General
                 // belongs to the sender and stays valid only while this message is being handled.
                 var ms = (NativeMethod.CopyDataStruct) message.GetLParam(typeof (NativeMethod.CopyDataStruct));
 
-                // Only the tag 1001 is taken as a command line. Any other tag throws on the UI
-                // thread.
+                // Only the tag 1001 is taken as a command line. Any other tag gets the refusal
+                // code.
                 if (ms.dwData == NativeMethod.CmdLineTransfer)
                 {
                     string newCmd;
@@ -151,7 +151,7 @@ namespace Dorrezo.Evlerio.Module.General
                 }
                 else
                 {
-                    throw new Exception("Wrong identifier for command line transfer ID: " + ms.dwData);
+                    message.Result = (IntPtr) _SendNotAccepted;
                 }
             }
             else
