@@ -236,12 +236,12 @@ namespace Dorrezo.Evlerio.Module.General
         /// <returns>True if the data is OK.</returns>
         public bool ValidateData()
         {
-            // Any port from 0 to 65535 passes here, although the test button requires a port above
-            // 0.
-            if (ushort.TryParse(_ServerPort.Text, out _Port) == false)
+            // Any port from 1 to 65535 passes here, matching the test button, which requires a port
+            // above 0.
+            if (ushort.TryParse(_ServerPort.Text, out _Port) == false || _Port == 0)
             {
                 MessageDialog.Show(this,
-                    string.Format(SR.Msg_PortNumberInvalid, 0, ushort.MaxValue));
+                    string.Format(SR.Msg_PortNumberInvalid, 1, ushort.MaxValue));
                 _ServerPort.Focus();
 
                 return false;
