@@ -202,8 +202,8 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                             break;
                         case System.Drawing.Printing.PrintRange.CurrentPage:
                             // With CurrentPage only one entry is printed, taken from the dialog's
-                            // FromPage.
-                            _imagesToPrint = new[] { _printDialog.PrinterSettings.FromPage };
+                            // 1-based FromPage; an unset FromPage (0) means the first page.
+                            _imagesToPrint = new[] { Math.Max(_printDialog.PrinterSettings.FromPage - 1, 0) };
                             break;
                     }
                 }
@@ -246,6 +246,11 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                 // Print runs synchronously through the page events below, so _isPrintingStarted is
                 // cleared only after the job has been sent.
                 _printDocument.Print();
+            }
+            catch
+            {
+                _imagesToPrint = null;
+                throw;
             }
             finally
             {
@@ -295,9 +300,9 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                         bool shouldBeLandscape = imgWidthMM > imgHeightMM;
                         bool isCurrentlyLandscape = _printDocument.DefaultPageSettings.Landscape;
 
-                        // A fresh PrinterSettings describes the default printer, so the paper list
-                        // comes from that printer rather than the one chosen in the dialog.
-                        var printerSettings = new System.Drawing.Printing.PrinterSettings();
+                        // The document's PrinterSettings describe the printer chosen for this job,
+                        // so the paper list comes from that printer.
+                        var printerSettings = _printDocument.PrinterSettings;
 
                         // Paper sizes are listed in portrait terms, so for a landscape page the
                         // image width is compared against the paper height and vs. versa. The
@@ -314,18 +319,17 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
 
                         if (changedPaperSize != null)
                         {
-                            // Orientation is only ever switched to landscape here; a portrait page
-                            // never resets a landscape setting.
-                            if (shouldBeLandscape && !isCurrentlyLandscape)
+                            // Orientation is switched to match the page, landscape or portrait.
+                            if (shouldBeLandscape != isCurrentlyLandscape)
                             {
-                                _printDocument.DefaultPageSettings.Landscape = true;
+                                _printDocument.DefaultPageSettings.Landscape = shouldBeLandscape;
                             }
-                            // The paper size is replaced only when neither current dimension
-                            // equals either page dimension, in either orientation.
-                            if (_printDocument.DefaultPageSettings.PaperSize.Height != imgHeightMM &&
-                                _printDocument.DefaultPageSettings.PaperSize.Width != imgWidthMM &&
-                                _printDocument.DefaultPageSettings.PaperSize.Height != imgWidthMM &&
-                                _printDocument.DefaultPageSettings.PaperSize.Width != imgHeightMM)
+                            // The paper size is replaced unless the current paper already matches
+                            // both page dimensions, in either orientation.
+                            if (!(_printDocument.DefaultPageSettings.PaperSize.Height == imgHeightMM &&
+                                  _printDocument.DefaultPageSettings.PaperSize.Width == imgWidthMM) &&
+                                !(_printDocument.DefaultPageSettings.PaperSize.Height == imgWidthMM &&
+                                  _printDocument.DefaultPageSettings.PaperSize.Width == imgHeightMM))
                             {
                                 _printDocument.DefaultPageSettings.PaperSize = changedPaperSize;
                             }
@@ -384,11 +388,13 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                     // get image
                     e.Image = GetImage(iPageToPrint, out _disposeCurrentImageAfterUse);
                 }
-                catch (Vintasoft.Imaging.Codecs.Decoders.DecoderException)
+                catch (Vintasoft.Imaging.Codecs.Decoders.DecoderException ex)
                 {
                     // A page that fails to decode ends the job after this page; e.Image stays
-                    // whatever it held before.
+                    // whatever it held before. The error is shown and the job is marked canceled.
                     bHasMoreImages = false;
+                    _isPrintingCanceled = true;
+                    MessageDialog.ShowError(ex.Message);
                 }
 
                 _printPageIndex++;
