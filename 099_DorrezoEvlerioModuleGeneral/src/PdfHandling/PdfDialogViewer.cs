@@ -114,13 +114,14 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
         {
             get
             {
-                // Only the File menu entry follows this flag; the footer button that adds the
-                // document to the central print queue stays as it is.
+                // The File menu entry and the footer button that adds the document to the central
+                // print queue both follow this flag.
                 return _TsCentralPrint.Enabled;
             }
             set
             {
                 _TsCentralPrint.Enabled = value;
+                _BtnAddToCentralPrint.Enabled = value;
             }
         }
         #endregion
@@ -566,7 +567,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
 
                     if (Printed != null)
                     {
-                        Printed(this, new PdfEventArgs(e.ToString()));
+                        Printed(this, new PdfEventArgs(_DocumentIdentifier));
                     }
 
                     // Closing after the job raises Closing and Closed; a Closing observer can
