@@ -37,6 +37,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
             SetVintasoftLicense();
 
             PdfDocument pdfOut = null;
+            var sourceDocuments = new List<PdfDocument>();
             // First, merge the PDFs using PdfDocument
             foreach (var pdfBytes in inputPDFs)
             {
@@ -57,6 +58,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                 else
                 {
                     var pdfToBeAdded = new PdfDocument(ms);
+                    sourceDocuments.Add(pdfToBeAdded);
                     pdfOut.AddDocument(pdfToBeAdded);
                 }
             }
@@ -68,10 +70,21 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
             }
 
             // If all is merged save as stream and return them as bytearray.
-            using (var outStream = new MemoryStream())
+            try
             {
-                pdfOut.Save(outStream);
-                return outStream.ToArray();
+                using (var outStream = new MemoryStream())
+                {
+                    pdfOut.Save(outStream);
+                    return outStream.ToArray();
+                }
+            }
+            finally
+            {
+                pdfOut.Dispose();
+                foreach (var sourceDocument in sourceDocuments)
+                {
+                    sourceDocument.Dispose();
+                }
             }
         }
 
