@@ -140,6 +140,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
                 dbCatData.ExistsSDKV != true ||
 				!dbCatData.ExistsMedDataSource ||
                 dbCatData.DmpXPMsMissing != false ||
+                dbCatData.DmpXKMMissing == true ||
                 dbCatData.CcPartyIDsForUnvalidKVs.Length > 0 || 
 				dbCatData.UMHelper.HasUserManagementConflicts || 
 				isDmpLicenceKeyInCorrect || missedDmpLicenceKey ||
