@@ -1179,8 +1179,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
 					// The result is saved and the list refreshed unless the returned comment
 					// equals the text shown, with an empty result counting as unchanged only when
 					// the text was empty too.
-					if (!(text.Equals(ccd.PrintProperties.Comment) && 
-						(!text.Equals(String.Empty) || !text.Equals(ccd.PrintProperties.Comment))))
+					if (!text.Equals(ccd.PrintProperties.Comment))
 					{
 						text	= ccd.PrintProperties.Comment;
 						this.OnSaveCentralPrintComments(items,text);
