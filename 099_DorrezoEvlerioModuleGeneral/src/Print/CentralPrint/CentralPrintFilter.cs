@@ -59,6 +59,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
                 }
             }
 
+            if (!_CmbCareProvider.Items.Contains(_SelCareProvider))
+                _SelCareProvider = SR.StatusAll;
             _CmbCareProvider.SelectedItem = _SelCareProvider;
         }
 
@@ -90,11 +92,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
                 _SelDocType = SR.StatusAll;
 
             // Restores the previous document type if it still occurs among the current jobs;
-            // otherwise falls back to index 0.
+            // otherwise falls back to the "all" entry.
             if (_CmbDocTypeSearch.Items.Contains(_SelDocType))
                 _CmbDocTypeSearch.SelectedIndex = _CmbDocTypeSearch.Items.IndexOf(_SelDocType);
             else
-                _CmbDocTypeSearch.SelectedIndex = 0;
+                _CmbDocTypeSearch.SelectedIndex = _CmbDocTypeSearch.Items.IndexOf(SR.StatusAll);
         }
 
         internal void InitFilterOptions(CentralPrintItem[] cpdObjects)
