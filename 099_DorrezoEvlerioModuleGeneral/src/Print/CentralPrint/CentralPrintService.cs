@@ -179,6 +179,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
                             // to every batch.
                             if (CheckCentralPrintPrinterSettings(pss, centralPrintObjects, showSettings))
                             {
+                                CentralPrintException printFailure = null;
                                 foreach (string serviceGuid in pooledObjects.Keys)
                                 {
                                     List<CentralPrintItem> currItems = pooledObjects[serviceGuid];
@@ -188,14 +189,18 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
                                         {
                                             AsynchronPrintDocument(serviceGuid, currItems.ToArray(), false);
                                         }
-                                        catch (CentralPrintException)
-                                        { }
+                                        catch (CentralPrintException cpe)
+                                        {
+                                            printFailure = cpe;
+                                        }
                                         catch (Exception ex)
                                         {
                                             throw ex;
                                         }
                                     }
                                 }
+                                if (printFailure != null)
+                                    throw printFailure;
                             }
                         }
                     }
