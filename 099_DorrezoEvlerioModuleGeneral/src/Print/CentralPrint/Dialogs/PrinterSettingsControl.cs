@@ -91,12 +91,14 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint.Dialogs
 
         void _CmdPrintingPrinterConfig_Click(object sender, EventArgs e)
         {
-            PrintDialog printDialog = new PrintDialog();
-            if (!string.IsNullOrEmpty(comboBoxPrintingPrinters.SelectedText))
+            using (PrintDialog printDialog = new PrintDialog())
             {
-                printDialog.PrinterSettings.PrinterName = comboBoxPrintingPrinters.SelectedText;
+                if (!string.IsNullOrEmpty(comboBoxPrintingPrinters.Text))
+                {
+                    printDialog.PrinterSettings.PrinterName = comboBoxPrintingPrinters.Text;
+                }
+                printDialog.ShowDialog();
             }
-            printDialog.ShowDialog();
         }
 
         void _CmdAcceptDefaultSettings_Click(object sender, EventArgs e)
@@ -134,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint.Dialogs
                 {
                     _WorkPrintSettingsItem.PrinterName = installedPterName;
                 }
-                ComboBoxItem cbItem = new ComboBoxItem(installedPterName, _WorkPrintSettingsItem.PrinterName);
+                ComboBoxItem cbItem = new ComboBoxItem(installedPterName, installedPterName);
                 items.Add(cbItem);
             }
             comboBoxPrintingPrinters.DisplayMember = "Text";
@@ -144,10 +146,13 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint.Dialogs
             comboBoxPrintingPrinters.DataSource = items;
             if (comboBoxPrintingPrinters.Items.Count > 0)
             {
-                comboBoxPrintingPrinters.SelectedItem = _WorkPrintSettingsItem.PrinterName;
+                comboBoxPrintingPrinters.SelectedValue = _WorkPrintSettingsItem.PrinterName;
             }
 
             // Add datebinding
+            checkBoxPrintingDate.DataBindings.Clear();
+            checkBoxPrintingStamp.DataBindings.Clear();
+            checkBoxPrintingBackground.DataBindings.Clear();
             checkBoxPrintingDate.DataBindings.Add("Checked", _WorkPrintSettingsItem, "PrintDate");
             checkBoxPrintingStamp.DataBindings.Add("Checked", _WorkPrintSettingsItem, "PrintStamp");
             checkBoxPrintingBackground.DataBindings.Add("Checked", _WorkPrintSettingsItem, "PrintBackground");
