@@ -146,7 +146,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants
             // is shown but fixed. PrinterProfile must not be null here.
             cbStandard.Enabled = _FormProfile.PrinterProfile.PrinterType == PrinterType.Client;
 
-            _ToolTip = new ToolTip();
+            if (_ToolTip == null)
+                _ToolTip = new ToolTip();
 
             _ToolTip.ToolTipIcon = ToolTipIcon.Info;
             _ToolTip.IsBalloon = true;
@@ -213,6 +214,10 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_ToolTip != null))
+            {
+                _ToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
