@@ -223,7 +223,13 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants
             {
                 // Clears the old rows first so that calling Fill again replaces the offered
                 // profiles instead of appending to them.
+                Control[] oldControls = new Control[_tblLayoutPanel.Controls.Count];
+                _tblLayoutPanel.Controls.CopyTo(oldControls, 0);
                 _tblLayoutPanel.Controls.Clear();
+                foreach (Control oldControl in oldControls)
+                {
+                    oldControl.Dispose();
+                }
                 _tblLayoutPanel.RowCount = profiles.Count;
                 _tblLayoutPanel.RowStyles.Clear();
 
@@ -277,10 +283,10 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants
         /// </summary>
         void DefineProfilePrinterControl_DataChanged(object sender, EventArgs e)
         {
-            // _AllowForward is invoked without a null check, so a DataChanged event with valid
-            // data throws NullReferenceException when no handler is attached.
-            if (((DefineProfilePrinterControl)sender).DataValid)
-                _AllowForward(this, e);
+            // _AllowForward is invoked only when a handler is attached.
+            EventHandler handler = _AllowForward;
+            if (((DefineProfilePrinterControl)sender).DataValid && handler != null)
+                handler(this, e);
         }
 
 
