@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
 
                         this.btnUndo.Enabled = true;
                     }
-                    catch { }
+                    catch { _backupValuesForUndo = null; this.btnUndo.Enabled = false; }
 
 
                     try
