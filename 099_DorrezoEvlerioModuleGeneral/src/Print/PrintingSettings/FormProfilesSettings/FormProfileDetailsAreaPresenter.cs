@@ -237,17 +237,28 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             {
                 if (View.PrinterProfiles.DataSource != null)
                 {
-                    // This matches by ID only. If nothing matches, the previous selection is left
-                    // as it was.
+                    // This matches by ID first, then by name. If nothing matches, the previous
+                    // selection is left as it was.
+                    var matched = false;
                     for (var i = 0; i < View.PrinterProfiles.DataSource.Count; i ++)
                     {
                         var profile = View.PrinterProfiles.DataSource[i];
                         if (profile.ID.Equals(printerProfile.ID))
                         {
                             View.PrinterProfiles.SelectedItem = profile;
+                            matched = true;
                             break;
                         }
                     } 
+                    for (var i = 0; !matched && i < View.PrinterProfiles.DataSource.Count; i ++)
+                    {
+                        var profile = View.PrinterProfiles.DataSource[i];
+                        if (string.Equals(profile.PrinterProfileName, printerProfile.PrinterProfileName))
+                        {
+                            View.PrinterProfiles.SelectedItem = profile;
+                            break;
+                        }
+                    }
                 }
             }
             else
