@@ -74,20 +74,22 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
         {
             // determine new from date
             DateTime newValidFrom=_FormIdentity.ValidFrom;
+            string newText = btSave.Text;
+            object newTag = btSave.Tag;
             // Any other tag leaves the date unchanged, and the same date is written back.
             switch (btSave.Tag.ToString())
             {
                 case "0" : 
                     newValidFrom = _FormIdentity.ValidFrom.AddYears(-2000);
-                    btSave.Text = "Deaktivieren";
-                    btSave.Tag = "1";
+                    newText = "Deaktivieren";
+                    newTag = "1";
                     break;
                 case "1" : 
                     // A valid-from after the year 7999 would go past the DateTime range here and
                     // throw.
                     newValidFrom = _FormIdentity.ValidFrom.AddYears(2000);
-                    btSave.Text = "Aktivieren";
-                    btSave.Tag = "0";
+                    newText = "Aktivieren";
+                    newTag = "0";
                     break;
             }
 
@@ -107,6 +109,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
 
                 // store new valid from in GUI
                 _FormIdentityOriginal.ValidFrom = newValidFrom;
+                btSave.Text = newText;
+                btSave.Tag = newTag;
             }
 
             // refresh form information service in the frontend
