@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             if (that == null)
                 return false;
 
-            return _FormProfile.Equals(that.GetFormProfile());
+            return object.Equals(_FormProfile, that.GetFormProfile());
         }
 
         public override int GetHashCode()
