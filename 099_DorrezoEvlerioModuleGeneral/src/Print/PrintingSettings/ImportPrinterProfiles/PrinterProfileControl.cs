@@ -14,6 +14,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
     public partial class PrinterProfileControl : UserControl
     {
         private ProfileData _SelectedProfileData;
+        private string _gbPrinterProfileFormat;
 
         /// <summary>
         /// Event which is thrown, when a profile is selected, which could be imported in the current client.
@@ -26,6 +27,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
         public PrinterProfileControl()
         {
             InitializeComponent();
+            _gbPrinterProfileFormat = _gbPrinterProfile.Text;
         }
 
         private void FillTable(ProfileData profileData)
@@ -37,7 +39,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
                     return;
                 // The group box's resource text is used as a format pattern, with {0} taking the
                 // client name of the listed profiles.
-                _gbPrinterProfile.Text = string.Format(_gbPrinterProfile.Text, profileData.ClientName);
+                _gbPrinterProfile.Text = string.Format(_gbPrinterProfileFormat, profileData.ClientName);
                 // Each printer profile gets its own row, carrying only the form profiles linked to
                 // it by ID.
                 foreach (PrinterProfile printerProfile in profileData.PrinterProfiles)
