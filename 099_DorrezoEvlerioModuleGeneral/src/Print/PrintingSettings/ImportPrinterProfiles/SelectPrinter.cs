@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
                         FillComboBox((DataGridViewComboBoxCell)cell, printerName);
                         Item.Cells.Add(cell);
                         // Sets the flag ReadOnly when there are no items. Therefor no changes are possible.
-                        ((DataGridViewComboBoxCell) cell).ReadOnly = ((DataGridViewComboBoxCell) cell).Items == null;
+                        ((DataGridViewComboBoxCell) cell).ReadOnly = ((DataGridViewComboBoxCell) cell).Items.Count == 0;
                         break;
                     }
                 }
