@@ -311,7 +311,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
                 {
                     if (mustHaveKVFormPrinter)
                     {
-                        indexToStop = 2;
+                        indexToStop = 3;
                     }
                 }
                 // Ranked slots are read from 4 down to 0; each slot keeps only the first profile
