@@ -100,8 +100,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
         #region Overrides
 
         /// <summary>
-        /// Two rows are equal when their profiles are equal, so a row with a null profile throws
-        /// here unless obj is not a row.
+        /// Two rows are equal when their profiles are equal; two rows without a profile are equal.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -112,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
                 return false;
             }
 
-            return _PrinterProfile.Equals(profileObject.GetPrinterProfile());
+            return object.Equals(_PrinterProfile, profileObject.GetPrinterProfile());
         }
 
 
