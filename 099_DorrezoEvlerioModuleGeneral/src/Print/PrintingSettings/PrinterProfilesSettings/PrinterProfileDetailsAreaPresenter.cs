@@ -63,9 +63,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
     {
       try
       {
-        // The return value is not checked, so an invalid view still falls through to
-        // GetPrinterProfile and prints.
-        this.ValidateOutputValue();
+        // An invalid view stops here, before GetPrinterProfile and printing.
+        if ( !this.ValidateOutputValue() )
+        {
+          return;
+        }
         PrinterProfile printerProfile = this.GetPrinterProfile();
 
         if ( printerProfile != null )
