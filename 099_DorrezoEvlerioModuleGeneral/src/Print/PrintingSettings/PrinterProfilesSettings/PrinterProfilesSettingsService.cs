@@ -108,7 +108,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
         Log.Error( SR.LoadInstalledPrinterError , ex );
         // The Win32 failure is logged and rethrown as ArgumentNullException carrying a message;
         // the presenter catches exactly this type.
-        throw new ArgumentNullException(SR.LoadInstalledPrinterError);
+        throw new ArgumentNullException(SR.LoadInstalledPrinterError, ex);
       }
     }
 
@@ -191,10 +191,10 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
       }
       catch ( InvalidCastException ex )
       {
-        Log.Error( ex.Message );
+        Log.Error( ex.Message, ex );
         // Both branches rethrow as a plain Exception with the same message; the presenter shows
         // only the message.
-        throw new Exception( ex.Message );
+        throw new Exception( ex.Message, ex );
       }
       catch ( Exception ex )
       {
