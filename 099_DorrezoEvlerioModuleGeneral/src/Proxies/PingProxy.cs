@@ -18,6 +18,7 @@ namespace Dorrezo.Evlerio.Module.General.Proxies
 	{
 		private const string _PingUser = @"\PingService\Ping";
 		private const string _PingPassword = "<PING_PASSWORD>";
+		private bool _timeoutScaled;
 
 		public PingProxy()
 		{
@@ -40,7 +41,11 @@ namespace Dorrezo.Evlerio.Module.General.Proxies
 		{
 			_ = RequestSoapContext;
 			//Timeout in s
-			Timeout *= 1000;
+			if (!_timeoutScaled)
+			{
+				Timeout *= 1000;
+				_timeoutScaled = true;
+			}
 
 			var bytesToHash = System.Text.Encoding.UTF8.GetBytes(_PingPassword);
 			var passwordMd5 = "";
