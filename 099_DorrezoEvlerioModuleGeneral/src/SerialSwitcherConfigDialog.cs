@@ -381,7 +381,9 @@ namespace Dorrezo.Evlerio.Module.General
         private void ApplyControlSettingsToConfig()
         {
             //####################### COMBO 'Serieller Port'
-            _serialSwConfig.ComPortName = this.cboPorts.SelectedItem.ToString();
+            // Without serial ports only the placeholder is listed, so the stored port is kept.
+            if (gbTest.Enabled)
+                _serialSwConfig.ComPortName = this.cboPorts.SelectedItem.ToString();
 
             #region BaudRate
             int Baudrate = 9600;
