@@ -146,11 +146,12 @@ namespace Dorrezo.Evlerio.Module.General
         /// </summary>
         private void btnNewProfile_Click(object sender, EventArgs e)
         {
-            SerialSwitcherConfigDialog lannetor = new SerialSwitcherConfigDialog();
-
-            if (lannetor.ShowDialog() == DialogResult.OK)
+            using (SerialSwitcherConfigDialog lannetor = new SerialSwitcherConfigDialog())
             {
-                LoadProfiles();
+                if (lannetor.ShowDialog() == DialogResult.OK)
+                {
+                    LoadProfiles();
+                }
             }
         }
 
@@ -204,11 +205,12 @@ namespace Dorrezo.Evlerio.Module.General
 
                     if (config != null)
                     {
-                        SerialSwitcherConfigDialog lannetor = new SerialSwitcherConfigDialog(config);
-
-                        if (lannetor.ShowDialog() == DialogResult.OK)
+                        using (SerialSwitcherConfigDialog lannetor = new SerialSwitcherConfigDialog(config))
                         {
-                            LoadProfiles();
+                            if (lannetor.ShowDialog() == DialogResult.OK)
+                            {
+                                LoadProfiles();
+                            }
                         }
                     }
                 }
@@ -226,7 +228,7 @@ namespace Dorrezo.Evlerio.Module.General
         /// </summary>
         private void profileView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 3 && configs != null && configs.Count > 0)
+            if (e.ColumnIndex == 3 && e.RowIndex >= 0 && configs != null && configs.Count > 0)
             {
                 DataGridViewRow row = profileView.Rows[e.RowIndex];
                 long profileId = 0;
