@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.General
 
 		private void ButtonTest_Click(object sender, EventArgs e)
 		{
-            _Automatic = false;
+            _Automatic = checkBoxAutomatic.Checked;
 
 
             // && binds tighter than ||, so this reads (server set and port > 0) or automatic.
@@ -233,6 +233,8 @@ namespace Dorrezo.Evlerio.Module.General
 		{
 			IPropertyContainer propCon = AppRuntime.PropertyService.GetPropertyContainer(0,
                 UncPathHelper.BuildDbsWorkstationUncPath(UncPathHelper.ExtractPath("System/Server/Address")), false);
+			if (null == propCon)
+				return;
 
             propCon.SetBoolean( UncPathHelper.ExtractKey("System/Server/AutoDiscovery"), checkBoxAutomatic.Checked);
 			propCon.SetProperty(UncPathHelper.ExtractKey("System/Server/Address"), textBoxServer.Text.Trim());
