@@ -109,7 +109,13 @@ namespace Dorrezo.Evlerio.Module.General.UpdateCheck
 						{
 							//der Thread soll den Dialog nicht schliessen
 							//wir zwingen ihn zurück in den Gui-Thread
-							Invoke(new OnShowUpdateCheckMessage(ShowUpdateCheckMessage), new object[] { Result });
+							try
+							{
+								BeginInvoke(new OnShowUpdateCheckMessage(ShowUpdateCheckMessage), new object[] { Result });
+							}
+							catch (InvalidOperationException)
+							{
+							}
 						}
 					}
 				});
@@ -122,6 +128,8 @@ namespace Dorrezo.Evlerio.Module.General.UpdateCheck
 
 		void ShowUpdateCheckMessage(int result)
 		{
+			if (!showMessage || IsDisposed)
+				return;
 			progressBar.MarqueeAnimationSpeed = 0;
 			_UpdateMessage = null;
 			switch (result)
