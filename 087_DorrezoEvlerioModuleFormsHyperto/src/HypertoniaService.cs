@@ -94,9 +94,10 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
                 return;
             }
 
-            // This overload does not check the current patient for null, so with no patient open
-            // the PatientID access below throws.
             Patient patient = recordService.CurrentPatient;
+            if (patient == null) {
+                return;
+            }
 
             IUserManagementService umService = ServiceManager.GetService<IUserManagementService>();
 
