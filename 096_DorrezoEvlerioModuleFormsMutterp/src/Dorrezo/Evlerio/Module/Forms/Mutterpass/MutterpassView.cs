@@ -387,11 +387,12 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                     if (pPatient.Cave != null)
                     {
                         String res = pPatient.Cave.Text;
-                        // The separator form is removed first; removing RISK alone first would
+                        // The separator forms are removed first; removing RISK alone first would
                         // leave a dangling ";" and newline. When RISK sits at the end after
-                        // another entry, the preceding ";" + newline stays behind. Text is assumed
-                        // non-null here.
+                        // another entry, the preceding ";" + newline is removed with it. Text is
+                        // assumed non-null here.
                         res = res.Replace("Risikoschwangerschaft;" + Environment.NewLine, String.Empty);
+                        res = res.Replace(";" + Environment.NewLine + RISK, String.Empty);
                         res = res.Replace(RISK, String.Empty);
                         pPatient.Cave.Text = res;
                     }
@@ -852,6 +853,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 
                     return false;
                 }
+                DeleteOrphanedImages();
                 if (e != null) e.Cancel = true;
                 OnDocumentationCancelled(EventArgs.Empty);
             }
