@@ -102,6 +102,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 			if (count == 3)
 			{
 				int firstBlank = strs.Trim().IndexOf(' ');
+				if (firstBlank < 0)
+					return null;
 				// The first word is the Kassennr; for example, "1234 5678 1000" gives "1234".
 				return strs.Trim().Remove(firstBlank);
 			}
@@ -117,6 +119,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 			if (count == 3)
 			{
 				int firstBlank = strs.Trim().IndexOf(' ');
+				if (firstBlank < 0)
+					return null;
 				// Strips the first and last words and keeps the middle one, so "1234 5678 1000"
 				// gives "5678".
 				string rest = strs.Trim().Remove(0, firstBlank);
@@ -137,6 +141,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 			if (count == 3)
 			{
 				int lastBlank = strs.Trim().LastIndexOf(' ');
+				if (lastBlank < 0)
+					return null;
 				// Keeps the last word, "1000" in the example above.
 				return strs.Trim().Remove(0, lastBlank).Trim();
 			}
