@@ -435,8 +435,8 @@ namespace Dorrezo.Evlerio.FormRecognition
 		/// <param name="strs">The string, which will be evaluated.</param>
 		protected int ExtractPostcodeStd(string strs)
 		{
-			// The postcode is the text before the first blank; a non-numeric start yields 0
-			// instead of an error. Leading blanks are not trimmed here.
+			// The postcode is the text before the first blank; a non-numeric start or a number too
+			// large for an int yields 0 instead of an error. Leading blanks are not trimmed here.
 			string pc1 = strs.Split(new Char[] {' '}, 2)[0];
 			int ret;
 			try
@@ -444,6 +444,10 @@ namespace Dorrezo.Evlerio.FormRecognition
 				ret = Convert.ToInt32(pc1);
 			}
 			catch (System.FormatException)
+			{
+				return 0;
+			}
+			catch (System.OverflowException)
 			{
 				return 0;
 			}
