@@ -133,11 +133,19 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 			}
 			finally
 			{
-				// Runs whether Start returned or threw, so the dialog closes in every case.
-				this.Invoke(new ThreadStart(delegate()
+				// Runs whether Start returned or threw. The close is posted without waiting, so an
+				// Abort from the UI thread cannot deadlock with it; a form without a handle any more
+				// is left alone.
+				try
 				{
-					this.CloseDialog();
-				}));
+					this.BeginInvoke(new ThreadStart(delegate()
+					{
+						this.CloseDialog();
+					}));
+				}
+				catch (InvalidOperationException)
+				{
+				}
 			}
 		}
 
