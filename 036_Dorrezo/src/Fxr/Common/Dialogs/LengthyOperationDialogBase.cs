@@ -106,8 +106,15 @@ namespace Dorrezo.Fxr.Common.Dialogs
       finally
       {
         // Close must run on the UI thread, so it is marshalled there. This runs on success, on
-        // failure and after an abort.
-        this.Invoke(new ThreadStart(CloseDialog));
+        // failure and after an abort. The close is posted without waiting, so an Abort from the
+        // UI thread cannot deadlock with it; a form without a handle any more is left alone.
+        try
+        {
+          this.BeginInvoke(new ThreadStart(CloseDialog));
+        }
+        catch (InvalidOperationException)
+        {
+        }
       }
     }
 
