@@ -518,8 +518,12 @@ namespace Dorrezo.Evlerio.Client.UI
                 }
                 else
                 {
-                    // Clearing the command leaves the old event subscriptions and the
-                    // ExecutingControls entry in place.
+                    if (this._LinkedCommand != null)
+                    {
+                        this._LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
+                        this._LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
+                        this._LinkedCommand.ExecutingControls.Remove(this);
+                    }
                     this._LinkedCommand = null;
                 }
             }
