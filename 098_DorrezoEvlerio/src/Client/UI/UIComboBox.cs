@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.Client.UI
                         //toolbar.
                         //This copy is useably only on the quick access toolbar, so no point searching for the
                         //copy on any other ribbon tab.
-                        if (!label.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this._Lbl))
+                        if (!label.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.Contains(this.Key + "lbl"))
                         {
                             label.ToolbarsManager.Ribbon.QuickAccessToolbar.Tools.AddTool(this.Key + "lbl");
                         }
@@ -323,7 +323,7 @@ namespace Dorrezo.Evlerio.Client.UI
                     //remove the label toool!
                     if (r.QuickAccessToolbar.Tools.Contains(this.Key + "lbl"))
                     {
-                        r.QuickAccessToolbar.Tools.Remove(this._Lbl);
+                        r.QuickAccessToolbar.Tools.Remove(r.QuickAccessToolbar.Tools[this.Key + "lbl"]);
                     }
                     
                     //and make sure the global image tool is still visible
