@@ -677,9 +677,9 @@ namespace Dorrezo.Evlerio.Client.UI {
 
         ~ListViewSorter()
         {
-            // The finalizer calls Dispose(true), so managed members, bitmaps included, are
-            // released on the finalizer thread too.
-            Dispose(true);
+            // The finalizer calls Dispose(false), so only the GDI bitmap handles are released;
+            // managed members, which may already have been finalized, are not touched.
+            Dispose(false);
         }
     }
 }
