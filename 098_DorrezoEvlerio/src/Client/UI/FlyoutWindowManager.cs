@@ -108,43 +108,47 @@ namespace Dorrezo.Evlerio.Client.UI
         protected virtual void Dispose(Boolean disposing)
         {
             // The flag makes repeated Dispose calls no-ops. Each field is nulled after disposal so
-            // no path disposes it twice.
+            // no path disposes it twice. The managed UI objects are disposed only when disposing is
+            // true; the finalizer leaves them alone.
             if (!_Disposed)
             {
-                if (_DockManager != null)
+                if (disposing)
                 {
-                    _DockManager.Dispose();
-                    _DockManager = null;
-                }
-                if (_AutoHideControl != null)
-                {
-                    _AutoHideControl.Dispose();
-                    _AutoHideControl = null;
-                }
-                if (_UnpinnedTabAreaBottom != null)
-                {
-                    _UnpinnedTabAreaBottom.Dispose();
-                    _UnpinnedTabAreaBottom = null;
-                }
-                if (_UnpinnedTabAreaTop != null)
-                {
-                    _UnpinnedTabAreaTop.Dispose();
-                    _UnpinnedTabAreaTop = null;
-                }
-                if (_UnpinnedTabAreaLeft != null)
-                {
-                    _UnpinnedTabAreaLeft.Dispose();
-                    _UnpinnedTabAreaLeft = null;
-                }
-                if (_UnpinnedTabAreaRight != null)
-                {
-                    _UnpinnedTabAreaRight.Dispose();
-                    _UnpinnedTabAreaRight = null;
-                }
-                if (_WindowDockingArea != null)
-                {
-                    _WindowDockingArea.Dispose();
-                    _WindowDockingArea = null;
+                    if (_DockManager != null)
+                    {
+                        _DockManager.Dispose();
+                        _DockManager = null;
+                    }
+                    if (_AutoHideControl != null)
+                    {
+                        _AutoHideControl.Dispose();
+                        _AutoHideControl = null;
+                    }
+                    if (_UnpinnedTabAreaBottom != null)
+                    {
+                        _UnpinnedTabAreaBottom.Dispose();
+                        _UnpinnedTabAreaBottom = null;
+                    }
+                    if (_UnpinnedTabAreaTop != null)
+                    {
+                        _UnpinnedTabAreaTop.Dispose();
+                        _UnpinnedTabAreaTop = null;
+                    }
+                    if (_UnpinnedTabAreaLeft != null)
+                    {
+                        _UnpinnedTabAreaLeft.Dispose();
+                        _UnpinnedTabAreaLeft = null;
+                    }
+                    if (_UnpinnedTabAreaRight != null)
+                    {
+                        _UnpinnedTabAreaRight.Dispose();
+                        _UnpinnedTabAreaRight = null;
+                    }
+                    if (_WindowDockingArea != null)
+                    {
+                        _WindowDockingArea.Dispose();
+                        _WindowDockingArea = null;
+                    }
                 }
                 _Disposed = true;
                 if (disposing)
