@@ -403,6 +403,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
 
         public void EraseDisc(MsftDiscRecorder2 rec, bool quickFormat, bool ejectMedia)
         {
+            EraseCompleted = false;
             if (rec == null)
                 return;
 
@@ -475,8 +476,8 @@ namespace Dorrezo.Evlerio.Module.General.Burner
                 {
                     if (dialog.BurnDisc)
                     {
-                        // The handler is added before each action and removes itself on success or
-                        // error, so repeated actions do not stack subscriptions.
+                        // The handler is added before each action and removed again once the action
+                        // returns, so repeated actions do not stack subscriptions.
                         this.BurningEvent += Burner_BurningEvent;
                         // GetRecorder returns null for an unknown key, and BurnDisc then returns
                         // at once without raising any event.
@@ -491,6 +492,7 @@ namespace Dorrezo.Evlerio.Module.General.Burner
                     {
                         this.ErasingEvent += Burner_ErasingEvent;
                         this.EraseDisc(GetRecorder(dialog.Recorder), this.QuickFormat, this.EjectMedia);
+                        this.ErasingEvent -= Burner_ErasingEvent;
                         state = BurnDialogState.MediaFormatted;
                         if (retryAfterFormatting == false)
                         {
