@@ -61,6 +61,7 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (foundRibbonGroup == null)
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist);
             }
 
@@ -70,6 +71,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (string.Compare(itemTool.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
+                    AppRuntime.UIControls.Remove(this);
                     throw new ClientException(Dorrezo.Evlerio.Client.SR.ExcKeyAlreadyDefined);
                 }
             }

@@ -47,14 +47,20 @@ namespace Dorrezo.Evlerio.Client.UI
             
             
             if (g == null)
+            {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcGroupDoesntExist);
+            }
                 
             // Tool keys must be unique in the manager. A duplicate is reported as a
             // ClientException before the gallery is built.
             foreach (ToolBase t in ToolbarManager.Tools)
             {
                 if (String.Compare(t.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
+                {
+                    AppRuntime.UIControls.Remove(this);
                     throw new ClientException(SR.ExcKeyAlreadyDefined); 
+                }
             }
 
             PopupGalleryTool gc = new PopupGalleryTool(key);

@@ -199,10 +199,12 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (group == null)
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcGroupDoesntExist);
             }
             if (ToolbarManager.Tools.Contains(key))
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcKeyAlreadyDefined);
             }
             PopupMenuTool tool = new PopupMenuTool(key);

@@ -66,6 +66,7 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (ribbonGroup == null)
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcGroupDoesntExist);//ribbon.groupDoesntExist
             }
 
@@ -75,6 +76,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (String.Compare(tool.Key, key, System.StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
+                    AppRuntime.UIControls.Remove(this);
                     throw new ClientException(SR.ExcToolAlreadyRegistered);
                 }
             }

@@ -44,6 +44,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (group == null)
             {
+                AppRuntime.UIControls.Remove(this);
                 throw new ClientException(SR.ExcGroupDoesntExist);
             }
 
@@ -52,6 +53,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (String.Compare(toolBase.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
+                    AppRuntime.UIControls.Remove(this);
                     throw new ClientException(SR.ExcKeyAlreadyDefined);
                 }
             }
