@@ -59,8 +59,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 			// Unterschrift aktivieren, falls schon ein Arzt eingetragen ist
 			if (data.AuthorLastName != null && !string.Empty.Equals(data.AuthorLastName))
 			{
-				// Setting Checked raises CheckedChanged, which also calls FillSignature and so
-				// writes the current signature data onto a record that already has an author.
+				// Setting Checked raises CheckedChanged, which also calls FillSignature; that leaves
+				// a record whose AuthorID_Ext is already set unchanged, so the first signer stays.
 				_chStatBehandlungUnterschriftDesArztes.Checked = true;
 			}
 		}
