@@ -523,7 +523,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 ((MedBlockControlBase)sender).RequestMovementUp -= MedBlockitem_RequestMovementUp;
                 ((MedBlockControlBase)sender).RequestMovementDown -= MedBlockitem_RequestMovementDown;
                 ((MedBlockControlBase)sender).RequestDeletion -= MedBlockitem_RequestDeletion;
+                ((Control)sender).Enter -= MedItemOrGroup_FocusHasChanged;
                 ContentPanel.Controls.Remove((Control)sender);
+                // The item raised this event itself, so it is disposed only after the event has
+                // returned.
+                this.BeginInvoke(new Action(((Control)sender).Dispose));
             }
         }
 
