@@ -958,13 +958,15 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             UIService["CPV.Refresh.Refresh"].Enabled = false;
             UIService["CPV.Preview"].Enabled = false;
             UIService["CPV.Print"].Enabled = false;
+            UIService["CPV.Settings"].Enabled = false;
             // The handlers are detached so that the shared application commands stop calling into
-            // this view while it is hidden. CPV.Settings is left enabled and keeps its handler.
+            // this view while it is hidden.
             UIService["Patient.RootData.Save"].CommandHandler = null;
             UIService["Patient.RootData.Cancel"].CommandHandler = null;
             UIService["CPV.Refresh.Refresh"].CommandHandler = null;
             UIService["CPV.Preview"].CommandHandler = null;
             UIService["CPV.Print"].CommandHandler = null;
+            UIService["CPV.Settings"].CommandHandler = null;
         }
 
         /// <summary>
@@ -1000,7 +1002,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             c4.CommandHandler = PrintPreviewCommandEventHandler;
             c4.Enabled = true;
             // Preview and Settings are also made visible, which suggests other views may hide
-            // them. OnHideUI only disables Preview and leaves it visible.
+            // them. OnHideUI only disables them and leaves them visible.
             c4.Visible = true;
 
             //Print Settings
