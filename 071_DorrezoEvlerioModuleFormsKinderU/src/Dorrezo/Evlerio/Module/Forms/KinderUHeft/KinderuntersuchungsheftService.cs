@@ -80,6 +80,10 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             }
 
             Beo.PatientManagement.Patient patient = patientservice.CurrentPatient;
+            if ( patient == null )
+            {
+                return;
+            }
 
             try
             {
