@@ -18,8 +18,8 @@ namespace Dorrezo.Evlerio.Module.General
         /// <returns>List&lt;DiscoveryEndPoint&gt;.</returns>
         public static DiscoveryEndPoint[] Discover(int timeoutInSeconds)
         {
-            // get port number
-            int portNumber = AppRuntime.PropertyService.GetPropertyContainer(0, Services.PropertyService.Common.UncPathHelper.BuildDbsWorkstationUncPath("/System/Server/"), false).GetInt32("AutoDiscoveryPort", 0);
+            // get port number (0 when the workstation container is missing)
+            int portNumber = AppRuntime.PropertyService.GetPropertyContainer(0, Services.PropertyService.Common.UncPathHelper.BuildDbsWorkstationUncPath("/System/Server/"), false)?.GetInt32("AutoDiscoveryPort", 0) ?? 0;
 
             // A missing or non-positive port gives a null endpoint, which is passed on as is.
             // IPAddress.Any covers all local interfaces.
