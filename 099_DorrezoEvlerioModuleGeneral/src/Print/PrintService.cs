@@ -571,7 +571,7 @@ namespace Dorrezo.Evlerio.Module.General.Print
                 }
 				if (showPrintSettingsResult == null)
 				{
-					throw new ArgumentNullException(SR.PrintSettingsFailed);
+					throw new ArgumentNullException(null, SR.PrintSettingsFailed);
 				}
 			}
 			return showPrintSettingsResult;
