@@ -1001,8 +1001,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
             }
             catch (Exception ex)
             {
-                // Rethrowing with only the message drops the original exception type and stack.
-                throw new Exception(ex.Message);
+                // Rethrown with the same message; the original exception is kept as the inner one.
+                throw new Exception(ex.Message, ex);
             }
         }
 
