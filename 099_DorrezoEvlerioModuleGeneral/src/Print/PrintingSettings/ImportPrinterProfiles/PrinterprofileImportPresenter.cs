@@ -301,7 +301,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
                 {
                     // refresh Failed, we propagate the message for further
                     // information.
-                    throw new Exception(ex.Message);
+                    throw new Exception(ex.Message, ex);
                 }
             }
         }
