@@ -152,8 +152,10 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants
         void DefineProfilePrinterControl_DataChanged(object sender, EventArgs e)
         {
             // Any change in a row, including ticking its delete box, is passed on as AllowForward
-            // with this panel as sender.
-            _AllowForward(this, e);
+            // with this panel as sender, when a handler is attached.
+            EventHandler handler = _AllowForward;
+            if (handler != null)
+                handler(this, e);
         }
 
         private event EventHandler _AllowForward;
