@@ -155,7 +155,9 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {
             // notify that the selection changed, so the forward button can be updated.
-            _AllowForward.Invoke(this, EventArgs.Empty);
+            EventHandler handler = _AllowForward;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
         }
 
         /// <summary>
