@@ -141,6 +141,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
 				!dbCatData.ExistsMedDataSource ||
                 dbCatData.DmpXPMsMissing != false ||
                 dbCatData.DmpXKMMissing == true ||
+                dbCatData.BreakWorking == true ||
                 dbCatData.CcPartyIDsForUnvalidKVs.Length > 0 || 
 				dbCatData.UMHelper.HasUserManagementConflicts || 
 				isDmpLicenceKeyInCorrect || missedDmpLicenceKey ||
