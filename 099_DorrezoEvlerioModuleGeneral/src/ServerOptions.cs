@@ -194,14 +194,14 @@ namespace Dorrezo.Evlerio.Module.General
 
 		/// <summary>
 		/// Checks the port, then the server, then the timeout. The first failure shows a message,
-		/// focuses the field and returns false. Also refreshes _Port and _Timeout. "0" is a valid
-		/// port here.
+		/// focuses the field and returns false. Also refreshes _Port and _Timeout. Ports 1 to 65535
+		/// are valid, matching the test button, which requires a port above 0.
 		/// </summary>
 		public bool ValidateData()
 		{
-			if (UInt16.TryParse(textBoxPort.Text, out _Port) == false)
+			if (UInt16.TryParse(textBoxPort.Text, out _Port) == false || _Port == 0)
 			{
-                MessageDialog.Show(this, string.Format(SR.Msg_PortNumberInvalid, 0, UInt16.MaxValue));
+                MessageDialog.Show(this, string.Format(SR.Msg_PortNumberInvalid, 1, UInt16.MaxValue));
                 textBoxPort.Focus();
 				return false;
 			}
