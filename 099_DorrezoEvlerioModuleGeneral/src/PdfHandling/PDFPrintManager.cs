@@ -435,7 +435,8 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
         private void printDocument_PrintingException(object sender, ExceptionEventArgs e)
         {
             // Errors are shown to the user and not rethrown, so Print returns normally after a
-            // failed page.
+            // failed page. The job is marked canceled so callers do not treat it as printed.
+            _isPrintingCanceled = true;
             MessageDialog.ShowError(e.Exception.Message);
         }
     }
