@@ -71,6 +71,9 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                 var configs = PatientManagementOptions.ConnectorReaderProfiles;
                 if (!configs.IsNullOrEmpty())
                     connectorConfig = configs[0].ConnectorConfig;
+                // Counts the fetches still running; only the last one to finish re-enables the
+                // view, restores the cursor and starts the timer that closes the progress panel.
+                int pendingFetches = 0;
 
                 foreach (var acti in accounts)
                 {
@@ -159,8 +162,8 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             }
                         }
                     }
-                    // The central panel stays disabled until the continuation below, or one of the
-                    // error paths, enables it again.
+                    // The central panel stays disabled until the continuation of the last pending
+                    // fetch below, or one of the error paths, enables it again.
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                     pnlProgress.Visible = true;
                     spCCentral.Enabled = false;
@@ -197,6 +200,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 }
                                 return _medMsgService.GetAllMessagesFromServiceBackend(accountRequest);
                             }, ct, System.Threading.Tasks.TaskCreationOptions.LongRunning);
+                            pendingFetches++;
                         }
                         catch (AggregateException ex)
                         {
@@ -215,13 +219,16 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             // method must be called from the UI thread.
                             retVal.ContinueWith((antecedent) =>
                             {
+                                pendingFetches--;
                                 if (antecedent.IsFaulted)
                                 {
                                     Exception fetchEx = antecedent.Exception.InnerException ?? antecedent.Exception;
                                     lblMailGetStatus.Text = "Status: Fehler beim Abrufen der KIM-Nachrichten. Fehler: " + fetchEx.Message;
+                                    MessageBox.Show("Fehler beim Abrufen der Mails:\n" + fetchEx.Message, "Fehler beim Abrufen der KIM-Nachrichten auf dem Server", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                    if (pendingFetches > 0)
+                                        return;
                                     spCCentral.Enabled = true;
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                                    MessageBox.Show("Fehler beim Abrufen der Mails:\n" + fetchEx.Message, "Fehler beim Abrufen der KIM-Nachrichten auf dem Server", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                     timerCloseAbrufPanel.Start();
                                     return;
                                 }
@@ -231,6 +238,8 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 if (status == null || status.GetStatus == MailGetStatus.NoMails)
                                 {
                                     lblMailGetStatus.Text = "Keine neuen Mails auf dem Server vorhanden.";
+                                    if (pendingFetches > 0)
+                                        return;
                                     spCCentral.Enabled = true;
                                     Cursor = System.Windows.Forms.Cursors.Default;
                                     timerCloseAbrufPanel.Start();
@@ -260,12 +269,14 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                     else
                                         errorsFound = ReBuildInboxKIM(acti as KIMAccountInfo, selectedNodekey);
                                 }
-                                spCCentral.Enabled = true;
-                                this.Cursor = System.Windows.Forms.Cursors.Default;
                                 if (errorsFound)
                                 {
                                     MessageBox.Show("Es sind neue Fehlernachrichten vorhanden. Bitte überprüfen Sie die Details im Posteingang.", "Neue Fehlernachrichten", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 }
+                                if (pendingFetches > 0)
+                                    return;
+                                spCCentral.Enabled = true;
+                                this.Cursor = System.Windows.Forms.Cursors.Default;
                                 timerCloseAbrufPanel.Start();
                             }, ct, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
                         }
