@@ -439,8 +439,11 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 if (enteredPin != null)
                                 {
                                     // DecryptMailByID takes the PIN as a plain string, so the
-                                    // SecureString is turned into one through a BSTR.
-                                    informedPasswort = System.Runtime.InteropServices.Marshal.PtrToStringBSTR(System.Runtime.InteropServices.Marshal.SecureStringToBSTR(enteredPin));
+                                    // SecureString is turned into one through a BSTR, which is
+                                    // cleared and freed at once.
+                                    IntPtr pBSTR = System.Runtime.InteropServices.Marshal.SecureStringToBSTR(enteredPin);
+                                    informedPasswort = System.Runtime.InteropServices.Marshal.PtrToStringBSTR(pBSTR);
+                                    System.Runtime.InteropServices.Marshal.ZeroFreeBSTR(pBSTR);
                                 }
                             }
                             if (string.IsNullOrEmpty(informedPasswort))
