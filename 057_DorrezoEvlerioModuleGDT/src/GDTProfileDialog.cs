@@ -410,6 +410,7 @@ namespace Dorrezo.Evlerio.Module.GDT
             {
                 folder = folderDialog.SelectedPath;
             }
+            folderDialog.Dispose();
 
             return folder;
         }
