@@ -36,7 +36,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
         /// <param name="e"></param>
         private void cmSaveAs_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            FolderBrowserDialog fbrwsLannetor = new FolderBrowserDialog();
+            using FolderBrowserDialog fbrwsLannetor = new FolderBrowserDialog();
             fbrwsLannetor.Description = "Speicherort wählen...";
             fbrwsLannetor.ShowNewFolderButton = true;
             // The folder is asked for before checking for attachments, so the "no attachments"
