@@ -631,6 +631,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                                 path = lannetorSaveFolder.SelectedPath;
                                 PlService.setPVSExportPath(_CostCenter.ID, path);
                             }
+                            lannetorSaveFolder.Dispose();
                         }
                         if (!string.IsNullOrEmpty(path))
                         {
