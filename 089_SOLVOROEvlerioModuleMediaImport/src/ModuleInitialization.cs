@@ -297,7 +297,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             ImportDevice importDevice = null;
 
             // For ribbon-started imports, all foot switches are paused so a press cannot start a
-            // second import. They are restarted at the end of this method.
+            // second import. They are restarted at the end of this method, also when the import
+            // fails.
             if (sender is UIPopupMenu ||
                 sender is UIButton)
             {
@@ -342,28 +343,33 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 }
             }
 
-            if (importDevice != null)
+            try
             {
-                // get the import service
-                IImportDeviceService importer =
-                    ServiceManager.GetService<IImportDeviceService>();
-
-                // execute import 
-                importer.ExecuteDeviceImport(importDevice, true);
-            }
-
-            // Mirrors the stop above. Switch-started imports restart only their own switch, in
-            // schalter_ButtonsChanged.
-            if (sender is UIPopupMenu ||
-                sender is UIButton)
-            {
-                if (_fusschalter != null && _fusschalter.Count > 0)
+                if (importDevice != null)
                 {
-                    Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: start listening footswitch(es)");
-                    foreach (SerialSwitcher skasten in _fusschalter)
+                    // get the import service
+                    IImportDeviceService importer =
+                        ServiceManager.GetService<IImportDeviceService>();
+
+                    // execute import 
+                    importer.ExecuteDeviceImport(importDevice, true);
+                }
+            }
+            finally
+            {
+                // Mirrors the stop above. Switch-started imports restart only their own switch, in
+                // schalter_ButtonsChanged.
+                if (sender is UIPopupMenu ||
+                    sender is UIButton)
+                {
+                    if (_fusschalter != null && _fusschalter.Count > 0)
                     {
-                        Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: start listening footswitch: {skasten}");
-                        skasten.StartListening();
+                        Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: start listening footswitch(es)");
+                        foreach (SerialSwitcher skasten in _fusschalter)
+                        {
+                            Trace.WriteLine($"{System.DateTime.Now.ToLongTimeString()}: MI: start listening footswitch: {skasten}");
+                            skasten.StartListening();
+                        }
                     }
                 }
             }
