@@ -176,8 +176,13 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             {
                 return;
             }
-            // Parsed with invariant culture, so text "120" gives 120.
-            int miscCost = Convert.ToInt32(tbMedAddCosts.Text, CultureInfo.InvariantCulture);      
+            // Parsed with invariant culture, so text "120" gives 120. Text that is no whole number,
+            // such as "abc", leaves MiscCost unchanged.
+            int miscCost;
+            if (!int.TryParse(tbMedAddCosts.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out miscCost))
+            {
+                return;
+            }
             _Documentation.CurrentMedication.MiscCost = miscCost;
         }
     }
