@@ -27,6 +27,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
 
             _dtpBesonderheitenDate.MaxDate = DateTime.Today;
+            _dtpBesonderheitenDate.Enter += (sender, e) => _dtpBesonderheitenDate.MaxDate = DateTime.Today;
         }
 
         #endregion Constructor
@@ -60,8 +61,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // der Tool-Tip
             RegisterToolTips();
 
-            // Set again on every InitView, so a row kept open past midnight allows the new day.
-            // The constructor only covers controls that are never initialised.
+            // Set again on every InitView. A row kept open past midnight gets the new day from the
+            // Enter handler wired in the constructor.
             _dtpBesonderheitenDate.MaxDate = DateTime.Today;
 
             // Must run before SetSignatureVisible. Checking the box fires CheckedChanged, which

@@ -15,9 +15,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public CTGRowUC()
         {
             InitializeComponent();
-            // Dates after today cannot be picked. The limit is taken once, when the control is
-            // built, so a row left open past midnight keeps the earlier day.
+            // Dates after today cannot be picked. Today is read again whenever the editor is
+            // entered, so a row left open past midnight accepts the new day.
             _dtpCardiotokographieDate.MaxDate = DateTime.Today;
+            _dtpCardiotokographieDate.Enter += (sender, e) => _dtpCardiotokographieDate.MaxDate = DateTime.Today;
         }
 
         /// <summary>

@@ -42,9 +42,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public EpikriseNachuntersuchungKindRowUC()
         {
             InitializeComponent();
-            // Death dates later than today are rejected. Today is read once at construction, so a
-            // control that stays open past midnight still caps at the earlier day.
+            // Death dates later than today are rejected. Today is read again whenever the editor
+            // is entered, so a control that stays open past midnight accepts the new day.
             _dtpZweituntersuchungKinderIstVerstorbenAm.MaxDate = DateTime.Today;
+            _dtpZweituntersuchungKinderIstVerstorbenAm.Enter += (sender, e) => _dtpZweituntersuchungKinderIstVerstorbenAm.MaxDate = DateTime.Today;
         }
 
         public override void InitView()

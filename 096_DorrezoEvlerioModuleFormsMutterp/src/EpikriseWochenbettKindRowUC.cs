@@ -19,12 +19,16 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             InitializeComponent();
 
             // Examination, discharge, transfer and death dates cannot be picked later than today;
-            // the limit is fixed when the control is built, so it does not move forward if the row
-            // stays open past midnight.
+            // today is read again whenever an editor is entered, so the limit moves forward if the
+            // row stays open past midnight.
             _dtpWochenbettKindDate.MaxDate = DateTime.Today;            
+            _dtpWochenbettKindDate.Enter += (sender, e) => _dtpWochenbettKindDate.MaxDate = DateTime.Today;
             _dtpWochenbettKindUnauffaelligEntlassen.MaxDate = DateTime.Today;            
+            _dtpWochenbettKindUnauffaelligEntlassen.Enter += (sender, e) => _dtpWochenbettKindUnauffaelligEntlassen.MaxDate = DateTime.Today;
             _dtpWochenbettKindVerlegtAm.MaxDate = DateTime.Today;
+            _dtpWochenbettKindVerlegtAm.Enter += (sender, e) => _dtpWochenbettKindVerlegtAm.MaxDate = DateTime.Today;
             _dtpWochenbettKindVerstorbenAm.MaxDate = DateTime.Today;            
+            _dtpWochenbettKindVerstorbenAm.Enter += (sender, e) => _dtpWochenbettKindVerstorbenAm.MaxDate = DateTime.Today;
         }
 
         private void SetSignatureVisible()

@@ -28,6 +28,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             ActivateSpecialsField();
             // Examination dates in the future cannot be picked.
             _dtpGravidogrammDate.MaxDate = DateTime.Today;
+            _dtpGravidogrammDate.Enter += (sender, e) => _dtpGravidogrammDate.MaxDate = DateTime.Today;
         }
 
         /// <summary>
@@ -47,6 +48,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             ActivateIllnessField();
             ActivateSpecialsField();
             _dtpGravidogrammDate.MaxDate = DateTime.Today;
+            _dtpGravidogrammDate.Enter += (sender, e) => _dtpGravidogrammDate.MaxDate = DateTime.Today;
         }
 
         #endregion

@@ -43,9 +43,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 		public SerologieClamydiaRowUC()
 		{
 			InitializeComponent();
-            // Limits the exam date to today or earlier; the limit is set once in the constructor,
-            // not updated later.
+            // Limits the exam date to today or earlier; today is read again whenever the editor is
+            // entered.
             _dtpChlamydiaDate.MaxDate = DateTime.Today;
+            _dtpChlamydiaDate.Enter += (sender, e) => _dtpChlamydiaDate.MaxDate = DateTime.Today;
 		}
 
 		private void SetSignatureVisible()

@@ -11,9 +11,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
         public SerologieHivRowUC() : base() {
             InitializeComponent();
-            // The date editor refuses dates after the day the control was built; the limit is not
-            // refreshed later.
+            // The date editor refuses dates after today; the limit is read again whenever the
+            // editor is entered.
             _dtpHivDatum.MaxDate = DateTime.Today;
+            _dtpHivDatum.Enter += (sender, e) => _dtpHivDatum.MaxDate = DateTime.Today;
         }
 
         #endregion // CONSTRUCTORS

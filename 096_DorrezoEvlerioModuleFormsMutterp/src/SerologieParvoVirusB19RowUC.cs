@@ -42,9 +42,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public SerologieParvoVirusB19RowUC()
         {
             InitializeComponent();
-            // The limit is taken once when the control is created. A control kept open past
-            // midnight still rejects today's new date.
+            // Today is read again whenever the editor is entered, so a control kept open past
+            // midnight accepts the new day.
             _dtpParvovirusDate.MaxDate = DateTime.Today;
+            _dtpParvovirusDate.Enter += (sender, e) => _dtpParvovirusDate.MaxDate = DateTime.Today;
         }
 
         private void SetSignatureVisible()

@@ -16,9 +16,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public SerologieRoetelnRowUC()
         {
             InitializeComponent();
-            // Dates after today can't be picked in the editor; MaxDate is fixed when the row is
-            // built, so a row left open past midnight still caps at the earlier day.
+            // Dates after today can't be picked in the editor; MaxDate is read again whenever the
+            // editor is entered, so a row left open past midnight accepts the new day.
             this._dtpRoetelnDate.MaxDate = DateTime.Today;
+            this._dtpRoetelnDate.Enter += (sender, e) => this._dtpRoetelnDate.MaxDate = DateTime.Today;
         }
         
         

@@ -53,9 +53,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public SerologieToxoplasmoseRowUC() : base()
         {
 			InitializeComponent();
-            // Test dates cannot be later than the current day. The limit is read once, when the
-            // control is built, so it does not move forward if the form stays open past midnight.
+            // Test dates cannot be later than the current day. Today is read again whenever the
+            // editor is entered, so the limit moves forward if the form stays open past midnight.
             this._dtpToxoplasmoseDatum.MaxDate = System.DateTime.Today;
+            this._dtpToxoplasmoseDatum.Enter += (sender, e) => this._dtpToxoplasmoseDatum.MaxDate = System.DateTime.Today;
         }
         #endregion
 

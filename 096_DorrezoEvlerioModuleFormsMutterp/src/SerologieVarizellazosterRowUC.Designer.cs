@@ -52,6 +52,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             InitializeComponent();
 
             _dtpVarizellazosterDate.MaxDate = DateTime.Today;
+            _dtpVarizellazosterDate.Enter += (sender, e) => _dtpVarizellazosterDate.MaxDate = DateTime.Today;
         }
 
         public override void InitView()

@@ -44,12 +44,16 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
             // Set the MaxDate to today
             _dtpTerminDate.MaxDate = DateTime.Today;
+            _dtpTerminDate.Enter += (sender, e) => _dtpTerminDate.MaxDate = DateTime.Today;
 
-            // The limit is taken once, at construction, so a control left open past midnight still
-            // caps at the earlier day.
+            // Today is read again whenever an editor is entered, so a control left open past
+            // midnight accepts the new day.
             _dtpTerminLetztePeriode.MaxDate = DateTime.Today;
+            _dtpTerminLetztePeriode.Enter += (sender, e) => _dtpTerminLetztePeriode.MaxDate = DateTime.Today;
             _dtpTerminKonzeptionstermin.MaxDate = DateTime.Today;
+            _dtpTerminKonzeptionstermin.Enter += (sender, e) => _dtpTerminKonzeptionstermin.MaxDate = DateTime.Today;
             _dtpTerminFestgestelltAm.MaxDate = DateTime.Today;
+            _dtpTerminFestgestelltAm.Enter += (sender, e) => _dtpTerminFestgestelltAm.MaxDate = DateTime.Today;
         }
 
         private void SetSignatureVisible()

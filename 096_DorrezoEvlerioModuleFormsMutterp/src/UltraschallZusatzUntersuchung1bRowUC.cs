@@ -13,9 +13,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         {
             InitializeComponent();
             SetSignatureVisible();
-            // No examination date later than today can be entered; the limit is taken when the
-            // control is built.
+            // No examination date later than today can be entered; the limit is read again
+            // whenever the editor is entered.
             _dtpUltraschall1bDatum.MaxDate = DateTime.Today;
+            _dtpUltraschall1bDatum.Enter += (sender, e) => _dtpUltraschall1bDatum.MaxDate = DateTime.Today;
         }
         
         #endregion constructors

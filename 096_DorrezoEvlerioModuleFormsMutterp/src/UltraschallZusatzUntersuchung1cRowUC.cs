@@ -50,9 +50,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Diese Methode ist für den Windows.Forms-Klassen-Bereitsteller erforderlich.
             InitializeComponent();
 
-            // The date picker rejects future dates; the bound is fixed when the control is built,
-            // so a row left open past midnight still caps at the earlier day.
+            // The date picker rejects future dates; today is read again whenever it is entered,
+            // so a row left open past midnight accepts the new day.
             _tbUltraschall1cDatum.MaxDate = DateTime.Today;
+            _tbUltraschall1cDatum.Enter += (sender, e) => _tbUltraschall1cDatum.MaxDate = DateTime.Today;
         }
 
         /// <summary>

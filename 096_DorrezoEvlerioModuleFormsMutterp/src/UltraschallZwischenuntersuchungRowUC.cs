@@ -147,9 +147,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         public UltraschallZwischenuntersuchungRowUC()
         {
             this.InitializeComponent();
-            // Dates after today cannot be picked. The limit is fixed when the control is built, so
-            // a control that stays open past midnight keeps the earlier day as its limit.
+            // Dates after today cannot be picked. Today is read again whenever the editor is
+            // entered, so a control that stays open past midnight accepts the new day.
             this._dtpZwischenuntersuchungDatum.MaxDate = DateTime.Today;
+            this._dtpZwischenuntersuchungDatum.Enter += (sender, e) => this._dtpZwischenuntersuchungDatum.MaxDate = DateTime.Today;
             // The fields for further fetuses are set to match the designer's initial state of the
             // single-pregnancy checkbox. Later changes go through the CheckedChanged handler.
             this.EnableDisableFields(this._chZwischenuntersuchungEinling.Checked);
