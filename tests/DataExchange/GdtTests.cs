@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo.Gdt;
+using Dorrezo.Evlerio.Client.Services.Gdt;
 using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
@@ -51,6 +53,26 @@ namespace Dorrezo.Evlerio.Tests.DataExchange
                 GdtDataReader reader = new GdtDataReader(service.ImportGdt(file));
                 Assert.Equal(PackageDataType.ExaminationResultWithoutReport, reader.PackageType);
                 Assert.NotEqual(PackageDataType.MasterDataRequest, reader.PackageType);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AProcedureStoredAsStaticIsReadBackAsStatic()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                SerializeGdtProcedureType.WriteXml(file, new List<GdtProcedureType> { new GdtProcedureType
+                {
+                    IdentName = "ALLG71", DisplayName = "EKG", ValidFrom = new DateTime(2026, 1, 1), Type = "ALLG71",
+                    Load = GdtProcedureType.LoadAttribute.isStatic,
+                } });
+
+                Assert.Equal(GdtProcedureType.LoadAttribute.isStatic, SerializeGdtProcedureType.GetGdtProcedureType("ALLG71", file).Load);
             }
             finally
             {

@@ -46,5 +46,25 @@ namespace Dorrezo.Evlerio.Tests.Dmp
             Assert.Equal(new[] { "c.xkm", "c.xkm.idx" }, bundles[2].DictionaryList.Select(f => f.Key));
             Assert.Equal(10, bundles[2].Dictionary["c.xkm.idx"].Length);
         }
+
+        [Fact]
+        public void DocumentationsOfOneProgrammeOnBothSidesOfAVersionChangeArePackedIntoOneArchiveEach()
+        {
+            // The packer keeps its temporary files in TEMP, which Windows always sets.
+            if (Environment.GetEnvironmentVariable("TEMP") == null)
+                Environment.SetEnvironmentVariable("TEMP", System.IO.Path.GetTempPath());
+            Func<DateTime, DmpValidationResultBase> khk = date => new DmpValidationResultXml(new DmpDocumentationContext
+            {
+                DmpDoc = new DmpDocumentationKhk { CreatedDate = date, SignatureDate = date },
+                BSNR = "123456789",
+                OrganizationIK = "987654321",
+                SequenceNumber = 1,
+                XmlDoc = "<x/>",
+            });
+
+            DmpZipPackage package = new XkmCompression().Zip(new[] { khk(new DateTime(2023, 3, 1)), khk(new DateTime(2023, 7, 1)) });
+
+            Assert.Equal(new[] { "KHK_415.zip", "KHK_416.zip" }, package.ZipFiles.Select(f => f.ZipFileName.Substring(f.ZipFileName.LastIndexOf("KHK"))).OrderBy(n => n));
+        }
     }
 }
