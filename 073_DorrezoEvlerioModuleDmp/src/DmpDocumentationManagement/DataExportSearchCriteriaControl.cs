@@ -187,7 +187,6 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             // SetCareProviders caches the new cost center, which GetDmpExportSearchCriteria,
             // FillQuarter and FillDAs read, and rebuilds the care provider list; the filters follow.
             SetCareProviders();
-            RefreshControls();
 
         }
 
