@@ -137,10 +137,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                 HandleExportedDmps(exportResult);
             } catch (Exception ex) {
                 // Aktivieren von oberflächenelementen, die zu beginn deaktiviert wurden
-                AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
-                AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
-                dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
-                dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
+                EnableExportControls();
                 if (null != ex.InnerException && false == String.IsNullOrEmpty(ex.InnerException.Message)) {
                     MessageDialog.ShowStop(String.Format(SR.Msg_ExportConfigurationError, ex.InnerException.Message));
                 } else {
@@ -493,10 +490,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             // turned back on before returning.
             if (0 == dmpExports.Length) {
                 this.ExportFinishedAndHandled = true;
-                AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
-                AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
-                dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
-                dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
+                EnableExportControls();
                 return;
             }
             if (clearValidationErrors) {
@@ -520,6 +514,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
         }
 
         /// <summary>
+        /// Turns the export command, the checking command and the start button back on and hides
+        /// the progress bar, which an export run disabled and showed.
+        /// </summary>
+        private void EnableExportControls() {
+            AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
+            AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
+            dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
+            dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
+        }
+
+        /// <summary>
         /// Guarded by ExportFinishedAndHandled because this can run twice for one export; the flag
         /// is set before any dialog so a second call returns at once. Export resets it to false
         /// before each run, and the early exits in ExportDocumentation_Click set it to true.
@@ -531,10 +536,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             }
             this.ExportFinishedAndHandled = true;
             // eigentlich wieder aktivieren
-            AppRuntime.GetApplicationCommand("dmp.docexport").Enabled = true;
-            AppRuntime.GetApplicationCommand("dmp.docchecking").Enabled = true;
-            dataExportSearchCriteriaControl.ToggleStartbuttonEnabled(true);
-            dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
+            EnableExportControls();
 
             // zunächst prüfen, ob die Konfigurationsdateien korrekt sind
             if (XkmErrorLevel.ConfigurationError == exportResult.XkmErrorLevel) {
