@@ -538,10 +538,8 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 MessageDialog.Show(AppRuntime.MainWindow, result.ErrorOutput);
             }
 
-            bool dataProcessed = false;
             foreach (Common.Collections.XmlSerializableKeyValuePair<long, byte[]> reportData in result.PrintData)
             {
-                dataProcessed = true;
                 if (showPreview)
                 {
                     //show the preview from a temporary file
@@ -558,7 +556,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
             }
 
             //if anything fails an exception is thrown; an error text without any print data is not successful
-            if (result.ErrorOutput == null || dataProcessed)
+            if (result.ErrorOutput == null || result.PrintData.Count > 0)
             {
                 printDocument.SuccessfulPrinted = true;
             }
