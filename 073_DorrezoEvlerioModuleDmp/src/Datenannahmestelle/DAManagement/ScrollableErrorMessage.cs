@@ -54,12 +54,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
             {
                 frm.Size = formSize;
                 frm.ErrorMessage = errorMessage;
-                DialogResult result = frm.ShowDialog(owner);
-                if (frm.pictureBox.Image != null)
-                {
-                    frm.pictureBox.Image.Dispose();
-                }
-                return result;
+                return frm.ShowDialog(owner);
             }
         }
 
@@ -85,6 +80,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The error bitmap is made by the Load handler, so the form releases it.
+            if (disposing && pictureBox.Image != null)
+            {
+                pictureBox.Image.Dispose();
             }
             base.Dispose(disposing);
         }
