@@ -293,10 +293,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             // which this call sets.
             SyncronizeDatenannahmestelleControls();
 
+            toolTip1.SetToolTip(_ulDatenannahmestelleInfo, String.Empty);
+            lblKVConnect.Visible = false;
             if (isValid)
             {
-                toolTip1.SetToolTip(_ulDatenannahmestelleInfo, String.Empty);
-                lblKVConnect.Visible = false;
                 // Datenannahmestelle 
                 if (_Result.DatenannahmestelleManuallySelected && _Result.Datenannahmestelle != null)
                 {
@@ -343,8 +343,6 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             else
             {
                 _ulDatenannahmestelleInfo.Text = "";
-                toolTip1.SetToolTip(_ulDatenannahmestelleInfo, String.Empty);
-                lblKVConnect.Visible = false;
                 SetLabelText(lblExportDateOut, String.Empty);
                 SetLabelText(lblCreatDateOut, String.Empty);
                 SetLabelText(lblSignatureDateOut, String.Empty);
