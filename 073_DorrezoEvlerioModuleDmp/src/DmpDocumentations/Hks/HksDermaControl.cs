@@ -1202,19 +1202,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                 _lbljcdaNN.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 _lblAktinischeKeratose.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
                 _lblAndereNRHautveraenderung.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
-            }
 
-            if (!_optBiopsieYes.Checked && !isOldInterfaceVersion)
-            {
-                // DMP-582 Neue Dokumentation
+                if (!isOldInterfaceVersion)
+                {
+                    // DMP-582 Neue Dokumentation
 
-                if (!string.IsNullOrWhiteSpace(_txtAnzahlBiopsien.Text))
-                {
-                    _lblAnzahlBiopsien.ForeColor = DmpUtilities.MANDATORY_COLOR;
-                }
-                else
-                {
-                    _lblAnzahlBiopsien.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    if (!string.IsNullOrWhiteSpace(_txtAnzahlBiopsien.Text))
+                    {
+                        _lblAnzahlBiopsien.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                    }
+                    else
+                    {
+                        _lblAnzahlBiopsien.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    }
                 }
             }
         }
