@@ -46,5 +46,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
             }
             return null;
         }
+
+        /// <summary>
+        /// The age in full years at the given date, so a birthday not yet reached in that year is
+        /// not counted.
+        /// </summary>
+        public static int AgeInFullYears(DateTime birthDate, DateTime atDate)
+        {
+            int age = atDate.Year - birthDate.Year;
+            return atDate.Date < birthDate.Date.AddYears(age) ? age - 1 : age;
+        }
     }
 }

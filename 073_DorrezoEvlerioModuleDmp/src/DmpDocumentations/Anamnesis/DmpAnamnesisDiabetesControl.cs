@@ -838,8 +838,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             // An unparsable birth date gives -1, so the age-dependent fields are skipped.
             int yearsSinceBirth = birthDate == null
                 ? -1
-                : _Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year;
-            if (birthDate != null && _Document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(yearsSinceBirth)) yearsSinceBirth--;
+                : DmpBirthDateHelper.AgeInFullYears(birthDate.Value, _Document.DocumentationDiabetes.CreatedDate.Value);
 
             // Foot findings are marked mandatory only for patients counted as 18 or older.
             // Otherwise these labels keep whatever colour they already have.

@@ -764,7 +764,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             // The age is counted in full years at the creation date, so a birthday not yet reached
             // in that year is not counted. The value -1 marks an unparsable birth date, and it
             // falls into the under-18 branch.
-            int patientAge = birthDate == null ? -1 : _Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year - (_Document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(_Document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year) ? 1 : 0);
+            int patientAge = birthDate == null ? -1 : DmpBirthDateHelper.AgeInFullYears(birthDate.Value, _Document.DocumentationDiabetes.CreatedDate.Value);
 
             // Fuß-Status (ab 18. Lebensjahr)
             if ((birthDate != null) && (birthDate != DateTime.MinValue) && (patientAge >= 18))

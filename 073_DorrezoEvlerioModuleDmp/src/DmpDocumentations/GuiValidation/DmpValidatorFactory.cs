@@ -28,8 +28,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // Age is the difference of calendar years, reduced by one if the birthday has
                 // not passed yet; born 1950-12-31 and created 2020-01-01 gives 69.
                 // Without a birth date it is -1. CreatedDate.Value throws if CreatedDate is null.
-                int age = birthDate.HasValue ? document.DocumentationDiabetes.CreatedDate.Value.Year - birthDate.Value.Year : -1;
-                if (birthDate.HasValue && document.DocumentationDiabetes.CreatedDate.Value.Date < birthDate.Value.Date.AddYears(age)) age--;
+                int age = birthDate.HasValue ? DmpBirthDateHelper.AgeInFullYears(birthDate.Value, document.DocumentationDiabetes.CreatedDate.Value) : -1;
 
                 validators.ValidatorDiabetes = new DmpValidatorDiabetes(document.DocumentationDiabetes, age);
                 validators.ValidatorGeneral = new DmpValidatorGeneral(document.DocumentationDiabetes);
