@@ -140,8 +140,7 @@ namespace Dorrezo.Evlerio.Client.UI
 				// second one throws.
 				if (String.Compare(button.Key, key, System.StringComparison.InvariantCultureIgnoreCase) == 0)
 				{
-					AppRuntime.UIControls.Remove(this);
-					throw new ClientException(SR.ExcToolAlreadyRegistered);
+					throw CreationFailed(SR.ExcToolAlreadyRegistered);
 				}
 			}
 

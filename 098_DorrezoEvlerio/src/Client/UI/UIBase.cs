@@ -184,6 +184,30 @@ namespace Dorrezo.Evlerio.Client.UI
 		}
 
 		/// <summary>
+		/// Takes back the registration of a wrapper whose creation fails and gives the exception
+		/// to throw, so no half-built wrapper stays in AppRuntime.UIControls.
+		/// </summary>
+		protected ClientException CreationFailed(string message)
+		{
+			AppRuntime.UIControls.Remove(this);
+			return new ClientException(message);
+		}
+
+		/// <summary>
+		/// Unhooks this control from its linked command: the command's state changes no longer
+		/// reach it, and the command no longer lists it among its executing controls.
+		/// </summary>
+		internal void DetachLinkedCommand()
+		{
+			if (_LinkedCommand != null)
+			{
+				_LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
+				_LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
+				_LinkedCommand.ExecutingControls.Remove(this);
+			}
+		}
+
+		/// <summary>
 		/// This method returns an enabled version or a disabled version of
 		/// the user passed image. It caches these versions away to save
 		/// computing time.
@@ -262,12 +286,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
                         value.ExecutingControls.Add(this);
 
-                        if (_LinkedCommand != null)
-                        {
-                            _LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
-                            _LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
-                            _LinkedCommand.ExecutingControls.Remove(this);
-                        }
+                        DetachLinkedCommand();
 
                         _LinkedCommand = value;
 
@@ -293,12 +312,7 @@ namespace Dorrezo.Evlerio.Client.UI
 				}
 				else
 				{
-					if (_LinkedCommand != null)
-					{
-						_LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
-						_LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
-						_LinkedCommand.ExecutingControls.Remove(this);
-					}
+					DetachLinkedCommand();
 					_LinkedCommand = null;
 					Enabled = false;
 				}
@@ -984,8 +998,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (group == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcGroupDoesntExist);
+                throw CreationFailed(SR.ExcGroupDoesntExist);
             }
 
 
@@ -996,8 +1009,7 @@ namespace Dorrezo.Evlerio.Client.UI
                 {
                     if (String.Compare(tool.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
-                        AppRuntime.UIControls.Remove(this);
-                        throw new ClientException(SR.ExcToolAlreadyRegistered);
+                        throw CreationFailed(SR.ExcToolAlreadyRegistered);
                     }
                 }
                 ButtonTool b = new ButtonTool(key);

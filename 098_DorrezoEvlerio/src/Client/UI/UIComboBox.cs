@@ -61,8 +61,7 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (foundRibbonGroup == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist);
+                throw CreationFailed(Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist);
             }
 
             // Only the combo key itself is checked against existing tools. The label key (key +
@@ -71,8 +70,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (string.Compare(itemTool.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
-                    AppRuntime.UIControls.Remove(this);
-                    throw new ClientException(Dorrezo.Evlerio.Client.SR.ExcKeyAlreadyDefined);
+                    throw CreationFailed(Dorrezo.Evlerio.Client.SR.ExcKeyAlreadyDefined);
                 }
             }
             //create a label tool and add it to the ribbons caption area

@@ -48,8 +48,7 @@ namespace Dorrezo.Evlerio.Client.UI
             
             if (g == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcGroupDoesntExist);
+                throw CreationFailed(SR.ExcGroupDoesntExist);
             }
                 
             // Tool keys must be unique in the manager. A duplicate is reported as a
@@ -58,8 +57,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (String.Compare(t.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
-                    AppRuntime.UIControls.Remove(this);
-                    throw new ClientException(SR.ExcKeyAlreadyDefined); 
+                    throw CreationFailed(SR.ExcKeyAlreadyDefined); 
                 }
             }
 

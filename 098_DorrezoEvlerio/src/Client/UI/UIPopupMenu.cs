@@ -199,13 +199,11 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (group == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcGroupDoesntExist);
+                throw CreationFailed(SR.ExcGroupDoesntExist);
             }
             if (ToolbarManager.Tools.Contains(key))
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcKeyAlreadyDefined);
+                throw CreationFailed(SR.ExcKeyAlreadyDefined);
             }
             PopupMenuTool tool = new PopupMenuTool(key);
             tool.Key = key;
@@ -500,12 +498,7 @@ namespace Dorrezo.Evlerio.Client.UI
                         {
                             ShortcutManager.Instance.ChangeAppCommand(this._LinkedCommand, value);
                         }
-                        if (this._LinkedCommand != null)
-                        {
-                            this._LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
-                            this._LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
-                            this._LinkedCommand.ExecutingControls.Remove(this);
-                        }
+                        this.DetachLinkedCommand();
                         value.ExecutingControls.Add(this);
                         this._LinkedCommand = value;
                         this._LinkedCommand.EnabledChanged += new EnabledChangedHandler(this.OnEnabledChanged);
@@ -520,12 +513,7 @@ namespace Dorrezo.Evlerio.Client.UI
                 }
                 else
                 {
-                    if (this._LinkedCommand != null)
-                    {
-                        this._LinkedCommand.EnabledChanged -= new EnabledChangedHandler(this.OnEnabledChanged);
-                        this._LinkedCommand.VisibilityChanged -= new VisibilityChangedHandler(this.OnVisibilityChanged);
-                        this._LinkedCommand.ExecutingControls.Remove(this);
-                    }
+                    this.DetachLinkedCommand();
                     this._LinkedCommand = null;
                 }
             }

@@ -66,8 +66,7 @@ namespace Dorrezo.Evlerio.Client.UI
             }
             if (ribbonGroup == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcGroupDoesntExist);//ribbon.groupDoesntExist
+                throw CreationFailed(SR.ExcGroupDoesntExist);//ribbon.groupDoesntExist
             }
 
             // Keys must be unique in the tool collection regardless of case; a duplicate throws
@@ -76,8 +75,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (String.Compare(tool.Key, key, System.StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
-                    AppRuntime.UIControls.Remove(this);
-                    throw new ClientException(SR.ExcToolAlreadyRegistered);
+                    throw CreationFailed(SR.ExcToolAlreadyRegistered);
                 }
             }
 

@@ -44,8 +44,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
             if (group == null)
             {
-                AppRuntime.UIControls.Remove(this);
-                throw new ClientException(SR.ExcGroupDoesntExist);
+                throw CreationFailed(SR.ExcGroupDoesntExist);
             }
 
             //Create the new Control (attached to it)
@@ -53,8 +52,7 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 if (String.Compare(toolBase.Key, key, StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
-                    AppRuntime.UIControls.Remove(this);
-                    throw new ClientException(SR.ExcKeyAlreadyDefined);
+                    throw CreationFailed(SR.ExcKeyAlreadyDefined);
                 }
             }
             TextBoxTool ribbonControl = new TextBoxTool(key);
