@@ -266,11 +266,8 @@ namespace Dorrezo.Evlerio.Client.UI {
 			}
 			if (sortDirectly) {
 				listView.Sort ();
-			}
-
-			// Header arrows are refreshed only when this call did the sort, so headers match the
-			// sorted order.
-			if (sortDirectly) {
+				// Header arrows are refreshed only when this call did the sort, so headers match
+				// the sorted order.
 				this.SetIcons (listView);
 			}
 		}
