@@ -149,12 +149,9 @@ namespace Dorrezo.Evlerio.Client.UI
                         _WindowDockingArea.Dispose();
                         _WindowDockingArea = null;
                     }
-                }
-                _Disposed = true;
-                if (disposing)
-                {
                     GC.SuppressFinalize(this);
                 }
+                _Disposed = true;
             }
         }
 
