@@ -185,7 +185,6 @@ namespace Dorrezo.Evlerio.Client.UI
                 // The index is taken before the old entry is removed. It is the item's place in
                 // key order. The gallery and its group use the count of shown items before it.
                 int chosenIndex = gtiList.FindIndex(x => x.Key.Equals(itemKey));
-                int displayIndex = gtiList.GetRange(0, chosenIndex).FindAll(x => UnderlyingInfragisticsTool.Items.Exists(x.Key)).Count;
                 
                 foreach (GalleryToolItem item in _Items.Keys)
                 {
@@ -209,6 +208,7 @@ namespace Dorrezo.Evlerio.Client.UI
                         newItem.Settings.Appearance.ImageHAlign = HAlign.Center;
                         newItem.Settings.Appearance.ImageVAlign = VAlign.Top;
                         
+                        int displayIndex = gtiList.GetRange(0, chosenIndex).FindAll(x => UnderlyingInfragisticsTool.Items.Exists(x.Key)).Count;
                         UnderlyingInfragisticsTool.Items.Insert(displayIndex, newItem);
                         UnderlyingInfragisticsTool.Groups[0].Items.Insert(displayIndex, newItem.Key);
                         
