@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dorrezo.Evlerio.Gui;
 using Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Gui;
 using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
@@ -239,25 +240,12 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
                 {
                     // This matches by ID first, then by name. If nothing matches, the previous
                     // selection is left as it was.
-                    var matched = false;
-                    for (var i = 0; i < View.PrinterProfiles.DataSource.Count; i ++)
+                    var profiles = View.PrinterProfiles.DataSource;
+                    var profile = profiles.FirstOrDefault(p => p.ID.Equals(printerProfile.ID))
+                        ?? profiles.FirstOrDefault(p => string.Equals(p.PrinterProfileName, printerProfile.PrinterProfileName));
+                    if (profile != null)
                     {
-                        var profile = View.PrinterProfiles.DataSource[i];
-                        if (profile.ID.Equals(printerProfile.ID))
-                        {
-                            View.PrinterProfiles.SelectedItem = profile;
-                            matched = true;
-                            break;
-                        }
-                    } 
-                    for (var i = 0; !matched && i < View.PrinterProfiles.DataSource.Count; i ++)
-                    {
-                        var profile = View.PrinterProfiles.DataSource[i];
-                        if (string.Equals(profile.PrinterProfileName, printerProfile.PrinterProfileName))
-                        {
-                            View.PrinterProfiles.SelectedItem = profile;
-                            break;
-                        }
+                        View.PrinterProfiles.SelectedItem = profile;
                     }
                 }
             }
