@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
             // A screening date later than today cannot be entered.
             _dtpBeratungLetzteKrebsfrueherkennung.MaxDate = DateTime.Today;
-            _dtpBeratungLetzteKrebsfrueherkennung.Enter += (sender, e) => _dtpBeratungLetzteKrebsfrueherkennung.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpBeratungLetzteKrebsfrueherkennung);
         }
 
         /// <summary>

@@ -59,9 +59,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Both date pickers reject dates after today, because the last pill intake and the IUD
             // end date are recorded as past events.
             _dtpSozialanamneseKontrazeptionLetzteEinnahme.MaxDate = DateTime.Today;
-            _dtpSozialanamneseKontrazeptionLetzteEinnahme.Enter += (sender, e) => _dtpSozialanamneseKontrazeptionLetzteEinnahme.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpSozialanamneseKontrazeptionLetzteEinnahme);
             _dtpIntrauterinPessarBis.MaxDate = DateTime.Today;
-            _dtpIntrauterinPessarBis.Enter += (sender, e) => _dtpIntrauterinPessarBis.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpIntrauterinPessarBis);
             // The bound values are already loaded at this point, so each dependent field gets its
             // enabled state from the stored data before any CheckedChanged event fires.
             SetActivateStatusOfDrugFields();

@@ -27,7 +27,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
 
             _dtpBesonderheitenDate.MaxDate = DateTime.Today;
-            _dtpBesonderheitenDate.Enter += (sender, e) => _dtpBesonderheitenDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpBesonderheitenDate);
         }
 
         #endregion Constructor

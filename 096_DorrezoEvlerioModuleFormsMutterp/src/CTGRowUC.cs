@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Dates after today cannot be picked. Today is read again whenever the editor is
             // entered, so a row left open past midnight accepts the new day.
             _dtpCardiotokographieDate.MaxDate = DateTime.Today;
-            _dtpCardiotokographieDate.Enter += (sender, e) => _dtpCardiotokographieDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpCardiotokographieDate);
         }
 
         /// <summary>

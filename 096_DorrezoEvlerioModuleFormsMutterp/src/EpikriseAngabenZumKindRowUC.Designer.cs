@@ -153,9 +153,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this.InitializeComponent();
 
             this._dtpAngabenZumKindGeburtsdatum.MaxDate = DateTime.Today;
-            this._dtpAngabenZumKindGeburtsdatum.Enter += (sender, e) => this._dtpAngabenZumKindGeburtsdatum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpAngabenZumKindGeburtsdatum);
             this._dtpAngabenZumKindDate.MaxDate = DateTime.Today;
-            this._dtpAngabenZumKindDate.Enter += (sender, e) => this._dtpAngabenZumKindDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpAngabenZumKindDate);
         }
 
         private void SetSignatureVisible()

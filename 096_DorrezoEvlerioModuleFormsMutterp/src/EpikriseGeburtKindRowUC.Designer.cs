@@ -79,9 +79,9 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this.InitializeComponent();
 
             this._dtpGeburtKinderDate.MaxDate = System.DateTime.Today;
-            this._dtpGeburtKinderDate.Enter += (sender, e) => this._dtpGeburtKinderDate.MaxDate = System.DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpGeburtKinderDate);
             this._dtpGeburtKindGeburtsdatum.MaxDate = System.DateTime.Today;
-            this._dtpGeburtKindGeburtsdatum.Enter += (sender, e) => this._dtpGeburtKindGeburtsdatum.MaxDate = System.DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpGeburtKindGeburtsdatum);
         }
 
         private void SetSignatureVisible()

@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Death dates later than today are rejected. Today is read again whenever the editor
             // is entered, so a control that stays open past midnight accepts the new day.
             _dtpZweituntersuchungKinderIstVerstorbenAm.MaxDate = DateTime.Today;
-            _dtpZweituntersuchungKinderIstVerstorbenAm.Enter += (sender, e) => _dtpZweituntersuchungKinderIstVerstorbenAm.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpZweituntersuchungKinderIstVerstorbenAm);
         }
 
         public override void InitView()

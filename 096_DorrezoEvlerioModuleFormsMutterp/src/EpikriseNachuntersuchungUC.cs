@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
 			// Set after InitializeComponent, so the editor rejects dates after today.
 			this._dtpZweituntersuchungDate.MaxDate = DateTime.Today;
-			this._dtpZweituntersuchungDate.Enter += (sender, e) => this._dtpZweituntersuchungDate.MaxDate = DateTime.Today;
+			UserControlUtil.RenewMaxDateOnEnter(this._dtpZweituntersuchungDate);
 		}
 
 		/// <summary>

@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
             // Stops the exam date from being set later than today.
             _dtpSchwangerschaftDate.MaxDate = DateTime.Today;
-            _dtpSchwangerschaftDate.Enter += (sender, e) => _dtpSchwangerschaftDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpSchwangerschaftDate);
         }
 
         /// <summary>

@@ -22,13 +22,13 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // today is read again whenever an editor is entered, so the limit moves forward if the
             // row stays open past midnight.
             _dtpWochenbettKindDate.MaxDate = DateTime.Today;            
-            _dtpWochenbettKindDate.Enter += (sender, e) => _dtpWochenbettKindDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpWochenbettKindDate);
             _dtpWochenbettKindUnauffaelligEntlassen.MaxDate = DateTime.Today;            
-            _dtpWochenbettKindUnauffaelligEntlassen.Enter += (sender, e) => _dtpWochenbettKindUnauffaelligEntlassen.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpWochenbettKindUnauffaelligEntlassen);
             _dtpWochenbettKindVerlegtAm.MaxDate = DateTime.Today;
-            _dtpWochenbettKindVerlegtAm.Enter += (sender, e) => _dtpWochenbettKindVerlegtAm.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpWochenbettKindVerlegtAm);
             _dtpWochenbettKindVerstorbenAm.MaxDate = DateTime.Today;            
-            _dtpWochenbettKindVerstorbenAm.Enter += (sender, e) => _dtpWochenbettKindVerstorbenAm.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpWochenbettKindVerstorbenAm);
         }
 
         private void SetSignatureVisible()

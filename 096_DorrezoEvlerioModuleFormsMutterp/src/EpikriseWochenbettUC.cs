@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // whenever the editor is entered, so a control left open past midnight accepts the
             // new day.
             _dtpWochenbettDate.MaxDate = DateTime.Today;
-            _dtpWochenbettDate.Enter += (sender, e) => _dtpWochenbettDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpWochenbettDate);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             ActivateSpecialsField();
             // Examination dates in the future cannot be picked.
             _dtpGravidogrammDate.MaxDate = DateTime.Today;
-            _dtpGravidogrammDate.Enter += (sender, e) => _dtpGravidogrammDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpGravidogrammDate);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             ActivateIllnessField();
             ActivateSpecialsField();
             _dtpGravidogrammDate.MaxDate = DateTime.Today;
-            _dtpGravidogrammDate.Enter += (sender, e) => _dtpGravidogrammDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpGravidogrammDate);
         }
 
         #endregion

@@ -22,7 +22,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this.InitializeComponent();
             this.SetSignatureVisible();
             this._dtpAntikoerperDate.MaxDate = DateTime.Today;
-            this._dtpAntikoerperDate.Enter += (sender, e) => this._dtpAntikoerperDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpAntikoerperDate);
         }
 
         #endregion

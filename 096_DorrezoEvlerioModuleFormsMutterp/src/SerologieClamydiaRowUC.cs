@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Limits the exam date to today or earlier; today is read again whenever the editor is
             // entered.
             _dtpChlamydiaDate.MaxDate = DateTime.Today;
-            _dtpChlamydiaDate.Enter += (sender, e) => _dtpChlamydiaDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpChlamydiaDate);
 		}
 
 		private void SetSignatureVisible()

@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Set after InitializeComponent so a test date later than today cannot be picked. The
             // designer's default value of 1 Jan 1753 stays within this limit.
             _dtpCytomegalieVirusDate.MaxDate = DateTime.Today;
-            _dtpCytomegalieVirusDate.Enter += (sender, e) => _dtpCytomegalieVirusDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpCytomegalieVirusDate);
         }
 
         /// <summary>

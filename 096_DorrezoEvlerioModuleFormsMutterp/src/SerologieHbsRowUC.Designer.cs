@@ -39,7 +39,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             InitializeComponent();
 
             _dtpHbsDate.MaxDate = System.DateTime.Today;
-            _dtpHbsDate.Enter += (sender, e) => _dtpHbsDate.MaxDate = System.DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpHbsDate);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // The date editor refuses dates after today; the limit is read again whenever the
             // editor is entered.
             _dtpHivDatum.MaxDate = DateTime.Today;
-            _dtpHivDatum.Enter += (sender, e) => _dtpHivDatum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpHivDatum);
         }
 
         #endregion // CONSTRUCTORS

@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // The date editor rejects any day after today, so a test can never be recorded for a
             // future date.
             _dtpGlukoseDate.MaxDate = DateTime.Today;
-            _dtpGlukoseDate.Enter += (sender, e) => _dtpGlukoseDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpGlukoseDate);
         }
 
         #endregion

@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Today is read again whenever the editor is entered, so a control kept open past
             // midnight accepts the new day.
             _dtpParvovirusDate.MaxDate = DateTime.Today;
-            _dtpParvovirusDate.Enter += (sender, e) => _dtpParvovirusDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpParvovirusDate);
         }
 
         private void SetSignatureVisible()

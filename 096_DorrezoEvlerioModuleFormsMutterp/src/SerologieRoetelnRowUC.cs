@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Dates after today can't be picked in the editor; MaxDate is read again whenever the
             // editor is entered, so a row left open past midnight accepts the new day.
             this._dtpRoetelnDate.MaxDate = DateTime.Today;
-            this._dtpRoetelnDate.Enter += (sender, e) => this._dtpRoetelnDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpRoetelnDate);
         }
         
         

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
       // Dates after today cannot be picked, so an examination date is never in the future.
       _dtpStreptokokkenDatum.MaxDate = System.DateTime.Today;
-      _dtpStreptokokkenDatum.Enter += (sender, e) => _dtpStreptokokkenDatum.MaxDate = System.DateTime.Today;
+      UserControlUtil.RenewMaxDateOnEnter(_dtpStreptokokkenDatum);
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Test dates cannot be later than the current day. Today is read again whenever the
             // editor is entered, so the limit moves forward if the form stays open past midnight.
             this._dtpToxoplasmoseDatum.MaxDate = System.DateTime.Today;
-            this._dtpToxoplasmoseDatum.Enter += (sender, e) => this._dtpToxoplasmoseDatum.MaxDate = System.DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpToxoplasmoseDatum);
         }
         #endregion
 

@@ -66,7 +66,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // InitializeComponent, because the designer has not created the editor before that
             // call.
             this._dtpErsttrimesterDate.MaxDate = System.DateTime.Today;
-            this._dtpErsttrimesterDate.Enter += (sender, e) => this._dtpErsttrimesterDate.MaxDate = System.DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpErsttrimesterDate);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             InitializeComponent();
 
             _dtpVarizellazosterDate.MaxDate = DateTime.Today;
-            _dtpVarizellazosterDate.Enter += (sender, e) => _dtpVarizellazosterDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpVarizellazosterDate);
         }
 
         public override void InitView()

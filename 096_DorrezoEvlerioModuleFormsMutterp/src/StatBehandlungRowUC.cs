@@ -22,12 +22,12 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
 			// set current date as max date value
 			_dtpStationaereBehandlungenDate.MaxDate = DateTime.Today;
-			_dtpStationaereBehandlungenDate.Enter += (sender, e) => _dtpStationaereBehandlungenDate.MaxDate = DateTime.Today;
+			UserControlUtil.RenewMaxDateOnEnter(_dtpStationaereBehandlungenDate);
 			// Admission, discharge and exam dates cannot be later than today.
 			_dtpStationaereBehandlungenDatumAufnahme.MaxDate = DateTime.Today;
-			_dtpStationaereBehandlungenDatumAufnahme.Enter += (sender, e) => _dtpStationaereBehandlungenDatumAufnahme.MaxDate = DateTime.Today;
+			UserControlUtil.RenewMaxDateOnEnter(_dtpStationaereBehandlungenDatumAufnahme);
 			_dtpStationaereBehandlungenDatumEntlassung.MaxDate = DateTime.Today;
-			_dtpStationaereBehandlungenDatumEntlassung.Enter += (sender, e) => _dtpStationaereBehandlungenDatumEntlassung.MaxDate = DateTime.Today;
+			UserControlUtil.RenewMaxDateOnEnter(_dtpStationaereBehandlungenDatumEntlassung);
 		}
 
 		/// <summary>

@@ -44,16 +44,16 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
             // Set the MaxDate to today
             _dtpTerminDate.MaxDate = DateTime.Today;
-            _dtpTerminDate.Enter += (sender, e) => _dtpTerminDate.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpTerminDate);
 
             // Today is read again whenever an editor is entered, so a control left open past
             // midnight accepts the new day.
             _dtpTerminLetztePeriode.MaxDate = DateTime.Today;
-            _dtpTerminLetztePeriode.Enter += (sender, e) => _dtpTerminLetztePeriode.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpTerminLetztePeriode);
             _dtpTerminKonzeptionstermin.MaxDate = DateTime.Today;
-            _dtpTerminKonzeptionstermin.Enter += (sender, e) => _dtpTerminKonzeptionstermin.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpTerminKonzeptionstermin);
             _dtpTerminFestgestelltAm.MaxDate = DateTime.Today;
-            _dtpTerminFestgestelltAm.Enter += (sender, e) => _dtpTerminFestgestelltAm.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpTerminFestgestelltAm);
         }
 
         private void SetSignatureVisible()

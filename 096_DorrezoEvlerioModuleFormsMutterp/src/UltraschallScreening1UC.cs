@@ -74,7 +74,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 
             // The exam date cannot be later than today.
             this._dtpScreening1Datum.MaxDate = DateTime.Today;
-            this._dtpScreening1Datum.Enter += (sender, e) => this._dtpScreening1Datum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpScreening1Datum);
 
             // CheckedChanged fires only when the value changes, so the field state for the bound
             // multiples flag is applied once here at startup.

@@ -155,7 +155,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
             // The examination date cannot be in the future.
             _dtpScreening2Datum.MaxDate = DateTime.Today;
-            _dtpScreening2Datum.Enter += (sender, e) => _dtpScreening2Datum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpScreening2Datum);
             // CheckedChanged only fires on a change, so the initial enabled state of the fetus 2
             // and 3 fields is applied here.
             EnableDisableFields(_chScreening2Einling.Checked);

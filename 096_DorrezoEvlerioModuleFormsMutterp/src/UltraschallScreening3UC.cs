@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             SetSignatureVisible();
             // Stops the screening date from being set later than today.
             _dtpScreening3Datum.MaxDate = DateTime.Today;
-            _dtpScreening3Datum.Enter += (sender, e) => _dtpScreening3Datum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpScreening3Datum);
             // CheckedChanged fires only on a change, so the loaded Einling state is applied once
             // here. Without it, the fields for child 2 and 3 would stay enabled for a stored
             // single pregnancy.

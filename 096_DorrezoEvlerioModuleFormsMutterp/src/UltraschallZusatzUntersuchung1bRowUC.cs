@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // No examination date later than today can be entered; the limit is read again
             // whenever the editor is entered.
             _dtpUltraschall1bDatum.MaxDate = DateTime.Today;
-            _dtpUltraschall1bDatum.Enter += (sender, e) => _dtpUltraschall1bDatum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_dtpUltraschall1bDatum);
         }
         
         #endregion constructors

@@ -53,7 +53,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // The date picker rejects future dates; today is read again whenever it is entered,
             // so a row left open past midnight accepts the new day.
             _tbUltraschall1cDatum.MaxDate = DateTime.Today;
-            _tbUltraschall1cDatum.Enter += (sender, e) => _tbUltraschall1cDatum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(_tbUltraschall1cDatum);
         }
 
         /// <summary>

@@ -634,7 +634,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
          InitializeComponent();
 
          this._dtpUltraschall1dDatum.MaxDate = System.DateTime.Today;
-         this._dtpUltraschall1dDatum.Enter += (sender, e) => this._dtpUltraschall1dDatum.MaxDate = System.DateTime.Today;
+         UserControlUtil.RenewMaxDateOnEnter(this._dtpUltraschall1dDatum);
       }
 
       private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor _dtpUltraschall1dDatum;

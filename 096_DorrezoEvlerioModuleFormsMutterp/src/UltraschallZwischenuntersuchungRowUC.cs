@@ -150,7 +150,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Dates after today cannot be picked. Today is read again whenever the editor is
             // entered, so a control that stays open past midnight accepts the new day.
             this._dtpZwischenuntersuchungDatum.MaxDate = DateTime.Today;
-            this._dtpZwischenuntersuchungDatum.Enter += (sender, e) => this._dtpZwischenuntersuchungDatum.MaxDate = DateTime.Today;
+            UserControlUtil.RenewMaxDateOnEnter(this._dtpZwischenuntersuchungDatum);
             // The fields for further fetuses are set to match the designer's initial state of the
             // single-pregnancy checkbox. Later changes go through the CheckedChanged handler.
             this.EnableDisableFields(this._chZwischenuntersuchungEinling.Checked);

@@ -524,6 +524,15 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             return (string.IsNullOrEmpty(examinationResult) || "NEGATIV".Equals(examinationResult, StringComparison.InvariantCultureIgnoreCase));
         }
 
+        /// <summary>
+        /// Reads today again whenever the date editor is entered, so an editor whose MaxDate was
+        /// set to today and that stays open past midnight accepts the new day.
+        /// </summary>
+        internal static void RenewMaxDateOnEnter(UltraDateTimeEditor editor)
+        {
+            editor.Enter += (sender, e) => editor.MaxDate = DateTime.Today;
+        }
+
         #endregion
     }
 }
