@@ -58,13 +58,6 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             // accounts and is disposed when the loop ends.
             using (Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService pmSrv = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
             {
-                // This request holds the common settings; each background task copies them into
-                // its own request and sets the care provider and cost center fields for its
-                // account.
-                CommonGetMailsRequest gmr = new CommonGetMailsRequest();
-                gmr.KIM_UseTLS = true;
-                gmr.TransportServiceType = MedicalMessageTransportMethod.KIM;
-
                 Dorrezo.Evlerio.Beo.TelematikInfrastruktur.ConnectorConfiguration connectorConfig = null;
                 // Only the first connector reader profile is used; with no profiles the client is
                 // built with a null configuration.
@@ -182,9 +175,11 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             // responsive while the mail server is queried.
                             retVal = Task.Factory.StartNew((func) =>
                             {
+                                // Each account gets its own request, so the care provider and
+                                // cost center fields of one fetch cannot leak into another.
                                 CommonGetMailsRequest accountRequest = new CommonGetMailsRequest();
-                                accountRequest.KIM_UseTLS = gmr.KIM_UseTLS;
-                                accountRequest.TransportServiceType = gmr.TransportServiceType;
+                                accountRequest.KIM_UseTLS = true;
+                                accountRequest.TransportServiceType = MedicalMessageTransportMethod.KIM;
                                 if (acti is KIMPraxisAccountInfo)
                                 {
                                     // Practice accounts fetch by cost center and mark the care
@@ -225,11 +220,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                     Exception fetchEx = antecedent.Exception.InnerException ?? antecedent.Exception;
                                     lblMailGetStatus.Text = "Status: Fehler beim Abrufen der KIM-Nachrichten. Fehler: " + fetchEx.Message;
                                     MessageBox.Show("Fehler beim Abrufen der Mails:\n" + fetchEx.Message, "Fehler beim Abrufen der KIM-Nachrichten auf dem Server", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                                    if (pendingFetches > 0)
-                                        return;
-                                    spCCentral.Enabled = true;
-                                    this.Cursor = System.Windows.Forms.Cursors.Default;
-                                    timerCloseAbrufPanel.Start();
+                                    EndKimFetch(pendingFetches);
                                     return;
                                 }
                                 // A faulted fetch is reported above; the catch blocks here only
@@ -238,11 +229,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 if (status == null || status.GetStatus == MailGetStatus.NoMails)
                                 {
                                     lblMailGetStatus.Text = "Keine neuen Mails auf dem Server vorhanden.";
-                                    if (pendingFetches > 0)
-                                        return;
-                                    spCCentral.Enabled = true;
-                                    Cursor = System.Windows.Forms.Cursors.Default;
-                                    timerCloseAbrufPanel.Start();
+                                    EndKimFetch(pendingFetches);
                                     return;
                                 }
                                 // After an exception status, the work below still runs, so any
@@ -273,11 +260,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 {
                                     MessageBox.Show("Es sind neue Fehlernachrichten vorhanden. Bitte überprüfen Sie die Details im Posteingang.", "Neue Fehlernachrichten", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 }
-                                if (pendingFetches > 0)
-                                    return;
-                                spCCentral.Enabled = true;
-                                this.Cursor = System.Windows.Forms.Cursors.Default;
-                                timerCloseAbrufPanel.Start();
+                                EndKimFetch(pendingFetches);
                             }, ct, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
                         }
                         catch (AggregateException ex)
@@ -301,6 +284,19 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                 }
             }
         }
+        /// <summary>
+        /// Ends a KIM fetch: once no other fetch is pending, the view is enabled again, the cursor
+        /// restored and the timer that closes the progress panel started.
+        /// </summary>
+        private void EndKimFetch(int pendingFetches)
+        {
+            if (pendingFetches > 0)
+                return;
+            spCCentral.Enabled = true;
+            this.Cursor = System.Windows.Forms.Cursors.Default;
+            timerCloseAbrufPanel.Start();
+        }
+
         /// <summary>
         /// baut den von Arztbriefen, eAU und sonstigem auf
         /// </summary>
