@@ -255,18 +255,10 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.BloodPressurceSystolic = number;
             }
-            catch (ArgumentException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 // Cancelling keeps the focus in the box and suppresses Validated, so UpdateUi does
                 // not run for this edit.
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
-            {
                 e.Cancel = true;
             }
         }
@@ -290,15 +282,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.BloodPressureDiastolic = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -323,15 +307,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.BodySize = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -356,15 +332,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.BodyWeight = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -389,15 +357,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.Glucose = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -422,15 +382,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.Ldl = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -455,15 +407,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.Hdl = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
@@ -488,15 +432,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
                 _Documentation.PatientContext.TriGlyceride = number;
             }
-            catch (ArgumentException)
-            {
-                e.Cancel = true;
-            }
-            catch (FormatException)
-            {
-                e.Cancel = true;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
             {
                 e.Cancel = true;
             }
