@@ -59,22 +59,10 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             // page event and is left to its owner. After disposal the item can't draw any more.
             if (!_Disposed)
             {
-                if (_Gfx != null)
-                        _Gfx = null;
-
-                GC.SuppressFinalize(this);
+                _Gfx = null;
 
                 _Disposed = true;
             }
-        }
-
-        /// <summary>
-        /// The finalizer also releases the reference to the Graphics; the shared context itself
-        /// is left to its owner.
-        /// </summary>
-        ~AbstractPrintItem()
-        {
-            Dispose();
         }
     }
 }
