@@ -19,8 +19,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
         private float _RightMargin;
 
         /// <summary>
-        /// One-based page number, passed to GetHeaderItems and reset to 1 once the last page has
-        /// been printed.
+        /// One-based page number, passed to GetHeaderItems and reset to 1 when a print job begins.
         /// </summary>
         private int _CurrentPageNumber = 1;
         
@@ -91,15 +90,6 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             PrintItems(printItems, ref hasMorePages, _CurrentPrintPosition, printItems.Count, false);
 
             e.HasMorePages = hasMorePages;
-
-            // After the last page, the position, y and page counter are reset so the same
-            // document can be printed again.
-            if (!e.HasMorePages)
-            {
-                _CurrentPrintPosition = 0;
-                _Y = StartPositionY;
-                _CurrentPageNumber = 1;
-            }
 
             base.OnPrintPage(e);
         }
