@@ -136,6 +136,21 @@ namespace SOLVORO.Evlerio.Module.MediaImport
         }
 
         /// <summary>
+        /// Disposes every watcher in _ListSnapScanDevices, if the list exists. The list itself is
+        /// left as it is.
+        /// </summary>
+        private void DisposeSnapScanWatchers()
+        {
+            if (_ListSnapScanDevices != null)
+            {
+                foreach (ImportFileWatcher device in _ListSnapScanDevices)
+                {
+                    device.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// Hashtable fuer 16er-Icons
         /// z.B. _Icons16x16[gdt.IconName]
         /// </summary>
@@ -346,13 +361,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             StopImportSurveillance();
             if (_IsInitialized)
             {
-                if (_ListSnapScanDevices != null)
-                {
-                    foreach (ImportFileWatcher device in _ListSnapScanDevices)
-                    {
-                        device.Dispose();
-                    }
-                }
+                DisposeSnapScanWatchers();
                 // The order matters: devices first, then watchers built from them, then the
                 // ribbon, then watching starts. Nothing is reloaded before Initialize has
                 // succeeded.
@@ -781,14 +790,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             try
             {
                 StopImportSurveillance();
-                if (_ListSnapScanDevices != null)
-                {
-                    foreach (ImportFileWatcher device in _ListSnapScanDevices)
-                    {
-                        device.Dispose();
-                    }
-                    _ListSnapScanDevices = null;
-                }
+                DisposeSnapScanWatchers();
+                _ListSnapScanDevices = null;
             }
             finally
             {
