@@ -235,10 +235,6 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
         {
         }
 
-        private void _lvSearchResult_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
-        {
-        }
-
         private void _lvSearchResult_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left && _lvSearchResult.SelectedItems.Count > 0)
@@ -589,7 +585,6 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
             this._lvSearchResult.View = System.Windows.Forms.View.Details;
             this._lvSearchResult.ColumnCompare += new Dorrezo.Evlerio.Client.UI.ColumnCompareEventHandler(this._lvSearchResult_ColumnCompare);
             this._lvSearchResult.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this._lvSearchResult_ColumnWidthChanged);
-            this._lvSearchResult.ColumnWidthChanging += new System.Windows.Forms.ColumnWidthChangingEventHandler(this._lvSearchResult_ColumnWidthChanging);
             this._lvSearchResult.SelectedIndexChanged += new System.EventHandler(this._lvSearchResult_SelectedIndexChanged);
             this._lvSearchResult.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this._lvSearchResult_MouseDoubleClick);
             // 
