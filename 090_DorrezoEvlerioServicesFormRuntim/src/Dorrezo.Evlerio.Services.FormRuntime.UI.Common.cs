@@ -602,9 +602,6 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Common {
                 if (info1 == null && info2 == null) {
                     return -1;
                 }
-                if (info1.LocatorOrder == 0 && info2.LocatorOrder == 0) {
-                    return 0;
-                }
                 if (info1.LocatorOrder == info2.LocatorOrder) {
                     return 0;
                 }
