@@ -848,7 +848,6 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                 {
                     panel.Controls[0].Dispose();
                 }
-                panel.Controls.Clear();
             }
             panel.Controls.Add(content);
 
