@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                         for (int j = 0; j < 3; j++)
                         {
                             System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(width * i, height * j, width, height);
-                            System.Drawing.Color lightGray = System.Drawing.Color.LightGray;
+                            System.Drawing.Brush cellBrush = System.Drawing.Brushes.LightGray;
                             string level = "";
                             switch (j)
                             {
@@ -150,13 +150,13 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                                         // Only the level matching EstimatedPaymentLevel is
                                         // highlighted yellow; a value matching no level highlights
                                         // none.
-                                        lightGray = (this._Items.Items[i].Level == this._EstimatedPaymentLevel ? System.Drawing.Color.Yellow : System.Drawing.Color.LightGray);
+                                        cellBrush = (this._Items.Items[i].Level == this._EstimatedPaymentLevel ? System.Drawing.Brushes.Yellow : System.Drawing.Brushes.LightGray);
                                         level = string.Format("{0} {1}", this.PaymentLevelDescriptor, this._Items.Items[i].Level);
                                         break;
                                     }
                                 case 1:
                                     {
-                                        lightGray = System.Drawing.Color.LightGray;
+                                        cellBrush = System.Drawing.Brushes.LightGray;
                                         // A start of zero or less is shown as an upper bound only,
                                         // for example "≤ 4%".
                                         if (this._Items.Items[i].RangeStart <= 0)
@@ -172,7 +172,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                                     }
                                 case 2:
                                     {
-                                        lightGray = System.Drawing.Color.LightGray;
+                                        cellBrush = System.Drawing.Brushes.LightGray;
                                         // Payment is in cents, formatted in the current culture:
                                         // 800 shows as 8.00.
                                         level = (this._Items.Items[i].PaymentPerPatient / 100d).ToString("c");
@@ -183,11 +183,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                                         continue;
                                     }
                             }
-                            // Each brush is created per cell.
-                            using (SolidBrush cellBrush = new SolidBrush(lightGray))
-                            {
-                                e.Graphics.FillRectangle(cellBrush, rectangle);
-                            }
+                            e.Graphics.FillRectangle(cellBrush, rectangle);
                             e.Graphics.DrawRectangle(System.Drawing.Pens.Black, rectangle);
                             e.Graphics.DrawString(level, this.Font, System.Drawing.Brushes.Black, rectangle, stringFormat);
                         }
