@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         /// </summary>
         public override int GetHashCode()
         {
-            return (DisplayText == null ? 0 : DisplayText.GetHashCode()) ^ (Value == 0.0 ? 0.0 : Value).GetHashCode();
+            return (DisplayText == null ? 0 : DisplayText.GetHashCode()) ^ Value.GetHashCode();
         }
 
         public override bool Equals(object obj)
