@@ -155,10 +155,7 @@ namespace Dorrezo.Fxr.WinForms
                 {
                     // Empty text and a null model text count as equal, so nothing is written in
                     // that case.
-                    if (ModelAndViewStateDiffer())
-                    {
-                        _Model.Text = _ValueTextBox.Text;
-                    }
+                    WriteViewTextToModel();
                 });
         }
 
@@ -270,10 +267,7 @@ namespace Dorrezo.Fxr.WinForms
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (ModelAndViewStateDiffer())
-            {
-                _Model.Text = _ValueTextBox.Text;
-            }
+            WriteViewTextToModel();
         }
 
         /// <summary>Handles updates to the model element.</summary>
@@ -304,6 +298,12 @@ namespace Dorrezo.Fxr.WinForms
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">Provides data for the event.</param>
         private void OnValueTextBoxTextChanged(object sender, EventArgs e)
+        {
+            WriteViewTextToModel();
+        }
+
+        /// <summary>Writes the text box text into the model when the two differ.</summary>
+        private void WriteViewTextToModel()
         {
             if (ModelAndViewStateDiffer())
             {
