@@ -80,16 +80,15 @@ namespace Dorrezo.Fxr.WinForms
 
         private bool FilterEnterKeyDown(ContextualKey<Keys> contextKey)
         {
+            _LastSelectedIndex = SelectedIndex;
             if (!IsDroppedDown && !_ManuallyExpanded)
             {
-                _LastSelectedIndex = SelectedIndex;
                 ToggleDropdown();
                 _ManuallyExpanded = true;
                 return true;
             }
             {
                 _ManuallyExpanded = false;
-                _LastSelectedIndex = SelectedIndex;
                 return false;
             }
         }
