@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                 new KeyValuePair<string, string>(string.Format("{0} ({1} {2} {3}): ", SR.Birthday, SR.Year, SR.Month, SR.Day), !this.manager.Patient.BirthDayAsDateTime.HasValue ? string.Empty : this.manager.Patient.BirthDayAsDateTime.Value.ToString("yyyyMMdd")),
                 new KeyValuePair<string, string>(string.Format("{0}: ", SR.MembershipID), this.manager.Kvk == null ? string.Empty : this.manager.Kvk.MembershipID),
                 new KeyValuePair<string, string>(" ", " "),
-                new KeyValuePair<string, string>(string.Format("{0}: ", SR.LastActualization), ((this.manager.LatestVersion == null ? (DateTime?)DateTime.Now : this.manager.LatestVersion.SignatureDateTime) ?? DateTime.Now).ToString("yyyyMMdd"))
+                new KeyValuePair<string, string>(string.Format("{0}: ", SR.LastActualization), ((this.manager.LatestVersion == null ? null : this.manager.LatestVersion.SignatureDateTime) ?? DateTime.Now).ToString("yyyyMMdd"))
             };
 
             // Every label is measured and the widest one decides the label column width, so all
