@@ -673,7 +673,6 @@ namespace Dorrezo.Communication.Sdk
         /// <returns>true, if equal</returns>
         public override bool Equals(object obj)
         {
-            if (obj == null) return false;
             if (this == obj)
             {
                 return true;
