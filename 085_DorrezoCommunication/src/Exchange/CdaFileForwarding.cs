@@ -151,8 +151,7 @@ namespace Dorrezo.Communication.Exchange
 
                 if (fis != null && fis.Length > 0)
                 {
-                    Thread[] threads = new Thread[fis.Length];
-                    int threadCount = 0;
+                    System.Collections.Generic.List<Thread> threads = new System.Collections.Generic.List<Thread>();
                     foreach (FileInfo fi in fis)
                     {
                         if (!_PollingWithThread)
@@ -171,11 +170,11 @@ namespace Dorrezo.Communication.Exchange
                             // scans skip that folder.
                             Thread th = new Thread(new ParameterizedThreadStart(ProcessFileWithThread));
                             th.Start(new object[] { fi.Name, fi.FullName });
-                            threads[threadCount++] = th;
+                            threads.Add(th);
                         }
                     }
-                    for (int i = 0; i < threadCount; i++)
-                        threads[i].Join();
+                    foreach (Thread thread in threads)
+                        thread.Join();
                 }
             }
             catch (Exception exc)
