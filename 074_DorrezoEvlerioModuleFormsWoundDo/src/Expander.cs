@@ -271,7 +271,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
 			try
 			{
-				if( _ControlExpanderRelation != null && !_ControlExpanderRelation.ContainsValue( exp ) && _ControlExpanderRelation.ContainsKey( exp.Control ) )
+				bool isNew = _ControlExpanderRelation != null && !_ControlExpanderRelation.ContainsValue( exp );
+				if( isNew && _ControlExpanderRelation.ContainsKey( exp.Control ) )
 					throw new ArgumentException( "The control is already registered with another container.", "exp" );
 
 				flowLayoutPanel.SuspendLayout();
@@ -291,7 +292,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
 				// The key is exp.Control, but the duplicate check tests the value. A control that is
 				// already registered with another container is rejected before the panel changes.
-				if( _ControlExpanderRelation != null && !_ControlExpanderRelation.ContainsValue( exp ) )
+				if( isNew )
 					_ControlExpanderRelation.Add( exp.Control, exp );
 
 				exp.StateChanged += new System.EventHandler<StateChangedEventArgs>( OnContainerStateChanged );
