@@ -1255,7 +1255,7 @@ namespace Dorrezo.Evlerio.Module.GDT
                 {
                     byte[] content = File.ReadAllBytes(fileName);
 
-                    if (content != null && content.Length > 0)
+                    if (content.Length > 0)
                     {
                         ret.EntryFiles.Add(0, new Dorrezo.Evlerio.Beo.Phr.EntryFile(ret, fileName, fileDescription, content));
                     }
