@@ -224,18 +224,30 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             }
         }
 
+        /// <summary>
+        /// The stay fields become editable only when the value is Yes and
+        /// _LastHospitalizationFlag is No or Unknown.
+        /// </summary>
+        private bool IsStayUnlocked
+        {
+            get
+            {
+                return _Documentation.Hospitalization == Hospitalization.True
+                    && (_LastHospitalizationFlag == Hospitalization.False || _LastHospitalizationFlag == Hospitalization.Unknown);
+            }
+        }
+
+        /// <summary>
+        /// The misc reason box is editable only when the stay is unlocked and the reason is Misc.
+        /// </summary>
+        private void SetHospitalReasonMiscReadOnly(bool stayUnlocked)
+        {
+            ApplicationAppearance.SetTextBoxReadOnly(tbHospitalReasonMisc, !stayUnlocked || _Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc);
+        }
+
         private void LbDetension_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool state = false;
-            // The stay fields become editable only when the value is Yes and
-            // _LastHospitalizationFlag is No or Unknown.
-            if (_Documentation.Hospitalization == Hospitalization.True)
-            {
-                if (_LastHospitalizationFlag == Hospitalization.False || _LastHospitalizationFlag == Hospitalization.Unknown)
-                {
-                    state = true;
-                }
-            }
+            bool state = IsStayUnlocked;
 
             foreach (var control in _DetensionControls)
             {
@@ -268,11 +280,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                 }
                 else
                 {
-                    TextBoxBase text = control as TextBoxBase;
-                    if (text != null)
-                    {
-                        ApplicationAppearance.SetTextBoxReadOnly(text, !state || _Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc);
-                    }
+                    SetHospitalReasonMiscReadOnly(state);
                 }
             }
 
@@ -289,9 +297,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         {
             // The text box is editable only when the stay fields are unlocked and the reason is
             // Misc; it reads the bound model, so the binding must already have written the selection.
-            bool stayUnlocked = _Documentation.Hospitalization == Hospitalization.True
-                && (_LastHospitalizationFlag == Hospitalization.False || _LastHospitalizationFlag == Hospitalization.Unknown);
-            ApplicationAppearance.SetTextBoxReadOnly(tbHospitalReasonMisc, !stayUnlocked || (_Documentation.HospitalizationInformation.Reason != ReasonForHospitalization.Misc));
+            SetHospitalReasonMiscReadOnly(IsStayUnlocked);
 
             ComboBox cb = sender as ComboBox;
             if (cb != null && cb.Focused)
