@@ -89,8 +89,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         /// </summary>
         private void EnableDisableTiter()
         {
-            // This path asks UserControlUtil which results lock the titer; InitalizeTextFields
-            // applies the same rule at load and also locks on a null or empty result.
+            // UserControlUtil decides which results lock the titer; a null or empty result locks it
+            // too. InitalizeTextFields calls this at load, so load and later changes use one rule.
             if (UserControlUtil.ShouldDisableTiterAndComment(((SerologieRoeteln)this.Data).RoetelnErgebnis))
             {
                     this._tbRoetelnHahTiter.Enabled = false;
@@ -190,17 +190,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                     this._tbRoetelnHahKommentarIgm.Enabled = true;
                 }
 
-                if (string.IsNullOrEmpty(((SerologieRoeteln) this.Data).RoetelnErgebnis)
-                    || UserControlUtil.ShouldDisableTiterAndComment(((SerologieRoeteln)this.Data).RoetelnErgebnis))
-                {
-                    this._tbRoetelnHahTiter.Enabled = false;
-                    this._tbRoetelnHahTiterKommentar.Enabled = false;
-                }
-                else
-                {
-                    this._tbRoetelnHahTiter.Enabled = true;
-                    this._tbRoetelnHahTiterKommentar.Enabled = true;
-                }
+                EnableDisableTiter();
             }
             else
             {
