@@ -122,121 +122,89 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 				OptionaleZusatzangaben oldOptional = this._existingTakingPlan.OptionaleAngaben;
 				OptionaleZusatzangaben newOptional = this._scannedInPlan.OptionaleAngaben;
 
-				if (oldOptional != null)
-				{
-					// There is one row per optional field, so each field can be kept or replaced
-					// on its own.
-					DataRow row = data.NewRow();
-					row["contentOld"] = "Allergien: " + oldOptional.Allergien;
-					row["tagOld"] = oldOptional.Allergien;
-					row["parentTagOld"] = oldOptional;
+				// There is one row per optional field, so each field can be kept or replaced on its
+				// own. One side may be absent (never both, see the condition above). An absent side
+				// shows the field label with "(leer)" or "k.A." and null tags; BuildMergedBMP picks
+				// the target field from the label at the start of contentOld.
+				DataRow row = data.NewRow();
+				row["contentOld"] = "Allergien: " + (oldOptional != null ? oldOptional.Allergien : "(leer)");
+				row["tagOld"] = oldOptional != null ? oldOptional.Allergien : null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "Allergien: " + (newOptional != null ? newOptional.Allergien : "(leer)");
-					row["tagNew"] = newOptional != null ? newOptional.Allergien : null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "Allergien: " + (newOptional != null ? newOptional.Allergien : "(leer)");
+				row["tagNew"] = newOptional != null ? newOptional.Allergien : null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "Krea: " + oldOptional.CreatininWert;
-					row["tagOld"] = oldOptional.CreatininWert;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				row["contentOld"] = "Krea: " + (oldOptional == null ? "(leer)" : oldOptional.CreatininWert.ToString());
+				// The cast gives both branches of the conditional one nullable type. Storing
+				// null in a DataRow cell ends up as DBNull.
+				row["tagOld"] = oldOptional != null ? oldOptional.CreatininWert : (decimal?)null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "Krea: " + (newOptional == null ? "(leer)" : newOptional.CreatininWert.ToString());
-					// The cast gives both branches of the conditional one nullable type. Storing
-					// null in a DataRow cell ends up as DBNull.
-					row["tagNew"] = newOptional != null ? newOptional.CreatininWert : (decimal?)null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "Krea: " + (newOptional == null ? "(leer)" : newOptional.CreatininWert.ToString());
+				row["tagNew"] = newOptional != null ? newOptional.CreatininWert : (decimal?)null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "Größe: " + oldOptional.Height;
-					row["tagOld"] = oldOptional.Height;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				row["contentOld"] = "Größe: " + (oldOptional == null ? "(leer)" : oldOptional.Height.ToString());
+				row["tagOld"] = oldOptional != null ? oldOptional.Height : (int?)null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "Größe: " + (newOptional == null ? "(leer)" : newOptional.Height.ToString());
-					row["tagNew"] = newOptional != null ? newOptional.Height : (int?)null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "Größe: " + (newOptional == null ? "(leer)" : newOptional.Height.ToString());
+				row["tagNew"] = newOptional != null ? newOptional.Height : (int?)null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "Gewicht: " + oldOptional.Weight;
-					row["tagOld"] = oldOptional.Weight;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				row["contentOld"] = "Gewicht: " + (oldOptional == null ? "(leer)" : oldOptional.Weight.ToString());
+				row["tagOld"] = oldOptional != null ? oldOptional.Weight : (decimal?)null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "Gewicht: " + (newOptional == null ? "(leer)" : newOptional.Weight.ToString());
-					row["tagNew"] = newOptional != null ? newOptional.Weight : (decimal?)null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "Gewicht: " + (newOptional == null ? "(leer)" : newOptional.Weight.ToString());
+				row["tagNew"] = newOptional != null ? newOptional.Weight : (decimal?)null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "schwanger: " + (oldOptional.Pregnant ? "ja" : "nein");
-					row["tagOld"] = oldOptional.Pregnant;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				// "k.A." marks an absent flag, as opposed to "nein", which is a known false.
+				row["contentOld"] = "schwanger: " + (oldOptional != null ? (oldOptional.Pregnant ? "ja" : "nein") : "k.A.");
+				row["tagOld"] = oldOptional != null ? oldOptional.Pregnant : (bool?)null;
+				row["parentTagOld"] = oldOptional;
 
-					// "k.A." marks an absent flag, as opposed to "nein", which is a known false.
-					row["contentNew"] = "schwanger: " + (newOptional != null ? (newOptional.Pregnant ? "ja" : "nein") : "k.A.");
-					row["tagNew"] = newOptional != null ? newOptional.Pregnant : (bool?)null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "schwanger: " + (newOptional != null ? (newOptional.Pregnant ? "ja" : "nein") : "k.A.");
+				row["tagNew"] = newOptional != null ? newOptional.Pregnant : (bool?)null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "stillend: " + (oldOptional.Stillend ? "ja" : "nein");
-					row["tagOld"] = oldOptional.Stillend;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				row["contentOld"] = "stillend: " + (oldOptional != null ? (oldOptional.Stillend ? "ja" : "nein") : "k.A.");
+				row["tagOld"] = oldOptional != null ? oldOptional.Stillend : (bool?)null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "stillend: " + (newOptional != null ? (newOptional.Stillend ? "ja" : "nein") : "k.A.");
-					row["tagNew"] = newOptional != null ? newOptional.Stillend : (bool?)null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "stillend: " + (newOptional != null ? (newOptional.Stillend ? "ja" : "nein") : "k.A.");
+				row["tagNew"] = newOptional != null ? newOptional.Stillend : (bool?)null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
+				data.Rows.Add(row);
 
-					row = data.NewRow();
-					row["contentOld"] = "Sonstiges: " + oldOptional.FreitextFeld;
-					row["tagOld"] = oldOptional.FreitextFeld;
-					row["parentTagOld"] = oldOptional;
+				row = data.NewRow();
+				row["contentOld"] = "Sonstiges: " + (oldOptional != null ? oldOptional.FreitextFeld : "(leer)");
+				row["tagOld"] = oldOptional != null ? oldOptional.FreitextFeld : null;
+				row["parentTagOld"] = oldOptional;
 
-					row["contentNew"] = "Sonstiges: " + (newOptional != null ? newOptional.FreitextFeld : "(leer)");
-					row["tagNew"] = newOptional != null ? newOptional.FreitextFeld : null;
-					row["parentTagNew"] = newOptional;
+				row["contentNew"] = "Sonstiges: " + (newOptional != null ? newOptional.FreitextFeld : "(leer)");
+				row["tagNew"] = newOptional != null ? newOptional.FreitextFeld : null;
+				row["parentTagNew"] = newOptional;
 
-					data.Rows.Add(row);
-				}
-				else
-				{
-					// Without existing optional data each scanned field is offered as a new entry.
-					// The old side shows the field label with the same empty marker the branch
-					// above uses for an absent new value, since BuildMergedBMP picks the target
-					// field from the label at the start of contentOld.
-					var newFields = new object[][]
-					{
-						new object[] { "Allergien: " + newOptional.Allergien, newOptional.Allergien, "Allergien: (leer)" },
-						new object[] { "Krea: " + newOptional.CreatininWert, newOptional.CreatininWert, "Krea: (leer)" },
-						new object[] { "Größe: " + newOptional.Height, newOptional.Height, "Größe: (leer)" },
-						new object[] { "Gewicht: " + newOptional.Weight, newOptional.Weight, "Gewicht: (leer)" },
-						new object[] { "schwanger: " + (newOptional.Pregnant ? "ja" : "nein"), newOptional.Pregnant, "schwanger: k.A." },
-						new object[] { "stillend: " + (newOptional.Stillend ? "ja" : "nein"), newOptional.Stillend, "stillend: k.A." },
-						new object[] { "Sonstiges: " + newOptional.FreitextFeld, newOptional.FreitextFeld, "Sonstiges: (leer)" }
-					};
-
-					foreach (object[] field in newFields)
-					{
-						DataRow row = data.NewRow();
-						row["contentOld"] = field[2];
-						row["tagOld"] = null;
-						row["parentTagOld"] = null;
-
-						row["contentNew"] = field[0];
-						row["tagNew"] = field[1];
-						row["parentTagNew"] = newOptional;
-
-						data.Rows.Add(row);
-					}
-				}
+				data.Rows.Add(row);
 			}
 
 			// Work on a copy of the list, so that we can remove things during the comparison
