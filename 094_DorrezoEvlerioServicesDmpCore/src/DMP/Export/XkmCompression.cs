@@ -218,22 +218,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
             {
                 DmpValidationResultBase validationRes = dmpResults[i];
 
-                // An originator is required, with the same precedence as in CreateZipFileName:
-                // BSNR first, then KrankenhausIK. The value is not used further; the archive name
-                // in the grouping key below carries it.
-                string originatorId;
-                if (!String.IsNullOrEmpty(validationRes.DmpDocContext.BSNR))
+                // An originator (BSNR or KrankenhausIK) is required. It is only checked here; the
+                // archive name in the grouping key below carries it. A single document without an
+                // originator aborts the whole batch; no partial package is returned.
+                if (String.IsNullOrEmpty(validationRes.DmpDocContext.BSNR) && String.IsNullOrEmpty(validationRes.DmpDocContext.KrankenhausIK))
                 {
-                    originatorId = validationRes.DmpDocContext.BSNR;
-                }
-                else if (!String.IsNullOrEmpty(validationRes.DmpDocContext.KrankenhausIK))
-                {
-                    originatorId = validationRes.DmpDocContext.KrankenhausIK;
-                }
-                else
-                {
-                    // A single document without an originator aborts the whole batch; no partial
-                    // package is returned.
                     throw new ArgumentException("Originator must either be 'Vertragsarztnummer' or 'Krankenhaus-IK'.", "dmpResultArr");
                 }
 
