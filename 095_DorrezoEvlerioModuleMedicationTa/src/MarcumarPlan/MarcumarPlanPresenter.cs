@@ -293,10 +293,6 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
             // one-page plan prints without them.
             doc.HeaderFooterOnFirstPage = false;
             int pages;
-            // GetTempFileName already returns a full path and creates the file, so Combine gives
-            // back that path unchanged and the temp folder part has no effect.
-            String tempPdfPath = Path.Combine(Path.GetTempPath(),Path.GetTempFileName());
-
             byte[] byteArray = doc.Print(out pages);
             if (pages > 1)
             {
@@ -306,12 +302,14 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
 
             if (preview)
             {
+                // GetTempFileName already returns a full path and creates the file, so Combine gives
+                // back that path unchanged and the temp folder part has no effect.
+                String tempPdfPath = Path.Combine(Path.GetTempPath(),Path.GetTempFileName());
                 PdfService.ShowPDFInAnyViewer(byteArray, tempPdfPath, false);
             }
             else
             {                
                 PdfService.Print(byteArray, true, showSettings);
-                File.Delete(tempPdfPath);
                 // After printing, the plan is saved and the view closed; OnSave returns null on
                 // validation errors, which leaves _Container null until the Container getter
                 // rebuilds a default one.
