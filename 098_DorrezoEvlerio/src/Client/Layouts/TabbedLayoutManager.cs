@@ -203,11 +203,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
             {
                 throw new ArgumentNullException("documentId");
             }
-            TabbedMainForm form = _MainWindow as TabbedMainForm;
-            if (form == null)
-            {
-                return null;
-            }
+            // ChildWindows is empty before the main form exists, so null is returned then.
             foreach (IChildWindow child in ChildWindows)
             {
                 // The first matching document wins.
