@@ -901,10 +901,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
                 grf.TranslateTransform(location.X, location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
 
                 Brush brush = new SolidBrush(schriftfarbe);
-                Pen myPen = new Pen(brush);
-                myPen.Width = 1;
                 grf.DrawString(word, font, brush, location);
-                myPen.Dispose();
                 brush.Dispose();
 
                 grf.TranslateTransform(-location.X, -location.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
