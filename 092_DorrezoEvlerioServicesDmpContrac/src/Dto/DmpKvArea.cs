@@ -126,9 +126,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Dto
             if (obj is DmpKvArea)
             {
                 DmpKvArea item = (DmpKvArea)obj;
-                if (this.KvCode > item.KvCode)
-                    return 1;
-                return this.KvCode < item.KvCode ? -1 : 0;
+                return this.KvCode.CompareTo(item.KvCode);
             }
             return 0;
         }
