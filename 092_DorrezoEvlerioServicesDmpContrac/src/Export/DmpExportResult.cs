@@ -537,22 +537,17 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
 
                         }
 
-                        FileInfo[] files = subDir.GetFiles("*.idx", SearchOption.AllDirectories);
-                        foreach (FileInfo idxFile in files)
+                        // The *.idx files are moved first, then the *.xkm files; a file of the
+                        // same name already in the archive folder is replaced.
+                        foreach (string pattern in new[] { "*.idx", "*.xkm" })
                         {
-                            string archivedIdx = Path.Combine(archiveDirPath, idxFile.Name);
-                            if (File.Exists(archivedIdx))
-                                File.Delete(archivedIdx);
-                            idxFile.MoveTo(archivedIdx);
-                        }
-
-                        files = subDir.GetFiles("*.xkm", SearchOption.AllDirectories);
-                        foreach (FileInfo xkmFile in files)
-                        {
-                            string archivedXkm = Path.Combine(archiveDirPath, xkmFile.Name);
-                            if (File.Exists(archivedXkm))
-                                File.Delete(archivedXkm);
-                            xkmFile.MoveTo(archivedXkm);
+                            foreach (FileInfo file in subDir.GetFiles(pattern, SearchOption.AllDirectories))
+                            {
+                                string archivedFile = Path.Combine(archiveDirPath, file.Name);
+                                if (File.Exists(archivedFile))
+                                    File.Delete(archivedFile);
+                                file.MoveTo(archivedFile);
+                            }
                         }
 
                         // After the moves, every remaining file and nested folder of the subfolder
