@@ -203,7 +203,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             if (pcnDetails != null)
             {
                 this.utbHandelsname.Text = string.Format("{0} [{1}]", pcnDetails.Name, pcnDetails.PCN);
-                _pcn = Convert.ToString(pcnDetails.PCN);
+                _pcn = pcnDetails.PCN;
                 _isPCNLocked = lockPCN;
                 this.utbHandelsname.ReadOnly = lockPCN;
                 // Image indexes refer to IL: 0 is the closed padlock, 1 is the open padlock. They
