@@ -52,19 +52,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                 throw new InvalidOperationException("There are no properties to retrieve.");
             }
 
-            // Both branches make the same call; SetProperty itself picks the source per column.
+            // SetProperty itself picks the source per column. Read-only properties are skipped.
             foreach (PropertyInfo pInfo in properties)
             {
-                if (!pInfo.CanWrite)
-                {
-                    continue;
-                }
-
-                if (isRowSet)
-                {
-                    SetProperty(pInfo.Name);
-                }
-                else if (isDataSet)
+                if (pInfo.CanWrite)
                 {
                     SetProperty(pInfo.Name);
                 }
