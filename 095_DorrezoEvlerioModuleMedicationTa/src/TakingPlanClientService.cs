@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
 					SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageDataResult result = _medicationService.GetPackageDataFromRequest(request);
 
-					if (result != null && result.HasData && result.Data != null && result.Data.Count > 0)
+					if (result != null && result.HasData)
 					{
 						package.DisplayText = result.Data[0].Name;
 					}
