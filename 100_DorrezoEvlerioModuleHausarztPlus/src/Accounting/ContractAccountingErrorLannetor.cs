@@ -289,10 +289,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             }
 
 
-            List<KeyValuePair<int, string>> removeLines = new List<KeyValuePair<int, string>>();
+            List<int> removeLines = new List<int>();
             for (int i = 0; i < splittedLines.Count; i++)
             {
-                if (i < splittedLines.Count - 1 && !removeLines.Exists(@remove => @remove.Value.Equals(splittedLines[i].Value)))
+                if (i < splittedLines.Count - 1 && !removeLines.Contains(i))
                 {
                     // The width is measured without the joining space that is inserted below.
                     Size s = TextRenderer.MeasureText(splittedLines[i].Value + splittedLines[i + 1].Value, font);
@@ -302,7 +302,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                         splittedLines[i] = new KeyValuePair<int, string>(splittedLines[i].Key, tempString);
                         // The successor is only marked here and removed afterwards, so the indices
                         // of this loop stay valid.
-                        removeLines.Add(splittedLines[i + 1]);
+                        removeLines.Add(i + 1);
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             // Runs backwards so RemoveAt does not shift entries that have not been checked yet.
             for (int i = splittedLines.Count - 1; i >= 0; i--)
             {
-                if (removeLines.Exists(@remove => @remove.Value.Equals(splittedLines[i].Value)))
+                if (removeLines.Contains(i))
                 {
                     splittedLines.RemoveAt(i);
                 }
