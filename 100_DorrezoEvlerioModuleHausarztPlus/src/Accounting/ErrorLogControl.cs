@@ -137,7 +137,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                                 // Entries are compared as text, such as "(AB) 123", so the same
                                 // member ID under the same provider token is listed once. The
                                 // result reads like "(AB) 123, (CD) 456".
-                                if (auditorMemberIDs.IndexOf("(" + careProviderTokens[auditResultLog.CareProviderID] + ") " + auditResultLog.AuditorMemberID) < 0)
+                                if ((", " + auditorMemberIDs + ", ").IndexOf(", (" + careProviderTokens[auditResultLog.CareProviderID] + ") " + auditResultLog.AuditorMemberID + ", ") < 0)
                                 {
                                     if (string.IsNullOrEmpty(auditorMemberIDs) == false)
                                     {
