@@ -221,9 +221,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             // alle contracts = awh_01
             if (OnlyAWH01())
             {
-                // Only switches the hint to the AWH_01 text; it never switches back, and an empty
-                // grid also counts as AWH_01 only.
+                // Switches the hint to the AWH_01 text; an empty grid also counts as AWH_01 only.
                 lblABRD966.Text = SR.MultiMorbi_Hint_ABRD1546;
+            }
+            else
+            {
+                lblABRD966.Text = SR.MultiMorbi_Hint_ABRD1015;
             }
         }
 
