@@ -101,6 +101,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 			set
 			{
 				Application.UseWaitCursor = true;
+				try
+				{
 				this._AuditResultLogs = value ?? new List<AuditResultLog>(0);
 				Dictionary<long, string> careProviders = new Dictionary<long, string>();
 				Dictionary<long, string> careProvidersToken = new Dictionary<long, string>();
@@ -275,7 +277,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 				this.ultraGridShippingInfo.DataSource = dataTable;
 				this.SizeGrid(this.ultraGridShippingInfo.DisplayLayout);
 				this._CheckBoxOnHeaderCreationFilter.Update();
-				Application.UseWaitCursor = false;
+				}
+				finally
+				{
+					Application.UseWaitCursor = false;
+				}
 			}
 		}
 
