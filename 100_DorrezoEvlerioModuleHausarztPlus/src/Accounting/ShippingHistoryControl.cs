@@ -475,9 +475,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             // #2372 sorting
             if (ultraComboEditorAccount.Value != null)
             {
-                AccountFilterName afn = (AccountFilterName)ultraComboEditorAccount.Value;
+                AccountFilterName afn = ultraComboEditorAccount.Value as AccountFilterName;
                 if (afn != null)
                     asf.AccountID = afn.AccountId;
+                else if (ultraComboEditorAccount.Value is string)
+                    asf.AccountName = (string)ultraComboEditorAccount.Value;
             }
             else
             {
@@ -633,10 +635,21 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
             ultraComboEditorCareProvider.Value = careProviderID;
             ultraComboEditorContract.Value = identifyingContractName;
-            ultraComboEditorAccount.Value = (account == null ? null : account.AccountName);
+            ultraComboEditorAccount.Value = (account == null ? null : (object)FindAccountFilterName(account) ?? account.AccountName);
 
             if (processSearch)
                 StartButtonClick(null, EventArgs.Empty);
+        }
+
+        private AccountFilterName FindAccountFilterName(Account account)
+        {
+            foreach (ValueListItem item in ultraComboEditorAccount.Items)
+            {
+                AccountFilterName afn = item.DataValue as AccountFilterName;
+                if (afn != null && afn.AccountId == account.AccountID)
+                    return afn;
+            }
+            return null;
         }
         #endregion
 
@@ -665,7 +678,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                 // #3345
                 foreach (UltraGridColumn col in ultraGridShippedLeistungen.DisplayLayout.Bands[0].SortedColumns)
                 {
-                    sb.AppendFormat("{0},", col.Key);
+                    sb.AppendFormat("{0}{1},", col.Key, col.SortIndicator == SortIndicator.Descending ? " DESC" : String.Empty);
                 }
 
                 // If no grid column is sorted, rows fall back to patient, birthdate and contract
