@@ -40,11 +40,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             UltraGridCell tempX = (UltraGridCell)x;
             UltraGridCell tempY = (UltraGridCell)y;
 
-            // Empty values sort after non-empty ones. When x is empty, 1 is returned whatever y
-            // holds.
+            // Empty values sort after non-empty ones. Two empty values are equal.
             if (string.IsNullOrEmpty(tempX.Value.ToString()))
             {
-                return 1;
+                return string.IsNullOrEmpty(tempY.Value.ToString()) ? 0 : 1;
             }
             else if (string.IsNullOrEmpty(tempY.Value.ToString()))
             {
@@ -138,6 +137,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
             // show modal and validate   
             printDialog.ShowDialog();
+            printDialog.Dispose();
         }
     }
     #endregion
