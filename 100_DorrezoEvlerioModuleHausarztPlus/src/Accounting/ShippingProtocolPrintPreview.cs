@@ -56,6 +56,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 			{
 				// ohne TabControl direkt anzeigen:
 				this.ContentPanel.Controls.Clear();
+				this.ultraTabControl1.Dispose();
 				this.ContentPanel.Controls.Add(upprCtls[0]);
 			}
 			else
