@@ -96,11 +96,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                     }
                     else
                     {
-                        // With zero rows, the caption under the ErrorLogView key is set back to
-                        // that view's default. This view's caption is left as it was.
+                        // With zero rows, this view's caption is set back to its default.
                         Document.ChildWindow.ChangeSubViewCaption(
-                            ErrorLogView.DefaultSubViewKey, 
-                            ErrorLogView.DefaultSubViewCaption);
+                            DefaultSubViewKey, 
+                            DefaultSubViewCaption);
                     }
                 }
             }
