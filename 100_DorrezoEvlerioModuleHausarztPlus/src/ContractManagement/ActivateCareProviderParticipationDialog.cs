@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 					{
 						if (feeAnnex.ValidUntil.Equals(DateTime.MinValue) == false)
 						{
-							if (!(feeAnnex.ValidUntil >= dtpParticipationFrom.SelectedDate.Value))
+							if (!dtpParticipationFrom.SelectedDate.HasValue || !(feeAnnex.ValidUntil >= dtpParticipationFrom.SelectedDate.Value))
 								continue;
 						}
 
