@@ -181,6 +181,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				cmbDETEContractSend.Enabled = false;
 				cmbDETEContractBeleg.DataSource = null;
 				cmbDETEContractBeleg.Enabled = false;
+				cmbDETEBelegType.DataSource = null;
+				cmbDETEBelegType.Enabled = false;
 			}
 
 			this._bsContractDocument.DataSource = legacyDocs;
