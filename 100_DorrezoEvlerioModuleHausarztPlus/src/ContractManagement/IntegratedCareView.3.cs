@@ -723,9 +723,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 
         void btShowAllContracts_Click(object sender, EventArgs e)
         {
-            ShowAllContractsDialog dialog = new ShowAllContractsDialog();
-            
-            dialog.ShowDialog(this);
+            using (ShowAllContractsDialog dialog = new ShowAllContractsDialog())
+            {
+                dialog.ShowDialog(this);
+            }
         }
         #endregion
     }
