@@ -66,9 +66,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
                 //wenn Gruppe nicht eindeutig identifizierbar ist bleibt Feld leer.
                 _cbGroup.Enabled = groups.Count > 1;
                 if (groups.Count == 1)
-                    _cbGroup.SelectedItem = 0;
+                    _cbGroup.SelectedIndex = 0;
                 //Auswahlgruppeneintrage sollten zuerst durch IDs und nicht durch die Beschreibung identifiziert werden
-                ComboBoxItem selectedGroup = null;
+                ComboBoxItem selectedGroup = groups.Count == 1 ? groups[0] : null;
                 foreach (ComboBoxItem item in _cbGroup.Items)
                 {
                     if (item.Tag.ToString().Equals(_CareProviderParticipation.Group))
