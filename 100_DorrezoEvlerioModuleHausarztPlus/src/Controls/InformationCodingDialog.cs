@@ -70,7 +70,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Controls
                     
                     // resize
                     tlpInformations.RowCount = entrycounter;
-                    tlpInformations.ColumnCount = 1;
+                    tlpInformations.ColumnCount = 2;
 
                     bool checkboxExist = false;
                     foreach (InformationCodingDataEntry entry in _Data.Entries.FindAll(p => p.ControlType == InformationCodingDialogControlType.Button || p.ControlType == InformationCodingDialogControlType.PDF || p.ControlType == InformationCodingDialogControlType.ButtonWithText))
@@ -122,6 +122,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Controls
                                 lbl.Size = new System.Drawing.Size(200, 23);
                                 tlpInformations.Controls.Add(lbl);
                                 tlpInformations.SetRow(lbl, linecounter);
+                                tlpInformations.SetColumn(lbl, 0);
 
                                 // For this type FileName is shown as the link text and is later
                                 // started as is.
@@ -139,6 +140,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Controls
                                 ll.Click += DoClick;
                                 tlpInformations.Controls.Add(ll);
                                 tlpInformations.SetRow(ll, linecounter);                                
+                                tlpInformations.SetColumn(ll, 1);
                                 break;
                         }
 
