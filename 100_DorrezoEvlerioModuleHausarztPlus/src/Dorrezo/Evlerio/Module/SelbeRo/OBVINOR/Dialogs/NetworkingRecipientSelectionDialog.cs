@@ -92,7 +92,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
             _dt.Columns.Add("container", typeof(OBVINORNetworkingSearchResult));
             switch (_Context)
             {
-                case OBVINORContext.eRezept:
+                default:
                     _dt.Columns.Add("doctor", typeof(OBVINORNetworkingDoctor));
                     _dt.Columns.Add("bsnr",typeof(String));
                     _dt.Columns.Add("description",typeof(String));
@@ -162,10 +162,17 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                     {
                         DataRow dr = _dt.NewRow();
                         dr["container"] = ns;
-                        // Group rows get this fixed value in the BSNR column instead of a practice
-                        // number.
-                        dr["bsnr"] = "9999999999";
-                        dr["description"] = ns.Description;
+                        if (_Context == OBVINORContext.Einweisungsbrief)
+                        {
+                            dr["name"] = ns.Description;
+                        }
+                        else
+                        {
+                            // Group rows get this fixed value in the BSNR column instead of a
+                            // practice number.
+                            dr["bsnr"] = "9999999999";
+                            dr["description"] = ns.Description;
+                        }
                         dr["groupid"] = ns.RecipientGroupId;
                         _dt.Rows.Add(dr);
                     }
