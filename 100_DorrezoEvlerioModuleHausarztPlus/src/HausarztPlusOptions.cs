@@ -48,6 +48,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Saving right after the set makes each toggle persist on its own, with no separate
             // commit step for callers.
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowParticipationInformationCheckOptionOfUser(User user)
@@ -65,6 +66,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             container.SetBoolean(UserShowCodingAssistanceOptionPropertyName, option);
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowCodingAssistanceOptionOfUser(User user)
@@ -81,6 +83,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             container.SetBoolean(UserShowUrgentCodingAssistanceOptionPropertyName, option);
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowUrgentCodingAssistanceOptionOfUser(User user)
@@ -96,6 +99,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             container.SetBoolean(UserShowConditionAfterDiagnosisOptionPropertyName, option);
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowConditionAfterDiagnosisOptionOfUser(User user)
@@ -126,6 +130,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             container.SetBoolean(UserShowArribaSendDataOptionPropertyName, option);
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowArribaSendDataOptionOfUser(User user)
@@ -142,6 +147,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             container.SetBoolean(UserShowVerahOptionPropertyName, option);
             AppRuntime.PropertyService.SaveProperties(container);
+            OnHausarztPlusOptionsChanged(EventArgs.Empty);
         }
 
         public static bool GetShowVerahOptionOfUser(User user)
