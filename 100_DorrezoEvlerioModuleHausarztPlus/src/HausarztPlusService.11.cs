@@ -96,12 +96,23 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             IntegratedCareContract iccHzV = null;
 
             // For a consultant contract the HzV side is found through ParticipationPrerequisites,
-            // which is read here as one contract name; otherwise only the first
+            // which may list several contract names separated by semicolons, a participating one
+            // being preferred; otherwise only the first
             // patient-requestable contract is used as the FaV side.
             if (feltContract.Consultant)
             {
               iccFaV = World.Instance.IntegratedCareContracts.getIntegratedCareContract(feltContract.IdentifyingName);
-              iccHzV = World.Instance.IntegratedCareContracts.getIntegratedCareContract(iccFaV.ParticipationPrerequisites);
+              if (!String.IsNullOrEmpty(iccFaV.ParticipationPrerequisites))
+              {
+                foreach (string prerequisite in iccFaV.ParticipationPrerequisites.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                  IntegratedCareContract iccPrerequisite = World.Instance.IntegratedCareContracts.getIntegratedCareContract(prerequisite);
+                  if (iccPrerequisite != null && (iccHzV == null || contractResult.ContractsParticipating.Exists(p => p.IdentifyingName.Equals(iccPrerequisite.IdentifyingName))))
+                  {
+                    iccHzV = iccPrerequisite;
+                  }
+                }
+              }
             }
             else
             {
@@ -345,13 +356,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         string strPhysicianAlternation = string.Empty;
         if (ppd.EventTemplateType == "HZV-TE" || ppd.EventTemplateType == "Hybrid-TE")
         {
-          lannetorDETEStartProcess lannetorStart = new lannetorDETEStartProcess();
-          // If the dialog is cancelled the physician change stays empty and the process still
-          // starts.
-          DialogResult dr = lannetorStart.ShowDialog();
-          if (dr == DialogResult.OK)
+          using (lannetorDETEStartProcess lannetorStart = new lannetorDETEStartProcess())
           {
-            strPhysicianAlternation = lannetorStart.PhysicianAlternation;
+            // If the dialog is cancelled the physician change stays empty and the process still
+            // starts.
+            DialogResult dr = lannetorStart.ShowDialog();
+            if (dr == DialogResult.OK)
+            {
+              strPhysicianAlternation = lannetorStart.PhysicianAlternation;
+            }
           }
         }
 
@@ -378,8 +391,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
           SpecimenCopyHandedOver = ppd.SpecimenCopyHandedOver
         };
 
-        // Backend failures are swallowed here, so the method returns null and the caller gets no
-        // exception.
+        // A backend failure is shown to the user as an error; pp stays null, so the method
+        // returns null without throwing.
         try
         {
           using (LegacyHausarztPlus.IHausarztPlusService serv = ServiceManager.GetService<LegacyHausarztPlus.IHausarztPlusService>())
@@ -387,8 +400,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             pp = serv.DETEStartProcess(ptpa);
           }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+          MessageDialog.ShowError(ex.Message);
         }
 
         // The event and the provider switch run only on a confirmed new id above zero.
@@ -524,8 +538,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
           }
         }
       }
-      catch (Exception)
+      catch (Exception e)
       {
+        MessageDialog.ShowError(e.Message);
       }
 
       return ptpaback;
