@@ -472,8 +472,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 // A null or empty id list opens no dialog.
                 if (ids.Count > 0)
                 {
-                    SurgeryHandOverDialog dia = new SurgeryHandOverDialog(ids);
-                    dia.ShowDialog();
+                    using (SurgeryHandOverDialog dia = new SurgeryHandOverDialog(ids))
+                        dia.ShowDialog();
                 }
             }
         }
@@ -809,7 +809,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 if (saveDialog)
                 {
                     doSave = false;
-                    TextDataDialog dialog = new TextDataDialog(title, td.TextRegion, td.TextType, td);
+                    using (TextDataDialog dialog = new TextDataDialog(title, td.TextRegion, td.TextType, td))
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         td.Short = dialog.MyShort;
