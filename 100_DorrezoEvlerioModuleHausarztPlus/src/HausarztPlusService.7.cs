@@ -60,10 +60,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 // cancelled dialog, yields null.
                 if (loadDialog && textDataId <= 0L)
                 {
-                    TextDataSelectDialog textDataSelectDialog = new TextDataSelectDialog(service, title, costCenterId, careProviderId, textRegion, textType, patients);
-                    textDataSelectDialog.FillData();
-                    if (((Form)textDataSelectDialog).ShowDialog() == DialogResult.OK)
-                        textData = textDataSelectDialog.MyTextData;
+                    using (TextDataSelectDialog textDataSelectDialog = new TextDataSelectDialog(service, title, costCenterId, careProviderId, textRegion, textType, patients))
+                    {
+                        textDataSelectDialog.FillData();
+                        if (((Form)textDataSelectDialog).ShowDialog() == DialogResult.OK)
+                            textData = textDataSelectDialog.MyTextData;
+                    }
                 }
                 else if (textDataId > 0L)
                     textData = service.TextDataFromDB(textDataId);
