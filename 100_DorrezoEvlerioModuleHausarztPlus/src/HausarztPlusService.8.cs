@@ -66,15 +66,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             try
             {
                 // Runs the remote check at most once per calendar quarter per patient. The first
-                // call in a new quarter stores that quarter and checks; later calls in the same
-                // quarter set doCheckOBVINOR to false and reuse the stored flag, unless forceCheck is
-                // set. If saving fails, the exception is swallowed and doCheckOBVINOR stays true, so
-                // the check still runs and is tried again on the next call.
+                // call in a new quarter checks and stores that quarter only if the check succeeds;
+                // later calls in the same quarter set doCheckOBVINOR to false and reuse the stored
+                // flag, unless forceCheck is set. If saving fails, the exception is swallowed, so
+                // the check is tried again on the next call.
                 if (now.Equals(lastQuarter) == false)
                 {
-                    // Quartal hat gewechselt, speichern
-                    pContainer.SetInt32("LastOBVINORCheck", Beo.Common.Quarter.ToInt32(now));
-                    AppRuntime.PropertyService.SaveProperties(pContainer);
+                    // Quartal hat gewechselt, Speichern erst nach erfolgreicher Prüfung
                 }
                 else
                 {
@@ -87,8 +85,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             }
             #endregion
 
-            // If the patient is not found, the result is null, not an empty status. This holds
-            // even though the quarter marker may already have been saved above.
+            // If the patient is not found, the result is null, not an empty status, and the
+            // quarter marker is not saved.
             Patient patient = _PatientManagementService.GetPatientByID(patId, null);
             if (patient != null)
             {
@@ -102,6 +100,19 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                         {
                             patient.OBVINORParticipation = teilnahmeStatus.IsInOBVINOR;
                             _PatientManagementService.UpdatePatient(patient);
+                        }
+                        if (teilnahmeStatus.HasErrors == false && now.Equals(lastQuarter) == false)
+                        {
+                            try
+                            {
+                                // Quartal hat gewechselt, speichern
+                                pContainer.SetInt32("LastOBVINORCheck", Beo.Common.Quarter.ToInt32(now));
+                                AppRuntime.PropertyService.SaveProperties(pContainer);
+                            }
+                            catch (System.Exception)
+                            {
+                                // keine Ausnahme
+                            }
                         }
                     }
                 }
