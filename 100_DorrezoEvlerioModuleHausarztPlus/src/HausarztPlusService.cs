@@ -437,9 +437,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             }
             catch (System.Exception unexpectedException)
             {
-                // The caught exception is never null, so a service failure is swallowed and the
-                // method returns null, the same as when no date exists.
-                if (unexpectedException == null)
+                // The caught exception is never null, so a service failure is passed on to the
+                // caller instead of returning null as when no date exists.
+                if (unexpectedException != null)
                 {
                     throw;
                 }
@@ -462,9 +462,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             }
             catch (System.Exception unexpectedException)
             {
-                // The caught exception is never null, so a failed create is not reported to the
+                // The caught exception is never null, so a failed create is reported to the
                 // caller.
-                if (unexpectedException == null)
+                if (unexpectedException != null)
                 {
                     throw;
                 }
@@ -486,9 +486,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             }
             catch (System.Exception unexpectedException)
             {
-                // The caught exception is never null, so a failed delete is not reported to the
+                // The caught exception is never null, so a failed delete is reported to the
                 // caller.
-                if (unexpectedException == null)
+                if (unexpectedException != null)
                 {
                     throw;
                 }
