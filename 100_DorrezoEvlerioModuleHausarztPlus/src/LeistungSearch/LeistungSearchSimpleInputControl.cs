@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch
 
             // The date must fall in the claim's quarter and within its validity range, comparing
             // date parts only. Otherwise the editor and SelectedDate are cleared.
-            if (_ValidationInfo != null
+            if (_Date.Value != null && _ValidationInfo != null
                 && (_ValidationInfo.Quarter != _ScheinManagementService.GetQuarter(_Date.DateTime)
                 || (_Date.DateTime.Date > _ValidationInfo.ScheinValidUntil.Date || _Date.DateTime.Date < _ValidationInfo.ScheinValidFrom.Date)))
             {
