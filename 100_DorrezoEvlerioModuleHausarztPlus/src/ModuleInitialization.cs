@@ -955,6 +955,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                     careProvider = _UMService.SelectedCareProvider as CareProvider;
                 }
+                if (costCenter == null || careProvider == null)
+                {
+                    return;
+                }
                 // The IDs come from the selected cost center and care provider. The false flag is
                 // passed unchanged to the service.
                 hpService.UpdateOBVINORDocumentStates(costCenter.ID, careProvider.ID, false);
@@ -973,9 +977,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     careProvider = _UMService.SelectedCareProvider as CareProvider;
                 }
                 Patient currentPatient= _PHRService.CurrentPatient;
+                if (costCenter == null || careProvider == null || currentPatient == null)
+                {
+                    return;
+                }
                 // Documents are fetched for the current patient, identified by PatientID and the
                 // card's MembershipID, plus the selected cost center and care provider.
-                hpService.GetNewOBVINORDocuments(costCenter.ID,careProvider.ID, currentPatient.PatientID, currentPatient.KVK.MembershipID, false, true);
+                hpService.GetNewOBVINORDocuments(costCenter.ID,careProvider.ID, currentPatient.PatientID, currentPatient.KVK != null ? currentPatient.KVK.MembershipID : string.Empty, false, true);
             }
         }
 
