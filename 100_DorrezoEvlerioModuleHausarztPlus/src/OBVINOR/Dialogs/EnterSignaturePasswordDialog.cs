@@ -111,6 +111,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.Dialogs
                             writePropertyBack = true;
                         }
                     }
+                    else
+                    {
+                        _Password = tbPassWord.Text.Trim();
+                    }
                 }
                 else
                 {
