@@ -265,16 +265,21 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
         }
 
         /// <summary>
-        /// Rebuilds the display from _Data in two passes: first clear the controls if any entry for
-        /// this section exists, then append each entry.
+        /// Rebuilds the display from _Data in two passes: first clear the controls, then append
+        /// each entry.
         /// </summary>
         internal void SetData()
         {
-            // When no entry of this section exists, the first pass clears nothing, so whatever the
-            // controls held before is kept.
+            // The controls are cleared even when no entry of this section exists, so nothing of a
+            // previously shown document is kept.
             if (_Data != null)
             {
                 Beo.HausarztPlus.ITVEeDataTypes type;
+                DataSet gridData = ugFTTTable.DataSource as DataSet;
+                if (gridData != null)
+                    gridData.Tables[0].Clear();
+                tbData.Text = string.Empty;
+                tbFTTText.Text = string.Empty;
 
                 foreach (Beo.HausarztPlus.OBVINORDocumentData d in _Data)
                 {
@@ -305,7 +310,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 }
 
                 // Several entries of one text section are joined one per line into tbData; GetData
-                // later writes that whole text into the first matching entry only.
+                // later writes that whole text into the first matching entry and drops or flags
+                // the others.
                 foreach (Beo.HausarztPlus.OBVINORDocumentData dd in _Data)
                 {
 
@@ -405,6 +411,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         else if (dd != null && string.IsNullOrEmpty(tbData.Text))
                             dd.Deleted = true;
 
+                        _Data.RemoveAll(delegate(Beo.HausarztPlus.OBVINORDocumentData p) { return p.DataType.Equals(_Type) && !ReferenceEquals(p, dd) && p.ID == 0; });
+                        foreach (Beo.HausarztPlus.OBVINORDocumentData other in _Data)
+                            if (other.DataType.Equals(_Type) && !ReferenceEquals(other, dd))
+                                other.Deleted = true;
+
                         break;
                     case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
                     case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
@@ -462,6 +473,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                     _Data.Add(dd);
                                 }
                                 dd.Text = tbFTTText.Text;
+                                dd.Deleted = false;
                             }
                             else if (dd != null)
                             {
@@ -508,7 +520,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             // Diagnoses-only columns must not be touched for other types.
             if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
             {
-                dt.Columns.Add("date", typeof(string));
+                dt.Columns.Add("date", typeof(DateTime));
                 dt.Columns.Add("icdcode", typeof(string));
                 dt.Columns.Add("text", typeof(string));
                 dt.Columns.Add("owntext", typeof(string));
@@ -548,13 +560,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
             {
                 ScheinDiagnosis sd = pre.EntryDetail as ScheinDiagnosis;
-                string date = string.Empty;
+                object date = DBNull.Value;
                 string icdcode = string.Empty;
                 string owntext = string.Empty;
                 text = string.Empty;
                 if (sd != null)
                 {
-                    date = sd.Date.Value.ToString("dd.MM.yyyy");
+                    date = sd.Date.Value;
                     // Example: code, then certainty, then side, each appended with a space only
                     // when set, e.g. "J45.0 G R".
                     icdcode = sd.CustomDiagnosis.Diagnosis.FK6001 +
@@ -572,7 +584,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     PermanentScheinDiagnosis psd = pre.EntryDetail as PermanentScheinDiagnosis;
                     if (psd != null)
                     {
-                        date = psd.Date.ToString("dd.MM.yyyy");
+                        date = psd.Date;
                         // The "DD " prefix marks a permanent diagnosis apart from an ordinary one
                         // in the same code column.
                         icdcode = "DD " + psd.PermanentDiagnosis.FK3673 +
@@ -648,6 +660,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
                 {
                     e.Layout.Bands[0].Columns["date"].Header.Caption = "Datum";
+                    e.Layout.Bands[0].Columns["date"].Format = "dd.MM.yyyy";
                     e.Layout.Bands[0].Columns["icdcode"].Header.Caption = "ICD-10 Code";
                     e.Layout.Bands[0].Columns["text"].Header.Caption = "Hauptbezeichnung";
                     e.Layout.Bands[0].Columns["owntext"].Header.Caption = "Bezeichnung beim Ersteller";
@@ -659,8 +672,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 e.Layout.Bands[0].SortedColumns.Clear();
                 if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
                 {
-                    // Diagnoses are sorted by date and then code, but the date is a "dd.MM.yyyy"
-                    // string, so the sort is by day first, not by time order.
+                    // Diagnoses are sorted by date and then code; the date column holds date
+                    // values shown as "dd.MM.yyyy", so the sort follows time order.
                     e.Layout.Bands[0].SortedColumns.Add("date", false);
                     e.Layout.Bands[0].SortedColumns.Add("icdcode", false);
                 }
@@ -831,22 +844,24 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             }
             else
             {
-                OpenFileDialog ofd = new OpenFileDialog();
-                ofd.Filter = "PDF-Dokumente (*.pdf)|*.pdf|Bilder (*.jpg;*.png)|*.jpg;*.png";
-                ofd.Multiselect = false;
-                ofd.Title = "Bitte wählen Sie die gewünschten Anhänge aus";
-                DialogResult dr = ofd.ShowDialog();
-                if (dr == DialogResult.OK)
+                using (OpenFileDialog ofd = new OpenFileDialog())
                 {
-                    foreach (string file in ofd.FileNames)
+                    ofd.Filter = "PDF-Dokumente (*.pdf)|*.pdf|Bilder (*.jpg;*.png)|*.jpg;*.png";
+                    ofd.Multiselect = false;
+                    ofd.Title = "Bitte wählen Sie die gewünschten Anhänge aus";
+                    DialogResult dr = ofd.ShowDialog();
+                    if (dr == DialogResult.OK)
                     {
-                        FileInfo fi = new FileInfo(file);
-                        if (fi.Exists)
+                        foreach (string file in ofd.FileNames)
                         {
-                            AddRow(null, null, 0, file);
+                            FileInfo fi = new FileInfo(file);
+                            if (fi.Exists)
+                            {
+                                AddRow(null, null, 0, file);
+                            }
                         }
+                        _View.Changed = true;
                     }
-                    _View.Changed = true;
                 }
             }
         }
@@ -1217,13 +1232,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 Beo.HausarztPlus.OBVINORDocumentData c = ugFTTTable.ActiveRow.Cells["container"].Value as Beo.HausarztPlus.OBVINORDocumentData;
                 DataRowView drv = ugFTTTable.ActiveRow.ListObject as DataRowView;
                 DataRow dr = drv.Row;
-                // A row added by selection has no container yet, so it is not removed here,
-                // although the view is still marked as changed.
-                if (c != null && dr != null)
+                // A row added by selection has no container yet, so only the row itself is
+                // removed.
+                if (dr != null)
                 {
-                    if (c.ID == 0)
+                    if (c != null && c.ID == 0)
                         _Data.Remove(c);
-                    else
+                    else if (c != null)
                         c.Deleted = true;
                     dt.Rows.Remove(dr);
                 }
