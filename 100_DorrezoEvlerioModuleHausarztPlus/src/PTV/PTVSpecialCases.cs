@@ -185,6 +185,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             // The birth date is stored as ddMMyyyy and rebuilt with dots before
                             // parsing, so "05031970" becomes "05.03.1970". It is parsed with the
                             // current culture.
+                            if (creator.BirthDate != null && creator.BirthDate.Length >= 8)
                             DateTime.TryParse(string.Format("{0}.{1}.{2}",
                                                 creator.BirthDate.Substring(0, 2),
                                                 creator.BirthDate.Substring(2, 2),
@@ -732,7 +733,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             
                             // Uses the grid's active row, so the exception row that started the
                             // search must still be selected.
-                            PatientParticipant pp = ugData.ActiveRow.Cells["container"].Value as PatientParticipant;
+                            PatientParticipant pp = ugData.ActiveRow != null ? ugData.ActiveRow.Cells["container"].Value as PatientParticipant : null;
                             if (pp != null && patientParticipants != null)
                             {
                                 PatientParticipation ppart = null;
@@ -810,7 +811,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 // to the day before the rejection, so a rejection on
                                                 // the 12th gives a request on the 11th.
                                                 DateTime reqDate = pp.ParticipationRequested > DateTime.MinValue ? pp.ParticipationRequested : DateTime.Today;
-                                                if (pp.ParticipationRejected < reqDate)
+                                                if (pp.ParticipationRejected > DateTime.MinValue && pp.ParticipationRejected < reqDate)
                                                 {
                                                     reqDate = pp.ParticipationRejected.AddDays(-1);
                                                 }
