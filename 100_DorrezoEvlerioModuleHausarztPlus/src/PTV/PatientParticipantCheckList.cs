@@ -294,7 +294,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                 //
                 // Detail-Band
                 //
-                e.Layout.Bands[2].Columns["id"].Hidden = true;
+                if (e.Layout.Bands.Count > 2)
+                {
+                    e.Layout.Bands[2].Columns["id"].Hidden = true;
+                }
 
 
                 foreach (UltraGridColumn column in e.Layout.Bands[0].Columns)
