@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
             int selectedIndex = _cbQuartal.Items.Count;
             if (_SuggestActualQuarter)
             {
-                selectedIndex = _cbQuartal.Items.Count - 1;
+                selectedIndex = Math.Max(0, _cbQuartal.Items.Count - 1);
             }
 
             // Four further quarters follow the requested one, continuing from the date the first
