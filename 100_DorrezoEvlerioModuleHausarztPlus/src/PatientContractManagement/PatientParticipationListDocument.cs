@@ -346,6 +346,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                     (statusImage.Width - statusIcon.Width) / 2, 
                     (statusImage.Height - statusIcon.Height)  / 2); 
 
+                gfx.Dispose();
+
                 //create life-cysle status print-element
                 PrintElement pe = new PrintElement(statusImage, false, _ColumnStyles["Status"].AbsWidth, StringAlignment.Far);
                 pe.StringFormat.LineAlignment = StringAlignment.Center;
