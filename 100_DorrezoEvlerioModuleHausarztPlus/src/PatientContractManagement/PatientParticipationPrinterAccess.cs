@@ -27,6 +27,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 			pp.Document = doc;
 			// Modal: returns only after the user closes the preview.
 			pp.ShowDialog();
+			pp.Dispose();
 		}
 
 		private class PatientParticipationPreviewDialog : UltraPrintPreviewDialog
