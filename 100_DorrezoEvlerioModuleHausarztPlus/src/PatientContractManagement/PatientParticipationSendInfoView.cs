@@ -927,7 +927,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 
                         _SendInfos.Find(
                             sendInfo =>
-                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value).
+                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
+                            sendInfo.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value).
                             HasFirstSignature = (bool)e.Cell.Value;
                         IsDirty = true;
                     }
@@ -936,7 +937,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                     {
                         _SendInfos.Find(
                             sendInfo =>
-                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value).
+                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
+                            sendInfo.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value).
                             HasSecondSignature = (bool)e.Cell.Value;
                         IsDirty = true;
                     }
