@@ -27,7 +27,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Print
 
             (f as CandidateListPrintPreviewDialog).Document = doc;
 
-            f.ShowDialog();
+            try
+            {
+                f.ShowDialog();
+            }
+            finally
+            {
+                f.Dispose();
+            }
         }
 
         class CandidateListPrintPreviewDialog : UltraPrintPreviewDialog
