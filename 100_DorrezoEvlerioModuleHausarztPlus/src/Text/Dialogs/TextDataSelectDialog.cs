@@ -241,6 +241,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                 {
                     PatientWriting patientWriting = null;
                     TextData td = MyTextData;
+                    if (td == null)
+                    {
+                        Cursor = Cursors.Default;
+                        return;
+                    }
 
                     FieldCollectionAttestation fcas = null;
                     CostCenterBase cc = this.UmService.GetSelectedCostCenter();
@@ -254,7 +259,16 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                     // The header/footer layout is merged once, before the loop, and written back
                     // into td.DataBin in memory. Every patient's letter is then filled from these
                     // same merged bytes, not from the previous patient's result.
-                    td.DataBin = this.MergeHeaderFooterWithText(td.Data, td.DataBin);
+                    try
+                    {
+                        td.DataBin = this.MergeHeaderFooterWithText(td.Data, td.DataBin);
+                    }
+                    catch (Exception ex)
+                    {
+                        Cursor = Cursors.Default;
+                        MessageDialog.ShowError(ex.Message);
+                        return;
+                    }
 
                     foreach (long patientId in _Patients)
                     {
@@ -458,8 +472,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
             {
                 // Gives the hidden control its handle before content is loaded into it.
                 this.txHiddenControl1.CreateControl();
-                // Every error inside this block is caught and dropped. The letter is then saved
-                // from txHiddenControl2 in whatever state it reached.
+                // Every error inside this block is passed on to the caller.
                 try
                 {
                     this.txHiddenControl1.Load(template.HeaderFooter, BinaryStreamType.InternalUnicodeFormat);
@@ -568,6 +581,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             else
