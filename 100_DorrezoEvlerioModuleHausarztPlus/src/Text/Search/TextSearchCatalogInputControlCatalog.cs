@@ -128,6 +128,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         private void FillCatalogTree()
         {
             this.Cursor = Cursors.WaitCursor;
+            try
+            {
             IPatientRecordService prs = ServiceManager.GetService<IPatientRecordService>();
 
             if (prs != null && prs.CurrentPatient != null && prs.CurrentPatient.PatientID != -1)
@@ -139,8 +141,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
             {
                 this.AddTree(false);
             }
-
+            }
+            finally
+            {
             this.Cursor = Cursors.Default;
+            }
         }
 
         /// <summary>
