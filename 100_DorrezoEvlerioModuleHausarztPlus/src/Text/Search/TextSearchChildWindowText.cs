@@ -227,7 +227,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         {
             tbDescription.Enabled = enable;
 
-            ufTextEditor.EditMode = enable ? TXTextControl.EditMode.ReadAndSelect : TXTextControl.EditMode.ReadOnly;
+            ufTextEditor.EditMode = enable ? TXTextControl.EditMode.Edit : TXTextControl.EditMode.ReadOnly;
             cmbRegion.Enabled = enable;
             cmsText.Enabled = enable;
             if (enable)
@@ -687,7 +687,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                         TextOptions to = new TextOptions();
                         // For letters a cancelled options dialog leaves ok false, so nothing is
                         // loaded.
-                        if (to.ShowDialog(this, _PhysicianLetterEntryTypes, _Patient, _PatientWriting.GetReferenceIDs(DataReferenceType.PatientWriting)) == DialogResult.OK)
+                        if (to.ShowDialog(this, _PhysicianLetterEntryTypes, _Patient, _PatientWriting != null ? _PatientWriting.GetReferenceIDs(DataReferenceType.PatientWriting) : null) == DialogResult.OK)
                         {
                             _Addressees = to.SelectedAddressees;
                             _HFTemplate = to.SelectedHFTemplate; //Obsolet
