@@ -470,6 +470,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
 
                     // #37.2 leave the 'create' tool enabled.
                     ultraToolbarsManager.Tools["TextCreate"].SharedProps.Enabled = true;
+                    ultraToolbarsManager.Tools["popupMenu_Patient"].SharedProps.Enabled = true;
 
                     // #51 hide document button, since no entry is selected!
                     ultraToolbarsManager.Tools["CreateDocument"].SharedProps.Visible = false;
