@@ -511,6 +511,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                                     }
                                     _TextEditor.Focus();
                                 }
+                                frm.Dispose();
                             }
                             else
                             {
@@ -2284,13 +2285,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
         }
 
         /// <summary>
-        /// Detaches what SetEventHandling attached, except DocumentLoaded. In letter mode it also
+        /// Detaches what SetEventHandling attached. In letter mode it also
         /// shows the patient ribbon tab again.
         /// </summary>
         internal void UnsetEventHandling()
         {
             _TextEditor.InputPositionChanged -= new EventHandler(TextEditor_InputPositionChanged);
             _TextEditor.Changed -= new EventHandler(TextEditor_Changed);
+            _TextEditor.DocumentLoaded -= new EventHandler(_TextEditor_DocumentLoaded);
             _TextEditor.GotFocus -= new EventHandler(TextEditor_GotFocus);
             _TextEditor.KeyPress -= new KeyPressEventHandler(_TextEditor_KeyPress);
             _TextEditor.KeyDown -= new KeyEventHandler(TextEditor_KeyDown);
@@ -2602,7 +2604,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                 }
                 else
                 {
-                    _TextEditor.Load(string.Empty, StreamType.PlainText);
+                    _TextEditor.Load(string.Empty, StringStreamType.PlainText);
                 }
             }
         }
