@@ -474,7 +474,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					{
 						_TextEditorView.Initialize();
 						_TextEditorView.SuspendLayout();
-						activeChildWindow.AddSubView($"{typeof(TextEditorView).FullName}{_Patient.PatientID}{pw.PatientWritingId}{(int)TextMode.PatientWriting}", _TextEditorView, SR.TextEditorView_Title);
+						activeChildWindow.AddSubView($"{typeof(TextEditorView).FullName}{((_Patient != null) ? _Patient.PatientID : 0)}{pw.PatientWritingId}{(int)TextMode.PatientWriting}", _TextEditorView, SR.TextEditorView_Title);
 						_TextEditorView.ResumeLayout();
 						activeChildWindow.ActivateSubView(_TextEditorView.Key);
 						result = SetValues(pw, dontShowOptions);
@@ -533,10 +533,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					result = true;
 				}
 			}
-			// Here the tab is removed, but the view field is kept.
+			// Here the tab is removed and the view is disposed, so the next call builds a fresh one.
 			if (!result && _TextEditorView != null)
 			{
 				activeChildWindow.RemoveSubView(_TextEditorView.Key);
+				if (_TextEditorView != null)
+				{
+					_TextEditorView.Dispose();
+					_TextEditorView = null;
+				}
 			}
 			return result;
 		}
@@ -584,6 +589,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			if (!result && _TextEditorView != null)
 			{
 				activeChildWindow.RemoveSubView(_TextEditorView.Key);
+				if (_TextEditorView != null)
+				{
+					_TextEditorView.Dispose();
+					_TextEditorView = null;
+				}
 			}
 			return result;
 		}
