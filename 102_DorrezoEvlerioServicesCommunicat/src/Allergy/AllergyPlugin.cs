@@ -63,8 +63,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Allergy
 
         public override int GetHashCode()
         {
-
-            return base.GetHashCode();
+            int hash = Name == null ? 0 : Name.GetHashCode();
+            return (hash * 31) ^ (Code == null ? 0 : Code.GetHashCode());
         }
     }
 
