@@ -145,10 +145,10 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Diagnosis
             _TextLabel.Text = SR.Notes + ":";
             _DiagnoseNameLabel.Text = SR.DiagnoseName + ":";
             _CodeLabel.Text = SR.DiagnoseCode + ":";
-            _Type.Text = SR.Type + ":";
-            _Addendum.Text = SR.Addendum + ":";
-            _Localization.Text = SR.Localization + ":";
-            _LongTerm.Text = SR.Longterm + ":";
+            _LabelTyp.Text = SR.Type + ":";
+            _LabelSicherheit.Text = SR.Addendum + ":";
+            _LabelBetroffeneKoerperseite.Text = SR.Localization + ":";
+            _LabelLongterm.Text = SR.Longterm + ":";
             _EndDateLabel.Text = SR.DiagnoseEndDate + ":";
             _LabelBetroffeneKoerperseite.Text = SR.Localization + ":";
             _LabelTyp.Text = SR.Type + ":";
