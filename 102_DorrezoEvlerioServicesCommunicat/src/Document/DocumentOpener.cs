@@ -30,7 +30,10 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Document
             SetPath(fileName);
             SetFileExtension();
             WriteToFile();
-            ShowFile();
+            if (_KnownFailureReason.Length == 0)
+            {
+                ShowFile();
+            }
         }
 
         public string GetKnownFailureReason()
@@ -65,8 +68,9 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Document
                     fileStream.Flush();
                 }
             }
-            catch (IOException)
+            catch (IOException exception)
             {
+                _KnownFailureReason = exception.Message;
             }
         }
 
