@@ -21,14 +21,14 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Gui
 		}
 
 		/// <summary>
-		/// Gets or sets whether the checkbox is enabled.
+		/// Gets or sets whether the checkbox is read-only (disabled).
 		/// </summary>
 		public bool ReadOnly
 		{
-			// ReadOnly maps straight to Enabled, so setting ReadOnly to true enables the checkbox
-			// and false disables it.
-			get { return Control.Enabled; }
-			set { Control.Enabled = value; }
+			// ReadOnly is the inverse of Enabled, so setting ReadOnly to true disables the checkbox
+			// and false enables it.
+			get { return !Control.Enabled; }
+			set { Control.Enabled = !value; }
 		}
 
 		/// <summary>
