@@ -132,11 +132,15 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Medication
         /// <param name="disposing"> if true, will dispose all managed and unmanaged resources </param>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is disposed here; the child controls are disposed by the
-            // base class through Controls.
+            // Only the designer container and the date editor, which is not in Controls, are disposed
+            // here; the other child controls are disposed by the base class through Controls.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_MedicationDate != null))
+            {
+                _MedicationDate.Dispose();
             }
             base.Dispose(disposing);
         }
