@@ -74,6 +74,10 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
             // Creates a fresh container only to take its current account, so the online request
             // uses up-to-date credentials.
             TelematicsContainer tele = TelematicsContainerFactory.Create(_Telematics.CostCenterId, _Telematics.CareProviderId, _Telematics.Usermap.Id);
+            if (tele == null)
+            {
+               throw new InvalidOperationException("No telematics connection could be set up for the stored cost center and care provider.");
+            }
             _Telematics.Account = tele.Account;
 
             // Loads from the online service; LastLoadDate is not changed here, only by GetEntries.
