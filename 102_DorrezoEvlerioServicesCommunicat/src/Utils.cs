@@ -129,8 +129,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
          }
 
          // Turns bare "\n" into the platform newline so Windows text boxes break the lines;
-         // existing "\r\n" would get an extra "\r".
-         return notes.Replace("\n", Environment.NewLine);
+         // existing "\r\n" is first reduced to "\n" so it is not doubled.
+         return notes.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
       }
 
       private static string GetTitle(Collection<string> titles)
