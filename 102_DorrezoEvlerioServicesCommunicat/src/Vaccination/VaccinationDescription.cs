@@ -50,9 +50,12 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Vaccination
 
         public override int GetHashCode()
         {
-            // The hash is per instance, so instances that are equal by name and code can hash
-            // differently in hash-based collections.
-            return base.GetHashCode();
+            // The hash is built from name and code, so instances that are equal by name and code
+            // hash the same in hash-based collections.
+            unchecked
+            {
+                return ((Name ?? "").GetHashCode() * 397) ^ (Code ?? "").GetHashCode();
+            }
         }
 
         #endregion
