@@ -891,11 +891,11 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                     try {
                         // The stored procedure returns the saved invoice's ID as a scalar, for
                         // both insert and update. If it throws, the message goes to debug output
-                        // and InvoiceID keeps the value it had before.
+                        // and the exception is passed on to the caller.
                         object ret = _Context.ExecuteScalar(wrapper);
                         invoice.InvoiceID = Convert.ToInt64(ret, CultureInfo.InvariantCulture);
                     }
-                    catch (Exception ex) { Debug.Write(ex.Message); }
+                    catch (Exception ex) { Debug.Write(ex.Message); throw; }
                 }
             }
             if ((idt & InvoiceDataTo.InvoicePositions) == InvoiceDataTo.InvoicePositions)
