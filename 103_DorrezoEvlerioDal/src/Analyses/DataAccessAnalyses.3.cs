@@ -130,6 +130,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 			}
 			catch (Exception e) {
 				Debug.Write(e.Message);
+				throw;
 			}
 			return patients;
 
@@ -213,6 +214,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 			}
 			catch (Exception e) {
 				Debug.Write(e.Message);
+				throw;
 			}
 			return dl;
 		}
@@ -289,6 +291,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 			}
 			catch (Exception e) {
 				Debug.Write(e.Message);
+				throw;
 			}
 			return sl;
 		}
