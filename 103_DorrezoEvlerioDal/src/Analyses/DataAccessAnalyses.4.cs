@@ -12,8 +12,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
         {
             Beo.Analyses.SmartObjects.PatientListWithSchein tSOPatientListWithSchein =
                 new Beo.Analyses.SmartObjects.PatientListWithSchein();
-            // Any failure is only written to debug output. The caller then gets the object as
-            // filled so far, which may be empty or partial.
+            // Any failure is written to debug output and then passed on to the caller.
             try
             {
                 // The request object is normalised in place, so the caller sees the adjusted From
@@ -140,6 +139,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 System.Diagnostics.Debug.Write(e.Message);
+                throw;
             }
 
             return tSOPatientListWithSchein;
@@ -149,8 +149,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
         public Beo.Analyses.SmartObjects.CypherStatistic GetCypherStatistic(Beo.Analyses.CypherStatisticRequest r)
         {
             Beo.Analyses.SmartObjects.CypherStatistic tSOCypherStatistic = new Beo.Analyses.SmartObjects.CypherStatistic();
-            // Failures are only written to debug output. The caller then gets a statistic that may
-            // be empty or partly filled.
+            // Failures are written to debug output and then passed on to the caller.
             try
             {
                 if (r.From != null)
@@ -223,6 +222,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 System.Diagnostics.Debug.Write(e.Message);
+                throw;
             }
 
             return tSOCypherStatistic;
@@ -234,8 +234,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             var tSOTimeProfileStatistic =
                 new Beo.Analyses.SmartObjects.TimeProfileStatistic();
             
-            // Failures are only written to debug output. The caller then gets a statistic that may
-            // be empty or partly filled.
+            // Failures are written to debug output and then passed on to the caller.
             try
             {
                 if (r.From != null)
@@ -321,6 +320,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 System.Diagnostics.Debug.Write(e.Message);
+                throw;
             }
 
             return tSOTimeProfileStatistic;
