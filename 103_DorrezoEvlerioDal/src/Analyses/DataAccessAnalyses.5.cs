@@ -163,8 +163,9 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                 }
             catch (Exception e)
                 {
-                // Failures yield an empty or partly filled statistic instead of an exception.
+                // Failures are written to debug output and passed on to the caller.
                 Debug.Write(e.Message);
+                throw;
                 }
             return result;
             }
@@ -229,9 +230,9 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                 }
             catch (Exception e)
                 {
-                // Errors are only written to debug output. The caller receives whatever rows were
-                // read before the failure.
+                // Errors are written to debug output and passed on to the caller.
                 Debug.Write(e.Message);
+                throw;
                 }
             return result;
             }
@@ -282,9 +283,10 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                 }
             catch (Exception e)
                 {
-                // A timeout or other failure ends here, and the caller gets an empty or partial
-                // patient list.
+                // A timeout or other failure is written to debug output and passed on to the
+                // caller.
                 Debug.Write(e.Message);
+                throw;
                 }
             return result;
             }
