@@ -373,8 +373,10 @@ namespace Dorrezo.Evlerio.Dal.Appointments
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper(SPGetAppointmentsByWaitingRoomID))
             {
                 cmd.AddInParameter("RessourceID", DbType.Int64, ressourceID);
-                IDataReader data = _Context.ExecuteReader(cmd);
-                return ExtractAppointments_New(data, ressourceID);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
+                    return ExtractAppointments_New(data, ressourceID);
+                }
             }
         }
 
@@ -392,7 +394,8 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                 cmd.AddInParameter("RessourceID", DbType.Int64, partyId);
                 cmd.AddInParameter("From", DbType.DateTime, from);
                 cmd.AddInParameter("Until", DbType.DateTime, until);
-                IDataReader data = _Context.ExecuteReader(cmd);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
 
                 var result = new AppointmentUserResult();
 
@@ -446,6 +449,7 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                     }
                 }
                 return result;
+                }
             }
         }
 
@@ -467,8 +471,10 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                 // narrow the search.
                 cmd.AddInParameter("StartDate", DbType.Date, startDate);
                 cmd.AddInParameter("EndDate", DbType.Date, endDate);
-                IDataReader data = _Context.ExecuteReader(cmd);
-                return ExtractAppointments_New(data, ressourceID);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
+                    return ExtractAppointments_New(data, ressourceID);
+                }
             }
         }
 
@@ -482,10 +488,12 @@ namespace Dorrezo.Evlerio.Dal.Appointments
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper(SPGetAppointmentsByPatientID))
             {
                 cmd.AddInParameter("PatientID", DbType.Int64, patientID);
-                IDataReader data = _Context.ExecuteReader(cmd);
-                // -1 makes each appointment take its resource from its row, since a patient's
-                // appointments can lie on different resources.
-                return ExtractAppointments_New(data, -1);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
+                    // -1 makes each appointment take its resource from its row, since a patient's
+                    // appointments can lie on different resources.
+                    return ExtractAppointments_New(data, -1);
+                }
             }
         }
 
@@ -585,9 +593,9 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                 }
                 catch (Exception ex)
                 {
-                    // Failures are written to debug output and swallowed. The caller gets no sign
-                    // that the delete did not happen.
+                    // Failures are written to debug output and then passed on to the caller.
                     System.Diagnostics.Debug.WriteLine(ex.Message);
+                    throw;
                 }
             }
         }
@@ -640,8 +648,10 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                 // Dates are sent as DbType.Date, so the time of day is dropped from both bounds.
                 cmd.AddInParameter("StartDate", DbType.Date, appRequest.StartDate);
                 cmd.AddInParameter("EndDate", DbType.Date, appRequest.EndDate);
-                IDataReader data = _Context.ExecuteReader(cmd);
-                return ExtractSpecialAppointments_New(data, -1);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
+                    return ExtractSpecialAppointments_New(data, -1);
+                }
             }
         }
 
@@ -673,8 +683,10 @@ namespace Dorrezo.Evlerio.Dal.Appointments
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper(SPGetAppointmentTypes))
             {
                 cmd.AddInParameter("OrganisationID", DbType.Int64, organisationID);
-                IDataReader data = _Context.ExecuteReader(cmd);
-                return ExtractAppointmentsType_New(data);
+                using (IDataReader data = _Context.ExecuteReader(cmd))
+                {
+                    return ExtractAppointmentsType_New(data);
+                }
             }
         }
 
