@@ -57,6 +57,7 @@ namespace Dorrezo.Evlerio.Dal.BDT
             catch (Exception E)
             {
                System.Diagnostics.Trace.WriteLine("Fehlerin Dal.BDT.DataAccessBDTImportLog => GetImportLog: " + E.Message);
+               throw;
             }
             finally
             {
@@ -170,7 +171,7 @@ namespace Dorrezo.Evlerio.Dal.BDT
                   }
                }
             }
-            catch { }
+            catch { throw; }
          }
          // Returns null when nothing was found.
          return foundLogEntry;
