@@ -79,13 +79,14 @@ namespace Dorrezo.Evlerio.Dal.Common
             // The numeric organisation id is passed typed as a string.
             command.AddInParameter("OrganisationID", DbType.String, organisationID);
             
+            using (command)
             try
             {
                 using (IDataReader data = _Context.ExecuteReader(command))
                 {
-                    // The return value is ignored; with no row, each field read below throws and
-                    // is swallowed, so those fields keep their defaults.
-                    data.Read();
+                    // With no row, the field reads below are skipped, so those fields keep their defaults.
+                    if (data.Read())
+                    {
 
                     try
                     {
@@ -157,6 +158,7 @@ namespace Dorrezo.Evlerio.Dal.Common
                     }
                     catch (SqlException)
                     {
+                    }
                     }
 
                     List<Int64> kVsWithErrors = new List<Int64>();
