@@ -446,6 +446,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
                                 {
                                     ThesaurusInfo thes = new ThesaurusInfo();
                                     thes.DescriptionFromThesaurus = drh.GetString("fk6102", null); //Hole fk6102 per Thesaurus und nicht per Diagnose falls es einen Thesaurus-Eintrag gibt!
+                                    dia.Thesaurus.Add(thes);
                                 }
 
                                 // The same group is added to every synonym already on this
