@@ -75,8 +75,10 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 			{
 				throw;
 			}
-
-			wrapper.Dispose();
+			finally
+			{
+				wrapper.Dispose();
+			}
 
 			return ret_id;
 		}
@@ -397,7 +399,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 				wrapper.AddInParameter("PatientId", DbType.Int64, patientId);
 				wrapper.AddInParameter("CostCenterId", DbType.Int64, costCenterId);
 				wrapper.AddInParameter("WithContinuous", DbType.Boolean, withContinuous);
-				wrapper.AddInParameter("Date", DbType.DateTime, date);
+				wrapper.AddInParameter("Date", DbType.DateTime, date == DateTime.MinValue ? DateTime.Today : date);
 				Dictionary<long, List<ErrorMessage>> errorMessageDictionary = new Dictionary<long, List<ErrorMessage>>();
 
 
@@ -753,8 +755,8 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 			PatientVisit patVisit = null;
 			if (scheinId > 0 )
 			{
-			// When several visits fall on the date, the last one returned is used. An empty list
-			// makes this index -1 and throws.
+			// When several visits fall on the date, the last one returned is used.
+			// GetPatientVisitByDate adds a visit when the day has none, so the list is never empty.
 			List<PatientVisit> visits = new PatientVisitDataAccess(_Context).GetPatientVisitByDate(scheinId, date);
 			patVisit = visits[(visits.Count - 1)];
 			}
@@ -942,7 +944,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 				// A diagnosis already on the destination with the same ICD code and day is left on
 				// the source. Source diagnoses without a date, or with no destination visit at
 				// that time, are not moved either.
-				if (destScheindiaDictionary.ContainsKey(dia.FK6001) && destScheindiaDictionary[dia.FK6001].Date != null && destScheindiaDictionary[dia.FK6001].Date.Value.Date == sdia.Date.Value)
+				if (destScheindiaDictionary.ContainsKey(dia.FK6001) && destScheindiaDictionary[dia.FK6001].Date != null && destScheindiaDictionary[dia.FK6001].Date.Value.Date == sdia.Date.Value.Date)
 				{
 					continue;
 				}
