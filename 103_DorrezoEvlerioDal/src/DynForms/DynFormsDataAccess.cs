@@ -215,9 +215,8 @@ namespace Dorrezo.Evlerio.Dal.DynForms
             using (DBCommandWrapper wrapper = this._Context.GetStoredProcCommandWrapper(
             DynFormsConstants.SPGetRow))
             {
-                // The row id is sent as Int32 although the value is a long, so an id larger than
-                // Int32.MaxValue does not fit this parameter type.
-                wrapper.AddInParameter(DynFormsConstants.ParamRowId, DbType.Int32, phrRecordId);
+                // The row id is sent as Int64, matching the long value.
+                wrapper.AddInParameter(DynFormsConstants.ParamRowId, DbType.Int64, phrRecordId);
                 using (DbDataAdapter adapter = this._Context.GetAdapter(wrapper, null, null, null))
                 {
                     adapter.Fill(table);
@@ -237,9 +236,9 @@ namespace Dorrezo.Evlerio.Dal.DynForms
             using (DBCommandWrapper wrapper = this._Context.GetStoredProcCommandWrapper(
                 DynFormsConstants.SPGetTemplateByRowId))
             {
-                // This passes the row id as Int32 as well, the same narrowing as when the data is
+                // This passes the row id as Int64 as well, the same as when the data is
                 // loaded.
-                wrapper.AddInParameter(DynFormsConstants.ParamRowId, DbType.Int32, phrRecordId);
+                wrapper.AddInParameter(DynFormsConstants.ParamRowId, DbType.Int64, phrRecordId);
                 using (DbDataAdapter adapter = this._Context.GetAdapter(wrapper, null, null, null))
                 {
                     adapter.Fill(table);
