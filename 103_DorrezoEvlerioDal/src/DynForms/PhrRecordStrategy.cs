@@ -40,9 +40,13 @@ namespace Dorrezo.Evlerio.Dal.DynForms
         /// </returns>
         public ReferenceRecord LoadRecord(long id, out long detailId)
         {
-            // The entry is used without a null check, so an id that is not found fails here
-            // instead of returning null as the interface describes.
+            // An id that is not found returns null as the interface describes.
             PatientRecordEntry entry = this._PhrDataAccess.GetPatientRecordEntryById(id);
+            if (entry == null)
+            {
+                detailId = default(long);
+                return null;
+            }
             // The detail id is the form data row that belongs to the health record entry; the
             // caller uses it to load the form.
             detailId = entry.EntryDetail.IdDetail;
