@@ -820,7 +820,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
 
                 if (packageCount < 1) {
 
-                    return;
+                    continue;
                 }
 
                 // create packages and amounts to send
@@ -1387,8 +1387,19 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     // Merge the element ids of the stored instance into the submitted elements by name
                     FormularContainer originalForm = this.GetFormularInstanceFromID((long)idsValue);
 
+                    if (originalForm == null)
+                    {
+                        continue;
+                    }
+
                     FormularPage[] originalPages = originalForm.GetPages();
-                    FormularPage[] submittedPages = formularInstances[i].GetPages();
+                    FormularPage[] submittedPages = forms[hashCodesValue].GetPages();
+
+                    if (originalPages == null || submittedPages == null || originalPages.Length < 1 || submittedPages.Length < 1 ||
+                        originalPages[0] == null || submittedPages[0] == null)
+                    {
+                        continue;
+                    }
 
                     // only the first page is merged
                     this.MergeElementIds(originalPages[0].Elements, submittedPages[0].Elements);
@@ -3866,7 +3877,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 // The patient record entry is looked up through the instance's entry type, so it
                 // is removed before the instance itself.
                 FormularContainer instance = this.GetFormularInstanceFromID(formularInstanceID);
-                PatientRecordEntry patientRecordEntry = prDataAccess.GetPatientRecordEntryByIdEntryDetail(formularInstanceID, this.GetSystemEntryTypeFromFormularInstance(instance));
+                PatientRecordEntry patientRecordEntry = instance == null ? null : prDataAccess.GetPatientRecordEntryByIdEntryDetail(formularInstanceID, this.GetSystemEntryTypeFromFormularInstance(instance));
 
                 if (patientRecordEntry != null)
                 {
@@ -4074,7 +4085,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     / milimetersPerPixelFromPrinter.Height) / (page.IsLandscape ? page.Size.Width : page.Size.Height));
 
                 // Draw the background image in case it should be printed
-                if (_FormularData.PrintSettings.PrintBackground && page.BackgroundImage != null)
+                if (_FormularData.PrintSettings != null && _FormularData.PrintSettings.PrintBackground && page.BackgroundImage != null)
                 {
                     float moveXAxsis = 0;
                     float moveYAxsis = 0;
@@ -4191,6 +4202,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
 
                 if (factorX <= 0 || factorY <= 0)
                 {
+                    strFmt.Dispose();
                     return;
                 }
 
@@ -4205,7 +4217,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 adjustedX += deviationLeftCorner;
                 adjustedY += deviationUpCorner;
 
-                if (!_FormularData.PrintSettings.IsPrintPreview)
+                if (_FormularData.PrintSettings == null || !_FormularData.PrintSettings.IsPrintPreview)
                 {
                     // Try to shift the printing onto the printable area                                                        
                     adjustedX -= GetMMFromHundredthsOfInch(_PageSettingsCache.PrintableArea.X) / milimetersPerPixelFromPrinter.Width;
@@ -4218,7 +4230,11 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 r.Width = printSetting.PrintArea.Width / factorX;
                 r.Height = textSize.Height;
 
-                graphics.DrawString(element.Text, printSetting.Font, new SolidBrush(Color.Black), r, strFmt);
+                using (SolidBrush brush = new SolidBrush(Color.Black))
+                {
+                    graphics.DrawString(element.Text, printSetting.Font, brush, r, strFmt);
+                }
+                strFmt.Dispose();
 
                 // The transform is reset so the scaling does not carry over to child elements or
                 // later elements.
@@ -4290,9 +4306,24 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 {
 
                     // Millimetres per pixel is derived from the printer's A4 entry against the A4
-                    // size in millimetres.
-                    PaperSize originalPaperSizeInPixel =
-                        GetPaperSizeFromPrinter(PaperKind.A4, printerSettings);
+                    // size in millimetres. Without an A4 entry, the hundredths of an inch unit of
+                    // paper sizes is used.
+                    PaperSize originalPaperSizeInPixel = null;
+                    for (int i = 0; i < printerSettings.PaperSizes.Count; ++i)
+                    {
+                        if (printerSettings.PaperSizes[i].Kind == PaperKind.A4)
+                        {
+                            originalPaperSizeInPixel = printerSettings.PaperSizes[i];
+                            break;
+                        }
+                    }
+
+                    if (originalPaperSizeInPixel == null)
+                    {
+                        result.Width = GetMMFromHundredthsOfInch(1);
+                        result.Height = result.Width;
+                        return result;
+                    }
 
                     Size originalPaperSizeInMM =
                         GetPhysicalSizeFromFormularSize(FormularSize.A4);
