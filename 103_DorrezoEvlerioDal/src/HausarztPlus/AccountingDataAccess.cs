@@ -639,8 +639,8 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                             }
 
                             // The CDA key is read from the accountEntryID column, the same key the
-                            // insert path uses for the CDA row.
-                            long accountEntryCdaID = drh.GetInt64("accountEntryID", -1);
+                            // insert path uses for the CDA row; rows without CDA content have no CDA.
+                            long accountEntryCdaID = drh.IsDBNull("cdaContent") ? -1 : drh.GetInt64("accountEntryID", -1);
                             if (accountEntryCdaID == -1)
                             {
                                 break;
@@ -845,9 +845,8 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                 account.CareProviderID = drh.GetInt64("careProviderID", -1);
                 account.IdentifyingContractName = drh.GetString("identifyingName", null);
                 account.CostCenterID = drh.GetInt64("costCenterID", -1);
-                // DispatchDate is read from the validation date column, the same column as
-                // TestingDate below.
-                account.DispatchDate = drh.GetDateTime("validationDate", DateTime.MinValue);
+                // DispatchDate is read from the shipping date column, the column the insert writes.
+                account.DispatchDate = drh.GetDateTime("shippingDate", DateTime.MinValue);
                 // With getProtocol the full transfer protocol bytes are loaded; otherwise a
                 // non-empty protocol is replaced by a single byte so callers can tell whether one
                 // exists without carrying its content.
