@@ -162,8 +162,8 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
 
             using (wrapper)
             {
-                // A failed save is swallowed after a debug write. The method then returns the
-                // BlankoZifferId the object had before the call, which is 0 for a new entry.
+                // A failed save is written to the debug output and the exception is rethrown to
+                // the caller.
                 try
                 {
                     var value = _Context.ExecuteScalar(wrapper);
@@ -172,6 +172,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                 catch (Exception ex)
                 {
                     System.Diagnostics.Debug.Write(ex.Message);
+                    throw;
                 }
             }
 
@@ -462,8 +463,8 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
             while (reader.Read())
             {
                 Blankoziffer cypher = new Blankoziffer();
-                // If a column mapping fails, the exception is only written to the console, and the
-                // partly filled object is still added to the list.
+                // If a column mapping fails, the exception is written to the console and rethrown,
+                // so no partly filled object is added to the list.
                 try
                 {
                     cypher.LeistungszifferId = helper.GetInt64Safe("LeistungszifferId", 0);
@@ -498,6 +499,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                 catch (Exception ex)
                 {
                     Console.WriteLine("********************************  " + ex.Message);
+                    throw;
                 }
 
                 ziffern.Add(cypher);
