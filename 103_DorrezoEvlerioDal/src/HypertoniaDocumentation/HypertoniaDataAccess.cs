@@ -285,14 +285,14 @@ namespace Dorrezo.Evlerio.Dal.HypertoniaDocumentation
             this._Context.CheckRequiredTransaction();
 
             // A document not yet flagged as a follow-up is re-checked against the stored initial
-            // one; if an initial document exists with a different Id, this one is forced to be a
+            // one; if an initial document exists with a different or no Id, this one is forced to be a
             // follow-up, so a patient keeps at most one initial document by this path. A new
             // document with a null Id also differs from any stored Id, so it becomes a follow-up
             // whenever an initial one exists.
             if (!doc.IsFollowUpDocumentation)
             {
                 var initialDocument = this.LoadInitialDocumentation(doc.PatientContext.Patient);
-                if (initialDocument != null && initialDocument.Id != doc.Id)
+                if (initialDocument != null && (initialDocument.Id == null || initialDocument.Id != doc.Id))
                     doc.IsFollowUpDocumentation = true;
             }
 
