@@ -140,8 +140,8 @@ namespace Dorrezo.Evlerio.Dal.KIM
         dbCommand.AddInParameter("@MailDirection", DbType.Int32, inOrOut);          
         dbCommand.AddInParameter("@ArchiveFlag", DbType.Boolean, fetchArchivedMails);
         dbCommand.AddInParameter("@DateFrom", DbType.DateTime, fromDate);
-        // Without toDate, @DateUntil is sent as 2000-01-01.
-        dbCommand.AddInParameter("@DateUntil", DbType.DateTime, toDate.HasValue ? toDate.Value : new DateTime(2000, 1, 1));
+        // Without toDate, @DateUntil is sent as 2999-01-01.
+        dbCommand.AddInParameter("@DateUntil", DbType.DateTime, toDate.HasValue ? toDate.Value : new DateTime(2999, 1, 1));
 
         using (IDataReader reader = _Context.ExecuteReader(dbCommand))
         {
@@ -760,7 +760,10 @@ namespace Dorrezo.Evlerio.Dal.KIM
         string innerMailID = null;
         using (MemoryStream memStr = new MemoryStream())
         {                      
-          partStream.CopyTo(memStr);
+          using (partStream)
+          {
+            partStream.CopyTo(memStr);
+          }
 
           // OneClick attachments are read as a companion file, not as FHIR XML. The method returns
           // early, so xPathForDocumentId and parseXmlForErrorDetails are ignored for these types.
