@@ -582,7 +582,6 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                             // filling the current entry, so the rows are expected to come grouped
                             // by address.
                             if(!string.IsNullOrEmpty(mailAddress) && string.Compare(currentKVCDA.KVConnectMailaddress, mailAddress, true) != 0) {
-                                lstRetVal.Add(currentKVCDA);
                                 currentKVCDA = new MedicalMessagingDatenannahmestelle();
                                 currentKVCDA.KVConnectMailaddress = mailAddress;
                             }
@@ -596,7 +595,6 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                             // takes this row's KVConnect address too, so both addresses describe
                             // the same row.
                             if(!string.IsNullOrEmpty(mailAddressKIM) && string.Compare(currentKVCDA.KIMMailaddress, mailAddressKIM, true) != 0) {
-                                lstRetVal.Add(currentKVCDA);
                                 currentKVCDA = new MedicalMessagingDatenannahmestelle();
                                 currentKVCDA.KVConnectMailaddress = mailAddress;
                                 currentKVCDA.KIMMailaddress = mailAddressKIM;
