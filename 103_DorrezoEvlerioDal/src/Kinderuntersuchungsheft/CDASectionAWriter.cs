@@ -195,7 +195,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             XmlElement lEntry = CDAWriterHelper.CreateBLObservation("MICTDO", // Code aus LOINC 
                                                                     "2.16.840.1.113883.3.37.1.9.11.3", //  CDA-Document OID,
                                                                     "DORREZO-GEN-OBSERVATION-ANAMNESTIC-RESULTS",
-                                                                    "Miktionsstoerungene",  // ValueCode
+                                                                    "Miktionsstoerungen",  // ValueCode
                                                                     pValue, // TRUE/FALSE/null
                                                                     "entry", // XML-Element (1. Ebene unter section) - koennte man per Reflection machen
                                                                     pCDA);
