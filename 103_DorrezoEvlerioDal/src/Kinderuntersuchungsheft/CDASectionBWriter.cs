@@ -464,7 +464,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 
     internal static void InsertBAbstuetzenMitGeoeffnetenHaenden( bool pValue, XmlElement pSection, XmlDocument pCDA )
     {
-      XmlElement lObservationElement = CDAWriterHelper.CreateBLObservation( "PE.8.PE.8.NSPOHD", "2.16.840.1.113883.3.37.1.9.11.4", "DORREZO-GEN-OBSERVATION-CLINICAL-RESULTS", "Abstuetzen mit geoeffneten Haenden bei aufrechter Kopfhaltung in Bauchlage fehlt", pValue, "component", pCDA );
+      XmlElement lObservationElement = CDAWriterHelper.CreateBLObservation( "PE.8.NSPOHD", "2.16.840.1.113883.3.37.1.9.11.4", "DORREZO-GEN-OBSERVATION-CLINICAL-RESULTS", "Abstuetzen mit geoeffneten Haenden bei aufrechter Kopfhaltung in Bauchlage fehlt", pValue, "component", pCDA );
       CDAWriterHelper.AddNodeToOrganizer( lObservationElement, pSection );
     }
 
@@ -669,7 +669,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
     /// </summary>
     internal static void InsertGeschlechtsorganeBefunde( XmlElement pSection, bool? pHodenhochstand, string pHodenhochstandRechtsLinks, bool? pAndereAnomalie, bool? pPhimose, System.Xml.XmlDocument pCDA )
     {
-      XmlElement lOrganizerElement = CDAWriterHelper.CreateOrganizer( "SEXORG", "2.16.840.1.113883.3.37.1.9.13.1.1", "DORREZO-GEN-ORGANIZER-CODE-DE", "Bauchorgane", "entry", pCDA );
+      XmlElement lOrganizerElement = CDAWriterHelper.CreateOrganizer( "SEXORG", "2.16.840.1.113883.3.37.1.9.13.1.1", "DORREZO-GEN-ORGANIZER-CODE-DE", "Geschlechtsorgane", "entry", pCDA );
       if( pHodenhochstand != null )
       {
         // A null side string is passed straight through. Unlike InsertBHernie,
