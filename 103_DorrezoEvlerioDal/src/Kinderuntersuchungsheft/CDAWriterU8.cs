@@ -699,11 +699,15 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
                 "bei Stand mit geschlossenen Augen (10 Sek.) unsicheres Gleichgewicht",
                 Beo.MutterKindPaket.CodeTranslator.TranslateTruthValue(pU8.U8BodyUnsicheresGleichgewicht.ToString()), vTableBody,
                 pCDA);
-            // This row always translates the stored side value. It does not check the
-            // U8BodyEinbeinstandWenigerAls3Sek flag first, as the other side-specific rows do.
-            MutterKindPaket.CDAWriterHelper.InsertRowWithHeader("Einbeinstand weniger als 3 Sek. re/li",
-                Beo.MutterKindPaket.CodeTranslator.TranslateLateralPosition(pU8.U8BodyEinbeinstandWenigerAls3SekRechtsLinks),
-                vTableBody, pCDA);
+            // This row translates the stored side value only when the
+            // U8BodyEinbeinstandWenigerAls3Sek flag is set, as the other side-specific rows do.
+            if (pU8.U8BodyEinbeinstandWenigerAls3Sek) {
+                MutterKindPaket.CDAWriterHelper.InsertRowWithHeader("Einbeinstand weniger als 3 Sek. re/li",
+                    Beo.MutterKindPaket.CodeTranslator.TranslateLateralPosition(pU8.U8BodyEinbeinstandWenigerAls3SekRechtsLinks),
+                    vTableBody, pCDA);
+            } else {
+                MutterKindPaket.CDAWriterHelper.InsertRowWithHeader("Einbeinstand weniger als 3 Sek. re/li", "Nein", vTableBody, pCDA);
+            }
             MutterKindPaket.CDAWriterHelper.InsertRowWithHeader("konstante Asymmetrie von Tonus, Bewegungen, Reflexen",
                 Beo.MutterKindPaket.CodeTranslator.TranslateTruthValue(pU8.U8BodyKonstanteAsymmetrie.ToString()), vTableBody,
                 pCDA);
