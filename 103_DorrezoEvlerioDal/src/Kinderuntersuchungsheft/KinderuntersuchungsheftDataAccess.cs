@@ -327,9 +327,9 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 						kinderuntersuchungsheft.ReferencedRecordEntryId = phrEntry.IdEntry;
 						CheckBOsForDefault(kinderuntersuchungsheft);
 						// The existing entry, not pEntry, is passed. Its EntryDetail is the object
-						// the update strategy reads, so the imported CDAs set on
-						// kinderuntersuchungsheft above only reach the database when they belong
-						// to that entry's detail.
+						// the update strategy reads, so it is set to the booklet that carries the
+						// imported CDAs.
+						phrEntry.EntryDetail = kinderuntersuchungsheft;
 						UpdateKinderuntersuchungsheft(phrEntry);
 						docId = (long)dataSet.Tables[0].Rows[0]["DocID"];
 					}
@@ -553,9 +553,9 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 							// afterwards by UpdateKinderuntersuchungsheftById.
 							kinderuntersuchungsheft.ExtDocId = returnedId;
 						}
-						// This stores the frame CDA and the external doc id on the new row. When
-						// CDA is still null, it regenerates the frame CDA from the booklet, which
-						// now carries its final id.
+						// This stores the frame CDA and the external doc id on the new row. For
+						// locally created booklets, or when CDA is still null, it regenerates the
+						// frame CDA from the booklet, which now carries its final id.
 						UpdateKinderuntersuchungsheftById(kinderuntersuchungsheft);
 
 						PatientRecordEntryDataAccess patientRecordEntryDataAccess = new PatientRecordEntryDataAccess(_Context);
@@ -592,7 +592,10 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 				XmlDocument chart = new XmlDocument();
 				// Chart files are read from the Graphics folder next to the assembly. Every
 				// failure, including a missing file, becomes KinderUHeftLoadException.
-				chart.Load(new XmlTextReader(GetFileName(pName)));
+				using (XmlTextReader reader = new XmlTextReader(GetFileName(pName)))
+				{
+					chart.Load(reader);
+				}
 				return chart;
 			}
 			catch (Exception e)
@@ -1067,7 +1070,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			_Context.CheckRequiredTransaction();
 			using (DBCommandWrapper command = _Context.GetStoredProcCommandWrapper(_spUpdateKinderUHeftDocumentationById))
 			{
-				if (pKinderUHeft.CDA == null)
+				if (pKinderUHeft.CDA == null || !_IsImported)
 				{
 					KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
 					pKinderUHeft.CDA = writer.CreateRahmendokument(pKinderUHeft);
