@@ -776,7 +776,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             pCDA.InsertBefore( xmlDeclaration, pCDA.DocumentElement );
 
 
-            XmlProcessingInstruction xmlStylesheet = pCDA.CreateProcessingInstruction( "xml-stylesheet", string.Format( "type='text/xsl' href=KUH.xsl" ) );
+            XmlProcessingInstruction xmlStylesheet = pCDA.CreateProcessingInstruction( "xml-stylesheet", string.Format( "type='text/xsl' href='KUH.xsl'" ) );
             // Placed right after FirstChild, which is the declaration just inserted. The
             // stylesheet instruction therefore comes before the root element, as XML requires.
             pCDA.InsertAfter( xmlStylesheet, pCDA.FirstChild );
@@ -1028,7 +1028,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             commNode = CDAWriterHelper.CreateCommunicationNode( "WP", pExamination.OrgPhone, pCDA );
             if (commNode != null)
             {
-                assignedAuthor.AppendChild( commNode );
+                representedOrganization.InsertBefore( commNode, representedOrganization.LastChild );
             }
 
 
