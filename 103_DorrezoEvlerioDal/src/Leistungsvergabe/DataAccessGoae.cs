@@ -840,9 +840,9 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 				cmd.AddInParameter("LangText", DbType.String, longText);
 				cmd.AddInParameter("Kapitel", DbType.String, chapter);
 				cmd.AddInParameter("KapitelName", DbType.String, chapterName);
-				cmd.AddInParameter("GoaeTyp", DbType.Int32, (int)type.Value);
-				cmd.AddInParameter("Geschlecht", DbType.Int32, (int)gender.Value);
-				cmd.AddInParameter("Alter", DbType.Int32, age.Value);
+				cmd.AddInParameter("GoaeTyp", DbType.Int32, type.HasValue ? (object)(int)type.Value : DBNull.Value);
+				cmd.AddInParameter("Geschlecht", DbType.Int32, gender.HasValue ? (object)(int)gender.Value : DBNull.Value);
+				cmd.AddInParameter("Alter", DbType.Int32, age.HasValue ? (object)age.Value : DBNull.Value);
 
 				using (IDataReader dr = _Context.ExecuteReader(cmd))
 				{
@@ -1241,7 +1241,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 				v.BaseId = result;
 				v.Deleted = false;
 			}
-			return exclusionId;
+			return result;
 		}
 
 		/// <summary>
