@@ -761,13 +761,13 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
                     // Example: a 12-character value is read as year, month, day, hour and minute;
                     // seconds become 0 and the result has DateTimeKind.Unspecified.
                     case 8:
-                        return DateTime.ParseExact(pDate, "yyyyMMdd", CultureInfo.CurrentCulture);
+                        return DateTime.ParseExact(pDate, "yyyyMMdd", CultureInfo.InvariantCulture);
                     case 10:
-                        return DateTime.ParseExact(pDate, "yyyyMMddHH", CultureInfo.CurrentCulture);
+                        return DateTime.ParseExact(pDate, "yyyyMMddHH", CultureInfo.InvariantCulture);
                     case 12:
-                        return DateTime.ParseExact(pDate, "yyyyMMddHHmm", CultureInfo.CurrentCulture);
+                        return DateTime.ParseExact(pDate, "yyyyMMddHHmm", CultureInfo.InvariantCulture);
                     case 14:
-                        return DateTime.ParseExact(pDate, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                        return DateTime.ParseExact(pDate, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
                     default:
                         return null;
                 }
