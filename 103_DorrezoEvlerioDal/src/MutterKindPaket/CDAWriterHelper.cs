@@ -556,12 +556,12 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             String extension;
             if (!String.IsNullOrEmpty(pName))
             {
-                // The extension includes the leading dot, so "x.png" yields "image/.png". A name
+                // The extension excludes the leading dot, so "x.png" yields "image/png". A name
                 // without a dot, or an empty name, falls back to "image/bmp".
                 Int32 lio = pName.LastIndexOf(".");
                 if (lio > -1)
                 {
-                    extension = pName.Substring(lio);
+                    extension = pName.Substring(lio + 1);
                     mediaType.Value = "image/" + extension;
                 }
                 else
@@ -1406,7 +1406,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         /// <returns></returns>
         internal static XmlElement CreateReferenceNode(String pScreeningDoc, String pKinderUHeftId, XmlDocument pCDA)
         {
-            XmlElement reference = CreateNode("SPRT", "typeCode", "REFERENCE", pCDA);
+            XmlElement reference = CreateNode("SPRT", "typeCode", "reference", pCDA);
             XmlElement seperatableInd = CreateNode("true", "value", "seperatableInd", pCDA);
             XmlElement externalDocument = CreateExternalDocumentNode(pScreeningDoc, pKinderUHeftId, pCDA);
             reference.AppendChild(seperatableInd);
