@@ -350,9 +350,9 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         // Schwangerschafts-Vorsorgeuntersuchung code identifiers
         internal const string OBS_CERVIX_CONSISTENCY_QUAL = "ObsValueCervixConsistenceQual";
         /// <summary>
-        /// The value ends with a space, which is part of the string and has to match exactly.
+        /// The value has no surrounding whitespace and has to match exactly.
         /// </summary>
-        internal const string OBS_CERVIX_LENGTH_QUAL = "ObsValueCervixLengthQual ";
+        internal const string OBS_CERVIX_LENGTH_QUAL = "ObsValueCervixLengthQual";
         internal const string OBS_CERVIX_POSITION_QUAL = "ObsValueCervixPositionQual";
         internal const string OBS_DIAGNOSIS_QUAL = "ObsValueDiagnosisQual";
         internal const string OBS_GRAV_ANAMNESIS_GEN = "ObsValuePregnFindingGen";
@@ -365,9 +365,9 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         internal const string OBS_STILLING = "ObsValueBreastFeeding";
         internal const string OBS_ULTRASOUND_INDICATION = "ObsValueUltrasoundInd";
         /// <summary>
-        /// The value starts with a space, which is part of the string and has to match exactly.
+        /// The value has no surrounding whitespace and has to match exactly.
         /// </summary>
-        internal const string OBS_GRAV_AGERISK = " ObsValuePregnAgeRisk";
+        internal const string OBS_GRAV_AGERISK = "ObsValuePregnAgeRisk";
 
         #endregion 8.1.3. Schwangerschafts-Vorsorgeuntersuchung
 
