@@ -231,13 +231,13 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 }
                 if (pSchwangerschaft.SchwangerschaftAnzahlGeburten != null)
                 {
-                    CDAWriterHelper.InsertRowWithHeader("Anzahl Geburten", CodeTranslator.TranslateTruthValue(pSchwangerschaft.SchwangerschaftAnzahlGeburten.Value.ToString()).ToString(), tableLevel1Body, pCDA);
+                    CDAWriterHelper.InsertRowWithHeader("Anzahl Geburten", pSchwangerschaft.SchwangerschaftAnzahlGeburten.Value.ToString(), tableLevel1Body, pCDA);
                 }
-                if (pSchwangerschaft.SchwangerschaftErstuntersuchungInWoche != null)
+                if (pSchwangerschaft.SchwangerschaftErstuntersuchungInTag != null ||
+                    pSchwangerschaft.SchwangerschaftErstuntersuchungInWoche != null)
                 {
-                    // This row is only shown when the week value is set. The coded entry is also
-                    // written when only days exist, so the table can miss a value that the entry
-                    // carries.
+                    // This row is shown when either days or weeks is set, under the same
+                    // condition as the coded entry.
                     CDAWriterHelper.InsertRowWithHeader("Erstuntersuchung in SSW (In Tagen)", pSchwangerschaft.GetSchwangerschaftErstuntersuchungCdaValue().ToString(), tableLevel1Body, pCDA);
                 }
                 if (pSchwangerschaft.SchwangerschaftAnzahlVorsorgeuntersuchungen != null)
@@ -1068,9 +1068,16 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             //03
             XmlElement gr_fltx1 = CDAWriterHelper.CreatePQObservation("CHHDAR", "2.16.840.1.113883.3.37.1.9.11.9.1", "ObservationCodeMP", "Kopfumfang", "cm", "component", pCDA);
-            // The head circumference observation is always written. A missing value is sent as the
-            // quantity "0" and not as a nullFlavor, unlike the optional measurements that follow.
-            CDAWriterHelper.InsertPQValue(pGeburtKind.AngabenZumKindKopfumfang != null ? pGeburtKind.AngabenZumKindKopfumfang.Value.ToString(CDAConstants.FIXED_CULTURE) : "0", gr_fltx1);
+            // The head circumference observation is always written. A missing value is sent as a
+            // nullFlavor, unlike the optional measurements that follow.
+            if (pGeburtKind.AngabenZumKindKopfumfang != null)
+            {
+                CDAWriterHelper.InsertPQValue(pGeburtKind.AngabenZumKindKopfumfang.Value.ToString(CDAConstants.FIXED_CULTURE), gr_fltx1);
+            }
+            else
+            {
+                CDAWriterHelper.InsertNullFlavor(gr_fltx1, pCDA);
+            }
             CDAWriterHelper.AddNodeToOrganizer(gr_fltx1, anzOrg);
 
             //04
