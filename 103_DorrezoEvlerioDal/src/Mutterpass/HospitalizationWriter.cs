@@ -221,7 +221,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             // A coded diagnosis takes priority over free text. Only one of the two is ever
             // written.
-            if (pStationareBehandlung.StationaereBehandlungenDiagnose != null)
+            if (pStationareBehandlung.StationaereBehandlungenDiagnose != null &&
+                pStationareBehandlung.StationaereBehandlungenICD10 != null)
             {
                 XmlElement lDiagnose = CDAWriterHelper.CreateCDObservation("DISDX",
                                                                            "2.16.840.1.113883.3.7.1.50",
@@ -230,8 +231,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                            "1.2.276.0.76.5.311",
                                                                            "ICD10",
                                                                            "entryRelationship", pCDA);
-                // The ICD-10 code is upper-cased before insertion. This throws if the diagnosis is
-                // set but the ICD10 field is null.
+                // The ICD-10 code is upper-cased before insertion. Without an ICD10 code the
+                // free-text branch below is used instead.
                 CDAWriterHelper.InsertCDValue(pStationareBehandlung.StationaereBehandlungenICD10.ToUpper(), lDiagnose);
                 CDAWriterHelper.AddNodeToEncounter(lDiagnose, lEncounter);
             }
