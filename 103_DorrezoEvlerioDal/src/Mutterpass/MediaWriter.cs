@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             XmlAttribute lMediaTypeAttribute = pCDA.CreateAttribute("mediaType");
 
             lTypeAttribute.Value = "ED";
-            lMediaTypeAttribute.Value = "image/jpg";
+            lMediaTypeAttribute.Value = "image/jpeg";
             lValue.Attributes.Append(lTypeAttribute);
             lValue.Attributes.Append(lMediaTypeAttribute);
 
