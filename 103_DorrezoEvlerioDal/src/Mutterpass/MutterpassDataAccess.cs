@@ -988,8 +988,16 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                      SystemEntryType.MutterPassEntryType, false, BooleanOrUnknown.Yes, true, 0);
 
                     _Context.BeginTransaction();
-                    entryTypeDa.SaveEntryType(entryType);
-                    _Context.Commit();
+                    try
+                    {
+                        entryTypeDa.SaveEntryType(entryType);
+                        _Context.Commit();
+                    }
+                    catch
+                    {
+                        _Context.Rollback();
+                        throw;
+                    }
                 }
 
                 // Only the default strategy is ever assigned here.
@@ -1413,7 +1421,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                     extension = ".ico";
                     return new FileStream(directoryPath + fileName + extension, FileMode.Open);
                 }
-                extension = fileName.Substring(fileName.LastIndexOf("."));
+                extension = string.Empty;
                 return new FileStream(directoryPath + fileName, FileMode.Open);
             }
             else
@@ -1432,11 +1440,15 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 // The image rows are deleted before the files.
                 commandWrapper.AddInParameter("DocId", DbType.Int32, pMutterpassId);
 
+                List<ImageWrapper> gravidogrammImages = this.GetImageList(pMutterpassId, GRAVIDOGRAMM_PHOTO_TYPE);
+                List<ImageWrapper> ultraschallImages = this.GetImageList(pMutterpassId, ULTRASCHALL_PHOTO_TYPE);
+                List<ImageWrapper> ctgImages = this.GetImageList(pMutterpassId, CTG_PHOTO_TYPE);
+
                 _Context.ExecuteNonQuery(commandWrapper);
 
-                this.DeleteImagesFromFileSystem(pMutterpassId, GRAVIDOGRAMM_PHOTO_TYPE);
-                this.DeleteImagesFromFileSystem(pMutterpassId, ULTRASCHALL_PHOTO_TYPE);
-                this.DeleteImagesFromFileSystem(pMutterpassId, CTG_PHOTO_TYPE);
+                this.DeleteImages(pMutterpassId, gravidogrammImages);
+                this.DeleteImages(pMutterpassId, ultraschallImages);
+                this.DeleteImages(pMutterpassId, ctgImages);
             }
             finally
             {
