@@ -62,8 +62,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             // Created before the try block so that both the normal path and the catch path return
             // the same list.
             ArrayList list = new ArrayList();
-            // Any exception during the walk, such as a missing section or a code element without
-            // the expected attributes, ends the search. The caller then gets only the observations
+            // Any exception during the walk, such as a missing section, ends the search. The
+            // caller then gets only the observations
             // gathered up to that point, which may be none.
             try
             {
@@ -89,10 +89,11 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                 // add the observation node to the list if the code node is found
                                 foreach (XmlNode obsNode in node.ChildNodes)
                                 {
-                                    // Both the code and the codeSystem attributes must match. If a
-                                    // code element lacks either attribute, the lookup throws and
-                                    // the scan stops through the catch.
+                                    // Both the code and the codeSystem attributes must match. A
+                                    // code element lacking either attribute is skipped.
                                     if (obsNode.Name.Equals("code") &&
+                                        obsNode.Attributes["code"] != null &&
+                                        obsNode.Attributes["codeSystem"] != null &&
                                         obsNode.Attributes["code"].Value.Equals(pObservationCode) &&
                                         obsNode.Attributes["codeSystem"].Value.Equals(pObservationCodeSystem))
                                     {
