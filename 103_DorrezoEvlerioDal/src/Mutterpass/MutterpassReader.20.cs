@@ -234,10 +234,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                                     foreach(XmlNode codeNode in child3.ChildNodes) {
                                                         if(codeNode.Name.Equals("code")) {
                                                             if(codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
-                                                                // The encounter is added once for each matching code
-                                                                // element it contains. An encounter holding two
-                                                                // matching organizers appears twice in the list.
-                                                                list.Add(child);
+                                                                // The encounter is added only once, even when it
+                                                                // holds several matching organizers or code elements.
+                                                                if (!list.Contains(child)) list.Add(child);
                                                             }
                                                         }
                                                     }
@@ -422,20 +421,19 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                         try {
                             date = Convert.ToDateTime(node.Attributes["value"].Value, CDAConstants.FIXED_CULTURE);
 
-                            // A date after today is not returned from this branch. The throw sends
-                            // control to the de-DE attempt, which re-parses the same text and
-                            // rejects it there.
-                            if (DateTime.Today.CompareTo(date) < 0) throw new Exception();
+                            // A date after the current time is not returned from this branch. The
+                            // throw sends control to the de-DE attempt, which re-parses the same
+                            // text and rejects it there.
+                            if (DateTime.Now.CompareTo(date) < 0) throw new Exception();
 
                             return date;
                         } catch {
                             try {
                                 date = Convert.ToDateTime(node.Attributes["value"].Value, new System.Globalization.CultureInfo("de-DE"));
 
-                                // A date later than today gives null. Today itself is accepted,
-                                // because only the date part of Today is compared, so any time
-                                // later today also counts as future.
-                                if (DateTime.Today.CompareTo(date) < 0) return null;
+                                // A date later than the current time gives null. Any earlier time,
+                                // including one earlier today, is accepted.
+                                if (DateTime.Now.CompareTo(date) < 0) return null;
 
                                 return date;
                             } catch {
@@ -558,19 +556,19 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
         /// <param name="pNode">The node that holds the attribute</param>
         /// <returns>The value of the attribute</returns>
         private Nullable<DateTime> GetDateTime(String pAttribName, System.Xml.XmlNode pNode) {
-            // Future dates are always rejected here, with no flag to allow them. Today is still
-            // accepted.
+            // Future dates are always rejected here, with no flag to allow them. Any earlier time,
+            // including one earlier today, is accepted.
             try {
                 DateTime? dt = Convert.ToDateTime(pNode.Attributes[pAttribName].Value, CDAConstants.FIXED_CULTURE);
 
                 // Forces the de-DE retry, which applies the same future check.
-                if (DateTime.Today.CompareTo(dt) < 0) throw new Exception();
+                if (DateTime.Now.CompareTo(dt) < 0) throw new Exception();
 
                 return dt;
             } catch {
                 try {
                     DateTime? dt = Convert.ToDateTime(pNode.Attributes[pAttribName].Value, new System.Globalization.CultureInfo("de-DE"));
-                    if (DateTime.Today.CompareTo(dt) < 0) return null;
+                    if (DateTime.Now.CompareTo(dt) < 0) return null;
                     return dt;
                 } catch {
                     return null;
@@ -944,9 +942,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                 }
                 // This step is reached only when no non-blank text child exists.
                 XmlNode detail = LocateValue(value);
-                // Here the type attribute is required. A value without one throws and gives null,
-                // unlike the organizer overload above.
-                if (detail.Attributes["type"].Value.Equals("ST")) {
+                // As in the organizer overload above, a value without a type attribute falls back
+                // to the "value" attribute.
+                if (detail.Attributes["type"] != null && detail.Attributes["type"].Value.Equals("ST")) {
                     //Return the value of the Element
                     return detail.InnerText;
                 }
