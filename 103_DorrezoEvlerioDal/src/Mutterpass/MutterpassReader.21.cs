@@ -425,8 +425,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         }
 
         /// <summary>
-        /// Formats the same first-encounter effectiveTime as a short time string. A result equal to
-        /// "00:00" is taken to mean no time was recorded and gives null.
+        /// Formats the same first-encounter effectiveTime as a short time string. A time of day at
+        /// midnight is taken to mean no time was recorded and gives null.
         /// </summary>
         private string GetSec1DetNextAppointmentTime(string pSectionCode, string pSectionCodeSystem, XmlDocument pCDA)
         {
@@ -446,14 +446,13 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                     if (n2.Name.Equals("effectiveTime"))
                                     {
                                         DateTime? sec1DetNextAppointmentDate = CDAReaderHelper.ToDateTime(n2.Attributes["value"].Value);
-                                        // ToShortTimeString follows the current culture, so the
-                                        // "00:00" check below matches only where midnight is
-                                        // formatted that way; a culture that writes "12:00 AM"
-                                        // returns that string.
+                                        // ToShortTimeString follows the current culture; the
+                                        // midnight check below uses the time of day itself, so it
+                                        // does not depend on that formatting.
                                         string _nad = sec1DetNextAppointmentDate.Value.ToShortTimeString();
                                         // A date-only value such as "20190514" parses to midnight,
                                         // which this check turns into null rather than a time.
-                                        if ("00:00".Equals(_nad))
+                                        if (sec1DetNextAppointmentDate.Value.TimeOfDay == TimeSpan.Zero)
                                             return null;
                                         return _nad;
                                     }
