@@ -129,10 +129,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             try
             {
                 XmlNode node = LocateNodeByName(pDetailContent, LocateSec1Org1Det(pSectionCode, pSectionCodeSystem, pOrganizerCode, pOrganizerCodeSystem, pDetailContextCode, pCDA));
-                // Switches on the detail context code, not on the detail content, so only the
-                // contexts "id" and "effectiveTime" ever produce a value; "child" always yields
-                // null.
-                switch (pDetailContextCode)
+                // Switches on the detail content, so only the contents "id" and "effectiveTime"
+                // ever produce a value; any other content yields null.
+                switch (pDetailContent)
                 {
                     case "id":
                         return GetIdExtension(node);
