@@ -36,8 +36,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 				aVorausgegangeneSchwangerschaft.VorausgegangeneSwSchwangerschaftsverlauf = GetSec1Org1ObsStrgValue(aEncauterNode, "BTHFLW", "2.16.840.1.113883.3.37.1.9.11.9.1");
 				
 				aSchwangerschaftKind.Geschlecht = CodeTranslator.TranslateGender(GetSec1Org1DetCodeValue(child, "child", "administrativeGenderCode"));
-				aSchwangerschaftKind.Gewicht = (short?)GetSec1Org1Org2ObsRealValue("FORPRG", "2.16.840.1.113883.3.37.1.9.10.3.1", "FORPRO", "2.16.840.1.113883.3.37.1.9.13.1.1", 
-					"FORCHD", "2.16.840.1.113883.3.37.1.9.13.1.1", "3137-7", "2.16.840.1.113883.6.1", pCDA);
+				aSchwangerschaftKind.Gewicht = (short?)GetObsRealValueFromOrganiser("3137-7", "2.16.840.1.113883.6.1", child);
 				aSchwangerschaftKind.Anmerkungen = GetSec1Org1ObsStrgValue(aEncauterNode, "COMPLI", "2.16.840.1.113883.3.37.1.9.11.9.1");
 				// The outcome code is translated before storing. An unknown or missing code is
 				// handed to the translator as read.
