@@ -159,9 +159,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                         // translated result in the new layout.
                         tOGTTData.GlukosetoleranzErgebnis = (string)GetElementValue("OgttScreeningNichtNuechtern", tRecordData);
 
-                        // When the 50 g value is absent, the 75 g value is taken and the 75 g flag
-                        // is set even if that value is absent too. Exactly one of the two method
-                        // flags is therefore always set on the first entry.
+                        // When the 50 g value is absent, the 75 g value is taken, or the record 1 h
+                        // value if that is absent, and the 75 g flag is set even if both are absent.
+                        // Exactly one of the two method flags is therefore always set on the first entry.
                         if (GetInt16Value("OgttErgebnis50g", tRecordData) != null)
                         {
                             tOGTTData.GlukosetoleranzOgttNach1h = GetInt16Value("OgttErgebnis50g", tRecordData);
@@ -169,7 +169,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                         }
                         else
                         {
-                            tOGTTData.GlukosetoleranzOgttNach1h = GetInt16Value("OgttErgebnis75g", tRecordData);
+                            tOGTTData.GlukosetoleranzOgttNach1h = GetInt16Value("OgttErgebnis75g", tRecordData) ?? GetInt16Value("OgttNach1h", tRecordData);
+                            tOGTTData.GlukosetoleranzOgttNach2h = GetInt16Value("OgttNach2h", tRecordData);
+                            tOGTTData.GlukosetoleranzErgebnis = (string)GetElementValue("OgttNuechtern", tRecordData) ?? tOGTTData.GlukosetoleranzErgebnis;
                             tOGTTData.GlukosetoleranzMethodeOgtt75 = true;
                         }
 
