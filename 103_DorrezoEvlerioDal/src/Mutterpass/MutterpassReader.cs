@@ -66,9 +66,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 		/// <returns>the documentation date of the "Mutterpass"</returns>
 		public DateTime ReadDocumentationsDate(XmlDocument pLocalDoc)
 		{
-			// The first child of the document is taken as the local root, not the Mutterpass
-			// element that GetRootNode looks for.
-			XmlNodeList localNodes = pLocalDoc.FirstChild.ChildNodes;
+			// The document element (the Mutterpass root that LocalWriter writes) is taken as the
+			// local root.
+			XmlNodeList localNodes = pLocalDoc.DocumentElement.ChildNodes;
 
 			// A missing DocumentationDate is treated as a load failure. The method never returns a
 			// default date.
@@ -163,6 +163,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
 		public void ReadMutterpassRevision(XmlDocument pCDA)
 		{
+			_mupRevision = null;
 			XmlNode rootNode = pCDA.GetElementsByTagName("ClinicalDocument")[0];
 
 			if (rootNode != null)
@@ -173,9 +174,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 					XmlAttribute codeAttribute = codeNode.Attributes["code"];
 					if (codeAttribute != null)
 					{
-						// If the document has no code attribute, the field keeps its earlier
-						// value, or null on a fresh reader. A reused reader can therefore pick up
-						// the previous document's revision.
+						// If the document has no code attribute, the field stays null, so the
+						// default revision is used.
 						_mupRevision = codeAttribute.Value;
 					}
 				}
