@@ -201,9 +201,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             root.Attributes.Append(xmlAttribute);
 
             xmlAttribute = pCDA.CreateAttribute("xsi:schemaLocation");
-            // The two parts are joined with no separator between the namespace and the schema
+            // The two parts are joined with a space between the namespace and the schema
             // path.
-            xmlAttribute.Value = "urn:hl7-org:v3" + "..\\Schema\\CDA_mutterpass.xsd";
+            xmlAttribute.Value = "urn:hl7-org:v3" + " " + "..\\Schema\\CDA_mutterpass.xsd";
             root.Attributes.Append(xmlAttribute);
 
             pCDA.AppendChild(root);
