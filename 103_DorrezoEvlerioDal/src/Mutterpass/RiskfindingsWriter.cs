@@ -62,9 +62,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 				// A weight of 0 is treated as "not entered" and gets no row.
 				if (pMutterpass.PatientWeight != 0)
 				{
-					// The row shows the stored weight unchanged. The coded entry for weight
-					// divides it by 1000.
-					CDAWriterHelper.InsertRowWithHeader("Gewicht vor SS-Beginn (kg)", pMutterpass.PatientWeight, lTableBody, pCDA);
+					// The row shows the stored weight divided by 1000, as the coded entry for
+					// weight does.
+					CDAWriterHelper.InsertRowWithHeader("Gewicht vor SS-Beginn (kg)", pMutterpass.PatientWeight / 1000, lTableBody, pCDA);
 				}
 
 				// A height of 0 is treated as "not entered" and gets no row.
@@ -633,7 +633,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			// Alter der Mutter
 			XmlElement lObservationAge = CDAWriterHelper.CreateCDObservation("PREAGE", "2.16.840.1.113883.3.37.1.9.11.36.1",
 				"ObsValuePregnFindingGen", "Alter der Schwangeren", "2.16.840.1.113883.3.37.1.9.11.39.1",
-				" ObsValuePregnAgeRisk", "component", pCDA);
+				"ObsValuePregnAgeRisk", "component", pCDA);
 			
 			// Items 13 and 14 are merged into a single age-group code. Under 18 takes precedence
 			// if both flags are true. If neither flag is true, or either is null, the middle group
