@@ -83,6 +83,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             foreach (UltraschallZwischenuntersuchung lItem in pMutterpass.UltraschallZwischenuntersuchungList)
             {
+                vTableRow = CDAWriterHelper.CreateTableRow(pCDA);
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(lItem.Date, pCDA));
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(lItem.ZwischenuntersuchungSsw, pCDA)); //Interim_examination_days_based_on_formula
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(lItem.GetZwischenuntersuchungSswCorrectedForCda(), pCDA)); //Corrected_interim_examination_days
@@ -161,6 +162,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(AppendMeasurementUnit(lItem.ZwischenuntersuchungHl2), pCDA));
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(AppendMeasurementUnit(lItem.ZwischenuntersuchungHl3), pCDA));
                 vTableRow.AppendChild(CDAWriterHelper.CreateTableCell(lItem.ZwischenuntersuchungBemerkung, pCDA));
+                vTableBody.AppendChild(vTableRow);
             }
 
             vTableBody.AppendChild(vTableRow);
