@@ -326,18 +326,6 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.AddNodeToOrganizer(untersuchungen1dBefund, organizerNode);
             }
 
-            if (!string.IsNullOrEmpty(pUltraschall1d.Untersuchungen1dKommentar))
-            {
-                XmlElement comment = CDAWriterHelper.CreateSTObservation("REMARK",
-                    "2.16.840.1.113883.3.37.1.9.11.9.1",
-                    "ObservationCodeMP", "Bemerkung",
-                    pUltraschall1d.Untersuchungen1dKommentar,
-                    "component",
-                    pCDA);
-
-                CDAWriterHelper.AddNodeToOrganizer(comment, organizerNode);
-            }
-
             CDAWriterHelper.AddNodeToEncounter(organizerNode, encounterNode);
 
             return encounterNode;
