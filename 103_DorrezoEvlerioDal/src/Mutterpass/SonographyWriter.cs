@@ -240,11 +240,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableHeader("Auffaelligkeiten", pCDA));
             }
-            // Null and an empty string both count as no value here.
-            if (pScreening1.Screening1ZeitgerechteEntwicklung != null && !string.Empty.Equals(pScreening1.Screening1ZeitgerechteEntwicklung))
-            {
-                vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableHeader("zeitgerechte Entwicklung", pCDA));
-            }
+            // Always written: the content row has a cell here in every case ("unbekannt" when empty).
+            vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableHeader("zeitgerechte Entwicklung", pCDA));
             if (pScreening1.Screening1KonsiliaruntersuchungVeranlasst.HasValue)
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableHeader("Konsiliaruntersuchung veranlasst", pCDA));
@@ -330,11 +327,11 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell(CodeTranslator.TranslateTruthValue(pScreening1.Screening1Mehrlinge.Value.ToString()), pCDA));
             }
-            if (pScreening1.Screening1Monochronial.HasValue)
+            if (pScreening1.Screening1Mehrlinge.HasValue && pScreening1.Screening1Monochronial.HasValue)
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell(CodeTranslator.TranslateTruthValue(pScreening1.Screening1Monochronial.Value.ToString()), pCDA));
             }
-            else
+            else if (pScreening1.Screening1Mehrlinge.HasValue)
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell("unbekannt", pCDA));
             }
