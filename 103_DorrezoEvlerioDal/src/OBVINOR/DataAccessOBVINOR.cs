@@ -374,11 +374,9 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                             if (!string.IsNullOrEmpty(itemDataSet.Text))
                             {
                                 // Recipient rows keep their fields in one Text value joined by
-                                // "#||#", written by OBVINORDocumentToDB. Empty pieces are dropped,
-                                // so a recipient with an empty Address splits into 2 parts instead
-                                // of 3 and matches none of the length checks below; it is then
-                                // silently left off the document.
-                                string[] singleId = itemDataSet.Text.Split(new string[] { "#||#" }, StringSplitOptions.RemoveEmptyEntries);
+                                // "#||#", written by OBVINORDocumentToDB. Empty pieces are kept,
+                                // so the part count matches the number of stored fields.
+                                string[] singleId = itemDataSet.Text.Split(new string[] { "#||#" }, StringSplitOptions.None);
                                 if (singleId != null && singleId.Length > 0)
                                 {
                                     // A RecipientBase row is told apart by its part count: 3 parts
@@ -631,6 +629,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                 catch (Exception e)
                 {
                     Debug.Write(e.Message);
+                    throw;
                 }
             }
             return c;
@@ -694,8 +693,8 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                     // The procedure returns the row key; detail rows below need it as their
                     // DocumentId.
                     d.ID = Convert.ToInt64(result, System.Globalization.CultureInfo.InvariantCulture);
-                    // Recipients and recipient groups are saved only inside this block. A document
-                    // whose Data list is empty therefore never has its recipient rows written.
+                    // Only the detail rows are saved inside this block; recipients and recipient
+                    // groups are saved after it.
                     if (d.Data != null && d.Data.Count > 0)
                     {
                         foreach (OBVINORDocumentData dd in d.Data)
@@ -721,6 +720,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -732,6 +732,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                         // saved above, so the returned document matches what is stored.
                         if (d.Data.Exists(p => p.Deleted))
                             d.Data.RemoveAll(p => p.Deleted);
+                    }
                         //Empfänger an Eltern
                         if (d.Recipient != null)
                         {
@@ -761,6 +762,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -785,6 +787,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -813,6 +816,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -840,6 +844,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -867,6 +872,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
@@ -896,23 +902,25 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     catch (Exception e)
                                     {
                                         Debug.Write(e.Message);
+                                        throw;
                                     }
 
                                 }
                             }
                         }
-                    }
                 }
                 catch (Exception e)
                 {
                     Debug.Write(e.Message);
+                    throw;
                 }
             }
             return d;
         }
 
         /// <summary>
-        /// Exceptions from the reader are rethrown, unlike in the save methods.
+        /// Exceptions from the reader are rethrown, wrapped in a new Exception; the save methods
+        /// pass their errors on as well.
         /// </summary>
         public List<OBVINORDocument> OBVINORDocumentFromDB(DailyListRequest req)
         {
@@ -971,6 +979,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                 catch (Exception e)
                 {
                     Debug.Write(e.Message);
+                    throw;
                 }
             }
             return d;
