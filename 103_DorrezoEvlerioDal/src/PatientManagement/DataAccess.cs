@@ -55,10 +55,11 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
         private static DataSet CallProcedure(string procNm, DbTransaction transaction, params EvlerioDBParameter[] inputParameters)
         {
             DbCommand dbCommand = null;
+            lock (_SyncRoot)
             try
             {
                 // The shared connection is opened on each call and closed in finally, so calls
-                // that overlap on different threads share its state.
+                // on different threads are serialized on a lock.
                 if (_Connection.State != System.Data.ConnectionState.Open) _Connection.Open();
                 dbCommand = _Db.GetStoredProcCommand(procNm);
                 for (int i = 0; i < inputParameters.Length; i++)
@@ -97,6 +98,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
         /// </summary>
         private static DataSet CallProcedure(DbTransaction transaction, DBCommandWrapper wrapper, bool autocompleteTransaction)
         {
+            lock (_SyncRoot)
             try
             {
                 if (_Connection.State != System.Data.ConnectionState.Open) _Connection.Open();
@@ -127,6 +129,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
         private static Database _Db;
         private static IDbConnection _Connection;
         private static bool _IsInitialized;
+        private static readonly object _SyncRoot = new object();
         #endregion
     }
 }
