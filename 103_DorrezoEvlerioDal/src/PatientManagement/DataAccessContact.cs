@@ -707,15 +707,16 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 if (patientId >= 0)
                     wrapper.AddInParameter("PatientID", DbType.Int64, patientId);
 
-                IDataReader data = _Context.ExecuteReader(wrapper);
-
-                contacts = DataAccessContact.ExtractContacts(data);
-                // Moves to the child rows. ExtractContacts has already read the first set to its
-                // end.
-                data.NextResult();
-                DataAccessContact.ExtractContactChildren(contacts, data);
-                data.NextResult();
-                DataAccessContact.ExtractContactParent(contacts, data);
+                using (IDataReader data = _Context.ExecuteReader(wrapper))
+                {
+                    contacts = DataAccessContact.ExtractContacts(data);
+                    // Moves to the child rows. ExtractContacts has already read the first set to its
+                    // end.
+                    data.NextResult();
+                    DataAccessContact.ExtractContactChildren(contacts, data);
+                    data.NextResult();
+                    DataAccessContact.ExtractContactParent(contacts, data);
+                }
             }
 
             // ExtractContacts never returns null, so this always yields an array, which is empty
@@ -744,12 +745,14 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 
 
 
-                IDataReader data = _Context.ExecuteReader(wrapper);
-                contacts = DataAccessContact.ExtractContacts(data);
-                data.NextResult();
-                DataAccessContact.ExtractContactChildren(contacts, data);
-                data.NextResult();
-                DataAccessContact.ExtractContactParent(contacts, data);
+                using (IDataReader data = _Context.ExecuteReader(wrapper))
+                {
+                    contacts = DataAccessContact.ExtractContacts(data);
+                    data.NextResult();
+                    DataAccessContact.ExtractContactChildren(contacts, data);
+                    data.NextResult();
+                    DataAccessContact.ExtractContactParent(contacts, data);
+                }
             }
 
             return contacts != null ? contacts.ToArray() : new List<Contact>().ToArray();
@@ -1090,17 +1093,18 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
             List<Country> countries = new List<Country>();
             using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper("get_Countries"))
             {
-                IDataReader data = _Context.ExecuteReader(wrapper);
-
-                while (data.Read())
+                using (IDataReader data = _Context.ExecuteReader(wrapper))
                 {
-                    Country country = new Country();
-                    DataReaderHelper dataReaderHelper = new DataReaderHelper(data);
+                    while (data.Read())
+                    {
+                        Country country = new Country();
+                        DataReaderHelper dataReaderHelper = new DataReaderHelper(data);
 
-                    country.Code = dataReaderHelper.GetStringSafe("Code");
-                    country.Name = dataReaderHelper.GetStringSafe("Name");
+                        country.Code = dataReaderHelper.GetStringSafe("Code");
+                        country.Name = dataReaderHelper.GetStringSafe("Name");
 
-                    countries.Add(country);
+                        countries.Add(country);
+                    }
                 }
             }
 
