@@ -438,10 +438,14 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         wrap.SetParameterValue("TimestampVSDUpdate", vsddata.TimeStampVSDUpdate);
                         wrap.SetParameterValue("StatusVSDUpdate", vsddata.StatusVSDUpdate);
                         wrap.SetParameterValue("ErrorCodeVSDUpdate", vsddata.ErrorCodeVSDUpdate);
-                        // When the checksum is empty, the parameter is not set for this entry.
+                        // When the checksum is empty, the parameter is sent as null for this entry.
                         if(!string.IsNullOrEmpty(vsddata.CheckSumVSDUpdate))
                         {
                             wrap.SetParameterValue("ChecksumVSDUpdate", vsddata.CheckSumVSDUpdate);
+                        }
+                        else
+                        {
+                            wrap.SetParameterValue("ChecksumVSDUpdate", DBNull.Value);
                         }
                         long retVal = Convert.ToInt64(_Context.ExecuteScalar(wrap));
                         vsddata.IDMetadata = retVal;
@@ -488,8 +492,13 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         {
                             wrap.SetParameterValue("ChecksumVSDUpdate", vsddata.CheckSumVSDUpdate);
                         }
+                        else
+                        {
+                            wrap.SetParameterValue("ChecksumVSDUpdate", DBNull.Value);
+                        }
 
                         long returnVal = Convert.ToInt64(_Context.ExecuteScalar(wrap));
+                        vsddata.IDMetadata = returnVal;
                         insertedVSDMUpdateData.Add(vsddata);
                     }
                 }
