@@ -769,8 +769,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 
                 List<string> SubVk = new List<string>();
 
-                // Failures are caught here, so callers cannot tell an empty answer from a failed
-                // query.
+                // Failures are passed on to the caller, so an empty answer always means no match.
                 try
                 {
 
@@ -784,9 +783,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string ExceptionMessage = ex.Message;
+                    throw;
                 }
 
                 return SubVk.ToArray();
@@ -1680,7 +1679,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 // from day to day for the same VKNR.
                 cmd.AddInParameter("date", DbType.DateTime, DateTime.Today);
 
-                // Any failure gives back only the codes read so far.
+                // Any failure is passed on to the caller.
                 try
                 {
                     using (IDataReader reader = _Context.ExecuteReader(cmd))
@@ -1700,9 +1699,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string ExceptionMessage = ex.Message;
+                    throw;
                 }
                 return iks.ToArray();
 
@@ -1726,7 +1725,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
             List<KVK> kvks = new List<KVK>();
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper("PM_FindKvk"))
             {
-                // A database failure returns whatever was collected, which here is an empty array.
+                // A database failure is passed on to the caller.
                 try
                 {
                     cmd.AddInParameter("OrganisationID", DbType.Int64, this._OrganisationID);
@@ -1741,9 +1740,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                     DataSet kvkSet = _Context.ExecuteDataSet(cmd);
                     kvks.AddRange(ExtractKVKList(kvkSet));
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string ExceptionMessage = ex.Message;
+                    throw;
                 }
                 return kvks.ToArray();
             }
@@ -1781,6 +1780,8 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 // then trims it to today if needed.
                 if (r.From.HasValue && !r.Until.HasValue)
                     r.Until = r.From.Value.Date.AddMonths(r.NumberOfMonth);
+                if (!r.From.HasValue)
+                    r.From = r.Until.Value.AddMonths(-r.NumberOfMonth);
                 
                 // zu starke Einschraenkung falls beide Parameter vorgegeben sind
                 if (r.From.Value.Date.AddMonths(r.NumberOfMonth) < r.Until.Value.Date)
@@ -1818,8 +1819,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 cmd.AddInParameter("From", DbType.DateTime, r.From);       
                 cmd.AddInParameter("Until", DbType.DateTime, r.Until);
                 
-                // Any failure while reading ends the loop quietly. The result then holds only the
-                // entries read before the failure, and may be empty.
+                // Any failure while reading is passed on to the caller.
                 try
                 {
                     using (IDataReader data = _Context.ExecuteReader(cmd))
@@ -1832,9 +1832,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string ExceptionMessage = ex.Message;
+                    throw;
                 }
             }
             return ret;
@@ -1908,6 +1908,8 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 }
                 if (r.From.HasValue && !r.Until.HasValue)
                     r.Until = r.From.Value.Date.AddMonths(r.NumberOfMonth);
+                if (!r.From.HasValue)
+                    r.From = r.Until.Value.AddMonths(-r.NumberOfMonth);
 
                 // zu starke Einschraenkung falls beide Parameter vorgegeben sind
                 if (r.From.Value.Date.AddMonths(r.NumberOfMonth) < r.Until.Value.Date)
@@ -1954,9 +1956,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string ExceptionMessage = ex.Message;
+                    throw;
                 }
             }
             return entryTypes.ToArray();
