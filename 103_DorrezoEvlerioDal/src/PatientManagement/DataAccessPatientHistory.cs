@@ -209,6 +209,8 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 patientHistoryEntry.BPSyst = drh.GetInt32Safe("BPSyst", 0);
                 patientHistoryEntry.Height = drh.GetInt32Safe("Height", 0);
                 patientHistoryEntry.Weight = drh.GetInt32Safe("Weight", 0);
+                patientHistoryEntry.HipMeasurement = drh.GetInt32Safe("HipMeasurement", 0);
+                patientHistoryEntry.WaistMeasurement = drh.GetInt32Safe("WaistMeasurement", 0);
                 patientHistoryEntry.Note = drh.GetStringSafe("Note", 0);
                 patientHistoryEntry.SmokerStatusNote = drh.GetStringSafe("SmokerStatusNote", 0);
                 patientHistoryEntry.SerumCreatinineLevel = drh.GetDoubleSafe("SerumCreatinineLevel", 0);
