@@ -220,6 +220,10 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 			//ellers hente ut pasient fra gammel VL og slette i database
 			WaitingRoomEntry oldWre = new WaitingRoomEntry();
 			oldWre = GetWaitingRoomEntry(patientID, oldWrID);
+			if (oldWre == null)
+			{
+				return false;
+			}
 
 			//og legge samme pasient til i ny (kun WaitingRoomID som skal endres)
 			WaitingRoomEntry newWre = new WaitingRoomEntry();
@@ -327,15 +331,16 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 		}
 
 		/// <summary>
-		/// Removes entries by patient and room rather than by entry id. The wrapper is not disposed
-		/// here, unlike in the other methods.
+		/// Removes entries by patient and room rather than by entry id.
 		/// </summary>
 		public void RemovePatientFromWaitingRoom(long patientID, long waitingRoomID)
 		{
-			var wrapper = _Context.GetStoredProcCommandWrapper(_ProcRemovePatientFromWaitingRoom);
-			wrapper.AddInParameter("PatientID", DbType.Int64, patientID);
-			wrapper.AddInParameter("WaitingRoomID", DbType.Int64, waitingRoomID);
-			_Context.ExecuteNonQuery(wrapper);
+			using (var wrapper = _Context.GetStoredProcCommandWrapper(_ProcRemovePatientFromWaitingRoom))
+			{
+				wrapper.AddInParameter("PatientID", DbType.Int64, patientID);
+				wrapper.AddInParameter("WaitingRoomID", DbType.Int64, waitingRoomID);
+				_Context.ExecuteNonQuery(wrapper);
+			}
 		}
 
 		/// <summary>
