@@ -288,9 +288,9 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 }
             }
 
-            // Removing from _RunningTimers inside this foreach ends the enumeration with an
-            // InvalidOperationException after the first removal.
-            foreach (WRTimer wrt in _RunningTimers)
+            // This foreach runs over a copy, because removing from _RunningTimers while
+            // enumerating it throws InvalidOperationException.
+            foreach (WRTimer wrt in new List<WRTimer>(_RunningTimers))
             {
                 if (!aliveList.Contains(wrt))
                 {
@@ -302,7 +302,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
         #endregion
 
         #region Private Members
-        private static List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom> _WaitingRooms = null;
+        private static List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom> _WaitingRooms = new List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom>();
         /// <summary>
         /// Minutes.
         /// </summary>
