@@ -49,7 +49,8 @@ namespace Dorrezo.Evlerio.Dal.Phr
 				using (IDataReader dr = _Context.ExecuteReader(cmd))
 				{
 					DataReaderHelper iDataRead = new DataReaderHelper(dr);
-					dr.Read();
+					if (!dr.Read())
+						return null;
 					// IsInUse is always Unknown here because this procedure returns no usage
 					// count. Unlike the other readers, ColorArgb, SystemType and IsDetailEditable
 					// are read without fallback values.
