@@ -42,7 +42,10 @@ namespace Dorrezo.Evlerio.Dal.Phr
                 {
                     // Only the first row of the result is used. The id passed in is given to the
                     // constructor instead of being read from the row.
-                    rdr.Read();
+                    if (!rdr.Read())
+                    {
+                        return null;
+                    }
                     DataReaderHelper dh = new DataReaderHelper(rdr);
 
                     // Every column has a default: empty string, false or 0. A NULL column
@@ -156,10 +159,10 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     }
                     catch(Exception error)
                     {
-                        // If execution or conversion throws, only the message goes to debug
-                        // output. Saved is not called and 0 is returned, so the caller's device
-                        // gets id 0.
+                        // If execution or conversion throws, the message goes to debug output and
+                        // the exception is passed on. Saved is not called and no id is returned.
                         Debug.Write(error.Message);
+                        throw;
                     }
                     return retVal;
                 }
