@@ -157,18 +157,18 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     Int64 lastInsertId = 0;
                     try
                     {
-                        // If this call throws, lastInsertId stays 0 and Saved is not called, so
-                        // the method returns 0 and IdImportDevice keeps its negative value. The
-                        // type-specific insert below still runs with that negative id.
+                        // If this call throws, Saved is not called and the exception is passed on
+                        // to the caller, so no type-specific row is written.
                         lastInsertId = Convert.ToInt64(_Context.ExecuteScalar(wrapper),CultureInfo.InvariantCulture);
                         importDevice.Saved(lastInsertId);
                     }
-                        // Even if the insert of the general ImportDevice data to table [ImportDevice] has failed
-                        // (for example because of double entry) we continue to insert the values to the derived 
-                        // table [ImportDeviceXY], as maybe only new values are added.
+                        // If the insert of the general ImportDevice data to table [ImportDevice] has failed
+                        // (for example because of double entry) the error is logged and passed on, and
+                        // nothing is inserted into the derived table [ImportDeviceXY].
                     catch (Exception e)
                     {
                         Debug.Write(e.Message);
+                        throw;
                     }
 
                     // The type-specific row is written after the general row so that, on success,
