@@ -184,8 +184,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 }
                 using (DbContext db = new DbContext())
                 {
-                    // The diagnosis stands at a visit of the destination now (one added at its time), as do the service and the DMP documentation.
-                    Assert.Equal("2024-05-06 09:30", Sql(db, "SELECT DATE_FORMAT(v.StartTime, '%Y-%m-%d %H:%i') FROM ScheinDiagnosis d JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id WHERE v.IdSchein = " + destinationId));
+                    // The diagnosis stands at the destination's latest visit before its time now (08:00), as do the service and the DMP documentation.
+                    Assert.Equal("2024-05-06 08:00", Sql(db, "SELECT DATE_FORMAT(v.StartTime, '%Y-%m-%d %H:%i') FROM ScheinDiagnosis d JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id WHERE v.IdSchein = " + destinationId));
                     Assert.Equal(2L, Convert.ToInt64(Sql(db, "SELECT (SELECT COUNT(*) FROM Leistung WHERE ScheinId = " + destinationId + ") + (SELECT COUNT(*) FROM DmpDocumentation WHERE ScheinId = " + destinationId + ")")));
                     Assert.Equal(0L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM InsuranceHolder WHERE ScheinId = " + sourceId)));
                 }

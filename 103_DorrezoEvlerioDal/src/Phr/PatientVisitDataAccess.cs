@@ -129,8 +129,8 @@ namespace Dorrezo.Evlerio.Dal.Phr
 				// This loop returns the last visit before the first visit that starts at or after
 				// dateVisit. For example, with visits at 08:00 and 10:00 and a dateVisit of 09:00,
 				// the 08:00 visit is returned. If the earliest visit already starts at or after
-				// dateVisit, the loop exits. The same happens if every visit starts earlier, or if
-				// there are no visits. In all of those cases a new visit is inserted.
+				// dateVisit, or if there are no visits, a new visit is inserted. If every visit
+				// starts earlier, the latest one is returned after the loop.
 				for(int i = 0; i < visitList.Keys.Count; i++)
 				{
 					if (visitList.Keys[i] >= dateVisit)
@@ -144,6 +144,10 @@ namespace Dorrezo.Evlerio.Dal.Phr
 							break;
 						}
 					}
+				}
+				if (visitList.Count > 0 && visitList.Keys[visitList.Count - 1] < dateVisit)
+				{
+					return visitList.Values[visitList.Count - 1];
 				}
 			}
 			return InsertActualPatientVisit(scheinId, dateVisit);
@@ -223,7 +227,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
 
 			using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper(DBIdentifiers.SP6InsertPatientVisit))
 			{
-				cmd.AddInParameter(DBIdentifiers.Pa6IdSchein, DbType.String, patientVisit.ScheinId);
+				cmd.AddInParameter(DBIdentifiers.Pa6IdSchein, DbType.Int64, patientVisit.ScheinId);
 				cmd.AddInParameter(DBIdentifiers.Pa6StartTime, DbType.DateTime, patientVisit.VisitStarts);
 
 				// The insert procedure returns the new visit id as a scalar value. It is stored on
