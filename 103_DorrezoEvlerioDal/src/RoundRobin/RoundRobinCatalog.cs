@@ -209,10 +209,12 @@ namespace Dorrezo.Evlerio.Dal.RoundRobin
             {
                 throw new Exception(ex.Message, ex);
             }
+            finally
+            {
+                // Dispose runs whether or not ExecuteScalar throws.
+                dbcWrapper.Dispose();
+            }
 
-            // Dispose is skipped when ExecuteScalar throws, since it is not in a finally or using
-            // block.
-            dbcWrapper.Dispose();
             return ret;
         }
 
@@ -226,6 +228,10 @@ namespace Dorrezo.Evlerio.Dal.RoundRobin
                 dbcWrapper = _Context.GetStoredProcCommandWrapper("RVZertifikate_Delete");
                 dbcWrapper.AddInParameter("RVZertifikat_ID", System.Data.DbType.Int64, rvCertificateID);
             }
+            else
+            {
+                return false;
+            }
 
             Int64 ret = 0;
 
@@ -237,8 +243,11 @@ namespace Dorrezo.Evlerio.Dal.RoundRobin
             {
                 throw new Exception(ex.Message, ex);
             }
+            finally
+            {
+                dbcWrapper.Dispose();
+            }
 
-            dbcWrapper.Dispose();
             // True only when the procedure returns exactly 1.
             return ret == 1;
         }
