@@ -1518,8 +1518,7 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
                 Leistung[] leistungen = dataBezifferung.GetLeistungByScheinId(scheinToCheck.ScheinId);
 
 				List<ErrorMessage> leistungMessages = null;
-				// A failing Leistung rule check is only traced. The Schein then goes on without
-				// Leistung rule messages.
+				// A failing Leistung rule check is traced and counted as a Leistung rule error.
 				try
 				{
 					leistungMessages = dataBezifferung.DoRuleCheckForSchein(new long[] { scheinToCheck.ScheinId }, RuleChecks.Alle, scheinToCheck.FK4121);
@@ -1527,6 +1526,8 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 				catch (Exception ex)
 				{
 					System.Diagnostics.Trace.TraceError(ex.Message);
+					leistungMessages = new List<ErrorMessage>();
+					leistungMessages.Add(new ErrorMessage(ErrorMessageTypes.GnrRuleCheckMessages, ErrorSeverity.Error, 0, ex.Message));
 				}
 
 				// nur Fehler berücksichtigen
