@@ -517,6 +517,7 @@ namespace Dorrezo.Evlerio.Dal.Text
                 catch (Exception ex)
                 {
                     Debug.Write(ex.Message);
+                    throw;
                 }
             }
             return tc;
@@ -774,6 +775,7 @@ namespace Dorrezo.Evlerio.Dal.Text
                 catch (Exception ex)
                 {
                     Debug.Write(ex.Message);
+                    throw;
                 }
             }
             return td;
@@ -844,8 +846,8 @@ namespace Dorrezo.Evlerio.Dal.Text
         /// <returns>A list of TextData.</returns>
         public List<TextData> GetTextDataList(TextDataRequest tdr)
         {
-            // Starts as an empty list, so a failed query returns an empty list here, while the
-            // other list methods return null.
+            // Starts as an empty list; a failed query is rethrown here, while the other list
+            // methods return null.
             List<TextData> _returnValue = new List<TextData>();
 
             try
@@ -874,6 +876,7 @@ namespace Dorrezo.Evlerio.Dal.Text
             catch (Exception ex)
             {
                 Debug.Write(ex.Message);
+                throw;
             }
             return _returnValue;
         }
@@ -935,6 +938,7 @@ namespace Dorrezo.Evlerio.Dal.Text
                 catch (Exception ex)
                 {
                     Debug.Write(ex.Message);
+                    throw;
                 }
             }
             return v;
@@ -1061,6 +1065,7 @@ namespace Dorrezo.Evlerio.Dal.Text
                 catch (Exception ex)
                 {
                     Debug.Write(ex.Message);
+                    throw;
                 }
             }
             return tc;
@@ -1212,13 +1217,14 @@ namespace Dorrezo.Evlerio.Dal.Text
                 try
                 {
                     object newTextChainEntry = _Context.ExecuteScalar(wrapper);
-                    // An exception here is only logged, so the entry keeps its previous id; a new
-                    // entry still has 0, and TextChainToDB carries on with the next entry.
+                    // An exception here is logged and rethrown, so the caller, including
+                    // TextChainToDB, does not carry on as if the entry was saved.
                     tc.TextChainEntryId = Convert.ToInt64(newTextChainEntry, CultureInfo.InvariantCulture);
                 }
                 catch (Exception ex)
                 {
                     Debug.Write(ex.Message);
+                    throw;
                 }
             }
             return tc;
