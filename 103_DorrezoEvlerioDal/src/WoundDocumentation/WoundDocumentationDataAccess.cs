@@ -932,6 +932,26 @@ namespace Dorrezo.Evlerio.Dal.WoundDocumentation
                 // The entry is removed from the PHR before the wound rows.
                 phrDal.DeleteEntry(entry.IdEntry);
             }
+            // The binaries are keyed by patient id. Without a PHR entry the id is read from the
+            // wound documentation row before that row is deleted.
+            long? patientId = (entry != null) ? entry.PatientId : (long?)null;
+            if (!patientId.HasValue)
+            {
+                using (DBCommandWrapper selectWrapper = _Context.GetStoredProcCommandWrapper("Wound_SelectWoundDocumentation"))
+                {
+                    try
+                    {
+                        selectWrapper.AddInParameter("id", DbType.Int64, id);
+                        DataSet ds = _Context.ExecuteDataSet(selectWrapper);
+                        if ((ds.Tables.Count > 0) && (ds.Tables[0].Rows.Count > 0) && !ds.Tables[0].Rows[0].IsNull("PatientID"))
+                            patientId = Convert.ToInt64(ds.Tables[0].Rows[0]["PatientID"]);
+                    }
+                    catch (SqlException ex)
+                    {
+                        throw new WoundDocDeletionException(SR.WoundDocumentationDataAccess_SavingFailed, ex);
+                    }
+                }
+            }
             // File names are gathered first and deleted only after the reader is closed.
             List<string> filenameList = new List<string>();
 
@@ -963,14 +983,13 @@ namespace Dorrezo.Evlerio.Dal.WoundDocumentation
             foreach (string shortPath in filenameList)
             {
                 // Empty names are skipped, because no binary is stored under them.
-                if (!string.IsNullOrEmpty(shortPath))
+                if (!string.IsNullOrEmpty(shortPath) && patientId.HasValue)
                 {
                     using (IBinaryPersistenceService service = ServiceManager.GetService<IBinaryPersistenceService>())
                     {
-                        // entry is null when no PHR entry was found. Then, if any file name
-                        // exists, this line throws NullReferenceException after the rows are
-                        // already deleted.
-                        service.Delete(entry.PatientId, shortPath);
+                        // The patient id comes from the PHR entry or, without one, from the
+                        // wound documentation row read before the delete.
+                        service.Delete(patientId.Value, shortPath);
                     }
                 }
             }
