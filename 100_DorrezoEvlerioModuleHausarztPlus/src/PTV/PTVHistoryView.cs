@@ -187,9 +187,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                 Document.ChildWindow.ChangeSubViewCaption(base.Key, SR.PTVHistoryView_Caption + (_Data.Count > 0 ? (" (" + _Data.Count.ToString() + ")") : "") );
 			}
 			this.ugData.DataSource = ds;
-			// The first row is selected here only when there is more than one row. RefreshGrid
-			// also selects it for a single row.
-			if (this.ugData.Rows.Count > 1)
+			// The first row is selected here whenever the grid has rows. RefreshGrid
+			// also selects it.
+			if (this.ugData.Rows.Count > 0)
 			{
                 this.ugData.Rows[0].Selected = true;
                 this.ugData.ActiveRow = this.ugData.Rows[0];
