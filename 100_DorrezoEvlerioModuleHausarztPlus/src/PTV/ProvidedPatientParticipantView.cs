@@ -558,8 +558,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                 r.Quarter = (int)new Quarter(startDate).QuarterIndex;
                 r.Year = startDate.Year;
                 r.Contract = GetSelectedContract();
-                // This assumes a VPID entry is selected. SelectedItem is null when the VPID list
-                // is empty.
+                // SelectedItem is null when the VPID list is empty. No ICode can be found then, so
+                // no request is sent.
+                if (cmbVPID.SelectedItem == null)
+                {
+                    MessageDialog.ShowInformation("Für das ausgewählte Quartal ist für den Behandler kein ICode hinterlegt. Ein Abrufen des Patiententeilnehmerverzeichnisses (PTV) konnte nicht durchgeführt werden");
+                    return;
+                }
                 r.VPID = cmbVPID.SelectedItem.ToString();
 
                 // Wenn in Einstellungen vorhanden, dann MASTER-EBM-NR als I-Code verwenden.
@@ -922,23 +927,22 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                     using (Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService service = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService>())
                     {
-                        // _Data is replaced by the check result here. The grid source is not
-                        // rebuilt, so a later FillGrid would read ParticipantInfo from this
-                        // response.
-                        _Data = service.GetPatientParticipantInfo(r);
-                        if ((_Data != null)
-                            && (_Data.Patients.Count > 0))
+                        // The check result is kept apart from _Data, so the grid and paging
+                        // still read ParticipantInfo from the directory response.
+                        PatientParticipantResponse checkData = service.GetPatientParticipantInfo(r);
+                        if ((checkData != null)
+                            && (checkData.Patients.Count > 0))
                         {
 
                             // The check list writes a history record only when it is closed with
                             // OK. The import requires such a record (see the history lookup
                             // below).
-                            PatientParticipantCheckList ppChkList = new PatientParticipantCheckList(_Data);
+                            PatientParticipantCheckList ppChkList = new PatientParticipantCheckList(checkData);
                             if (ppChkList != null)
                             {
                                 if (ppChkList.ShowDialog(this) == DialogResult.OK)
                                 {
-                                    _Data = service.PTVHistoryToDB(_Data);
+                                    checkData = service.PTVHistoryToDB(checkData);
                                 }
                             }
                         }
@@ -1493,11 +1497,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             break;
 
                                                                         case ParticipationState.Requested90Days:
-                                                                            // The request date is copied whenever it differs
-                                                                            // from the stored one, including when the directory
-                                                                            // has MinValue.
-                                                                            if ((pp.ParticipationRequested > DateTime.MinValue && !ppas.ParticipationRequested.HasValue) ||
-                                                                                ppas.ParticipationRequested != pp.ParticipationRequested)
+                                                                            // The request date is copied whenever the directory
+                                                                            // has one and it differs from the stored one.
+                                                                            if (pp.ParticipationRequested > DateTime.MinValue &&
+                                                                                (!ppas.ParticipationRequested.HasValue || ppas.ParticipationRequested != pp.ParticipationRequested))
                                                                             {
                                                                                 ppas.ParticipationRequested = pp.ParticipationRequested;
                                                                                 changedData |= ChangedData.Requested;
