@@ -129,9 +129,16 @@ namespace Dorrezo.Evlerio.Dal.Phr
                 // the cost center nor the "PhrFileFolder" setting supplies a path.
                 fileArchivePath = "PhrAttachments";
                 AppSettingsReader reader = new AppSettingsReader();
-                // AppSettingsReader.GetValue throws when the key is missing, and that exception is
-                // not caught here.
-                string directoryPath = (string)reader.GetValue("PhrFileFolder", typeof(string));
+                // AppSettingsReader.GetValue throws when the key is missing. The default folder is
+                // kept in that case.
+                string directoryPath = null;
+                try
+                {
+                    directoryPath = (string)reader.GetValue("PhrFileFolder", typeof(string));
+                }
+                catch (InvalidOperationException)
+                {
+                }
 
                 if (!string.IsNullOrWhiteSpace(directoryPath))
                 {
@@ -435,15 +442,18 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     while (reader.Read())
                     {
                         entry = GetPatientRecordEntryData(helper);
-
-                        // EntryType laden
-                        EntryTypeDataAccess dac = new EntryTypeDataAccess(_Context);
-                        entry.EntryType = dac.GetEntryTypeById(idEntryType);
-
-                        // PatientRecordEntryDetail laden
-                        entry.EntryDetail = GetEntryDetail(entry, entryDetailId, entry.EntryType.SystemEntryType);
                         l.Add(entry);
                     }
+                }
+
+                foreach (PatientRecordEntry item in l)
+                {
+                    // EntryType laden
+                    EntryTypeDataAccess dac = new EntryTypeDataAccess(_Context);
+                    item.EntryType = dac.GetEntryTypeById(idEntryType);
+
+                    // PatientRecordEntryDetail laden
+                    item.EntryDetail = GetEntryDetail(item, entryDetailId, item.EntryType.SystemEntryType);
                 }
             }
             return l.ToArray();
@@ -510,6 +520,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     idEntryType = helper.GetInt64("IdEntryType");
                     idEntryDetail = helper.GetInt64("IdEntryDetail");
                     entry.IdEntry = helper.GetInt64("IdEntry");
+                    entry.PatientId = helper.GetInt64("PatientID");
                     entry.TimeInserted = helper.GetDateTime("TimeInserted", DateTime.Now);
                     entry.TimeUpdated = helper.GetDateTime("TimeUpdated", DateTime.Now);
                     entry.UserId = helper.GetInt64("UserUpdated");
@@ -549,6 +560,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
         {
             PatientRecordEntry entry = null;
             List<PatientRecordEntry> Entries = new List<PatientRecordEntry>();
+            List<long[]> detailIds = new List<long[]>();
             long idEntryType;
             long idEntryDetail;
             using (DBCommandWrapper command = _Context.GetStoredProcCommandWrapper("sp_GetPatientRecordEntryByTimeInserted"))
@@ -579,14 +591,19 @@ namespace Dorrezo.Evlerio.Dal.Phr
                         entry.AccountingMode = (AccountingMode)Convert.ToInt32(helper.GetByte("AbrechnungsArt", 0));
                         entry.ReadOnly = helper.GetBoolean("ReadOnly", false);
 
-                        // EntryType laden
-                        EntryTypeDataAccess dac = new EntryTypeDataAccess(_Context);
-                        entry.EntryType = dac.GetEntryTypeById(idEntryType);
-
-                        // PatientRecordEntryDetail laden
-                        entry.EntryDetail = GetEntryDetail(entry, idEntryDetail, entry.EntryType.SystemEntryType);
                         Entries.Add(entry);
+                        detailIds.Add(new long[] { idEntryType, idEntryDetail });
                     }
+                }
+
+                for (int i = 0; i < Entries.Count; i++)
+                {
+                    // EntryType laden
+                    EntryTypeDataAccess dac = new EntryTypeDataAccess(_Context);
+                    Entries[i].EntryType = dac.GetEntryTypeById(detailIds[i][0]);
+
+                    // PatientRecordEntryDetail laden
+                    Entries[i].EntryDetail = GetEntryDetail(Entries[i], detailIds[i][1], Entries[i].EntryType.SystemEntryType);
                 }
                 return Entries.ToArray();
             }
@@ -712,9 +729,8 @@ namespace Dorrezo.Evlerio.Dal.Phr
 
                         if (dr.ItemArray.Length == 4)
                         {
-                            // Casting a DBNull cell to int? throws, so a null hint works only if
-                            // the cell holds a value that unboxes to int?.
-                            int? hint = (int?)dr[3];
+                            // A DBNull cell is read as a missing hint.
+                            int? hint = dr.IsNull(3) ? null : (int?)dr[3];
                             if (!hint.HasValue)
                             {
                                 htHint.Add((long)dr[0], 1);
@@ -1153,47 +1169,9 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     long lenBlob2;
 
                     long idPatientRecordEntry = helper.GetInt64("IdPatientRecordEntry");
-                    PatientRecordEntry pre = GetPatientRecordEntryById(idPatientRecordEntry); // nur für den Dateipfad
-                    string fileArchivePath = GetFileArchivePath(pre.CostCenterId, 0, 0);
 
-                    byte[] img;
-                    if (helper.IsDBNull("ImgThumb", 0))
-                    {
-                        // keine Bild-Blobs vorhanden:
-                        // dann probieren wir, ob der Dateiname auf ein Bildformat hindeutet
-                        // und laden dann eigen die Datei
-                        img = new byte[0];
-                        // Path.GetExtension returns "" when there is no extension, and IndexOf("")
-                        // is 0, so files without an extension are also tried as images. The match
-                        // is a substring test, so for example ".tif" also matches inside ".tiff".
-                        string format = ".bmp;.gif;.jpg;.jpeg;.jpe;.jif;.jfif;.jfi;.png;.tiff;.tif";
-
-                        // nur Dateien laden, die auch eine Url haben!
-                        if (!String.IsNullOrEmpty(fileUrl))
-                        {
-                            if (!(format.IndexOf(Path.GetExtension(fileUrl), StringComparison.OrdinalIgnoreCase) < 0))
-                            {
-                                try
-                                {
-
-                                    byte[] bytes = LoadPhysicalFile(fileUrl, fileArchivePath);
-
-                                    Image o;
-                                    using (MemoryStream lms1 = new MemoryStream(bytes))
-                                    {
-                                        o = Image.FromStream(lms1);
-                                        o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
-                                        img = imageToByteArray(o);
-                                    }
-                                }
-                                catch
-                                {
-                                    // wenn dies nicht gelingt, dann gibt's evtl. halt auch kein Vorschaubild
-                                }
-                            }
-                        }
-                    }
-                    else
+                    byte[] img = null;
+                    if (!helper.IsDBNull("ImgThumb", 0))
                     {
                         long lenBlob = helper.GetBytes("ImgThumb", 0, null, 0, 0);
                         img = new byte[lenBlob];
@@ -1215,6 +1193,45 @@ namespace Dorrezo.Evlerio.Dal.Phr
                         if (lenBlob2 > 0) helper.GetBytes("FileBlob", 0L, blob2, 0, (int)lenBlob2);
                     }
                     reader.Close();
+
+                    PatientRecordEntry pre = GetPatientRecordEntryById(idPatientRecordEntry); // nur für den Dateipfad
+                    string fileArchivePath = GetFileArchivePath(pre.CostCenterId, 0, 0);
+
+                    if (img == null)
+                    {
+                        // keine Bild-Blobs vorhanden:
+                        // dann probieren wir, ob der Dateiname auf ein Bildformat hindeutet
+                        // und laden dann eigen die Datei
+                        img = new byte[0];
+                        // Path.GetExtension returns "" when there is no extension, and IndexOf("")
+                        // is 0, so files without an extension are also tried as images. The match
+                        // is a substring test, so for example ".tif" also matches inside ".tiff".
+                        string format = ".bmp;.gif;.jpg;.jpeg;.jpe;.jif;.jfif;.jfi;.png;.tiff;.tif";
+
+                        // nur Dateien laden, die auch eine Url haben!
+                        if (!String.IsNullOrEmpty(fileUrl))
+                        {
+                            if (!(format.IndexOf(Path.GetExtension(fileUrl), StringComparison.OrdinalIgnoreCase) < 0))
+                            {
+                                try
+                                {
+
+                                    byte[] bytes = LoadPhysicalFile(fileUrl, fileArchivePath);
+
+                                    using (MemoryStream lms1 = new MemoryStream(bytes))
+                                    using (Image o = Image.FromStream(lms1))
+                                    using (Image t = ResizeImage(o, _ThumbWidth, _ThumbHeight, true))
+                                    {
+                                        img = imageToByteArray(t);
+                                    }
+                                }
+                                catch
+                                {
+                                    // wenn dies nicht gelingt, dann gibt's evtl. halt auch kein Vorschaubild
+                                }
+                            }
+                        }
+                    }
 
                     EntryFile ef = new EntryFile();
                     // A blob of length 0 is handled like a file-system file. With an empty URL,
@@ -1292,12 +1309,11 @@ namespace Dorrezo.Evlerio.Dal.Phr
                                             {
                                                 byte[] bytes = LoadPhysicalFile(fileUrl, fileArchivePath);
 
-                                                Image o;
                                                 using (MemoryStream lms1 = new MemoryStream(bytes))
+                                                using (Image o = Image.FromStream(lms1))
+                                                using (Image t = ResizeImage(o, _ThumbWidth, _ThumbHeight, true))
                                                 {
-                                                    o = Image.FromStream(lms1);
-                                                    o = ResizeImage(o, _ThumbWidth, _ThumbHeight, true);
-                                                    img = imageToByteArray(o);
+                                                    img = imageToByteArray(t);
                                                 }
                                             }
                                             catch
@@ -1373,7 +1389,10 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     command.AddInParameter("From", DbType.DateTime, req.From.Value);
                 else
                     command.AddInParameter("From", DbType.DateTime);
-                command.AddInParameter("Until", DbType.DateTime, req.Until.Value);
+                if (req.Until != null)
+                    command.AddInParameter("Until", DbType.DateTime, req.Until.Value);
+                else
+                    command.AddInParameter("Until", DbType.DateTime);
                 if (req.EntryType != null)
                     command.AddInParameter("IdEntryType", DbType.Int64, req.EntryType.IdEntryType);
                 if (!string.IsNullOrEmpty(req.Description))
@@ -1424,9 +1443,9 @@ namespace Dorrezo.Evlerio.Dal.Phr
                         }
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string error = e.Message;
+                    throw;
                 }
             }
             return entryFiles;
