@@ -282,6 +282,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                             textCategory.Description);
                         textCategoryNode.Tag = textCategory;
                     }
+                    dialog.Dispose();
                 }
             }
         }
@@ -307,6 +308,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                         ultraTreeCatalog.SelectedNodes[0].Tag = textCategory;
                         ultraTreeCatalog.SelectedNodes[0].Text = textCategory.Description;
                     }
+                    dialog.Dispose();
                 }
             }   
         }
