@@ -156,7 +156,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         public void ReloadSelectedTextCategory()
         {
             this.Cursor = Cursors.WaitCursor;
-
+            try
+            {
             if (ultraTreeCatalog.SelectedNodes.Count > 0)
             {
                 TextCategory textCategory = ultraTreeCatalog.SelectedNodes[0].Tag as TextCategory;
@@ -167,8 +168,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                     RefreshNodeSelection();
                 }
             }
-
+            }
+            finally
+            {
             this.Cursor = Cursors.Default;
+            }
         }
 
         /// <summary>
