@@ -288,6 +288,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 }
                 else if (ultraTreeCatalog.SelectedNodes[0].Key.Equals(SR.DiagnosesView_CustomCategories))
                 {
+                    // popup menu, may have been disabled by a click on empty space
+                    ultraToolbarsManager.Tools[0].SharedProps.Enabled = true;
                     // add
                     ultraToolbarsManager.Tools[1].SharedProps.Enabled = true;
                     // edit
