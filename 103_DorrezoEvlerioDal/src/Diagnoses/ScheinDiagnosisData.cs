@@ -709,7 +709,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 			}
 			else
 			{
-				diagSurenessString = dias[diagnosisText.Split(',').Length - 2].Trim().ToUpperInvariant();
+				diagSurenessString = dias.Length > 1 ? dias[diagnosisText.Split(',').Length - 2].Trim().ToUpperInvariant() : string.Empty;
 				addition = 2;
 			}
 
