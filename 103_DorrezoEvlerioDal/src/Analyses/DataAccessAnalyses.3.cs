@@ -77,9 +77,10 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 				}
 			}
 			catch (Exception e) {
-				// Any failure, including a connection error, is only written to debug output; the
-				// caller then gets whatever was loaded so far, possibly an empty result.
+				// Any failure, including a connection error, is written to debug output and passed
+				// on to the caller.
 				Debug.Write(e.Message);
+				throw;
 			}
 			return entryFiles;
 		}
