@@ -18,8 +18,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
 	{
 			/// <summary>
 			/// Normalizes the request's date range in place, so the caller sees the adjusted From
-			/// and Until afterwards. Returns an empty or partly filled statistic when anything
-			/// fails.
+			/// and Until afterwards. Any failure is passed on to the caller.
 			/// </summary>
 			public PrescriptionStatistic GetPrescriptionStatistic(PrescriptionStatisticRequest r)
         {
@@ -84,7 +83,6 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                             catch (Exception e)
                                 {
                                 // The wrapper keeps the original exception as the inner exception.
-                                // The outer catch still swallows it.
                                 throw new Exception(e.Message, e);
                                 }
                             try
@@ -105,9 +103,9 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                 }
 			catch (Exception e)
 				{
-				// Errors are only written to debug output and never reach the caller. Whatever was
-				// read before the failure stays in the result.
+				// Errors are written to debug output and passed on to the caller.
 				Debug.Write(e.Message);
+				throw;
 				}
 			return result;
 			}
