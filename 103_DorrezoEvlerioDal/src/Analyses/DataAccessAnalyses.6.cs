@@ -15,8 +15,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
         /// Fills an RGV statistic for one cost centre from the result sets of RGVStatistic_Get,
         /// read in order: patients, then billing cases, then prescriptions. Remedy rows are added
         /// per patient afterwards. The request's From and Until are overwritten with the clamped
-        /// range. Any exception is swallowed after a debug write, so the caller receives whatever
-        /// had been filled up to that point, possibly empty.
+        /// range. Any exception is passed on to the caller after a debug write.
         /// </summary>
         public SmartObjects.RGVStatistic GetRGVStatistic(RGVStatisticRequest r)
         {
@@ -126,6 +125,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 Debug.Write(e.Message);
+                throw;
             }
 
             return result;
@@ -184,6 +184,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 Debug.Write(e.Message);
+                throw;
             }
 
             return result;
@@ -191,8 +192,8 @@ namespace Dorrezo.Evlerio.Dal.Analyses
 
         /// <summary>
         /// Reads patients, billing cases and diagnoses, in that order, from VERAHStatistic_Get. It
-        /// uses the same range rules as GetPseudoCypher88192Statistic, and exceptions are swallowed
-        /// in the same way, returning a possibly partial list.
+        /// uses the same range rules as GetPseudoCypher88192Statistic, and exceptions are passed on
+        /// in the same way.
         /// </summary>
         public SmartObjects.DailyList GetVERAHList(DailyListRequest r)
         {
@@ -226,8 +227,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                     dbCommandWrapper.AddInParameter("Until", DbType.DateTime, (DateTime)r.Until);
 
                     // IdentifyingNames is split on commas with empty entries dropped, so "a,,b"
-                    // yields two names; a null IdentifyingNames throws here, and the outer catch
-                    // then returns an empty list.
+                    // yields two names; a null IdentifyingNames throws here.
                     dbCommandWrapper.AddInParameter("IdentifyingNames", DbType.String, CreateIdentifyingNamesXml(r.IdentifyingNames.Split(new string[] { ","}, StringSplitOptions.RemoveEmptyEntries)));
 
                     using (IDataReader idr = _Context.ExecuteReader(dbCommandWrapper))
@@ -270,6 +270,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception e)
             {
                 Debug.Write(e.Message);
+                throw;
             }
 
             return result;
