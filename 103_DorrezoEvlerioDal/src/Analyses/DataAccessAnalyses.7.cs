@@ -330,8 +330,8 @@ namespace Dorrezo.Evlerio.Dal.Analyses
         public KRWDiagnosesStatistic GetKRWList(KRWStatisticRequest r)
         {
             // Same date clamping as GetOBVINORList, except that both the missing-Until default and
-            // the cap use the request's NumberOfMonth. Errors are likewise swallowed, and the
-            // result may be empty.
+            // the cap use the request's NumberOfMonth. Unlike there, errors are passed on to the
+            // caller.
             KRWDiagnosesStatistic result = new KRWDiagnosesStatistic();
             try
             {
@@ -391,6 +391,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
             catch (Exception ex)
             {
                 Debug.Write(ex.Message);
+                throw;
             }
             return result;
         }
