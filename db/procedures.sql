@@ -5957,13 +5957,13 @@ BEGIN
 END //
 
 -- A row's values, as 023's FormSet.FormData.
-CREATE PROCEDURE DynForm_GetRow(IN RowID INT)
+CREATE PROCEDURE DynForm_GetRow(IN RowID BIGINT)
 BEGIN
     SELECT d.FieldName AS Name, d.TextValue, d.BinaryValue FROM DynFormData d WHERE d.RowID = RowID;
 END //
 
 -- The stored form version a row was filled in, with its template.
-CREATE PROCEDURE DynForm_GetTemplateByRowId(IN RowID INT)
+CREATE PROCEDURE DynForm_GetTemplateByRowId(IN RowID BIGINT)
 BEGIN
     SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description, d.FormDef
         FROM DynFormRow r JOIN DynFormDefinition d ON d.ID = r.FormId WHERE r.RowID = RowID;
