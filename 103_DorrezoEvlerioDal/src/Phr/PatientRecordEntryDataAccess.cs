@@ -576,6 +576,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                         idEntryType = helper.GetInt64("IdEntryType");
                         idEntryDetail = helper.GetInt64("IdEntryDetail");
                         entry.IdEntry = helper.GetInt64("IdEntry");
+                        entry.PatientId = helper.GetInt64("PatientID");
                         entry.TimeInserted = helper.GetDateTime("TimeInserted", DateTime.Now);
                         entry.TimeUpdated = helper.GetDateTime("TimeUpdated", DateTime.Now);
                         entry.UserId = helper.GetInt64("UserUpdated");
