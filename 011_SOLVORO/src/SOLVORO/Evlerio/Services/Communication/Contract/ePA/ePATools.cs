@@ -204,7 +204,15 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                 AppSettingsReader asr = new AppSettingsReader();
 
                 //Legacy: Rückfall auf PhrFileFolder aus der Konfiguration
-                string filePathfromConfig = (string)asr.GetValue("PhrFileFolder", typeof(string));
+                // GetValue throws when the key is missing; the default folder is kept then.
+                string filePathfromConfig = null;
+                try
+                {
+                    filePathfromConfig = (string)asr.GetValue("PhrFileFolder", typeof(string));
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 if (!string.IsNullOrWhiteSpace(filePathfromConfig))
                 {
                     filePath = filePathfromConfig;
