@@ -516,8 +516,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
           }
         }
       }
-      catch (Exception)
+      catch (Exception e)
       {
+        MessageDialog.ShowError(e.Message);
       }
 
       return ptpaback;
