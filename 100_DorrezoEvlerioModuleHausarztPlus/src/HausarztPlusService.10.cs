@@ -534,13 +534,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 					{
 						// Only the VSST1555 dialog is bound to the ShowVerahOption setting. The
 						// VSST1556 dialog passes empty paths.
-						var warnLannetor = new WarningsDialog(0, World.Instance.CurrentUser.ID, "/System/HausarztPlus/", "ShowVerahOption", message, "PDF\\BKK_VAG_BW_Leitfaden_VERAH_TopVersorgt_V2.pdf");
-						warnLannetor.ShowDialog(AppRuntime.MainWindow);
+						using (var warnLannetor = new WarningsDialog(0, World.Instance.CurrentUser.ID, "/System/HausarztPlus/", "ShowVerahOption", message, "PDF\\BKK_VAG_BW_Leitfaden_VERAH_TopVersorgt_V2.pdf"))
+							warnLannetor.ShowDialog(AppRuntime.MainWindow);
 					}
 					else if (aka.Equals("VSST1556"))
 					{
-						var warnLannetor = new WarningsDialog(0, World.Instance.CurrentUser.ID, string.Empty, string.Empty, message, "PDF\\BKK_VAG_BW_Leitfaden_VERAH_TopVersorgt_V2.pdf");
-						warnLannetor.ShowDialog(AppRuntime.MainWindow);
+						using (var warnLannetor = new WarningsDialog(0, World.Instance.CurrentUser.ID, string.Empty, string.Empty, message, "PDF\\BKK_VAG_BW_Leitfaden_VERAH_TopVersorgt_V2.pdf"))
+							warnLannetor.ShowDialog(AppRuntime.MainWindow);
 					}
 				}
 			}

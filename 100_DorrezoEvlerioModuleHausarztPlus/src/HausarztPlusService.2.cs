@@ -317,15 +317,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             if (eina.Length > 0)
             {
                 // Zeige Dialog
-                var lannetor = new ContractAccountingErrorLannetor(eina.ToString(), SR.AccountingErrorDialogCaption);
-                lannetor.ShowDialog();
+                using (var lannetor = new ContractAccountingErrorLannetor(eina.ToString(), SR.AccountingErrorDialogCaption))
+                    lannetor.ShowDialog();
             }
 
             if (pras.Length > 0)
             {
                 // Zeige Dialog
-                var lannetor = new ContractAccountingErrorLannetor(pras.ToString(), SR.PrescrptionErrorDialogCaption);
-                lannetor.ShowDialog();
+                using (var lannetor = new ContractAccountingErrorLannetor(pras.ToString(), SR.PrescrptionErrorDialogCaption))
+                    lannetor.ShowDialog();
             }
 
             // Only outpatient errors count toward the return value; prescription errors are shown

@@ -483,7 +483,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 		public string EditDocumentText(string text, IWin32Window owner)
 		{
 			string result = text;
-			Text.Dialogs.TextEditorDialog textEditor = new Text.Dialogs.TextEditorDialog(text);
+			using (Text.Dialogs.TextEditorDialog textEditor = new Text.Dialogs.TextEditorDialog(text))
 			if (textEditor.ShowDialog(owner) == DialogResult.OK)
 			{
 				result = textEditor.EditedText;
@@ -498,11 +498,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 		public byte[] EditHeaderFooterText(byte[] headerFooter, IWin32Window owner)
 		{
 			byte[] result = null;
-			Text.Dialogs.HeaderFooterDialog headerFooterDialog = new Text.Dialogs.HeaderFooterDialog(headerFooter);
-			headerFooterDialog.ShowDialog(owner);
-			if (headerFooterDialog.DialogResult == DialogResult.OK)
+			using (Text.Dialogs.HeaderFooterDialog headerFooterDialog = new Text.Dialogs.HeaderFooterDialog(headerFooter))
 			{
-				result = headerFooterDialog.EditedHeaderFooter;
+				headerFooterDialog.ShowDialog(owner);
+				if (headerFooterDialog.DialogResult == DialogResult.OK)
+				{
+					result = headerFooterDialog.EditedHeaderFooter;
+				}
 			}
 			return result;
 		}

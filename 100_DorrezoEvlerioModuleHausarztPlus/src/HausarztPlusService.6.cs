@@ -158,14 +158,16 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                         }
                     }
 
-                    PatientContractParticipationInformationDialog dd = new PatientContractParticipationInformationDialog(infoteinfos);
-                    dd.ShowDialog(AppRuntime.MainWindow);
-
-                    // Once the user unticks the option in the dialog, it is stored as off for that
-                    // user, and later calls skip the hint entirely.
-                    if (!dd.ShowInformationDialog) // Einstellungen für Hinweis auf Teilnahmeverträge
+                    using (PatientContractParticipationInformationDialog dd = new PatientContractParticipationInformationDialog(infoteinfos))
                     {
-                        SetShowParticipationInformationCheckOptionForUser(World.Instance.CurrentUser, false);
+                        dd.ShowDialog(AppRuntime.MainWindow);
+
+                        // Once the user unticks the option in the dialog, it is stored as off for that
+                        // user, and later calls skip the hint entirely.
+                        if (!dd.ShowInformationDialog) // Einstellungen für Hinweis auf Teilnahmeverträge
+                        {
+                            SetShowParticipationInformationCheckOptionForUser(World.Instance.CurrentUser, false);
+                        }
                     }
                 }
             }

@@ -534,8 +534,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 }
 
                 // show dialog
-                InformationCodingDialog lannetor = new InformationCodingDialog(dialogData) { StartPosition = FormStartPosition.CenterScreen };
-                lannetor.ShowDialog();
+                using (InformationCodingDialog lannetor = new InformationCodingDialog(dialogData) { StartPosition = FormStartPosition.CenterScreen })
+                    lannetor.ShowDialog();
             }
         }
 
@@ -544,8 +544,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // show dialog
             if (data != null)
             {
-                InformationCodingDialog lannetor = new InformationCodingDialog(data);
-                lannetor.ShowDialog();
+                using (InformationCodingDialog lannetor = new InformationCodingDialog(data))
+                    lannetor.ShowDialog();
             }
         }
 

@@ -689,17 +689,19 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
             if (dispatchType == DispatchType.Online)
             {
-                var eshipping = new EShippingDialog();
-                eshipping.CareProviderID = careProviderID;
+                using (var eshipping = new EShippingDialog())
+                {
+                    eshipping.CareProviderID = careProviderID;
 
-                if (accountingType == Beo.HausarztPlus.AccountingType.TestRun)
-                    eshipping.SetTestRun();
+                    if (accountingType == Beo.HausarztPlus.AccountingType.TestRun)
+                        eshipping.SetTestRun();
                 
-                if (eshipping.ShowDialog(owner) != DialogResult.OK)
-                    return null;
+                    if (eshipping.ShowDialog(owner) != DialogResult.OK)
+                        return null;
 
-                abrechungsDateiText = eshipping.AbrechnungsDateiText;
-                abrechnungName = eshipping.AbrechnungsName;
+                    abrechungsDateiText = eshipping.AbrechnungsDateiText;
+                    abrechnungName = eshipping.AbrechnungsName;
+                }
 
                 // Missing or test licenses need explicit confirmation before electronic billing.
                 // No is the default button.
@@ -713,10 +715,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             else
             {
                 // Paper billing only asks for a name, so abrechungsDateiText stays empty.
-                var accountNameInputDialog = new AccountNameInputDialog();
-                if (accountNameInputDialog.ShowDialog(owner) != DialogResult.OK)
-                    return null;
-                abrechnungName = accountNameInputDialog.AbrechnungsName;
+                using (var accountNameInputDialog = new AccountNameInputDialog())
+                {
+                    if (accountNameInputDialog.ShowDialog(owner) != DialogResult.OK)
+                        return null;
+                    abrechnungName = accountNameInputDialog.AbrechnungsName;
+                }
             }
 
             try
