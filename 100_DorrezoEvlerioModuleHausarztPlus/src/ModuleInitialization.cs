@@ -993,6 +993,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             if (hpService != null)
             {
                 CostCenterBase costCenter = _UMService.GetSelectedCostCenter();
+                if (costCenter == null)
+                {
+                    return;
+                }
                 // Zeros and an empty string are passed for care provider, patient and membership,
                 // so only the cost center narrows the request.
                 hpService.GetNewOBVINORDocuments(costCenter.ID, 0, 0, "", false, true);
