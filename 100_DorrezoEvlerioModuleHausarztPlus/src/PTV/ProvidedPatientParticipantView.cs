@@ -1693,7 +1693,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                                 // three days before today with no request date gives
                                                                                 // a request date four days before today.
                                                                                 DateTime pr = pp.ParticipationRequested > DateTime.MinValue ? pp.ParticipationRequested : DateTime.Today;
-                                                                                if (pp.ParticipationRejected < pr)
+                                                                                if (pp.ParticipationRejected > DateTime.MinValue && pp.ParticipationRejected < pr)
                                                                                 {
                                                                                     pr = pp.ParticipationRejected.AddDays(-1);
                                                                                 }
