@@ -1028,30 +1028,30 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             SetWaitCursor(false);
                             return;
                         }
-                        _Data = service.GetPatientParticipantInfo(r);
-                        if ((_Data != null)
-                            && (_Data.Patients.Count > 0))
+                        PatientParticipantResponse importData = service.GetPatientParticipantInfo(r);
+                        if ((importData != null)
+                            && (importData.Patients.Count > 0))
                         {
                             // The import is linked to the first matching history record. The save
                             // below then updates that record instead of adding a new one.
-                            _Data.PTVHistoryId = ppHistory[0].PTVHistoryId;
+                            importData.PTVHistoryId = ppHistory[0].PTVHistoryId;
                             if (MessageDialog.YesNo(this, "Möchten Sie wirklich das PTV für den Vertrag " + r.Contract + " und das Quartal " + pppData.Quarter.ToString() + "/" + pppData.Year.ToString() + " für den Behandler " + selectedCareProvider.ToString() + " (" + pppData.VPID + ")  importieren?" ) == DialogResult.Yes)
                             {
                                 // Yes means a full import and No a standard import. Cancel aborts
                                 // after FullImport has been set, and nothing is written.
                                 DialogResult dr = MessageDialog.YesNoCancel(this, "Möchten Sie einen Vollimport <Ja> oder einen Standardimport <Nein> durchführen?", MessageBoxDefaultButton.Button2);
-                                _Data.FullImport = dr.Equals(DialogResult.Yes);
+                                importData.FullImport = dr.Equals(DialogResult.Yes);
 
                                 if (dr != DialogResult.Cancel)
                                 {
-                                    PatientParticipantCheckList ppChkList = new PatientParticipantCheckList(_Data);
+                                    PatientParticipantCheckList ppChkList = new PatientParticipantCheckList(importData);
                                     if (ppChkList != null)
                                     {
                                         // The check list prepares the test run report and may
                                         // return changed data. The import continues with that
                                         // returned object, not the one passed in.
                                         ppChkList.SetTestRunReportData();
-                                        _Data = ppChkList.Data;
+                                        importData = ppChkList.Data;
                                         string specialCases = string.Empty;
 
                                         // The protocol is keyed by each entry's sort criterion, so
@@ -1065,14 +1065,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                         // the states are declared in the enum.
                                         foreach (ParticipationState state in Enum.GetValues(typeof(ParticipationState)))
                                         {
-                                            var pps = _Data.Patients.PatientList.FindAll(p => p.State.Equals(state));
+                                            var pps = importData.Patients.PatientList.FindAll(p => p.State.Equals(state));
                                             {
                                                 foreach (PatientParticipant pp in pps)
                                                 {
                                                     // Patients on the not-in-VSW list are skipped here.
                                                     // They are handled only in the separate loop further
                                                     // down.
-                                                    if (!_Data.Patients.PatientListNotInVSW.Exists(p => p.PatientId.Equals(pp.PatientId)))
+                                                    if (!importData.Patients.PatientListNotInVSW.Exists(p => p.PatientId.Equals(pp.PatientId)))
                                                     {
                                                         // These values are reset for each patient, so a
                                                         // participation found for one patient is never
@@ -1085,7 +1085,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                         // Standard import: existing participations are
                                                         // matched and only adjusted. Patients without any
                                                         // participation get a new one.
-                                                        if (!_Data.FullImport)
+                                                        if (!importData.FullImport)
                                                         {
 
                                                             if ((pp.Participations != null) && (pp.Participations.Count > 0))
@@ -1101,7 +1101,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         // date.
                                                                         ppas = pp.Participations.Find(p =>
                                                                                                         p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                                        p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                                        p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                                         p.ParticipationFrom.HasValue &&
                                                                                                         p.ParticipationFrom.Equals(pp.ParticipationFrom)
                                                                                                      );
@@ -1113,7 +1113,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         {
                                                                             ppas = pp.Participations.Find(p =>
                                                                                             p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                            p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                            p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                             p.ParticipationRequested.HasValue &&
                                                                                             !p.ParticipationFrom.HasValue
                                                                                          );
@@ -1124,7 +1124,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             // equals the period start and differs from the
                                                                             // stored one, or when a pending request now gets a
                                                                             // start date.
-                                                                            if ((pp.ParticipationFrom.Equals(_Data.From) && ppas.ParticipationFrom != pp.ParticipationFrom) || (ppas.ParticipationRequested.HasValue && !ppas.ParticipationFrom.HasValue && pp.ParticipationFrom > DateTime.MinValue))
+                                                                            if ((pp.ParticipationFrom.Equals(importData.From) && ppas.ParticipationFrom != pp.ParticipationFrom) || (ppas.ParticipationRequested.HasValue && !ppas.ParticipationFrom.HasValue && pp.ParticipationFrom > DateTime.MinValue))
                                                                             {
 
                                                                                 // In a test run the flags are set for the protocol,
@@ -1175,7 +1175,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                     case ParticipationState.Active:
                                                                         ppas = pp.Participations.Find(p =>
                                                                                                         p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                                        p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                                        p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                                         p.ParticipationFrom.HasValue
                                                                                                      );
 
@@ -1210,7 +1210,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         // and nothing is written for it.
                                                                         ppas = pp.Participations.Find(p =>
                                                                                                         p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                                        p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                                        p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                                         p.ParticipationRequested.HasValue
                                                                                                      );
                                                                         break;
@@ -1221,7 +1221,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         // decline.
                                                                         ppas = pp.Participations.Find(p =>
                                                                                                         p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                                        p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                                        p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                                         !p.ParticipationFrom.HasValue &&
                                                                                                         !p.ParticipationUntil.HasValue &&
                                                                                                         p.ParticipationRequested.HasValue &&
@@ -1249,7 +1249,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         // started or requested.
                                                                         ppas = pp.Participations.Find(p =>
                                                                                                         p.IdentifyingContractName.Equals(pp.Contract) &&
-                                                                                                        p.CareProviderId.Equals(_Data.CareProviderId) &&
+                                                                                                        p.CareProviderId.Equals(importData.CareProviderId) &&
                                                                                                         (p.ParticipationFrom.HasValue || p.ParticipationRequested.HasValue)
                                                                                                      );
                                                                         if (ppas != null)
@@ -1290,22 +1290,22 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         {
                                                                             // A new requested participation is created only when
                                                                             // the directory start equals the period start.
-                                                                            if (pp.ParticipationFrom.Equals(_Data.From))
+                                                                            if (pp.ParticipationFrom.Equals(importData.From))
                                                                             {
-                                                                                Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                                Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                                 if (careProviderParticipation != null)
                                                                                 {
 
                                                                                     PatientParticipation patientParticipation = new PatientParticipation();
 
-                                                                                    patientParticipation.CareProviderId = _Data.CareProviderId;
+                                                                                    patientParticipation.CareProviderId = importData.CareProviderId;
                                                                                     patientParticipation.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                    patientParticipation.CostCenterId = _Data.CostCenterId;
+                                                                                    patientParticipation.CostCenterId = importData.CostCenterId;
                                                                                     // Requested and active entries take the contract of
                                                                                     // the response. The other cases take the entry's own
                                                                                     // contract.
-                                                                                    patientParticipation.IdentifyingContractName = _Data.Contract;
+                                                                                    patientParticipation.IdentifyingContractName = importData.Contract;
                                                                                     patientParticipation.ParticipationFrom = pp.ParticipationFrom;
                                                                                     patientParticipation.PatientId = pp.PatientId;
                                                                                     patientParticipation.PrivacyPolicyAcknowledged = DateTime.Today;
@@ -1330,15 +1330,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
                                                                                 PatientParticipation patientParticipation = new PatientParticipation();
 
-                                                                                patientParticipation.CareProviderId = _Data.CareProviderId;
+                                                                                patientParticipation.CareProviderId = importData.CareProviderId;
                                                                                 patientParticipation.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                patientParticipation.CostCenterId = _Data.CostCenterId;
+                                                                                patientParticipation.CostCenterId = importData.CostCenterId;
                                                                                 patientParticipation.IdentifyingContractName = pp.Contract;
                                                                                 patientParticipation.ParticipationRequested = pp.ParticipationRequested;
                                                                                 patientParticipation.PatientId = pp.PatientId;
@@ -1361,16 +1361,16 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
 
                                                                                 PatientParticipation patientParticipation = new PatientParticipation();
 
-                                                                                patientParticipation.CareProviderId = _Data.CareProviderId;
+                                                                                patientParticipation.CareProviderId = importData.CareProviderId;
                                                                                 patientParticipation.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                patientParticipation.CostCenterId = _Data.CostCenterId;
+                                                                                patientParticipation.CostCenterId = importData.CostCenterId;
                                                                                 patientParticipation.IdentifyingContractName = pp.Contract;
 
 
@@ -1407,7 +1407,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                 handleData = false;
                                                             }
                                                         }
-                                                        else if (_Data.FullImport)
+                                                        else if (importData.FullImport)
                                                         {
                                                             bool isParticipationUpdate = true;
                                                             if ((pp.Participations != null) && (pp.Participations.Count > 0))
@@ -1416,7 +1416,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                 // of this contract and provider: not declined, and
                                                                 // either with no end or an end that is not yet in
                                                                 // the past.
-                                                                ppas = pp.Participations.Find(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId.Equals(_Data.CareProviderId) && (p.ParticipationDeclined.HasValue == false && (p.ParticipationUntil.HasValue == false || p.ParticipationUntil.Value >= DateTime.Now )));
+                                                                ppas = pp.Participations.Find(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId.Equals(importData.CareProviderId) && (p.ParticipationDeclined.HasValue == false && (p.ParticipationUntil.HasValue == false || p.ParticipationUntil.Value >= DateTime.Now )));
 
                                                                 if (ppas != null)
                                                                 {
@@ -1545,8 +1545,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             Patient p = patientService.GetPatientByID(pId, this);
                                                                             if (p != null)
                                                                             {
-                                                                                p.Participations = cmService.GetCurrentPatientParticipations(p, _Data.CostCenterId);
-                                                                                List<PatientParticipation> pList = p.GetActiveParticipations(_Data.CostCenterId);
+                                                                                p.Participations = cmService.GetCurrentPatientParticipations(p, importData.CostCenterId);
+                                                                                List<PatientParticipation> pList = p.GetActiveParticipations(importData.CostCenterId);
                                                                                 if ((pList != null) && (pList.Count > 0))
                                                                                 {
                                                                                     // Only the first active participation of each
@@ -1605,17 +1605,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
 
                                                                                 ppas = new PatientParticipation();
 
-                                                                                ppas.CareProviderId = _Data.CareProviderId;
+                                                                                ppas.CareProviderId = importData.CareProviderId;
                                                                                 ppas.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                ppas.CostCenterId = _Data.CostCenterId;
-                                                                                ppas.IdentifyingContractName = _Data.Contract;
+                                                                                ppas.CostCenterId = importData.CostCenterId;
+                                                                                ppas.IdentifyingContractName = importData.Contract;
                                                                                 ppas.ParticipationFrom = pp.ParticipationFrom;
                                                                                 ppas.PatientId = pp.PatientId;
                                                                                 ppas.PrivacyPolicyAcknowledged = DateTime.Today;
@@ -1652,16 +1652,16 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         changedData = ChangedData.Requested | ChangedData.State;
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
 
                                                                                 ppas = new PatientParticipation();
 
-                                                                                ppas.CareProviderId = _Data.CareProviderId;
+                                                                                ppas.CareProviderId = importData.CareProviderId;
                                                                                 ppas.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                ppas.CostCenterId = _Data.CostCenterId;
+                                                                                ppas.CostCenterId = importData.CostCenterId;
                                                                                 ppas.IdentifyingContractName = pp.Contract;
                                                                                 ppas.ParticipationRequested = pp.ParticipationRequested;
                                                                                 ppas.PatientId = pp.PatientId;
@@ -1682,7 +1682,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
@@ -1699,9 +1699,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                                 }
 
                                                                                 ppas = new PatientParticipation();
-                                                                                ppas.CareProviderId = _Data.CareProviderId;
+                                                                                ppas.CareProviderId = importData.CareProviderId;
                                                                                 ppas.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                ppas.CostCenterId = _Data.CostCenterId;
+                                                                                ppas.CostCenterId = importData.CostCenterId;
                                                                                 ppas.IdentifyingContractName = pp.Contract;
 
                                                                                 ppas.ParticipationRequested = pr;
@@ -1725,17 +1725,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         if (pp.PatientId > 0)
                                                                         {
-                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                                            Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                                             if (careProviderParticipation != null)
                                                                             {
 
                                                                                 ppas = new PatientParticipation();
 
-                                                                                ppas.CareProviderId = _Data.CareProviderId;
+                                                                                ppas.CareProviderId = importData.CareProviderId;
                                                                                 ppas.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                                                ppas.CostCenterId = _Data.CostCenterId;
-                                                                                ppas.IdentifyingContractName = _Data.Contract;
+                                                                                ppas.CostCenterId = importData.CostCenterId;
+                                                                                ppas.IdentifyingContractName = importData.Contract;
                                                                                 ppas.ParticipationFrom = pp.ParticipationFrom;
                                                                                 ppas.PatientId = pp.PatientId;
                                                                                 ppas.PrivacyPolicyAcknowledged = DateTime.Today;
@@ -1808,7 +1808,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                 // For declined entries the protocol shows the period
                                                                 // start as the rejection date, not the date from the
                                                                 // directory.
-                                                                data.Rejected = _Data.From;
+                                                                data.Rejected = importData.From;
                                                             }
 
 
@@ -1867,7 +1867,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                         // Every participant with a conflict text gets a further
                                         // row under a key per patient.
-                                        foreach (PatientParticipant pp in _Data.Patients.PatientList.FindAll(p => !string.IsNullOrEmpty(p.Conflict)))
+                                        foreach (PatientParticipant pp in importData.Patients.PatientList.FindAll(p => !string.IsNullOrEmpty(p.Conflict)))
                                         {
                                             PTVImportProtocolData info = GetProtocolData(pp);
                                             info.Reason = pp.Conflict;
@@ -1878,17 +1878,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                             }
 
                                         }
-                                        foreach (PatientParticipant pp in _Data.Patients.PatientListNotInVSW)
+                                        foreach (PatientParticipant pp in importData.Patients.PatientListNotInVSW)
                                         {
                                             // In a full import, a requested patient whose contract
                                             // is still open with another provider is moved: the
                                             // other participation ends the day before the new
                                             // start, and a new one is created for this provider.
-                                            if (_Data.FullImport && (pp.State == ParticipationState.Requested))
+                                            if (importData.FullImport && (pp.State == ParticipationState.Requested))
                                             {
                                                 // Abgelöst von aktuellem Vertrag
                                                 if ((pp.Participations.Count > 0) &&
-                                                     pp.Participations.Exists(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId != _Data.CareProviderId &&
+                                                     pp.Participations.Exists(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId != importData.CareProviderId &&
                                                                                     (
                                                                                         p.ParticipationDeclined.HasValue == false &&
                                                                                         (
@@ -1900,7 +1900,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                                   )
                                                 )
                                                 {
-                                                    ppas = pp.Participations.Find(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId != _Data.CareProviderId &&
+                                                    ppas = pp.Participations.Find(p => p.IdentifyingContractName.Equals(pp.Contract) && p.CareProviderId != importData.CareProviderId &&
                                                                                         (
                                                                                             p.ParticipationDeclined.HasValue == false &&
                                                                                             (
@@ -1924,17 +1924,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                             HaService.UpdatePatientParticipation(ppas);
                                                         }
 
-                                                        Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
+                                                        Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation careProviderParticipation = selectedCareProvider.getCareProviderParticipation(pp.Contract, importData.CostCenterId, pp.ParticipationFrom);
 
                                                         if (careProviderParticipation != null)
                                                         {
 
                                                             PatientParticipation newParticipation = new PatientParticipation();
 
-                                                            newParticipation.CareProviderId = _Data.CareProviderId;
+                                                            newParticipation.CareProviderId = importData.CareProviderId;
                                                             newParticipation.CareProviderParticipationID = careProviderParticipation.CareProviderParticipationId;
-                                                            newParticipation.CostCenterId = _Data.CostCenterId;
-                                                            newParticipation.IdentifyingContractName = _Data.Contract;
+                                                            newParticipation.CostCenterId = importData.CostCenterId;
+                                                            newParticipation.IdentifyingContractName = importData.Contract;
                                                             newParticipation.ParticipationFrom = pp.ParticipationFrom;
                                                             newParticipation.PatientId = pp.PatientId;
                                                             newParticipation.PrivacyPolicyAcknowledged = DateTime.Today;
@@ -2001,7 +2001,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 info.Reason = SR.PrintPTVImportProtocol_NotInVSW;
                                                 if (pp.State == ParticipationState.Rejected)
                                                 {
-                                                    info.Rejected = _Data.From;
+                                                    info.Rejected = importData.From;
                                                 }
                                                 if (!import.ContainsKey(info.SortCriteriaNotFound))
                                                 {
@@ -2014,13 +2014,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                         // Patients that have a record but are missing from the
                                         // directory are logged and added to the special cases.
-                                        foreach (PatientParticipant pp in _Data.Patients.PatientListNotInPTV)
+                                        foreach (PatientParticipant pp in importData.Patients.PatientListNotInPTV)
                                         {
                                             PTVImportProtocolData info = GetProtocolData(pp);
                                             info.Reason = SR.PrintPTVImportProtocol_NotInPTV;
                                             if (pp.State == ParticipationState.Rejected)
                                             {
-                                                info.Rejected = _Data.From;
+                                                info.Rejected = importData.From;
                                             }
                                             if (!import.ContainsKey(info.SortCriteriaNotFound))
                                             {
@@ -2039,8 +2039,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                             // The settings path is contract, year and quarter
                                             // joined without separators. For example, contract
                                             // "K", year 2023 and quarter 4 give "K20234/".
-                                            string configPath = _Data.Contract + _Data.Year.ToString() + _Data.Quarter.ToString() + "/";
-                                            IPropertyContainer config = PropertyServiceProvider.PropertyService.GetPropertyContainer(_Data.CareProviderId, UncPathHelper.BuildDbsUncPath("/CareProvider/PTV/" + configPath), true);
+                                            string configPath = importData.Contract + importData.Year.ToString() + importData.Quarter.ToString() + "/";
+                                            IPropertyContainer config = PropertyServiceProvider.PropertyService.GetPropertyContainer(importData.CareProviderId, UncPathHelper.BuildDbsUncPath("/CareProvider/PTV/" + configPath), true);
                                             if (config != null)
                                             {
                                                 // The processed version is stored per provider and
@@ -2050,12 +2050,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 AppRuntime.PropertyService.SaveProperties(config);
                                             }
 
-                                            _Data.ImportProtocol = GetImportProtocolData(import, _Data.FullImport);
-                                            _Data.SpecialCases = specialCases;
+                                            importData.ImportProtocol = GetImportProtocolData(importData, import, importData.FullImport);
+                                            importData.SpecialCases = specialCases;
                                             // The history save returns the updated response, which
-                                            // replaces _Data.
-                                            _Data = service.PTVHistoryToDB(_Data);
-                                            ShowPdfViewer(_Data.ImportProtocol, "Importprotokoll");
+                                            // replaces importData.
+                                            importData = service.PTVHistoryToDB(importData);
+                                            ShowPdfViewer(importData.ImportProtocol, "Importprotokoll");
                                         }
 
 
@@ -2112,10 +2112,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
             return data;
         }
-        private byte[] GetImportProtocolData(SortedList<string, PTVImportProtocolData> import, bool fullImport)
+        private byte[] GetImportProtocolData(PatientParticipantResponse data, SortedList<string, PTVImportProtocolData> import, bool fullImport)
         {
             PrintPTVImportProtocoll printImportProtocol = new PrintPTVImportProtocoll();
-            printImportProtocol.CreatePrintingData(_CostCenter, _Data, import, fullImport);
+            printImportProtocol.CreatePrintingData(_CostCenter, data, import, fullImport);
 
             return printImportProtocol.Print();
         }
