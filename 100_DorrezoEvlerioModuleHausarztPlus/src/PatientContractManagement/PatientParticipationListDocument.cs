@@ -339,7 +339,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 Graphics gfx = Graphics.FromImage(statusImage);
                 // The white fill keeps the bitmap from printing with a transparent or black
                 // background around the icon.
-                gfx.FillRegion(Brushes.White, new Region(new Rectangle(0, 0, statusImage.Width, statusImage.Height)));
+                using (Region background = new Region(new Rectangle(0, 0, statusImage.Width, statusImage.Height)))
+                    gfx.FillRegion(Brushes.White, background);
 
                 // Sample drawing
                 gfx.DrawImageUnscaled(statusIcon, 
