@@ -895,7 +895,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                     Beo.HausarztPlus.PatientParticipationSendInfo sendInfo =
                         _SendInfos.Find(
                             si =>
-                            si.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value);
+                            si.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
+                            si.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value);
                     // The TE code dialog only appears when a code exists. Cancelling it unticks
                     // the first signature again.
                     if (sendInfo != null && !string.IsNullOrEmpty(sendInfo.TECode))
