@@ -130,7 +130,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 								careProvidersToken.Add(current.CareProviderID, cp.Token);
 								careProviderIDList += cp.ToString();
 							}
-							if (current.AuditorMemberID != null && goaeIDList.IndexOf("(" + careProvidersToken[current.CareProviderID] + ") " + current.AuditorMemberID) < 0)
+							if (current.AuditorMemberID != null && (", " + goaeIDList + ", ").IndexOf(", (" + careProvidersToken[current.CareProviderID] + ") " + current.AuditorMemberID + ", ") < 0)
 							{
 								if (!string.IsNullOrEmpty(goaeIDList))
 								{
