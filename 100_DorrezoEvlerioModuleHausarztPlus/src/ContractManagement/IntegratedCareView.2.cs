@@ -173,6 +173,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 
 				if (c.hasSoftwareFunction(_CurrentCostCenter, "DETE1912"))
 					FillComboBoxWithBelegTypes(cmbDETEBelegType, c);
+				else
+				{
+					cmbDETEContractBeleg.DataSource = null;
+					cmbDETEContractBeleg.Enabled = false;
+					cmbDETEBelegType.DataSource = null;
+					cmbDETEBelegType.Enabled = false;
+				}
 			}
 			else
 			{
