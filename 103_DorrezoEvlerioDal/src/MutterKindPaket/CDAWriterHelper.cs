@@ -1038,11 +1038,11 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             // The DateTime overload never yields a nullFlavor. Null becomes today's date.
             if (pDate != null)
             {
-                xmlValue.Value = ((DateTime)pDate).ToString("yyyyMMdd");
+                xmlValue.Value = ((DateTime)pDate).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
-                xmlValue.Value = DateTime.Today.ToString("yyyyMMdd");
+                xmlValue.Value = DateTime.Today.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             }
             effectiveTime.Attributes.Append(xmlValue);
 
@@ -1677,11 +1677,11 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             XmlElement value = observation["value"];
             if (pValue != null)
             {
-                value.Attributes["value"].Value = ((DateTime)pValue).ToString("yyyyMMdd");
+                value.Attributes["value"].Value = ((DateTime)pValue).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
-                value.Attributes["value"].Value = DateTime.Today.ToString("yyyyMMdd");
+                value.Attributes["value"].Value = DateTime.Today.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
       
@@ -2009,7 +2009,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             {
                 // Date only, as yyyyMMdd. ToDateTimeString adds hours and minutes as yyyyMMddHHmm,
                 // for example 202403151430. Null gives an empty string.
-                return ((DateTime)pDate).ToString("yyyyMMdd");
+                return ((DateTime)pDate).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             return string.Empty;
@@ -2019,7 +2019,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         {
             if (pDate != null)
             {
-                return ((DateTime)pDate).ToString("yyyyMMddHHmm");
+                return ((DateTime)pDate).ToString("yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             return string.Empty;
