@@ -21,9 +21,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
         /// <param name="pCDA">The Mutterpass document to be read</param>
         /// <returns>list containg all organizers</returns>
         private ArrayList GetAllOrganizersWithinEntryRelationFromSection(String pSec2Code, String pSec2CodeSystem, String pOrganiserCode, String pOrganiserCodeSystem, XmlDocument pCDA) {
-            // Always returns a list and never null. If the section cannot be found, or a code
-            // element lacks its "code" or "codeSystem" attribute, the loop stops and whatever
-            // organizers were already collected are returned.
+            // Always returns a list and never null. A missing section gives an empty list. A
+            // code element without its "code" or "codeSystem" attribute is skipped.
             ArrayList list = new ArrayList();
 
             // This runs outside the try, so anything LocateSection itself throws reaches the
@@ -53,9 +52,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                                     //look for a code section
                                                     if (codeNode.Name.Equals("code")) {                                                        
                                                         // Both code and codeSystem must match exactly and
-                                                        // case-sensitively. A missing attribute throws and
-                                                        // ends the whole search through the catch.
-                                                        if (codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                                        // case-sensitively. A code element missing either
+                                                        // attribute is skipped.
+                                                        if (codeNode.Attributes["code"] != null && codeNode.Attributes["codeSystem"] != null && codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
                                                             list.Add(organizer);                                                           
                                                         }
                                                     }
@@ -69,7 +68,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                     }
                 }                
             } catch {
-                // Returns a partial list. Organizers after the failing node are silently skipped.
+                // Reached only when the section is missing; the list is then empty.
                 return list;
             }
             return list;
@@ -103,7 +102,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in child.ChildNodes) {                                    
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
                                             // The organizer itself is added, not its code node.
                                             list.Add(child);
                                         }
@@ -114,7 +113,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                     }
                 }                
             } catch {
-                // Returns what was collected before the failing node.
+                // Reached only when the section is missing; the list is then empty.
                 return list;
             }
             return list;
@@ -186,7 +185,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in organizer) {
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
                                             list.Add(organizer);
                                         }
                                     }
@@ -233,7 +232,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                                     //look for a code section
                                                     foreach(XmlNode codeNode in child3.ChildNodes) {
                                                         if(codeNode.Name.Equals("code")) {
-                                                            if(codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                                            if(codeNode.Attributes["code"] != null && codeNode.Attributes["codeSystem"] != null && codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
                                                                 // The encounter is added only once, even when it
                                                                 // holds several matching organizers or code elements.
                                                                 if (!list.Contains(child)) list.Add(child);
@@ -250,8 +249,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                 }
                 return list;
             } catch {
-                // A missing section or a code element without attributes ends the search. The
-                // encounters found so far are returned.
+                // Reached only when the section is missing; the list is then empty.
                 return list;
             }
         }
@@ -277,7 +275,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in child.ChildNodes) {
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"].Value.Equals(code) && child2.Attributes["codeSystem"].Value.Equals(codeSystem)) {
+                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(code) && child2.Attributes["codeSystem"].Value.Equals(codeSystem)) {
                                             list.Add(child);
                                         }
                                     }
