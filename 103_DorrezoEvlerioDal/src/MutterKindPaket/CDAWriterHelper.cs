@@ -556,13 +556,14 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             String extension;
             if (!String.IsNullOrEmpty(pName))
             {
-                // The extension excludes the leading dot, so "x.png" yields "image/png". A name
-                // without a dot, or an empty name, falls back to "image/bmp".
+                // The extension excludes the leading dot, so "x.png" yields "image/png"; "jpg" is
+                // written as the registered "jpeg". A name without a dot, or an empty name, falls
+                // back to "image/bmp".
                 Int32 lio = pName.LastIndexOf(".");
                 if (lio > -1)
                 {
                     extension = pName.Substring(lio + 1);
-                    mediaType.Value = "image/" + extension;
+                    mediaType.Value = "image/" + (extension.Equals("jpg", StringComparison.OrdinalIgnoreCase) ? "jpeg" : extension);
                 }
                 else
                 {
