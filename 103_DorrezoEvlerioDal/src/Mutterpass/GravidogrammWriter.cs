@@ -1485,7 +1485,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                         "ObservationCodeMP",
                                                         "MM (Muttermund)",
                                                         "2.16.840.1.113883.3.37.1.9.11.23.1",
-                                                        "ObsValueCervixLengthQual ",
+                                                        "ObsValueCervixLengthQual",
                                                         "component",
                                                         pCDA);
                 // An empty qualitative value writes a nullFlavor. Other text is translated to a
