@@ -878,8 +878,16 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 					// context already holds an open transaction.
 					entryType = new EntryType("KUH", "Kinderuntersuchungsheft", string.Empty, System.Drawing.Color.White, false, SystemEntryType.Kinderuntersuchungsheft, false, BooleanOrUnknown.True, true, 0);
 					_Context.BeginTransaction();
-					entryTypeDataAccess.SaveEntryType(entryType);
-					_Context.Commit();
+					try
+					{
+						entryTypeDataAccess.SaveEntryType(entryType);
+						_Context.Commit();
+					}
+					catch
+					{
+						_Context.Rollback();
+						throw;
+					}
 				}
 
 				if (_UpdateStrategy == null)
