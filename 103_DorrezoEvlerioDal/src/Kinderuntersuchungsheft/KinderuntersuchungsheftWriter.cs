@@ -802,7 +802,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             xmlAttribute.Value = "http://www.w3.org/2001/XMLSchema-instance";
             xmlClinicalDocument.Attributes.Append( xmlAttribute );
             xmlAttribute = pCDA.CreateAttribute( "xsi:schemaLocation" );
-            xmlAttribute.Value = "urn:hl7-org:v3..CDA\\Well_CDA_Benoetigete\\CDA.xsd";
+            xmlAttribute.Value = "urn:hl7-org:v3 ..CDA\\Well_CDA_Benoetigete\\CDA.xsd";
             xmlClinicalDocument.Attributes.Append( xmlAttribute );
 
             // The root is appended last, so the declaration and the stylesheet instruction stay
