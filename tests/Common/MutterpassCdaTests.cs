@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Dal.Mutterpass;
@@ -34,6 +35,9 @@ namespace Dorrezo.Evlerio.Tests.Common
             mp.AnamneseSozialInstance.SozialanamneseRauchen = true;
             mp.AnamneseSozialInstance.SozialanamneseRauchenMenge = "20+";
             mp.AnamneseBeratungInstance.BeratungHivTest = true;
+            // A child whose head circumference was not measured, in a record without risk codes.
+            mp.EpikriseAngabenZumKindList.Add(new EpikriseAngabenZumKind { Date = new DateTime(2024, 3, 5), AngabenZumKindName = "Berg", AngabenZumKindVorname = "Lia" });
+            mp.ConsolidatedRiskCodes = string.Empty;
 
             // As SaveMutterpass stores them and LoadMutterpassBOById reads them back.
             new LocalWriter().WriteLocalXmlFile(mp);
@@ -59,6 +63,8 @@ namespace Dorrezo.Evlerio.Tests.Common
             Assert.True(back.AnamneseSozialInstance.SozialanamneseRauchen);
             Assert.Equal("20+", back.AnamneseSozialInstance.SozialanamneseRauchenMenge);
             Assert.True(back.AnamneseBeratungInstance.BeratungHivTest);
+            Assert.Equal("Lia", back.EpikriseAngabenZumKindList.Single().AngabenZumKindVorname);
+            Assert.Null(back.EpikriseAngabenZumKindList.Single().AngabenZumKindKopfumfang);
         }
 
         [Fact]
