@@ -202,6 +202,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     found.Data.Find(d => d.DataType == ITVEeDataTypes.Anrede).Deleted = true;
                     proxy.DocumentToDB(found);
                     Assert.Equal("J45.0", Assert.Single(Assert.Single(proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party })).Data).Text);
+                    // A document without text keeps its recipient, also one without an address.
+                    OBVINORDocument draft = proxy.DocumentToDB(new OBVINORDocument { CostCenterId = party, PatientId = 42, DataType = OBVINORDataType.eEAB, DocumentIdentificator = "D-2",
+                        Recipient = new OBVINORNetworkingSearchResult { BSNR = "123456700", Address = string.Empty, Description = "Praxis Nord" } });
+                    Assert.Equal("Praxis Nord", proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party }).Single(x => x.ID == draft.ID).Recipient.Description);
 
                     proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-1" });
                     proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-2" });
