@@ -164,9 +164,19 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 
 					cbDETEContract.Checked = DETEActivated;
 				}
+				else
+				{
+					cbDETEContract.Enabled = false;
+					cbDETEContract.Checked = false;
+				}
 
 				if (c.hasSoftwareFunction(_CurrentCostCenter, "DETE1911"))
 					FillComboBoxWithEventTemplates(cmbDETEContractSend, c, "Autom. versenden", "DETEAutomaticSend");
+				else
+				{
+					cmbDETEContractSend.DataSource = null;
+					cmbDETEContractSend.Enabled = false;
+				}
 
 				if (c.hasSoftwareFunction(_CurrentCostCenter, "DETE1912"))
 					FillComboBoxWithEventTemplates(cmbDETEContractBeleg, c, "Autom. Belegexemplar", "DETEAutomaticBeleg");
