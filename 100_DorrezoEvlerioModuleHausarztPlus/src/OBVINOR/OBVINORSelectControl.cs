@@ -281,34 +281,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 tbData.Text = string.Empty;
                 tbFTTText.Text = string.Empty;
 
-                foreach (Beo.HausarztPlus.OBVINORDocumentData d in _Data)
-                {
-                    type = d.DataType;
-                    if (type.Equals(_Type))
-                    {
-                        type = d.DataType;
-                        // For grid sections the existing rows are cleared first; without this,
-                        // each call would add duplicate rows for the same entries.
-                        if (type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen || type == Beo.HausarztPlus.ITVEeDataTypes.Perscriptions || type == Beo.HausarztPlus.ITVEeDataTypes.Befunde || type == Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications || type == Beo.HausarztPlus.ITVEeDataTypes.ExamAttachment)
-                        {
-                            DataSet ds = ugFTTTable.DataSource as DataSet;
-                            if (ds != null)
-                            {
-                                DataTable dt = ds.Tables[0];
-                                if (dt != null)
-                                    dt.Clear();
-                            }
-                            tbData.Text = string.Empty;
-                            tbFTTText.Text = string.Empty;
-                        }
-                        else
-                        {
-                            tbData.Text = string.Empty;
-                            tbFTTText.Text = string.Empty;
-                        }
-                    }
-                }
-
                 // Several entries of one text section are joined one per line into tbData; GetData
                 // later writes that whole text into the first matching entry and drops or flags
                 // the others.
