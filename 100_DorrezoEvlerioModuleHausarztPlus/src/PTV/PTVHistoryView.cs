@@ -187,8 +187,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                 Document.ChildWindow.ChangeSubViewCaption(base.Key, SR.PTVHistoryView_Caption + (_Data.Count > 0 ? (" (" + _Data.Count.ToString() + ")") : "") );
 			}
 			this.ugData.DataSource = ds;
-			// The first row is selected here whenever the grid has rows. RefreshGrid
-			// also selects it.
+			// The first row is selected here whenever the grid has rows.
 			if (this.ugData.Rows.Count > 0)
 			{
                 this.ugData.Rows[0].Selected = true;
@@ -301,11 +300,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 		internal void RefreshGrid()
 		{
             FillGrid(new KeyValuePair<int, int>(_CountControl.PageStartIndex, _CountControl.PageEndIndex));
-			if (this.ugData.Rows.Count > 0)
-			{
-				this.ugData.Rows[0].Selected = true;
-				this.ugData.ActiveRow = this.ugData.Rows[0];
-			}
 		}
 
         public void SetStartButtonAsAcceptButton(bool enable)
