@@ -942,7 +942,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             {
                                 if (ppChkList.ShowDialog(this) == DialogResult.OK)
                                 {
-                                    checkData = service.PTVHistoryToDB(checkData);
+                                    service.PTVHistoryToDB(checkData);
                                 }
                             }
                         }
@@ -1500,7 +1500,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             // The request date is copied whenever the directory
                                                                             // has one and it differs from the stored one.
                                                                             if (pp.ParticipationRequested > DateTime.MinValue &&
-                                                                                (!ppas.ParticipationRequested.HasValue || ppas.ParticipationRequested != pp.ParticipationRequested))
+                                                                                ppas.ParticipationRequested != pp.ParticipationRequested)
                                                                             {
                                                                                 ppas.ParticipationRequested = pp.ParticipationRequested;
                                                                                 changedData |= ChangedData.Requested;
@@ -2050,7 +2050,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 AppRuntime.PropertyService.SaveProperties(config);
                                             }
 
-                                            importData.ImportProtocol = GetImportProtocolData(importData, import, importData.FullImport);
+                                            importData.ImportProtocol = GetImportProtocolData(importData, import);
                                             importData.SpecialCases = specialCases;
                                             // The history save returns the updated response, which
                                             // replaces importData.
@@ -2112,10 +2112,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
             return data;
         }
-        private byte[] GetImportProtocolData(PatientParticipantResponse data, SortedList<string, PTVImportProtocolData> import, bool fullImport)
+        private byte[] GetImportProtocolData(PatientParticipantResponse data, SortedList<string, PTVImportProtocolData> import)
         {
             PrintPTVImportProtocoll printImportProtocol = new PrintPTVImportProtocoll();
-            printImportProtocol.CreatePrintingData(_CostCenter, data, import, fullImport);
+            printImportProtocol.CreatePrintingData(_CostCenter, data, import, data.FullImport);
 
             return printImportProtocol.Print();
         }
