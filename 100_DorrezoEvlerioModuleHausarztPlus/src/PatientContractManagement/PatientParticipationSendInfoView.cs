@@ -875,6 +875,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                                                 Activation == Activation.NoEdit;
         }
 
+        /// <summary>
+        /// The SendInfo of a grid row, matched by its participation id and its record entry id.
+        /// </summary>
+        private Beo.HausarztPlus.PatientParticipationSendInfo FindSendInfo(UltraGridRow row)
+        {
+            return _SendInfos.Find(
+                sendInfo =>
+                sendInfo.PatientParticipationId == (long)row.Cells["patientParticipationId"].Value &&
+                sendInfo.PatientRecordEntryId == (long)row.Cells["identry"].Value);
+        }
+
         private void UltraGridSendInfos_CellChange(object sender, CellEventArgs e)
         {
             // Ticking "send" alone does not mark the view dirty; it only affects whether the send
@@ -892,11 +903,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 //Bei 1. Unterschrift muss der Praxis-TE-Code angezeigt werden
                 if (e.Cell.Column.Key.Equals("hasFirstSignature") && (bool)e.Cell.Value)
                 {
-                    Beo.HausarztPlus.PatientParticipationSendInfo sendInfo =
-                        _SendInfos.Find(
-                            si =>
-                            si.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
-                            si.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value);
+                    Beo.HausarztPlus.PatientParticipationSendInfo sendInfo = FindSendInfo(e.Cell.Row);
                     // The TE code dialog only appears when a code exists. Cancelling it unticks
                     // the first signature again.
                     if (sendInfo != null && !string.IsNullOrEmpty(sendInfo.TECode))
@@ -926,21 +933,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                         if (e.Cell.Row.Cells["send"].Hidden)
                             e.Cell.Row.Cells["send"].Value = 0;
 
-                        _SendInfos.Find(
-                            sendInfo =>
-                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
-                            sendInfo.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value).
-                            HasFirstSignature = (bool)e.Cell.Value;
+                        FindSendInfo(e.Cell.Row).HasFirstSignature = (bool)e.Cell.Value;
                         IsDirty = true;
                     }
 
                     if (e.Cell.Column.Key.Equals("hasSecondSignature"))
                     {
-                        _SendInfos.Find(
-                            sendInfo =>
-                            sendInfo.PatientParticipationId == (long)e.Cell.Row.Cells["patientParticipationId"].Value &&
-                            sendInfo.PatientRecordEntryId == (long)e.Cell.Row.Cells["identry"].Value).
-                            HasSecondSignature = (bool)e.Cell.Value;
+                        FindSendInfo(e.Cell.Row).HasSecondSignature = (bool)e.Cell.Value;
                         IsDirty = true;
                     }
                 }
