@@ -442,6 +442,20 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			}
 		}
 
+		/// <summary>
+		/// Removes the tab of a view that failed to load and disposes the view, so the next call
+		/// builds a fresh one. Removing the tab can already dispose the controller's view.
+		/// </summary>
+		private void RemoveFailedTextEditorView(IChildWindow activeChildWindow)
+		{
+			activeChildWindow.RemoveSubView(_TextEditorView.Key);
+			if (_TextEditorView != null)
+			{
+				_TextEditorView.Dispose();
+				_TextEditorView = null;
+			}
+		}
+
 		internal bool OpenTextEditorView(PatientWriting pw, bool? dontShowOptions = null)
 		{
 			bool result = false;
@@ -491,16 +505,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					result = true;
 				}
 			}
-			// If loading failed, the half-built tab is removed and disposed, so the next call
-			// builds a fresh one.
 			if (!result && _TextEditorView != null)
 			{
-				activeChildWindow.RemoveSubView(_TextEditorView.Key);
-				if (_TextEditorView != null)
-				{
-					_TextEditorView.Dispose();
-					_TextEditorView = null;
-				}
+				RemoveFailedTextEditorView(activeChildWindow);
 			}
 			return result;
 		}
@@ -533,15 +540,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					result = true;
 				}
 			}
-			// Here the tab is removed and the view is disposed, so the next call builds a fresh one.
 			if (!result && _TextEditorView != null)
 			{
-				activeChildWindow.RemoveSubView(_TextEditorView.Key);
-				if (_TextEditorView != null)
-				{
-					_TextEditorView.Dispose();
-					_TextEditorView = null;
-				}
+				RemoveFailedTextEditorView(activeChildWindow);
 			}
 			return result;
 		}
@@ -588,12 +589,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			}
 			if (!result && _TextEditorView != null)
 			{
-				activeChildWindow.RemoveSubView(_TextEditorView.Key);
-				if (_TextEditorView != null)
-				{
-					_TextEditorView.Dispose();
-					_TextEditorView = null;
-				}
+				RemoveFailedTextEditorView(activeChildWindow);
 			}
 			return result;
 		}
