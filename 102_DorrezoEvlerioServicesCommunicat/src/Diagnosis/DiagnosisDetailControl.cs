@@ -145,9 +145,6 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Diagnosis
             _TextLabel.Text = SR.Notes + ":";
             _DiagnoseNameLabel.Text = SR.DiagnoseName + ":";
             _CodeLabel.Text = SR.DiagnoseCode + ":";
-            _LabelTyp.Text = SR.Type + ":";
-            _LabelSicherheit.Text = SR.Addendum + ":";
-            _LabelBetroffeneKoerperseite.Text = SR.Localization + ":";
             _LabelLongterm.Text = SR.Longterm + ":";
             _EndDateLabel.Text = SR.DiagnoseEndDate + ":";
             _LabelBetroffeneKoerperseite.Text = SR.Localization + ":";
