@@ -393,13 +393,16 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 			, DateTime date, bool PreferOwnDiagnosisTexts)
 		{
 			List<FormDiagnosis> formDiagnosis = new List<FormDiagnosis>();
+			// DateTime.MinValue means no date was given, so the current quarter is used.
+			if (date == DateTime.MinValue)
+				date = DateTime.Today;
 
 			using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper("sp_GetFormDiagnoses"))
 			{
 				wrapper.AddInParameter("PatientId", DbType.Int64, patientId);
 				wrapper.AddInParameter("CostCenterId", DbType.Int64, costCenterId);
 				wrapper.AddInParameter("WithContinuous", DbType.Boolean, withContinuous);
-				wrapper.AddInParameter("Date", DbType.DateTime, date == DateTime.MinValue ? DateTime.Today : date);
+				wrapper.AddInParameter("Date", DbType.DateTime, date);
 				Dictionary<long, List<ErrorMessage>> errorMessageDictionary = new Dictionary<long, List<ErrorMessage>>();
 
 
@@ -444,12 +447,6 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 
 						if (onlyAccountable && (custom.Diagnosis.AccountableDiagnosis == false || custom.IsIcdCodeWithoutContent != null))
 							continue;
-
-						// DateTime.MinValue means no date was given, so the current quarter is
-						// used. The first row overwrites the parameter, so later rows see today
-						// directly.
-						if (date == DateTime.MinValue)
-							date = DateTime.Today;
 
 						// Only diagnoses created inside the quarter of the given date are listed.
 						// For example, with date 15 May every row created before 1 April or after
