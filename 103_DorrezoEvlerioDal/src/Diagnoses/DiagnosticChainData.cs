@@ -359,7 +359,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
                 sixtythree = numbers[diagnosticChainText.Split(new char[] {','}).Length - 1].Trim().ToUpperInvariant();
             }
             else
-                sixtythree = numbers.Length > 1 ? numbers[diagnosticChainText.Split(new char[] {','}).Length - 2].Trim().ToUpperInvariant() : string.Empty;
+                sixtythree = numbers.Length > 1 ? numbers[numbers.Length - 2].Trim().ToUpperInvariant() : string.Empty;
 
             // The certainty checks are independent ifs; if several resource texts were equal, the
             // last match would win.

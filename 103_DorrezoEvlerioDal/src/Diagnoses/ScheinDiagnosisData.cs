@@ -706,7 +706,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 			}
 			else
 			{
-				diagSurenessString = dias.Length > 1 ? dias[diagnosisText.Split(',').Length - 2].Trim().ToUpperInvariant() : string.Empty;
+				diagSurenessString = dias.Length > 1 ? dias[dias.Length - 2].Trim().ToUpperInvariant() : string.Empty;
 				addition = 2;
 			}
 
