@@ -4260,16 +4260,29 @@ namespace Dorrezo.Evlerio.Dal.Forms
             /// <param name="paperKind"></param>
             /// <param name="printerSettings"></param>
             /// <returns></returns>
-            private PaperSize GetPaperSizeFromPrinter(PaperKind paperKind, PrinterSettings printerSettings)
+            /// <summary>
+            /// The driver's paper size of the given kind, or null when the printer lists none.
+            /// </summary>
+            private static PaperSize FindPrinterPaperSize(PaperKind paperKind, PrinterSettings printerSettings)
             {
-                // An exact PaperKind match from the driver is preferred. Otherwise a size is
-                // computed from the FormularSize attribute and the printer resolution.
                 for (int i = 0; i < printerSettings.PaperSizes.Count; ++i)
                 {
                     if (printerSettings.PaperSizes[i].Kind == paperKind)
                     {
                         return printerSettings.PaperSizes[i];
                     }
+                }
+                return null;
+            }
+
+            private PaperSize GetPaperSizeFromPrinter(PaperKind paperKind, PrinterSettings printerSettings)
+            {
+                // An exact PaperKind match from the driver is preferred. Otherwise a size is
+                // computed from the FormularSize attribute and the printer resolution.
+                PaperSize printerPaperSize = FindPrinterPaperSize(paperKind, printerSettings);
+                if (printerPaperSize != null)
+                {
+                    return printerPaperSize;
                 }
 
                 //The requested size does not exist for the current Printer, so calculate the equivalent size using dpi from printer
@@ -4308,15 +4321,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     // Millimetres per pixel is derived from the printer's A4 entry against the A4
                     // size in millimetres. Without an A4 entry, the hundredths of an inch unit of
                     // paper sizes is used.
-                    PaperSize originalPaperSizeInPixel = null;
-                    for (int i = 0; i < printerSettings.PaperSizes.Count; ++i)
-                    {
-                        if (printerSettings.PaperSizes[i].Kind == PaperKind.A4)
-                        {
-                            originalPaperSizeInPixel = printerSettings.PaperSizes[i];
-                            break;
-                        }
-                    }
+                    PaperSize originalPaperSizeInPixel = FindPrinterPaperSize(PaperKind.A4, printerSettings);
 
                     if (originalPaperSizeInPixel == null)
                     {
