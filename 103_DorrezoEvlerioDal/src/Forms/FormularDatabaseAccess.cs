@@ -1395,8 +1395,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     FormularPage[] originalPages = originalForm.GetPages();
                     FormularPage[] submittedPages = forms[hashCodesValue].GetPages();
 
-                    if (originalPages == null || submittedPages == null || originalPages.Length < 1 || submittedPages.Length < 1 ||
-                        originalPages[0] == null || submittedPages[0] == null)
+                    if (originalPages.Length < 1 || submittedPages.Length < 1)
                     {
                         continue;
                     }
@@ -4230,10 +4229,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 r.Width = printSetting.PrintArea.Width / factorX;
                 r.Height = textSize.Height;
 
-                using (SolidBrush brush = new SolidBrush(Color.Black))
-                {
-                    graphics.DrawString(element.Text, printSetting.Font, brush, r, strFmt);
-                }
+                graphics.DrawString(element.Text, printSetting.Font, Brushes.Black, r, strFmt);
                 strFmt.Dispose();
 
                 // The transform is reset so the scaling does not carry over to child elements or
