@@ -424,8 +424,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 					"2.16.840.1.113883.3.37.1.9.11.9.1",
 					"ObservationCodeMP",
 					"Mutterschutz",
-					pTermin.TerminBeginMutterschutz.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture),
-					pTermin.TerminEndeMutterschutz.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture),
+					CDAWriterHelper.ToDateString(pTermin.TerminBeginMutterschutz),
+					CDAWriterHelper.ToDateString(pTermin.TerminEndeMutterschutz),
 					"component", pCDA);
 				CDAWriterHelper.AddNodeToOrganizer(xndElementCA, xndOrganizer);
 				pTerminAdded = true;

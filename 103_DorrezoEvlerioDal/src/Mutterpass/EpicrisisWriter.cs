@@ -172,7 +172,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 // The second examination is wrapped in an outpatient encounter dated by the
                 // mother's examination date (yyyyMMdd). If there is no date, an empty string is
                 // passed.
-                XmlElement ambEncounter = CDAWriterHelper.CreateEncounter("AMB", "2.16.840.1.113883.5.4", "ActEncounterCode", "ambulanter Arztbesuch", pMutterpass.EpikriseZweiteUntersuchungMutterInstance.Date != null ? pMutterpass.EpikriseZweiteUntersuchungMutterInstance.Date.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) : string.Empty, pCDA);
+                XmlElement ambEncounter = CDAWriterHelper.CreateEncounter("AMB", "2.16.840.1.113883.5.4", "ActEncounterCode", "ambulanter Arztbesuch", CDAWriterHelper.ToDateString(pMutterpass.EpikriseZweiteUntersuchungMutterInstance.Date), pCDA);
                 CDAWriterHelper.AddNodeToSection(ambEncounter, pBthFnd);
 
                 // The mother's organizer and its author are added to the encounter, not directly
@@ -881,7 +881,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			XmlElement bthOrg = CDAWriterHelper.CreateOrganizer("CHDOBS", "2.16.840.1.113883.3.37.1.9.13.1.1", "OrganizerCodeMP", "Kind (n-mal)", CDAWriterHelper.ToDateString(pGeburtKind.Date), "entry", pCDA);
 
             //2.01 subject
-            string chdBdt = pGeburtKind.GeburtKinderGeburtsdatum != null ? pGeburtKind.GeburtKinderGeburtsdatum.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) : String.Empty;
+            string chdBdt = CDAWriterHelper.ToDateString(pGeburtKind.GeburtKinderGeburtsdatum);
             // Only null falls back to "UN". An empty string is still passed to TranslateGender.
             string chdGdr = pGeburtKind.GeburtKinderGeschlecht != null ? CodeTranslator.TranslateGender(pGeburtKind.GeburtKinderGeschlecht) : "UN";
             XmlElement bth_Subject = CDAWriterHelper.CreateSubjectChildNode(pGeburtKind.GeburtKinderVorname, pGeburtKind.GeburtKinderName, chdGdr, chdBdt, pCDA);
@@ -1038,7 +1038,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			XmlElement anzOrg = CDAWriterHelper.CreateOrganizer("CHDOBS", "2.16.840.1.113883.3.37.1.9.13.1.1", "OrganizerCodeMP", "Kind (n-mal)", CDAWriterHelper.ToDateString(pGeburtKind.Date), "entry", pCDA);
 
             //2.01 subject
-            string atzBdt = pGeburtKind.AngabenZumKindGeburtsdatum != null ? pGeburtKind.AngabenZumKindGeburtsdatum.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) : String.Empty;
+            string atzBdt = CDAWriterHelper.ToDateString(pGeburtKind.AngabenZumKindGeburtsdatum);
             // Only null falls back to "UN". An empty string is still passed to TranslateGender,
             // while the table shows "unbekannt" for empty as well.
             string atzGdr = pGeburtKind.AngabenZumKindGeschlecht != null ? CodeTranslator.TranslateGender(pGeburtKind.AngabenZumKindGeschlecht) : "UN";
@@ -1334,7 +1334,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             // The birth date here uses 12 digits (date plus hours and minutes). The birth and
             // child-data organizers use 8 digits (date only). The value often comes from the copy
             // at the top of CreateCDAForEpicrisis.
-            string cwbBdt = pChildbed.WochenbettKinderGeburtsdatum != null ? pChildbed.WochenbettKinderGeburtsdatum.Value.ToString("yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture) : String.Empty;
+            string cwbBdt = CDAWriterHelper.ToDateTimeString(pChildbed.WochenbettKinderGeburtsdatum);
             // Only null falls back to "UN". An empty string is still passed to TranslateGender.
             string cwbGdr = pChildbed.WochenbettKinderGeschlecht != null ? CodeTranslator.TranslateGender(pChildbed.WochenbettKinderGeschlecht) : "UN";
             //2.01 subject
@@ -1649,10 +1649,10 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         {
             // The child organizer also uses "entryRelationship" because it sits inside the
             // encounter. Unlike the mother organizer, it carries its own date (yyyyMMdd).
-            XmlElement u2cOrg = CDAWriterHelper.CreateOrganizer("CHDEX3", "2.16.840.1.113883.3.37.1.9.13.1.1", "OrganizerCodeMP", "Kind_U3", pZweiteUntersuchung.Date != null ? pZweiteUntersuchung.Date.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) : String.Empty, "entryRelationship", pCDA);
+            XmlElement u2cOrg = CDAWriterHelper.CreateOrganizer("CHDEX3", "2.16.840.1.113883.3.37.1.9.13.1.1", "OrganizerCodeMP", "Kind_U3", CDAWriterHelper.ToDateString(pZweiteUntersuchung.Date), "entryRelationship", pCDA);
             // As in childbed, the birth date carries hours and minutes (12 digits), while the
             // organizer date uses 8 digits.
-            string chd2Bdt = pZweiteUntersuchung.ZweituntersuchungKinderGeburtsdatum != null ? pZweiteUntersuchung.ZweituntersuchungKinderGeburtsdatum.Value.ToString("yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture) : String.Empty;
+            string chd2Bdt = CDAWriterHelper.ToDateTimeString(pZweiteUntersuchung.ZweituntersuchungKinderGeburtsdatum);
             // Only null falls back to "UN". An empty string is still passed to TranslateGender.
             string chd2Gdr = pZweiteUntersuchung.ZweituntersuchungKinderGeschlecht != null ? CodeTranslator.TranslateGender(pZweiteUntersuchung.ZweituntersuchungKinderGeschlecht) : "UN";
             //2.01 subject
