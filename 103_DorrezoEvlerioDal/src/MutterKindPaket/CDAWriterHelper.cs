@@ -1037,14 +1037,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             XmlElement effectiveTime = pCDA.CreateElement("effectiveTime");
             XmlAttribute xmlValue = pCDA.CreateAttribute("value");
             // The DateTime overload never yields a nullFlavor. Null becomes today's date.
-            if (pDate != null)
-            {
-                xmlValue.Value = ((DateTime)pDate).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
-            }
-            else
-            {
-                xmlValue.Value = DateTime.Today.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
-            }
+            xmlValue.Value = ToDateString(pDate ?? DateTime.Today);
             effectiveTime.Attributes.Append(xmlValue);
 
             return effectiveTime;
@@ -1676,14 +1669,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         {
             XmlElement observation = pObservation["observation"];
             XmlElement value = observation["value"];
-            if (pValue != null)
-            {
-                value.Attributes["value"].Value = ((DateTime)pValue).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
-            }
-            else
-            {
-                value.Attributes["value"].Value = DateTime.Today.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
-            }
+            value.Attributes["value"].Value = ToDateString(pValue ?? DateTime.Today);
         }
       
         internal static void InsertYearValue(XmlElement pNode, Nullable<DateTime> pValue)
