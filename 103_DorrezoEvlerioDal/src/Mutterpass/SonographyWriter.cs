@@ -326,14 +326,14 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             if (pScreening1.Screening1Mehrlinge.HasValue)
             {
                 vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell(CodeTranslator.TranslateTruthValue(pScreening1.Screening1Mehrlinge.Value.ToString()), pCDA));
-            }
-            if (pScreening1.Screening1Mehrlinge.HasValue && pScreening1.Screening1Monochronial.HasValue)
-            {
-                vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell(CodeTranslator.TranslateTruthValue(pScreening1.Screening1Monochronial.Value.ToString()), pCDA));
-            }
-            else if (pScreening1.Screening1Mehrlinge.HasValue)
-            {
-                vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell("unbekannt", pCDA));
+                if (pScreening1.Screening1Monochronial.HasValue)
+                {
+                    vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell(CodeTranslator.TranslateTruthValue(pScreening1.Screening1Monochronial.Value.ToString()), pCDA));
+                }
+                else
+                {
+                    vHtmlTableRow.AppendChild(CDAWriterHelper.CreateTableCell("unbekannt", pCDA));
+                }
             }
             if (pScreening1.Screening1Auffaelligkeiten.HasValue)
             {
