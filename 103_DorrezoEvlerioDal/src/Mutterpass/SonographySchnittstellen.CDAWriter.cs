@@ -165,7 +165,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 vTableBody.AppendChild(vTableRow);
             }
 
-            vTableBody.AppendChild(vTableRow);
+            // Without examinations the table keeps one empty row.
+            if (pMutterpass.UltraschallZwischenuntersuchungList.Count == 0)
+                vTableBody.AppendChild(vTableRow);
             vTable.AppendChild(vTableBody);
             pSection.AppendChild(vTable);
         }
