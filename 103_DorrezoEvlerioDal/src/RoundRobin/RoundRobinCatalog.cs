@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Dal.RoundRobin
         {
             DBCommandWrapper dbcWrapper = null;
 
-            // For an ID of 0 or less no command is built and dbcWrapper stays null.
+            // For an ID of 0 or less no command is built and false is returned.
             if (rvCertificateID > 0)
             {
                 dbcWrapper = _Context.GetStoredProcCommandWrapper("RVZertifikate_Delete");
