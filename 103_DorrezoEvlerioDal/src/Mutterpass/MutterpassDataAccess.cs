@@ -1459,45 +1459,6 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             } //using
         }
 
-        private void DeleteImagesFromFileSystem(long pMutterpassId, string pImageType)
-        {
-            List<ImageWrapper> wrapperList = this.GetImageList(pMutterpassId, pImageType);
-
-            foreach (ImageWrapper img in wrapperList)
-            {
-                // fs prüfen! (eigentlich noch weitere hinweise in der UI an die Benutzer...)
-                DBCommandWrapper commandWrapper = _Context.GetStoredProcCommandWrapper(_spSelectMutterKindImageByName);
-
-                try
-                {
-                    commandWrapper.AddInParameter("name", DbType.String, img.Name);
-                    DataSet dataSet = _Context.ExecuteDataSet(commandWrapper);
-                    // A file is kept while any row still uses the name, either with or without its
-                    // extension.
-                    if (dataSet.Tables[0].Rows.Count == 0)
-                    {
-                        commandWrapper.SetParameterValue("name", img.Name.Substring(0, img.Name.LastIndexOf(".")));
-                        dataSet = _Context.ExecuteDataSet(commandWrapper);
-                        if (dataSet.Tables[0].Rows.Count == 0)
-                        {
-                            string filepath = this.GetFileName(img.Name);
-
-                            FileInfo fileInfo = new FileInfo(filepath);
-                            fileInfo.Delete();
-                        }
-                    }
-                }
-                finally
-                {
-                    if (commandWrapper != null)
-                    {
-                        commandWrapper.Dispose();
-                    }
-
-                }
-            }
-        }
-
         /// <summary>
         /// löscht ein Image aus der Bilder-Übersicht
         /// </summary>
