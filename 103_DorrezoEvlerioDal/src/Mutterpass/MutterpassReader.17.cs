@@ -91,11 +91,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                 {
                                     // Both the code and the codeSystem attributes must match. A
                                     // code element lacking either attribute is skipped.
-                                    if (obsNode.Name.Equals("code") &&
-                                        obsNode.Attributes["code"] != null &&
-                                        obsNode.Attributes["codeSystem"] != null &&
-                                        obsNode.Attributes["code"].Value.Equals(pObservationCode) &&
-                                        obsNode.Attributes["codeSystem"].Value.Equals(pObservationCodeSystem))
+                                    if (obsNode.Name.Equals("code") && HasCode(obsNode, pObservationCode, pObservationCodeSystem))
                                     {
                                             // The observation is added once for every matching
                                             // code child. An observation carrying two identical

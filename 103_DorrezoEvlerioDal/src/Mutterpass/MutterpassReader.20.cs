@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                                         // Both code and codeSystem must match exactly and
                                                         // case-sensitively. A code element missing either
                                                         // attribute is skipped.
-                                                        if (codeNode.Attributes["code"] != null && codeNode.Attributes["codeSystem"] != null && codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                                        if (HasCode(codeNode, pOrganiserCode, pOrganiserCodeSystem)) {
                                                             list.Add(organizer);                                                           
                                                         }
                                                     }
@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in child.ChildNodes) {                                    
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                        if (HasCode(child2, pOrganiserCode, pOrganiserCodeSystem)) {
                                             // The organizer itself is added, not its code node.
                                             list.Add(child);
                                         }
@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in organizer) {
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(pOrganiserCode) && child2.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                        if (HasCode(child2, pOrganiserCode, pOrganiserCodeSystem)) {
                                             list.Add(organizer);
                                         }
                                     }
@@ -232,7 +232,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                                     //look for a code section
                                                     foreach(XmlNode codeNode in child3.ChildNodes) {
                                                         if(codeNode.Name.Equals("code")) {
-                                                            if(codeNode.Attributes["code"] != null && codeNode.Attributes["codeSystem"] != null && codeNode.Attributes["code"].Value.Equals(pOrganiserCode) && codeNode.Attributes["codeSystem"].Value.Equals(pOrganiserCodeSystem)) {
+                                                            if(HasCode(codeNode, pOrganiserCode, pOrganiserCodeSystem)) {
                                                                 // The encounter is added only once, even when it
                                                                 // holds several matching organizers or code elements.
                                                                 if (!list.Contains(child)) list.Add(child);
@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                                 foreach (XmlNode child2 in child.ChildNodes) {
                                     //look for a code section
                                     if (child2.Name.Equals("code")) {
-                                        if (child2.Attributes["code"] != null && child2.Attributes["codeSystem"] != null && child2.Attributes["code"].Value.Equals(code) && child2.Attributes["codeSystem"].Value.Equals(codeSystem)) {
+                                        if (HasCode(child2, code, codeSystem)) {
                                             list.Add(child);
                                         }
                                     }
@@ -371,6 +371,16 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Whether a code element carries the given code and code system. An element lacking
+        /// either attribute, such as one with a nullFlavor, carries none.
+        /// </summary>
+        private static bool HasCode(XmlNode pCodeNode, string pCode, string pCodeSystem) {
+            XmlAttribute code = pCodeNode.Attributes["code"];
+            XmlAttribute codeSystem = pCodeNode.Attributes["codeSystem"];
+            return code != null && codeSystem != null && code.Value.Equals(pCode) && codeSystem.Value.Equals(pCodeSystem);
         }
 
         /// <summary>
