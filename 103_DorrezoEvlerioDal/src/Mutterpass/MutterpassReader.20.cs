@@ -423,31 +423,11 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass {
                 // parse above.
                 return GetDateTime(pName, pLocalXml);
             } else {
+                // The first matching element's value is read; a date later than the current time
+                // gives null.
                 foreach (XmlNode node in pLocalXml) {
                     if (node.Name == pName) {
-                        Nullable<DateTime> date;
-                        try {
-                            date = Convert.ToDateTime(node.Attributes["value"].Value, CDAConstants.FIXED_CULTURE);
-
-                            // A date after the current time is not returned from this branch. The
-                            // throw sends control to the de-DE attempt, which re-parses the same
-                            // text and rejects it there.
-                            if (DateTime.Now.CompareTo(date) < 0) throw new Exception();
-
-                            return date;
-                        } catch {
-                            try {
-                                date = Convert.ToDateTime(node.Attributes["value"].Value, new System.Globalization.CultureInfo("de-DE"));
-
-                                // A date later than the current time gives null. Any earlier time,
-                                // including one earlier today, is accepted.
-                                if (DateTime.Now.CompareTo(date) < 0) return null;
-
-                                return date;
-                            } catch {
-                                return null;
-                            }
-                        }
+                        return GetDateTime("value", node);
                     }
                 }
                 return null;
