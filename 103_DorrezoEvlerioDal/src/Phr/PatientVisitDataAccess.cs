@@ -126,28 +126,16 @@ namespace Dorrezo.Evlerio.Dal.Phr
 					if (visitList.ContainsKey(item.VisitStarts) == false)
 						visitList.Add(item.VisitStarts, item);
 				}
-				// This loop returns the last visit before the first visit that starts at or after
-				// dateVisit. For example, with visits at 08:00 and 10:00 and a dateVisit of 09:00,
-				// the 08:00 visit is returned. If the earliest visit already starts at or after
-				// dateVisit, or if there are no visits, a new visit is inserted. If every visit
-				// starts earlier, the latest one is returned after the loop.
-				for(int i = 0; i < visitList.Keys.Count; i++)
+				// The latest visit that starts before dateVisit is returned. For example, with visits
+				// at 08:00 and 10:00 and a dateVisit of 09:00, the 08:00 visit is returned. If the
+				// earliest visit already starts at or after dateVisit, or if there are no visits, a
+				// new visit is inserted.
+				for (int i = visitList.Count - 1; i >= 0; i--)
 				{
-					if (visitList.Keys[i] >= dateVisit)
+					if (visitList.Keys[i] < dateVisit)
 					{
-						if (i > 0)
-						{
-							return visitList.Values[i - 1];
-						}
-						else if(i == 0)
-						{
-							break;
-						}
+						return visitList.Values[i];
 					}
-				}
-				if (visitList.Count > 0 && visitList.Keys[visitList.Count - 1] < dateVisit)
-				{
-					return visitList.Values[visitList.Count - 1];
 				}
 			}
 			return InsertActualPatientVisit(scheinId, dateVisit);
