@@ -509,7 +509,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
             {
                 command.AddInParameter("TimeInserted", DbType.DateTime, timeInserted);
                 command.AddInParameter("IdPatient", DbType.Int64, patientId);
-                PatientRecordEntry entry = new PatientRecordEntry();
+                PatientRecordEntry entry;
                 long idEntryType;
                 long idEntryDetail;
                 using (System.Data.IDataReader reader = _Context.ExecuteReader(command))
@@ -519,24 +519,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     DataReaderHelper helper = new DataReaderHelper(reader);
                     idEntryType = helper.GetInt64("IdEntryType");
                     idEntryDetail = helper.GetInt64("IdEntryDetail");
-                    entry.IdEntry = helper.GetInt64("IdEntry");
-                    entry.PatientId = helper.GetInt64("PatientID");
-                    entry.TimeInserted = helper.GetDateTime("TimeInserted", DateTime.Now);
-                    entry.TimeUpdated = helper.GetDateTime("TimeUpdated", DateTime.Now);
-                    entry.UserId = helper.GetInt64("UserUpdated");
-                    entry.ColorMarkerWrapper = helper.GetInt32("ColorMarker", -1);
-                    entry.ThirdPartyId = helper.GetString("ThirdPartyId", String.Empty);
-                    entry.ThirdPartyIdPxs = helper.GetString("ThirdPartyIdPxs", String.Empty);
-                    entry.IsImportedFromPrg = helper.GetBoolean("IsImportedFromPrg", false);
-                    entry.ExportStatusToPrg = (PrgExportStatus)helper.GetInt32("ExportStatusToPrg", 0);
-                    entry.DetailTextShort = helper.GetString("DetailTextShort", String.Empty);
-                    entry.DetailText = helper.GetString("DetailTextLong", String.Empty);
-                    entry.OrgDetailTextShort = helper.GetString("DetailTextShort", String.Empty);
-                    entry.OrgDetailText = helper.GetString("DetailTextLong", String.Empty);
-                    entry.CostCenterId = helper.GetInt64("CostCenterId");
-                    entry.CareProviderId = helper.GetInt64("CareProviderId", -1);
-                    entry.AccountingMode = (AccountingMode)Convert.ToInt32(helper.GetByte("AbrechnungsArt", 0));
-                    entry.ReadOnly = helper.GetBoolean("ReadOnly", false);
+                    entry = GetPatientRecordEntryData(helper);
                 }
 
                 // EntryType laden
