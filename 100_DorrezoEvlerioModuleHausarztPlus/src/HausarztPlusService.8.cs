@@ -40,7 +40,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         /// <returns></returns>
         public OBVINORCheckPatient CheckOBVINORPatientParticipation(long ccId, long cpId, long patId, string patientInsuranceNumber, string identifyingName, bool forceCheck)
         {
-            bool doCheckOBVINOR = true;
             OBVINORCheckPatient teilnahmeStatus = null;
 
             #region prüfen, ob das Quartal gewechselt hat
@@ -62,27 +61,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             {
                 lastQuarter = new Beo.Common.Quarter(lastQuarterInt);
             }
-            // prüfen auf speichern
-            try
-            {
-                // Runs the remote check at most once per calendar quarter per patient. The first
-                // call in a new quarter checks and stores that quarter only if the check succeeds;
-                // later calls in the same quarter set doCheckOBVINOR to false and reuse the stored
-                // flag, unless forceCheck is set. If saving fails, the exception is swallowed, so
-                // the check is tried again on the next call.
-                if (now.Equals(lastQuarter) == false)
-                {
-                    // Quartal hat gewechselt, Speichern erst nach erfolgreicher Prüfung
-                }
-                else
-                {
-                    doCheckOBVINOR = false;
-                }
-            }
-            catch (System.Exception)
-            {
-                // keine Ausnahme
-            }
+            // Runs the remote check at most once per calendar quarter per patient. The first call in
+            // a new quarter checks and stores that quarter only if the check succeeds; later calls
+            // in the same quarter reuse the stored flag, unless forceCheck is set. If saving fails,
+            // the exception is swallowed, so the check is tried again on the next call.
+            bool doCheckOBVINOR = now.Equals(lastQuarter) == false;
             #endregion
 
             // If the patient is not found, the result is null, not an empty status, and the
@@ -101,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             patient.OBVINORParticipation = teilnahmeStatus.IsInOBVINOR;
                             _PatientManagementService.UpdatePatient(patient);
                         }
-                        if (teilnahmeStatus.HasErrors == false && now.Equals(lastQuarter) == false)
+                        if (teilnahmeStatus.HasErrors == false && doCheckOBVINOR)
                         {
                             try
                             {
