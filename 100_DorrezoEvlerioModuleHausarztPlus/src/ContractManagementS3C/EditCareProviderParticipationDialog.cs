@@ -65,8 +65,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
                 _cbGroup.DataSource = groups;
                 //wenn Gruppe nicht eindeutig identifizierbar ist bleibt Feld leer.
                 _cbGroup.Enabled = groups.Count > 1;
-                if (groups.Count == 1)
-                    _cbGroup.SelectedIndex = 0;
                 //Auswahlgruppeneintrage sollten zuerst durch IDs und nicht durch die Beschreibung identifiziert werden
                 ComboBoxItem selectedGroup = groups.Count == 1 ? groups[0] : null;
                 foreach (ComboBoxItem item in _cbGroup.Items)
