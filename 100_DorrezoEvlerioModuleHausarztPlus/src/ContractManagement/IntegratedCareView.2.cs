@@ -179,10 +179,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				}
 
 				if (c.hasSoftwareFunction(_CurrentCostCenter, "DETE1912"))
+				{
 					FillComboBoxWithEventTemplates(cmbDETEContractBeleg, c, "Autom. Belegexemplar", "DETEAutomaticBeleg");
-
-				if (c.hasSoftwareFunction(_CurrentCostCenter, "DETE1912"))
 					FillComboBoxWithBelegTypes(cmbDETEBelegType, c);
+				}
 				else
 				{
 					cmbDETEContractBeleg.DataSource = null;
