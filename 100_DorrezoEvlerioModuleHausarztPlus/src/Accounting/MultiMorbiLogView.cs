@@ -218,16 +218,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             // set Grid Size
             SizeGrid(e.Layout);
 
-            // alle contracts = awh_01
-            if (OnlyAWH01())
-            {
-                // Switches the hint to the AWH_01 text; an empty grid also counts as AWH_01 only.
-                lblABRD966.Text = SR.MultiMorbi_Hint_ABRD1546;
-            }
-            else
-            {
-                lblABRD966.Text = SR.MultiMorbi_Hint_ABRD1015;
-            }
+            // alle contracts = awh_01; an empty grid also counts as AWH_01 only.
+            lblABRD966.Text = OnlyAWH01() ? SR.MultiMorbi_Hint_ABRD1546 : SR.MultiMorbi_Hint_ABRD1015;
         }
 
         /// <summary>
