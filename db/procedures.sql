@@ -524,7 +524,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Patient record (Phr, issue 24): ServiceHost/Modules/Phr/PhrService.cs through
+-- Patient record (Phr): ServiceHost/Modules/Phr/PhrService.cs through
 -- 103/src/Phr/EntryTypeDataAccess.cs and PatientRecordEntryDataAccess.cs; the external
 -- devices' serial switchers (ServiceHost/Modules/ExternalDevices, 103/src/ExternalDevices).
 -- ---------------------------------------------------------------------------------------
@@ -748,7 +748,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- Forms, documentation, contracts, appointments and round robin (issue 23: the server
+-- Forms, documentation, contracts, appointments and round robin (the server
 -- modules in ServiceHost/Modules).
 -- =======================================================================================
 
@@ -1225,7 +1225,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Medication, remedies, aids, Sdkv (issue 24: the server modules in ServiceHost/Modules).
+-- Medication, remedies, aids, Sdkv (the server modules in ServiceHost/Modules).
 -- ---------------------------------------------------------------------------------------
 
 DELIMITER //
@@ -2864,7 +2864,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 24: communication and telematics: ServiceHost/Modules/Communication through
+-- Communication and telematics: ServiceHost/Modules/Communication through
 -- 103/src/Communication/EhrSystemDataAccess.cs and EhrAccountDataAccess.cs.
 -- =======================================================================================
 DELIMITER //
@@ -3297,7 +3297,7 @@ DELIMITER ;
 -- ---------------------------------------------------------------------------------------
 -- Hypertension documentation (ServiceHost/Modules/HypertoniaDocumentation over 103
 -- HypertoniaDocumentation/HypertoniaDataAccess.cs). Its patient record entry goes through the
--- patient record's procedures (issue 24).
+-- patient record's procedures.
 -- ---------------------------------------------------------------------------------------
 DELIMITER //
 
@@ -4232,7 +4232,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Medication taking plan (issue 24: Medication.TakingPlanService, ServiceHost/Modules/TakingPlan).
+-- Medication taking plan (Medication.TakingPlanService, ServiceHost/Modules/TakingPlan).
 -- A plan or BMP saved with the id of a stored one replaces it; otherwise a new row is made.
 -- ---------------------------------------------------------------------------------------
 
@@ -4385,7 +4385,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Record container storage (issue 24: RecordContainerStorageService).
+-- Record container storage (RecordContainerStorageService).
 -- ---------------------------------------------------------------------------------------
 
 -- Stores an entry read from the record: a new entry id, or a new version of a stored one, is
@@ -4428,7 +4428,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Medication statistics (issue 24: Medication.MedicationStatistics).
+-- Medication statistics (Medication.MedicationStatistics).
 -- ---------------------------------------------------------------------------------------
 
 -- The prescribed packages of a cost center, a care provider, a patient and a period (NULL
@@ -4467,7 +4467,7 @@ END //
 
 
 -- ---------------------------------------------------------------------------------------
--- Patient receipts (issue 26: ReceiptDatabaseAccess; a receipt's patient is its Schein's).
+-- Patient receipts (ReceiptDatabaseAccess; a receipt's patient is its Schein's).
 -- ---------------------------------------------------------------------------------------
 
 CREATE PROCEDURE ACC_InsertPatientReceipt(IN scheinID BIGINT, IN isFeesFree BOOLEAN,
@@ -4521,7 +4521,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Leistungsvergabe (issue 21: LeistungService in ServiceHost/Modules/Leistung over
+-- Leistungsvergabe (LeistungService in ServiceHost/Modules/Leistung over
 -- 103/src/Leistungsvergabe/DataAccessBezifferung.cs). A Leistung keeps the id of the record
 -- entry saved with it (PatientRecordEntryId). Reads return the Leistungen, then their
 -- Zusatzangaben as a second result set.
@@ -4694,7 +4694,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Wound documentation (issue 23: WoundDocService in ServiceHost/Modules/WoundDocumentation over
+-- Wound documentation (WoundDocService in ServiceHost/Modules/WoundDocumentation over
 -- 103/src/WoundDocumentation/WoundDocumentationDataAccess.cs). The wound-specific
 -- documentations and the photos come as the XML of 103's XMLParameterBuilder
 -- (<SpecificDocumentations><SpecificDocumentation Attr=".."/>..</SpecificDocumentations>,
@@ -4927,7 +4927,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Catalogues (issue 21: CatalogueService in ServiceHost/Modules/Catalogues; 103 holds no data
+-- Catalogues (CatalogueService in ServiceHost/Modules/Catalogues; 103 holds no data
 -- layer for it).
 -- ---------------------------------------------------------------------------------------
 
@@ -4939,7 +4939,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Form runtime templates (issue 23: FormTemplateService in ServiceHost/Modules/FormRuntime over
+-- Form runtime templates (FormTemplateService in ServiceHost/Modules/FormRuntime over
 -- 103/src/DynForms/DynFormsDataAccess.cs; rows as 023's FormSet.FormDefinitionDataTable).
 -- ---------------------------------------------------------------------------------------
 
@@ -4966,7 +4966,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 25: DMP documentations: 094's DmpService through DmpDataAccess (create and read a
+-- DMP documentations: 094's DmpService through DmpDataAccess (create and read a
 -- documentation; the osteoporosis part).
 -- =======================================================================================
 DELIMITER //
@@ -5061,7 +5061,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- The daily statistic (issue 26: 104's DailyStatisticService.GetDailyStatistic over 103
+-- The daily statistic (104's DailyStatisticService.GetDailyStatistic over 103
 -- DataAccessPatient.FindPatientDailyStatistic, PatientRecordEntryDataAccess.GetScheinEntryMap,
 -- ScheinDiagnosisData, PermanentDiagnosisData; the Scheine, services, cards and exemptions it
 -- reads have their procedures above). The cost centers of the security world (038).
@@ -5164,7 +5164,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Patient receipts by filter (issue 26: PatientReceiptManagementService.GetPatientReceiptsByFilter,
+-- Patient receipts by filter (PatientReceiptManagementService.GetPatientReceiptsByFilter,
 -- 103 ReceiptDatabaseAccess): the filter as 029's ReceiptManagementSearchFilter serialises it.
 -- DateFilterType: receipts of that type (and of type TypeUndefined when
 -- IncludeTypeUndefinedReceipts), when Date is given of its quarter for the quarter receipt (3)
@@ -5211,7 +5211,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Dunning levels and an invoice's dunning (issue 26: PrivateLiquidationService over 103
+-- Dunning levels and an invoice's dunning (PrivateLiquidationService over 103
 -- DataAccessPrivateLiquidation: GetDunningStates, DunningStateToDB, DunningStateDelete,
 -- SetInvoiceDunningState).
 -- ---------------------------------------------------------------------------------------
@@ -5256,7 +5256,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Payments (issue 26: PrivateLiquidationService PaymentToDB, PaymentFromDB, PaymentDelete,
+-- Payments (PrivateLiquidationService PaymentToDB, PaymentFromDB, PaymentDelete,
 -- GetPaymentList over 103 DataAccessPrivateLiquidation). Used/UsedAmount: the number and sum
 -- of a payment's parts that are not deleted.
 -- ---------------------------------------------------------------------------------------
@@ -5360,7 +5360,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- HausarztPlus PTV imports (issue 18: HausarztPlusService over
+-- HausarztPlus PTV imports (HausarztPlusService over
 -- 103/src/HausarztPlus/HausarztPlusDataAccess.cs).
 
 DELIMITER //
@@ -5493,7 +5493,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Analyses (issue 26: 104's AnalysesService over 103 DataAccessAnalyses; 049's Analyses views).
+-- Analyses (104's AnalysesService over 103 DataAccessAnalyses; 049's Analyses views).
 -- Each statistic is of a cost center (a Schein's PraxisId, a record entry's cost center, else
 -- its patient's) in the period From..Until; a care provider left out (NULL) or not above 0
 -- does not restrict. An accounting mode (038 AccountingMode) restricts Scheine by their type:
@@ -5576,7 +5576,7 @@ BEGIN
     DROP TEMPORARY TABLE ana_entries;
 END //
 
--- The Scheine of the period counted by type and by the insurant kind of their card (issue 114),
+-- The Scheine of the period counted by type and by the insurant kind of their card,
 -- as 029 KVK.GetInsurantType gives it: the first digit of a valid status, else the card's kind;
 -- member (1), family member (3) or pensioner (5), any other or no card 0 (no statement).
 CREATE PROCEDURE ScheinList_GetCount(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
@@ -5716,7 +5716,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Invoice lists and state changes (issue 26: PrivateLiquidationService GetInvoiceList,
+-- Invoice lists and state changes (PrivateLiquidationService GetInvoiceList,
 -- GetInvoiceOPLList, GetInvoiceDunningList, SetInvoiceState(Automatically),
 -- InvoicePositionDelete, SetPaymentState(Automatically),
 -- SetPaymentDetailState, PaymentDetailDelete over 103 DataAccessPrivateLiquidation). Rows are
@@ -5877,7 +5877,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Creating an invoice (issue 26: PrivateLiquidationService.CreateInvoice over 103
+-- Creating an invoice (PrivateLiquidationService.CreateInvoice over 103
 -- DataAccessPrivateLiquidation.CreateInvoice; 017's shipping view bills a Schein's services).
 -- ---------------------------------------------------------------------------------------
 
@@ -5925,7 +5925,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Filled forms (issue 23: FormEntityService in ServiceHost/Modules/FormRuntime over
+-- Filled forms (FormEntityService in ServiceHost/Modules/FormRuntime over
 -- 103/src/DynForms/DynFormsDataAccess.cs, DefaultRecordStrategy, PhrRecordStrategy) and the
 -- autocomplete entries (AutoCompleteEntriesService).
 -- ---------------------------------------------------------------------------------------
@@ -6042,7 +6042,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Children's examination booklets (issue 23: KinderuntersuchungsheftService in
+-- Children's examination booklets (KinderuntersuchungsheftService in
 -- ServiceHost/Modules/Kinderuntersuchungsheft over 103's KinderuntersuchungsheftDataAccess).
 -- ---------------------------------------------------------------------------------------
 
@@ -6314,7 +6314,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: a patient's insurance card stored (103 DataAccessKvk.InsertKVK, which 091's
+-- A patient's insurance card stored (103 DataAccessKvk.InsertKVK, which 091's
 -- Import service calls) and a patient's permanent diagnoses (103 PermanentDiagnosisData,
 -- the Diagnoses service's SavePermanentDiagnosis, UpdatePermanentDiagnosis,
 -- DeletePermanentDiagnosis, GetPermanentDiagnosisByPatient, PermanentDiagnosisAlreadyExist).
@@ -6408,7 +6408,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: the diagnoses given on a Schein (103 ScheinDiagnosisData, the Diagnoses service's
+-- The diagnoses given on a Schein (103 ScheinDiagnosisData, the Diagnoses service's
 -- SaveScheinDiagnosisAndPhrEntry, EditScheinDiagnosisAndPhrEntry, DeleteScheinDiagnosisAndPhrEntry,
 -- GetScheinDiagnosisById, GetAllDiagnosisOfPatient, ScheinDiagnosisAlreadyExist,
 -- GetScheinDiagnosesByDiagnosesAndPatient) and the Schein of a visit (103 ScheinDataAccess).
@@ -6487,7 +6487,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: the permanent diagnoses taken onto a Schein (103 PermanentDiagnosisData, the
+-- The permanent diagnoses taken onto a Schein (103 PermanentDiagnosisData, the
 -- Diagnoses service's SavePermanentScheinDiagnosisAndPhrEntry, EditPermanentScheinDiagnosisAndPhrEntry,
 -- DeletePermanentScheinDiagnosis, GetPermanentScheinDiagnosisOfPermanentDiagnosis); the rows as
 -- sp_getContinuousDiagnosesOfSchein gives them.
@@ -6554,7 +6554,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: a patient's OPS (103 PatientOpsData: the Ops service's GetAllOpsOfPatient,
+-- A patient's OPS (103 PatientOpsData: the Ops service's GetAllOpsOfPatient,
 -- SavePatientOpsAndPhrEntry, EditPatientOpsAndPhrEntry, DeletePatientOpsAndPhrEntry,
 -- PatientOpsAlreadyExists), each with its own OPS as FillPatientOps reads it.
 -- =======================================================================================
@@ -6611,7 +6611,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: a Schein marked accounted (103 ScheinDataAccess.SetScheinAccounted, which 017's
+-- A Schein marked accounted (103 ScheinDataAccess.SetScheinAccounted, which 017's
 -- private invoices and 025 call): true where it was not accounted before.
 -- =======================================================================================
 DELIMITER //
@@ -6625,7 +6625,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 21: a user's own OPS of the same key, name, advice, side and text (103
+-- A user's own OPS of the same key, name, advice, side and text (103
 -- CustomOpsData.CustomOpsAlreadyExists, which the Diagnoses service's SaveCustomDiagnosis
 -- runs for an own OPS), so that it is stored once.
 -- =======================================================================================
@@ -6649,7 +6649,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- Telematics connector settings (issue 20: 049's card-reader buttons and connector status,
+-- Telematics connector settings (049's card-reader buttons and connector status,
 -- 105's GetAllConnectorConfigurationProfiles over 103/src/Telematik/TI_DataAccess.cs, which
 -- reads each profile's configuration and context by id).
 CREATE PROCEDURE TI_GetAllConnectorConfigurationProfiles()
@@ -6791,7 +6791,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- Waiting rooms (issue 20: 105's WaitingRoomService over
+-- Waiting rooms (105's WaitingRoomService over
 -- 103/src/PatientManagement/DataAccessWaitingRoom.cs; 049 clears the rooms at its start and
 -- lists them in its search menu).
 -- The entries of the rooms marked ClearEveryDay that were made before today.
@@ -6818,7 +6818,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- KV-Connect accounts (issue 25: 026's waiting-room list; 103 DataAccessKVConnect.GetKVCAccountInfos).
+-- KV-Connect accounts (026's waiting-room list; 103 DataAccessKVConnect.GetKVCAccountInfos).
 CREATE PROCEDURE kvc_GetAccountInfos()
 BEGIN
     SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
@@ -7191,7 +7191,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- IV Scheine (issue 21; ScheinDataAccess.cs:2187-2460): the Schein row and its IvScheinDetail.
+-- IV Scheine (ScheinDataAccess.cs:2187-2460): the Schein row and its IvScheinDetail.
 DELIMITER //
 
 -- New IV Schein (InsertIvSchein :2187): returns ScheinId, IvScheinId (the Schein's detail id).
@@ -7299,7 +7299,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- A Schein list with all its data at once (issue 21; 025's Schein list over
+-- A Schein list with all its data at once (025's Schein list over
 -- ScheinDataAccess.GetFilteredScheine :1957, GetCompleteScheinData :2042, GetCompleteScheinDatas
 -- :2110). Each fills the temporary table SM_ListedSchein with the Scheine it lists; the data
 -- that all three read per Schein come from SM_SelectListedScheinData, in the readers' order.
@@ -7435,7 +7435,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Diagnoses (issue 21): the ten ICD codes given most often in the cost centers
+-- Diagnoses: the ten ICD codes given most often in the cost centers
 -- <CostCenters><CostCenter><CostCenter>id</CostCenter>...</CostCenter></CostCenters> (own
 -- diagnoses of their mandators, OPS rows aside), with their use count
 -- (CustomDiagnosisData.GetTop10CustomDiagnosesByUser, 103/src/Diagnoses/CustomDiagnosisData.cs:423).
@@ -7460,7 +7460,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- The EBM catalogue (issue 21: LeistungService over 103's DataAccessCatalogue). Fee number
+-- The EBM catalogue (LeistungService over 103's DataAccessCatalogue). Fee number
 -- lists come as XML of SimpleXmlSerializer (<GnrList><Gnr value=".."/>..</GnrList>; a fee number
 -- holds no blank). PartyId names the cost center whose own fee numbers (PartyID) stand beside
 -- the file's. Result columns as SetGebuehrennummerProperties and the other readers read them.
@@ -7696,7 +7696,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- A practice's own EBM fee numbers (issue 21: LeistungService over DataAccessCustomEbm). Each
+-- A practice's own EBM fee numbers (LeistungService over DataAccessCustomEbm). Each
 -- writer takes the row's id (an empty Guid: a new row) and Delete; it returns the id, which
 -- the data layer keeps unless empty. Child lists come as XML of SimpleXmlSerializer
 -- (<Regel><Ziffer Id RegelId GebuehrennummerId Delete/>, <Zusaetze><Zusatz Id ParentId
@@ -7905,7 +7905,7 @@ BEGIN
         WHERE FIND_IN_SET(r.Gebuehrenziffer, numbers) > 0 ORDER BY r.Gebuehrenziffer;
 END //
 
--- The rule check of the services on Scheine (issue 21: LeistungService.DoRuleCheckForSchein over
+-- The rule check of the services on Scheine (LeistungService.DoRuleCheckForSchein over
 -- DataAccessBezifferung): the Scheine come as <Scheine><Schein ScheinId=".."/>..</Scheine>,
 -- RuleChecks is the RuleChecks flag set, Gebuehrenordnung the fee schedule's number. Each of
 -- the Scheine's services of that schedule is checked against its fee number valid on its day
@@ -7993,7 +7993,7 @@ BEGIN
 END //
 
 -- ---------------------------------------------------------------------------------------
--- GOÄ and UV-GOÄ (issue 21: LeistungService over 103's DataAccessGoae). GOMainType is GOTyp
+-- GOÄ and UV-GOÄ (LeistungService over 103's DataAccessGoae). GOMainType is GOTyp
 -- (0 GOÄ: every fee schedule but UV-GOÄ; 1 BG: UV-GOÄ, 5). Cypher lists come as
 -- <cypherList><cypher value=".."/>..</cypherList>. Key-table codes read by their type
 -- (KeytabEntryGoaeType: 6 age, 9 Bezugsraum, 4 Zusatzangabe, 1 Bewertung); a code the key table
@@ -8372,7 +8372,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- TI assignments (issue 18: 049's comfort signature dialog; 103 TI_DataAccess.GetTIAssignments,
+-- TI assignments (049's comfort signature dialog; 103 TI_DataAccess.GetTIAssignments,
 -- whose filter carries no criteria, so all of them).
 DELIMITER //
 
@@ -8413,7 +8413,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- KIM accounts and a practice's KIM mails (issue 20: 099's KIM/KV-Connect mailbox through 008's
+-- KIM accounts and a practice's KIM mails (099's KIM/KV-Connect mailbox through 008's
 -- MedicalMessageService and KIMService; 103 DataAccessKIM.GetKIMAccountInfos,
 -- GetKIMPraxisAccountInfos, GetMailsForCostCenterFromDB). The connector context columns stay
 -- empty (no connector context table); a mail's signed document and patient columns likewise.
@@ -8452,7 +8452,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- Issue 21 (the rest): form diagnoses, the WHO catalogue, the patients of a cost center,
+-- Form diagnoses, the WHO catalogue, the patients of a cost center,
 -- coding rules and moving a Schein's content (tables at the end of schema.sql).
 -- =======================================================================================
 DELIMITER //
@@ -8613,7 +8613,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- Patients by a search text (issue 20: 103 DataAccessPatient.FindPatientDS through 105's
+-- Patients by a search text (103 DataAccessPatient.FindPatientDS through 105's
 -- FindPatientDS; 049's SearchPatients, 017's payment dialog reads PatientID, PatientNumber, Name
 -- and FirstName): the cost center's patients (any, where none is given) whose name, first name
 -- or birth name begins with the text or whose patient number or birth date it is; ColumnList,
@@ -8837,7 +8837,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Ops (issue 21): the ten OPS given most often as own OPS by the users
+-- Ops: the ten OPS given most often as own OPS by the users
 -- <Users><User><User>id</User>...</User></Users> (CustomOpsData.GetTop10CustomOpsByUser,
 -- 103/src/Ops/CustomOpsData.cs:138) or by the one user mandator_id (OpsData.GetTop10OpsByUser,
 -- 103/src/Ops/OpsData.cs:310), the other left NULL. Both read the use count by position, so it
@@ -8863,7 +8863,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Ops (issue 21): the own OPS of a category (CustomOpsData.GetCustomOpsByCategoryId,
+-- Ops: the own OPS of a category (CustomOpsData.GetCustomOpsByCategoryId,
 -- 103/src/Ops/CustomOpsData.cs:47; 049's category lists), as sp_getCustomDiagnosesByCategoryID
 -- gives the own diagnoses of one (name and advice never null, as sp_getTop10OpsByMandator gives them).
 DROP PROCEDURE IF EXISTS sp_getCustomOpsByCategoryId //
@@ -8890,7 +8890,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Diagnoses (issue 21): the diagnoses given at the Scheine's visits in the period for the KRW
+-- Diagnoses: the diagnoses given at the Scheine's visits in the period for the KRW
 -- (coding rules) statistic (DataAccessAnalyses.GetKRWList, 103/src/Analyses/DataAccessAnalyses.7.cs:362;
 -- 104's Analyses through DiagnosesService.GetDiagnosesKRWList), as DiagnosesStatistic_Get gives
 -- them, with each one's side, ids and record entry (PREId, a ScheinDiagnosis entry, 180).
@@ -8919,7 +8919,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Patients (issue 21): an online check record of an insurance card written
+-- Patients: an online check record of an insurance card written
 -- (DataAccessKvk.InsertVSDMUpdateData/UpdateVSDMUpdateData, 103/src/PatientManagement/DataAccessKvk.cs:418;
 -- a card read by 049 saved with its check records through 105's KvkService, or imported through
 -- the Import service): new where IC_VSDM_ID is not a stored record's, else changed; gives its id.
@@ -8944,7 +8944,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Patient management (issue 37): the procedures of 103's PatientManagement, Allergy and
+-- Patient management: the procedures of 103's PatientManagement, Allergy and
 -- Vaccination data access that 105's services reach (the host's PatientManagementService,
 -- ContactService, KvkService, PatientHistoryService, PatientLinkService, GenderService,
 -- WaitingRoomService, Allergy, Vaccination). A list procedure's filters are its caller's
@@ -9565,7 +9565,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- Contacts (issue 37; 105's ContactService over 103/src/PatientManagement/DataAccessContact.cs):
+-- Contacts (105's ContactService over 103/src/PatientManagement/DataAccessContact.cs):
 -- a contact row as SetContactData reads it (view ContactRow), then the contacts under the
 -- listed ones (their children), then those above them (their parents).
 
@@ -9769,7 +9769,7 @@ BEGIN
     UPDATE Contact c SET c.ParentContactId = NULL WHERE c.ContactID = ContactId;
 END //
 
--- Patients (issue 37; 105's PatientManagementService over 103/src/PatientManagement/DataAccessPatient.cs).
+-- Patients (105's PatientManagementService over 103/src/PatientManagement/DataAccessPatient.cs).
 
 -- An organisation's patients, as find_patient gives them (DataAccessPatient.GetPatientList, DataAccessPatient.cs:535).
 DROP PROCEDURE IF EXISTS patient_list //
@@ -10101,7 +10101,7 @@ BEGIN
         ORDER BY i.Ik_Fk2003;
 END //
 
--- Insurance cards (issue 37; 105's KvkService over 103/src/PatientManagement/DataAccessKvk.cs).
+-- Insurance cards (105's KvkService over 103/src/PatientManagement/DataAccessKvk.cs).
 
 -- A new patient made from a card read, and the card: one row holding both (the patient's columns,
 -- then the card's) (DataAccessKvk.CreateNewPatientAndKvk, DataAccessKvk.cs:504).
@@ -10226,7 +10226,7 @@ BEGIN
 END //
 
 -- Moves what is held under the old patient's id to the new patient: cards, record entries, Scheine,
--- keys, contacts' links and the patient data of issue 37's tables.
+-- keys, contacts' links and the patient data of the patient management tables.
 DROP PROCEDURE IF EXISTS PM_MergeSubtables //
 CREATE PROCEDURE PM_MergeSubtables(IN OldPatientId BIGINT, IN NewPatientId BIGINT)
 BEGIN
@@ -10301,7 +10301,7 @@ BEGIN
         ORDER BY e.TimeInserted DESC, e.IdEntry DESC;
 END //
 
--- Waiting rooms (issue 37; 105's WaitingRoomService over 103/src/PatientManagement/DataAccessWaitingRoom.cs).
+-- Waiting rooms (105's WaitingRoomService over 103/src/PatientManagement/DataAccessWaitingRoom.cs).
 
 -- A new waiting room, or the stored one of the id given (069's room and category edits save through
 -- CreateWaitingRoom as well); gives its id (DataAccessWaitingRoom.CreateWaitingRoom, DataAccessWaitingRoom.cs:149).
@@ -10429,7 +10429,7 @@ DELIMITER ;
 DELIMITER //
 
 -- =======================================================================================
--- Issue 40: KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
+-- KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
 -- procedures that a served call reaches (tables at the end of schema.sql).
 -- =======================================================================================
 
@@ -10946,7 +10946,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- Patient record, texts and prescriptions (issue 38): the procedures that the host's Phr service
+-- Patient record, texts and prescriptions: the procedures that the host's Phr service
 -- (ServiceHost/Modules/Phr/PhrService.cs), 005's HausarztPlusService (text modules, patient
 -- writings) and the Medication service reach through 103.
 -- ---------------------------------------------------------------------------------------
@@ -11602,7 +11602,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 39: the other DMP programmes and the DMP service's lists, exports, contracts and
+-- The other DMP programmes and the DMP service's lists, exports, contracts and
 -- receiving offices (094's DmpService through DmpDataAccess). Each programme's part as the
 -- osteoporosis part above: created and saved with the general findings (DMP_SetDocumentationGeneral),
 -- read with them.
@@ -13146,7 +13146,7 @@ END //
 DELIMITER ;
 
 -- =======================================================================================
--- issue 39: HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess).
+-- HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess).
 -- =======================================================================================
 DELIMITER //
 
@@ -13542,7 +13542,7 @@ DELIMITER ;
 DELIMITER //
 
 -- ---------------------------------------------------------------------------------------
--- Issue 40: the private accounting run's data (103 DataAccessPrivateLiquidation
+-- The private accounting run's data (103 DataAccessPrivateLiquidation
 -- GetAccountingData/GetPreAccountingData, 104's PrivateLiquidationService.GetAccountingData)
 -- and the PVS export of invoices.
 -- ---------------------------------------------------------------------------------------
@@ -13912,7 +13912,7 @@ DELIMITER ;
 
 DELIMITER //
 
--- issue 39: the HZV accounting (103 AccountingDataAccess) and the rest of 103's
+-- The HZV accounting (103 AccountingDataAccess) and the rest of 103's
 -- HausarztPlusDataAccess that 005's web methods reach.
 
 -- The ids a list in XML names, into the temporary table HA_Ids: the text (or, with Suffix
@@ -14547,7 +14547,7 @@ END //
 
 
 -- ---------------------------------------------------------------------------------------
--- Analyses, the rest of issue 40 (104's AnalysesService over 103 DataAccessAnalyses): the time
+-- Analyses (104's AnalysesService over 103 DataAccessAnalyses): the time
 -- profile, the prescription and RGV statistics with the RGV reference data, the OBVINOR
 -- documents. As the other analyses: a care provider left out or not above 0 does not restrict.
 
@@ -15334,7 +15334,7 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
--- issue 71: prescriptions made, saved, listed and printed (106's PrescriptionService through
+-- Prescriptions made, saved, listed and printed (106's PrescriptionService through
 -- PrescriptionDataProvider). A prescription's packages come as <prescriptions><prescription ../>..
 -- (one element a package, its attributes named as the columns, the day as yyyyMMdd HH:mm:ss), their
 -- metadata as <meta><metadata MedicamentPrescriptionPackageGUID Type Value IsNull/>..</meta>.
@@ -15504,7 +15504,7 @@ BEGIN
         WHERE m.PatientID = PatientId AND m.MedicamentPrescriptionGUID = PrescriptionGUID;
 END //
 
--- Issue 116: the practice's contracts (038 SecurityService) and a care provider's HZV and S3C
+-- The practice's contracts (038 SecurityService) and a care provider's HZV and S3C
 -- participations not deleted, as 103 ContractDataAccess.ExtractCareProviderParticipationData maps
 -- a row (103 ContractManagementConstants.SP_GetCareProviderParticipations), with the kind of
 -- participation (038 ParticipationType: 14 IntegratedCareContract, 1 S3C) and the S3C group.
@@ -15530,7 +15530,7 @@ BEGIN
         FROM S3C_CareProvider_Contract s WHERE s.CareProviderId = CareProviderId AND s.Deleted IS NULL;
 END //
 
--- Issue 123: the causes of a care provider participation's end (103 ContractManagementConstants.
+-- The causes of a care provider participation's end (103 ContractManagementConstants.
 -- SP_GetAllCauseOfCancellation), as 103 ContractDataAccess.ExtractCauseOfCancellationDataList maps them.
 CREATE PROCEDURE HA_GetCauseOfCancellationList()
 BEGIN

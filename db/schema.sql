@@ -246,7 +246,7 @@ CREATE TABLE SecRight (
 );
 
 -- =======================================================================================
--- Forms, documentation, contracts, appointments and round robin (issue 23: ServiceHost/Modules)
+-- Forms, documentation, contracts, appointments and round robin (ServiceHost/Modules)
 -- =======================================================================================
 
 -- Round robin (Ringversuch, 103 RoundRobinData): the materials catalogue (C_RV_MATERIAL:
@@ -368,7 +368,7 @@ CREATE TABLE EM_Incompatibility (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Patient record (Phr, issue 24: ServiceHost/Modules/Phr over 103/src/Phr): entry types,
+-- Patient record (Phr: ServiceHost/Modules/Phr over 103/src/Phr): entry types,
 -- entries, the plain text detail, entry files and the diagnoses attached to an entry; and the
 -- external devices' serial switcher configurations (ServiceHost/Modules/ExternalDevices over
 -- 103/src/ExternalDevices/DataAccessSerialDevices.cs).
@@ -395,7 +395,7 @@ CREATE TABLE EntryType (
 -- entries under or looks its type up by (GetEntryTypeBySystemEntryType and
 -- GetPatientRecordEntryByIdEntryDetail of the client's modules and the server modules, e.g.
 -- 039's Dauermedikation 161, 049's Dauerdiagnose of a Schein 156, 020's Leistung 483, 103's
--- Formular 326; issue 95: the kinds 049's file import offers, Einwilligung 287, Import 419, Nachweis
+-- Formular 326; the kinds 049's file import offers, Einwilligung 287, Import 419, Nachweis
 -- 550, Patienteninformation 602). The practice adds its own types beside them (IsCustomType TRUE).
 INSERT INTO EntryType (SystemType, TypeShort, TypeLong) VALUES
     (15, 'ALG', 'Allergie'), (33, 'T', 'Termin'), (36, 'AU', 'Arbeitsunfähigkeit'),
@@ -582,7 +582,7 @@ CREATE TABLE InvoicePosition (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Medication, remedies, aids, Sdkv (issue 24: the server modules in ServiceHost/Modules).
+-- Medication, remedies, aids, Sdkv (the server modules in ServiceHost/Modules).
 -- ---------------------------------------------------------------------------------------
 
 -- A patient's continuous medication (103 MedicationDatabaseAccess: the parameters of
@@ -1293,7 +1293,7 @@ CREATE TABLE DataExchangeImportRecord (
 );
 
 -- =======================================================================================
--- issue 24: communication and telematics (ServiceHost/Modules/Communication over
+-- Communication and telematics (ServiceHost/Modules/Communication over
 -- 103/src/Communication): the health-record systems and the parties' accounts on them.
 -- =======================================================================================
 
@@ -1791,7 +1791,7 @@ CREATE TABLE CentralPrintSettings (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Medication taking plan (issue 24: Medication.TakingPlanService, ServiceHost/Modules/TakingPlan;
+-- Medication taking plan (Medication.TakingPlanService, ServiceHost/Modules/TakingPlan;
 -- 103 holds no data layer for it).
 -- ---------------------------------------------------------------------------------------
 
@@ -1851,7 +1851,7 @@ CREATE TABLE MarcumarPlanEntry (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Record container storage (issue 24: RecordContainerStorageService,
+-- Record container storage (RecordContainerStorageService,
 -- ServiceHost/Modules/Communication; 103 holds no data layer for it): the local copy of a
 -- patient's health-record entries per care provider, each entry as its XML (077's
 -- RecordContainerStorage: entry type and id, version, state 1 new / 2 current / 3 deleted, read).
@@ -1873,7 +1873,7 @@ CREATE TABLE RecordContainerStorage (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Medication statistics (issue 24: Medication.MedicationStatistics,
+-- Medication statistics (Medication.MedicationStatistics,
 -- ServiceHost/Modules/MedicationStatistics; 103 holds no data layer for it).
 -- ---------------------------------------------------------------------------------------
 
@@ -1921,7 +1921,7 @@ CREATE TABLE MedStatOptions (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Patient receipts (issue 26: 104's PatientReceiptManagementService over 103
+-- Patient receipts (104's PatientReceiptManagementService over 103
 -- ReceiptDatabaseAccess): a receipt (Patientenquittung) of a Schein, with its print dates as XML
 -- (ReceiptPrintDates), its type, the day it covers, its file, the checksum naming the services
 -- it lists, and its printed content.
@@ -1951,7 +1951,7 @@ CREATE VIEW PatientReceiptRow AS
         FROM PatientReceipt r;
 
 -- ---------------------------------------------------------------------------------------
--- Leistungsvergabe (issue 21: ServiceHost/Modules/Leistung over
+-- Leistungsvergabe (ServiceHost/Modules/Leistung over
 -- 103/src/Leistungsvergabe/DataAccessBezifferung.cs): the services (Leistungen) given on a
 -- Schein, with their additional entries (Zusatzangaben). Columns as SetLeistungProperties and
 -- SetLeistungsZusatzProperties read them and sp_InsertLeistung* write them.
@@ -2043,7 +2043,7 @@ CREATE TABLE EBM_Gebuehrennummer (
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
 
--- issue 25: DMP documentations (094's DmpService through DmpDataAccess): the patient's
+-- DMP documentations (094's DmpService through DmpDataAccess): the patient's
 -- participation in a programme (case number), the documentation's administrative and general
 -- data, and the osteoporosis part. Columns as the procedures' parameters name them.
 CREATE TABLE DmpPatientParticipation (
@@ -2134,7 +2134,7 @@ CREATE TABLE DmpDocumentationOst (
     TrainingPerceived INT NULL
 );
 
--- Wound documentation (issue 23: WoundDocService; 103 WoundDocumentationDataAccess): the
+-- Wound documentation (WoundDocService; 103 WoundDocumentationDataAccess): the
 -- documentation (Wound_SelectWoundDocumentation's first result, as ReadDataSet reads it), its
 -- photos (the stored file name of the binary persistence service) and its wound-specific
 -- documentations. The enums are stored as TINYINT UNSIGNED, which the data layer reads as byte.
@@ -2230,7 +2230,7 @@ CREATE TABLE WoundSpecificDocumentation (
     KEY IX_WoundSpecificDocumentation_Doc (WoundDocumentationID)
 );
 
--- A patient's contacts (issue 23: WoundDocService, whose loading reads the patient's treatment
+-- A patient's contacts (WoundDocService, whose loading reads the patient's treatment
 -- relations through 103's DataAccessContact.GetTreatmentRelations): the contact with the
 -- columns of its kind that SetContactData reads, and its link to a patient
 -- (add_patient_contact_assoc's RelationType: 11 = RelationType.Doctor for a treatment relation).
@@ -2261,7 +2261,7 @@ CREATE TABLE PatientContactAssoc (
     KEY IX_PatientContactAssoc_Patient (PatientID)
 );
 
--- The practice's code catalogues (issue 21: CatalogueService; 060's CatalogueEntryBase): an
+-- The practice's code catalogues (CatalogueService; 060's CatalogueEntryBase): an
 -- entry's code and display text in a catalogue type (060 CatalogType) and code system.
 CREATE TABLE CatalogueEntry (
     CatalogueEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -2285,7 +2285,7 @@ INSERT INTO CatalogueEntry (CatalogType, Code, DisplayValue, CatalogSystem) VALU
     (2, '109', 'Pneumokokken', 'CVX'), (2, '122', 'Rotaviren', 'CVX'),
     (2, '137', 'Humane Papillomviren', 'CVX');
 
--- The stored forms of 103's DynForms (issue 23: FormTemplateService; 023's FormSet
+-- The stored forms of 103's DynForms (FormTemplateService; 023's FormSet
 -- FormDefinition): each version of a form by name and valid-from day, with its template and
 -- what the client reads of it (010 FormInfoDto, as 003's DynForm_StoreForm gives them): the
 -- ribbon place of a form published in the UI (Locator "/Tab/Group/Chart", LocatorOrder), its
@@ -2319,7 +2319,7 @@ CREATE TABLE DynFormDefinition (
 );
 
 -- ---------------------------------------------------------------------------------------
--- The daily statistic (issue 26: 104's DailyStatisticService over 103). A patient's visits
+-- The daily statistic (104's DailyStatisticService over 103). A patient's visits
 -- (103 PatientVisitDataAccess: a visit on a Schein at a time; the Schein diagnoses and the
 -- services of a visit name it), the Schein diagnoses (ScheinDiagnosisData: a user's own
 -- diagnosis, CustomDiagnosis, given at a visit, with its sureness, side and notes as XML), the
@@ -2462,7 +2462,7 @@ CREATE TABLE PaymentDetail (
 );
 
 -- ---------------------------------------------------------------------------------------
--- HausarztPlus PTV imports (issue 18: HausarztPlusService over
+-- HausarztPlus PTV imports (HausarztPlusService over
 -- 103/src/HausarztPlus/HausarztPlusDataAccess.cs, the PTV history the warnings read): one row an
 -- import of a participation list (PTV) of a care provider, contract and quarter
 -- (QuarterIndex = quarter * 10000 + year); SpecialCases holds its open special cases.
@@ -2493,7 +2493,7 @@ CREATE TABLE MedicamentPrescription (
     KEY IX_MedicamentPrescription_Reference (Type, ReferenceKey)
 );
 
--- The openings of a patient's record (issue 26: 104's AnalysesService.SetPatientOpened, 103
+-- The openings of a patient's record (104's AnalysesService.SetPatientOpened, 103
 -- DataAccessAnalyses; 049's PatientRecordService records each opening): when, by whom, in which
 -- cost center; the analyses' patient lists show the latest as the patient's Opened.
 CREATE TABLE PatientOpened (
@@ -2522,8 +2522,8 @@ CREATE VIEW AnalysesPatientRow AS SELECT p.PatientID AS PatientId, p.Organisatio
 -- membership and approval) and its period: from ValidFrom, else the start of its quarter
 -- (FK4101, QYYYY), else its creation day; until ValidUntil, else the end of that quarter, else
 -- the end of its creation day. A date before 1900 is no date (the code stores DateTime.MinValue).
--- Its doctor is its detail's (private, IGeL, BG Scheine); a statutory Schein names none (issue
--- 114), so there it is the doctor of its first service.
+-- Its doctor is its detail's (private, IGeL, BG Scheine); a statutory Schein names none,
+-- so there it is the doctor of its first service.
 CREATE VIEW AnalysesScheinRow AS SELECT s.ScheinId, s.PatientId, s.PraxisId, s.ScheinDetailId,
     s.FK4101, s.FK4106, s.FK4239, s.FK4121, s.ScheinType, s.CreationDate, s.ValidFrom, s.ValidUntil,
     s.Abgerechnet, s.AbrechnungDatum, s.deleted, s.Zurueckgestellt,
@@ -2562,7 +2562,7 @@ CREATE VIEW InvoiceRow AS SELECT i.InvoiceID, i.InvoiceNr, i.InvoiceDate, i.Invo
     LEFT JOIN SecCostCenter c ON c.PartyID = i.CostCenterID
     LEFT JOIN DunningState s ON s.DunningStateID = i.DunningStateID;
 
--- The filled forms of the form runtime (issue 23: FormEntityService in ServiceHost/Modules/
+-- The filled forms of the form runtime (FormEntityService in ServiceHost/Modules/
 -- FormRuntime over 103/src/DynForms/DynFormsDataAccess.cs and its record strategies): a data
 -- row of a stored form version (its FormId is set by its first value) with its printed flag, the
 -- row's values by field name (text or binary, as 023's FormSet.FormData), and the plain reference
@@ -2592,8 +2592,8 @@ CREATE TABLE DynFormDefaultReferenceRecord (
     KEY IX_DynFormDefaultReferenceRecord_Row (RecordId)
 );
 
--- The entries users added to a form version's autocomplete text boxes (issue 23:
--- AutoCompleteEntriesService; 103 holds no data layer for them).
+-- The entries users added to a form version's autocomplete text boxes
+-- (AutoCompleteEntriesService; 103 holds no data layer for them).
 CREATE TABLE DynFormAutoCompleteEntry (
     Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     FormName VARCHAR(200) NOT NULL,
@@ -2603,7 +2603,7 @@ CREATE TABLE DynFormAutoCompleteEntry (
     KEY IX_DynFormAutoCompleteEntry_Form (FormName, ValidFrom)
 );
 
--- Children's examination booklets (issue 23: KinderuntersuchungsheftService over
+-- Children's examination booklets (KinderuntersuchungsheftService over
 -- 103/src/Kinderuntersuchungsheft/KinderuntersuchungsheftDataAccess.cs): one booklet a patient,
 -- as the CDA documents of its frame and examinations (U1 to U10/J1, the U3 hip sonography) and
 -- its local data document; ExtDocID is the booklet's own id for booklets made here.
@@ -2666,7 +2666,7 @@ CREATE TABLE ImportDeviceImageGrab (
 );
 
 
--- issue 21: a patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
+-- A patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
 -- PatientOpsData, the Ops service's patient OPS).
 CREATE TABLE IF NOT EXISTS PatientOps (
     PatientOpsId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -2678,7 +2678,7 @@ CREATE TABLE IF NOT EXISTS PatientOps (
     KEY IX_PatientOps_Patient (PatientId)
 );
 
--- The telematics connector settings (issue 20: 049's card-reader buttons and options read them
+-- The telematics connector settings (049's card-reader buttons and options read them
 -- through 105's PatientManagementService over 103/src/Telematik/TI_DataAccess.cs): connector
 -- configurations, contexts and the profiles that join one of each to a card terminal.
 CREATE TABLE ssc_Connector_Configuration (
@@ -2738,7 +2738,7 @@ CREATE TABLE ssc_Connector_Configuration_Profile (
     CertificateExpiryDate DATETIME NULL
 );
 
--- Waiting rooms and their entries (issue 20: 049's search menu lists the rooms, its start clears
+-- Waiting rooms and their entries (049's search menu lists the rooms, its start clears
 -- the rooms marked ClearEveryDay; 105's WaitingRoomService over
 -- 103/src/PatientManagement/DataAccessWaitingRoom.cs). Priority is a WaitingPriority.
 CREATE TABLE PM_WaitingRoom (
@@ -2771,7 +2771,7 @@ CREATE TABLE PM_WaitingRoomEntry (
     KEY IX_PM_WaitingRoomEntry_Room (WaitingRoomID, PatientID)
 );
 
--- KV-Connect accounts of the care providers (issue 25: 026's waiting-room list asks
+-- KV-Connect accounts of the care providers (026's waiting-room list asks
 -- 008's KVConnectManagementService.GetAccountInfosFromDB, over
 -- 103/src/KVConnect/DataAccessKVConnect.cs GetKVCAccountInfos, whether a care provider of the
 -- selected cost center has an activated account).
@@ -2871,7 +2871,7 @@ CREATE TABLE IF NOT EXISTS Lab_Gebuehrennummer (
 );
 
 -- ---------------------------------------------------------------------------------------
--- IV Scheine (issue 21): the IV part of a Schein of type IvSchein (10), one row a Schein whose
+-- IV Scheine: the IV part of a Schein of type IvSchein (10), one row a Schein whose
 -- ScheinDetailId is its IvScheinId: the columns ScheinDataAccess.GetIvScheinParameter writes
 -- and SetIvScheinDetailParameter reads (103/src/ScheinManagement/ScheinDataAccess.cs:2214, :2376).
 CREATE TABLE IF NOT EXISTS IvScheinDetail (
@@ -2889,7 +2889,7 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
 
 
 -- ---------------------------------------------------------------------------------------
--- The fee catalogues (issue 21: LeistungService over 103's DataAccessCatalogue,
+-- The fee catalogues (LeistungService over 103's DataAccessCatalogue,
 -- DataAccessCustomEbm, DataAccessGoae, DataAccessCatalogueRU, DataAccessBezifferung's rule
 -- check). Columns as the readers read them and the C_EBMCustom_*/C_GOAE_* writers write them.
 -- The catalogue content (KBV master files, GOÄ) is not shipped; a practice loads it.
@@ -3170,7 +3170,7 @@ CREATE TABLE IF NOT EXISTS GOAE_Aussetzungsgrund (
     Zusatzangabe INT NOT NULL
 );
 
--- TI assignments (issue 18: 049's comfort signature dialog reads them through 008's
+-- TI assignments (049's comfort signature dialog reads them through 008's
 -- TIConnectorService over 103/src/Telematik/TI_DataAccess.cs): a card (HBA, SMC-B) given to a
 -- workstation, care provider, cost center or user, with its connector context.
 CREATE TABLE ssc_TI_Assignment (
@@ -3187,7 +3187,7 @@ CREATE TABLE ssc_TI_Assignment (
 
 -- KIM accounts of the care providers and of the practices (cost centers), and the KIM mails
 -- (103/src/KIM/DataAccessKIM.cs: GetKIMAccountsFromReader, GetKIMPraxisAccountsFromReader,
--- GetMailsFromReader; issue 20: 099's KIM/KV-Connect mailbox lists them).
+-- GetMailsFromReader; 099's KIM/KV-Connect mailbox lists them).
 CREATE TABLE IF NOT EXISTS KIMAccount (
     KIMAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     CareProviderID BIGINT NOT NULL,
@@ -3235,7 +3235,7 @@ CREATE TABLE IF NOT EXISTS KIMMail (
 );
 
 -- ---------------------------------------------------------------------------------------
--- Issue 21 (the rest): the care-provider relations of patients (103
+-- The care-provider relations of patients (103
 -- DataAccessPatientCareProvider: a patient cared for by a care provider in a cost center, as
 -- 069's user management saves them; the patients of a cost center are those related to it),
 -- the WHO ICD catalogue (103 DiagnosisData.GetWhoIcdCatalog: a tree, each entry under its
@@ -3384,7 +3384,7 @@ CREATE TABLE IF NOT EXISTS Remedies (
 );
 
 
--- Patient management (issue 37): the data of 103's PatientManagement, Allergy and Vaccination
+-- Patient management: the data of 103's PatientManagement, Allergy and Vaccination
 -- data access that 105's services reach. A patient's CAVE (DataAccessPatient.GetCave), its
 -- employment state (DataAccessEmploymentState), allergies and vaccinations with their reasons,
 -- hints, flags, recalls, easy forms, X-ray book entries, BVB/LHM prescriptions, history entries
@@ -3601,7 +3601,7 @@ CREATE OR REPLACE VIEW ContactRow AS
     SELECT c.*, c.ContactID AS EmployerID, c.ContactID AS BGID, c.ContactID AS ExternalDoctorID,
         c.ContactID AS GroupPraxisId FROM Contact c;
 
--- Issue 40: the signed documents of the telematics infrastructure (103 TISignedDocumentDataAccess:
+-- The signed documents of the telematics infrastructure (103 TISignedDocumentDataAccess:
 -- eAU, eRezept and other signed forms; a KIM mail names the document it carried).
 CREATE TABLE IF NOT EXISTS TISignedDocument (
     SignedDocumentId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -3628,7 +3628,7 @@ CREATE TABLE IF NOT EXISTS TISignedDocument (
     KEY IX_TISignedDocument_KIMMail (KIMMailId)
 );
 
--- Issue 40: the ePA transmission protocol (103 DataAccessePA through 008's ePAService): one row an
+-- The ePA transmission protocol (103 DataAccessePA through 008's ePAService): one row an
 -- access to a patient's electronic record.
 CREATE TABLE IF NOT EXISTS ePATransMissionProtocol (
     TMID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -3650,7 +3650,7 @@ CREATE TABLE IF NOT EXISTS ePATransMissionProtocol (
     KEY IX_ePATransMissionProtocol_Patient (PatientId)
 );
 
--- Issue 40: KV-Connect (103 DataAccessKVConnect through 008's KVConnectManagementService,
+-- KV-Connect (103 DataAccessKVConnect through 008's KVConnectManagementService,
 -- KVConnectService and MedicalMessageService): a care provider's credentials stand in its account
 -- row; its certificate containers (PKCS#12 with the CSR's state), reminder time stamps, the
 -- eArztbrief accounting permissions of a quarter, and the KV-Connect mails.
@@ -3703,7 +3703,7 @@ CREATE TABLE IF NOT EXISTS KVConnectMail (
     KEY IX_KVConnectMail_CareProvider (CareProviderID)
 );
 
--- Issue 40: a patient's direct debit authorisation for the practice fee (103 DataAccessDirectDebit
+-- A patient's direct debit authorisation for the practice fee (103 DataAccessDirectDebit
 -- through 104's PracticeFeeService), one row a patient.
 CREATE TABLE IF NOT EXISTS DirectDebit (
     patient_id BIGINT NOT NULL PRIMARY KEY,
@@ -3721,7 +3721,7 @@ CREATE TABLE IF NOT EXISTS DirectDebit (
     direct_debit_document_path VARCHAR(500) NULL
 );
 
--- Issue 38: the patient record's filters, entry files and GDT devices, the text modules and
+-- The patient record's filters, entry files and GDT devices, the text modules and
 -- patient writings (103 Phr/FilterDataAccess.cs, GdtDeviceDataAccess.cs, Text/DataAccessText.cs).
 -- The entry types of a filter (sp_InsertFilterHasEntryTypes; the links are rewritten on each save).
 CREATE TABLE IF NOT EXISTS FilterHasEntryTypes (
@@ -3847,7 +3847,7 @@ CREATE TABLE IF NOT EXISTS TextChainEntry (
     Deleted BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (TextChainId)
 );
--- issue 39: the other DMP programmes (094's DmpService through DmpDataAccess), each
+-- The other DMP programmes (094's DmpService through DmpDataAccess), each
 -- documentation's part by the parameters its mapper (DmpDataAccessMapper) sends, as the
 -- osteoporosis part above; the exports of a documentation; the contracts (the practice's
 -- contract definitions, none shipped) and the receiving offices (SDDA) with their KV areas,
@@ -4301,7 +4301,7 @@ CREATE VIEW DmpDocumentationRow AS SELECT d.*, p.PatientId, p.IdentifyingName, p
     p.DmpFallNummer, p.DmpFallNummerFixed
     FROM DmpDocumentation d JOIN DmpPatientParticipation p ON p.DmpPatientParticipationId = d.DmpPatientParticipationId;
 
--- issue 39: HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess): the blank
+-- HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess): the blank
 -- service codes a care provider gives under a contract (with their own description and amount);
 -- a patient's medicaments marked aut idem under a contract, and the high-dose prescriptions
 -- by PCN or ATC with the day their quantity reaches to.
@@ -4341,7 +4341,7 @@ CREATE TABLE MP_PatientHighPrescriptionForPcnAtc (
     KEY (PatientId, IdentifyingName)
 );
 
--- issue 39: OBVINOR (005's HausarztPlusService over 103 DataAccessOBVINOR): a care provider's
+-- OBVINOR (005's HausarztPlusService over 103 DataAccessOBVINOR): a care provider's
 -- certificates, the documents written for patients with their data rows (record entries, texts,
 -- recipients as "#||#"-joined texts), the documents imported from others. Deleted marks a row.
 CREATE TABLE OBVINORCertificate (
@@ -4420,7 +4420,7 @@ CREATE TABLE OBVINORImportedDocument (
     KEY (CostCenterId)
 );
 
--- issue 39: HausarztPlus catalogues (the contracts' data, none shipped): the aid positions whose
+-- HausarztPlus catalogues (the contracts' data, none shipped): the aid positions whose
 -- prescription is controlled (group, location, sub group, type of the aid position number) with
 -- the form to use; the coding assistance's specific codes of a base diagnosis per region, and
 -- the "condition after" (Z) diagnoses with the chronic diagnoses they stand for.
@@ -4461,7 +4461,7 @@ CREATE TABLE HA_ConditionAfterDiagnosisZ_Chronic (
     KEY (ConditionAfterDiagnosisZId)
 );
 
--- issue 39: the arriba consultations' data sent or kept for a patient (081's arriba module,
+-- The arriba consultations' data sent or kept for a patient (081's arriba module,
 -- 005 InsertArribaData), and the central print list's cached documents (the HZV shipping
 -- protocol's accounts as XML, by their type).
 CREATE TABLE HA_ArribaData (
@@ -4484,7 +4484,7 @@ CREATE TABLE HA_CentralPrintDocumentCache (
     Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- issue 39: the HZV accounting (103 AccountingDataAccess): an account (Abrechnung) of a care
+-- The HZV accounting (103 AccountingDataAccess): an account (Abrechnung) of a care
 -- provider's contract and quarter with its state, dispatch and transfer protocol; its entries,
 -- one a service (Leistung) accounted, cancelled or test-run (029 AccountingType: 0 accounting,
 -- 1 storno, 2 test run), with the entry's CDA document; its referral, prescription and diagnosis
@@ -4572,7 +4572,7 @@ CREATE TABLE HA_AuditCacheResult (
     KEY (ScheinId)
 );
 
--- issue 39: the service codes a contract allows beside its fee annex (the verifier's whitelist),
+-- The service codes a contract allows beside its fee annex (the verifier's whitelist),
 -- valid from..until (none shipped: the contracts' data).
 CREATE TABLE HA_ZiffernWhitelist (
     Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -4582,7 +4582,7 @@ CREATE TABLE HA_ZiffernWhitelist (
     ValidUntil DATETIME NULL
 );
 
--- issue 40: a medicament prescription as 106's PrescriptionDataProvider saves it (its id, user,
+-- A medicament prescription as 106's PrescriptionDataProvider saves it (its id, user,
 -- cost center, care provider, patient, description, form type, creation, printing, deletion)
 -- and its packages as the save's package data lists them (one row a package: PCN, amount,
 -- name, producer, size, price, position, prescription day, ATC, the contract and IK it was
@@ -4622,7 +4622,7 @@ CREATE VIEW AnalysesPrescriptionRow AS SELECT m.MedicamentPrescriptionID AS Medi
     FROM MedicamentPrescription m JOIN MedicamentPrescriptionPackage k ON k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID
     WHERE m.DeletedDate IS NULL;
 
--- issue 40: the RGV reference data (103 DataAccessAnalyses.GetRGV): per type (0 the quarter
+-- The RGV reference data (103 DataAccessAnalyses.GetRGV): per type (0 the quarter
 -- "with", 1 the quarter "from") and validity an XML document holding the KV areas' kv_bereich
 -- elements (029 kv_bereich: guideline groups, prescription kinds, case-count subgroups).
 CREATE TABLE RGVData (
@@ -4738,7 +4738,7 @@ CREATE TABLE IF NOT EXISTS SecCostCenterAnnexCareProvider (
     PRIMARY KEY (CostCenterAnnexID, CareProviderID)
 );
 
--- issue 71: prescriptions saved, listed and printed (106's PrescriptionDataProvider): a
+-- Prescriptions saved, listed and printed (106's PrescriptionDataProvider): a
 -- prescription's comment, form flags, accident day, employer and hiding day; a package's type and
 -- agent; the packages' metadata (amount, aut idem, taking plan, reference key …); the drugs a
 -- patient's medication list hides until they are prescribed again.
@@ -4757,7 +4757,7 @@ CREATE TABLE MP_MedicationToHide (
     PRIMARY KEY (PatientId, PCN)
 );
 
--- Issue 112: the appointment slip 026's PrintAppTerminzettel prints through the form factory
+-- The appointment slip 026's PrintAppTerminzettel prints through the form factory
 -- (CO_DE_Terminzettel_A6_hoch, or _quer for the appointment print page's landscape setting, valid
 -- from 1.10.2015), an A6 page with the five fields it fills: txtKopf (Kopfzeile), txtEinleitung
 -- (Vorspann), lblPatient, txtTermine (one line an appointment) and txtAbschluss (Fußzeile).
@@ -4783,7 +4783,7 @@ INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDe
 <IMultiLineTextbox><Name>txtAbschluss</Name><Size>519, 50</Size><Location>20, 330</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
 </IPart></IPage></FormDocument>', FALSE);
 
--- Issue 116: the practice's contracts. A contract definition as its contract organisation issues
+-- The practice's contracts. A contract definition as its contract organisation issues
 -- it (the XML 038 IntegratedCareContract.SetSVD parses, read by the Security service's
 -- GetAllIntegratedCareContracts), and an S3C contract by the fields of 038's S3CDataContainer
 -- (GetAllS3CContracts[ByBSNR]; ContractRegionNumber the KV, the BSNR's first two digits).
@@ -4802,7 +4802,7 @@ CREATE TABLE S3C_Contract (
     ContractDataValidUntil DATETIME NOT NULL
 );
 
--- Issue 121: the forms the program opens by a name of its own (no practice data, no ribbon button).
+-- The forms the program opens by a name of its own (no practice data, no ribbon button).
 -- The prescriptions of 039 PrescriptionFormularService (Kasse, BtM, privat hoch and quer, grün,
 -- Sprechstundenbedarf) hold the drug selectors medSel1 ... medSel8 that 041 reads on saving and
 -- printing; 049's envelope of the Ärzteliste the address txtAdresse; 099's test page of a printer
@@ -4904,7 +4904,7 @@ INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDe
 <ILabel><Name>produktversion</Name><Size>357, 20</Size><Location>20, 50</Location></ILabel>
 </IPart></IPage></FormDocument>', TRUE);
 
--- Issue 123: the causes a care provider's contract participation ends for (038 CauseOfCancellation,
+-- The causes a care provider's contract participation ends for (038 CauseOfCancellation,
 -- ids as 038's CauseOfCancellationType; HA_CareProvider_Contract.CauseOfCancellationID), their texts
 -- as 100's cancellation form names them; read by the Security service's GetAllCauseOfCancellation.
 CREATE TABLE HA_CauseOfCancellation (
