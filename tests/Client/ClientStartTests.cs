@@ -173,7 +173,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     IPrintDocumentDescriptor[] printed = null;
                     ((IPrintClientService) pdf).PrintDocument(new IPrintDocumentDescriptor[] { job }, new System.Threading.SynchronizationContext(), done => printed = done);
                     Assert.True(printed.Single().SuccessfulPrinted);
-                    // "Dokument anzeigen" (issue 105) shows the PDF stored with the job.
+                    // "Dokument anzeigen" shows the PDF stored with the job.
                     central.ShowDocument(job);
                     central.RemoveCentralPrintObject(new[] { job });
                     // No print error, no "Das Dokument ... wurde nicht gefunden.": only the start's two reports of the forms gallery group (as above).
@@ -192,10 +192,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 115: with the Druckereinstellungen open, their menu's import of a profile another
+        /// With the Druckereinstellungen open, their menu's import of a profile another
         /// workstation saved (099 PrinterProfileImportView) opens without an error box, its pages head
         /// their columns in German, and Weiter, Fertigstellen and Ja list the profile for this workstation.
-        /// Issue 125: then the menu's Druckerassistent (099 PrinterProfileAssistantView) lets its page
+        /// Then the menu's Druckerassistent (099 PrinterProfileAssistantView) lets its page
         /// "Druckerprofile festlegen" be scrolled until its last profile group lies in the window.
         /// </summary>
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace Dorrezo.Evlerio.Tests.Client
 {
     /// <summary>
-    /// Issue 20's mailbox from the client's window, behind the login and the licence check: the
+    /// The mailbox from the client's window, behind the login and the licence check: the
     /// practice's KIM mails stored at the host are listed in the account's folders of 099's
     /// KIM/KV-Connect mailbox, opened by its ribbon tool.
     /// </summary>

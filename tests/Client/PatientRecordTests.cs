@@ -30,7 +30,7 @@ using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 namespace Dorrezo.Evlerio.Tests.Client
 {
     /// <summary>
-    /// Issue 20's job from the client's window, behind the login and the licence check: find or
+    /// The patient record from the client's window, behind the login and the licence check: find or
     /// create a patient through 049's patient management service, open the record (its
     /// PatientDocument and patient view), change the city there and save with the view's save
     /// command, read the patient back from the host.
@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 41: a record entry opened in the entry editor (Return on its row, as a double
+        /// A record entry opened in the entry editor (Return on its row, as a double
         /// click opens it), its text changed and OK pressed, is saved: the host keeps the new
         /// text and the row shows it, without an error.
         /// </summary>
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 101: an entry with a file, opened from the record (Return on its row, as a double
+        /// An entry with a file, opened from the record (Return on its row, as a double
         /// click opens it), lists the file in the editor's Anhänge tab (049 EditEntry read the entry
         /// without its files), and the file's content comes back from the host's archive.
         /// </summary>
@@ -232,7 +232,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 101: a file ticked in the folder import (075's folder service, 049's
+        /// A file ticked in the folder import (075's folder service, 049's
         /// FileArchiveSelectionDialog, Import) is stored with its content.
         /// </summary>
         [Fact]
@@ -281,10 +281,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 91: a diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
+        /// A diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
         /// OK pressed, shows the change with its Schein; ticked on its row and deleted (Leertaste,
         /// Entf, Ja) it is gone. 049 UcFilterGrid looks up the Schein of a Schein diagnosis on both ways.
-        /// Issue 99: deleted there, it is gone from the Schein's diagnoses too.
+        /// Deleted there, it is gone from the Schein's diagnoses too.
         /// </summary>
         [Fact]
         public void ADiagnosisOnAScheinIsEditedAndDeletedFromTheRecord()
@@ -354,7 +354,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 100: a ticked entry is deleted with the Delete key after a click on its row's Typ cell,
+        /// A ticked entry is deleted with the Delete key after a click on its row's Typ cell,
         /// after the question (the click began editing the cell, so the key went to the cell's text box).
         /// </summary>
         [Fact]
@@ -405,7 +405,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 104: Return in the Karteikarte's entry line saves the text entry after the Auswertungen
+        /// Return in the Karteikarte's entry line saves the text entry after the Auswertungen
         /// have been open (their Tagesliste made its Start button the main window's accept button) and
         /// after their tab is closed; the tabs switched as a click on them does.
         /// </summary>
@@ -460,7 +460,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 138: a hit of the Karteikartensuche, accepted by a double click, selects its entry in
+        /// A hit of the Karteikartensuche, accepted by a double click, selects its entry in
         /// the Karteikarte with the searched word marked (049 UcFilterGrid.SelectEntryText); a hit of
         /// another entry selects that one.
         /// </summary>
@@ -511,7 +511,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 113: after "D" + Return in the Karteikarte's entry line flew the Diagnosesuche out,
+        /// After "D" + Return in the Karteikarte's entry line flew the Diagnosesuche out,
         /// the focus put into the entry line (as a click there does) stays there when the panel flies in.
         /// </summary>
         [Fact]
@@ -556,7 +556,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 99: a service entry ticked in the record and deleted (Leertaste, Entf, Ja) is gone,
+        /// A service entry ticked in the record and deleted (Leertaste, Entf, Ja) is gone,
         /// and a paid practice fee of its Schein is reset, as 049 UcFilterGrid does for a deleted
         /// service of a fee number above "800" (it looks for the service as LsoLeistung).
         /// </summary>
@@ -616,7 +616,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 95: a BVB/LHM prescription reopened from the record (Return on its row, as a double
+        /// A BVB/LHM prescription reopened from the record (Return on its row, as a double
         /// click opens it) shows its remedies, and its changed comment is saved (under Mono the
         /// remedies' binding to the list box without selection threw, so the dialog did not open).
         /// </summary>
@@ -670,7 +670,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 41: an address and a phone number the user deletes in the patient's Zusatzangaben
+        /// An address and a phone number the user deletes in the patient's Zusatzangaben
         /// (the contact lists' delete, after its question) are gone when the patient is read again.
         /// </summary>
         [Fact]
@@ -724,7 +724,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 117: numbers added in the patient's Kontaktdaten (a private one, Standard, then a
+        /// Numbers added in the patient's Kontaktdaten (a private one, Standard, then a
         /// mobile) are stored once each, the private one as the default, and the mobile deleted in
         /// the same visit leaves no row (each later save wrote the new numbers again).
         /// </summary>
@@ -781,7 +781,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 106: the printed patient sheet's Wohnanschrift shows the different address's street
+        /// The printed patient sheet's Wohnanschrift shows the different address's street
         /// and the private and mobile numbers of the patient as the client reads it back.
         /// </summary>
         [Fact]
@@ -827,7 +827,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 98: Zusatzangaben of a patient without a variant invoice recipient are saved (the
+        /// Zusatzangaben of a patient without a variant invoice recipient are saved (the
         /// empty recipient box refused every save); a recipient typed into the box is the patient's
         /// default recipient afterwards.
         /// </summary>
@@ -877,7 +877,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 108: Zusatzangaben changed after a save and undone with "Abbrechen" and Ja show the
+        /// Zusatzangaben changed after a save and undone with "Abbrechen" and Ja show the
         /// stored flags again and store nothing (the undo saved the changes).
         /// </summary>
         [Fact]
@@ -921,7 +921,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 94: the search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
+        /// The search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
         /// (049 CommonSearchView gave the search's Inactive parameter 0 for every kind).
         /// </summary>
         [Fact]
@@ -959,7 +959,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 124: a date typed without "geb:" is searched as a PedV number (049 Tools), which finds the patients
+        /// A date typed without "geb:" is searched as a PedV number (049 Tools), which finds the patients
         /// carrying it as an external key, not every patient (PM_FindPatient filtered nothing by it).
         /// </summary>
         [Fact]
@@ -1007,7 +1007,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 124: a search with 15 hits shows 10 rows on page "1/2" and the other 5 on "2/2" (049 CommonSearchView
+        /// A search with 15 hits shows 10 rows on page "1/2" and the other 5 on "2/2" (049 CommonSearchView
         /// showed all 15 as one page while the pager counted two).
         /// </summary>
         [Fact]
@@ -1050,7 +1050,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 94: the search menu's "Ärzteliste" shows the external doctors in 049's doctors' list
+        /// The search menu's "Ärzteliste" shows the external doctors in 049's doctors' list
         /// (DoctorListSearchControl; the search tab showed the patients for every kind).
         /// </summary>
         [Fact]
@@ -1077,7 +1077,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
                 Assert.Contains(name + ", Ole, Kiel", listed());
 
-                // Issue 121: its row's popup tool printCover opens the envelope (db/'s template) with
+                // Its row's popup tool printCover opens the envelope (db/'s template) with
                 // the doctor's address (049 fetched its form service only under KIM).
                 ListView rows = (ListView) ((Control) AppRuntime.LayoutManager.FindDocument("#DOCTORLISTVIEW#").ChildWindow).Controls.Find("_lvSearchResult", true).Single();
                 rows.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == name).Selected = true;
@@ -1105,7 +1105,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 111: a text of the catalogue (100's "Text anlegen" and "Bearbeiten": the editor in
+        /// A text of the catalogue (100's "Text anlegen" and "Bearbeiten": the editor in
         /// Edit) in a category under one of the tree's text kinds is stored as one TextData row and
         /// reopened with its text, to its last brace and its umlauts; stored again, it is still one row.
         /// </summary>
@@ -1151,10 +1151,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 111: an Arztbrief made for the open patient from a catalogue text (100's
+        /// An Arztbrief made for the open patient from a catalogue text (100's
         /// "Arztbrief erstellen": the editor in Create) shows the patient's field filled, is stored
         /// as a writing with its Karteikarte entry, and a double click on that entry (049's
-        /// EditEntry) reopens it with its text. Issue 120: the patient has no address and no phone;
+        /// EditEntry) reopens it with its text. The patient has no address and no phone;
         /// the editor reckons every field on opening, the address too, and those fields stay empty.
         /// </summary>
         [Fact]
@@ -1225,7 +1225,7 @@ namespace Dorrezo.Evlerio.Tests.Client
 
         /// <summary>Answers a question box (the delete question) with its Yes button.</summary>
         /// <summary>
-        /// Issue 126: the Medikation box's "Löschen fortlaufend Medikation" (049 CollapsibleCAVE) asks
+        /// The Medikation box's "Löschen fortlaufend Medikation" (049 CollapsibleCAVE) asks
         /// and, answered Ja, takes the drug off the patient's continuous medication; its menu item
         /// reached no handler.
         /// </summary>
@@ -1278,7 +1278,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 135: "Zur Dauermedikation des Patienten" in a patient window still on its Stammdaten
+        /// "Zur Dauermedikation des Patienten" in a patient window still on its Stammdaten
         /// showed a NullReferenceException box: the record's grid (049 UcFilterGrid), made with the
         /// window but bound only when first shown, took the added drug.
         /// </summary>
@@ -1318,7 +1318,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 112: 'Terminliste drucken' on a patient's appointment (026 PrintAppTerminzettel, as
+        /// 'Terminliste drucken' on a patient's appointment (026 PrintAppTerminzettel, as
         /// the day, week and month views call it) prints the A6 slip, portrait and then landscape as
         /// the appointment print page says; db/ had no template of either name, so the form factory
         /// refused the slip.
@@ -1371,7 +1371,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 121: "Kasse" (067, 039 OpenNewKvPrescription) and "Grün" (OpenNewGreenPrescription,
+        /// "Kasse" (067, 039 OpenNewKvPrescription) and "Grün" (OpenNewGreenPrescription,
         /// with 041's RecipePluginSet) open the prescription forms by names of their own; db/ had no
         /// template of either, so the form factory refused them. Each opens in the patient's
         /// record, takes a drug, prints (the workstation's profile a Normaldrucker) and is saved
@@ -1405,7 +1405,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 132: the ribbon's "Privat" split button (067's menu ribbon.patient.privatrezepte on
+        /// The ribbon's "Privat" split button (067's menu ribbon.patient.privatrezepte on
         /// the command Patient.Private) had no handler and opened nothing. Clicked, it opens a
         /// Privatrezept, which prints with a drug and is stored as a Privatrezept with its package.
         /// </summary>
@@ -1432,7 +1432,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 129: "Sprechstundenbedarf" opens by 079's key Rezept_SSB_Rev1, whose form 039's
+        /// "Sprechstundenbedarf" opens by 079's key Rezept_SSB_Rev1, whose form 039's
         /// TryResolvePrescriptionFormularTypeFromMetaData (the open prescription a found drug goes
         /// onto) and 041's PrescriptionFormularsPluginSet (the stored prescription's type) know by
         /// another name; it was stored as an unknown prescription. Opened, it is known as the SSB;
@@ -1466,7 +1466,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 129: a Kassenrezept with no drug prints and is stored. Its values are none, sent as
+        /// A Kassenrezept with no drug prints and is stored. Its values are none, sent as
         /// an empty element, which 045 KeyedDataContainerSerializer.ReadData read past into the
         /// next one: the host answered with a fault.
         /// </summary>
@@ -1487,7 +1487,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
-        /// Issue 132: the Medikamentensuche opens beside a new prescription when its tab is selected
+        /// The Medikamentensuche opens beside a new prescription when its tab is selected
         /// (041 RecipePluginSet through 098 TabbedChildForm's SelectedTabChanged, which skips a change
         /// with no previous tab). The tab-control stand-in reported no previous tab when leaving the
         /// record's first tab, Stammdaten: the first prescription opened from there had no search.

@@ -330,7 +330,7 @@ namespace Dorrezo.Evlerio.Tests.Forms
 
         /// <summary>
         /// The lookup of the form's own fields among 079's FormularDefinitions reads each entry's
-        /// form key: an entry without one (issue 69.2) threw a NullReferenceException.
+        /// form key: an entry without one threw a NullReferenceException.
         /// </summary>
         [Fact]
         public void AFormOpensFromItsTextModuleForTheOpenPatient()

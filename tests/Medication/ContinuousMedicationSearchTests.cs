@@ -4,7 +4,7 @@ using Xunit;
 namespace Dorrezo.Evlerio.Tests.Medication
 {
     /// <summary>
-    /// Issue 126: the Medikamentensuche's "Patient" > "Dauermedikation" list runs its search as 039's
+    /// The Medikamentensuche's "Patient" > "Dauermedikation" list runs its search as 039's
     /// MedicamentSearchCatalogInputControlPatientHistory sets it, and 039's MedicamentSearchResultsControl
     /// offers "Aus Dauermedikation löschen" (and withholds "Zur Dauermedikation") only for a list of
     /// that search: both name the one search type.

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Tests.Medication
         }
 
         /// <summary>
-        /// The empty Kassenrezept that "Kasse" opens takes a found drug (issue 80): its empty selectors
+        /// The empty Kassenrezept that "Kasse" opens takes a found drug: its empty selectors
         /// keep the free-text type, which the medication module read as a Rezeptur's (PrivateFormular),
         /// so every "Auf Kassenrezept" opened a second form.
         /// </summary>

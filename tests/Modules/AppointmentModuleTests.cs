@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
         }
 
         /// <summary>
-        /// Issue 122: the day view's print names each appointment's patient by its number and lists
+        /// The day view's print names each appointment's patient by its number and lists
         /// its phones (NamePatientNumber(true), PhonePrivate, PhoneMobile of the appointment's
         /// patient as the day view loads it); the number printed 0 and the phones stayed empty.
         /// </summary>
@@ -122,7 +122,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
         }
 
         /// <summary>
-        /// Issue 112: the day view's 'Drucken' (026 PrintDayView over the day's data set, a table a
+        /// The day view's 'Drucken' (026 PrintDayView over the day's data set, a table a
         /// waiting room) writes "Tagesansicht: date" and the day's appointments; it ended in a
         /// NullReferenceException, the list document having no page event handler.
         /// </summary>

@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Tests.Security
         }
 
         /// <summary>
-        /// The practice's contracts as the client's World loads them (issue 116): a contract definition
+        /// The practice's contracts as the client's World loads them: a contract definition
         /// put into HA_ContractDefinition, parsed, and an S3C contract of S3C_Contract for the BSNR's KV.
         /// </summary>
         [Fact]
@@ -206,7 +206,7 @@ namespace Dorrezo.Evlerio.Tests.Security
         }
 
         /// <summary>
-        /// The causes 100's cancellation dialog offers when a doctor's contract participation ends (issue 123):
+        /// The causes 100's cancellation dialog offers when a doctor's contract participation ends:
         /// one for each of CauseOfCancellationType, with the text the participation form names it by.
         /// </summary>
         [Fact]

@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
         /// <summary>
         /// A doctor's HZV and S3C participations, written as 100's views write them, are read back as
-        /// the client's World reads them, through the Security service (issue 116).
+        /// the client's World reads them, through the Security service.
         /// </summary>
         [Fact]
         public void ACareProvidersParticipationsAreReadBackForTheWorld()

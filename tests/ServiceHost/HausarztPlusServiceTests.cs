@@ -541,7 +541,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
-        /// 100's online participation check (issue 116): a patient's declaration sent to the check module
+        /// 100's online participation check: a patient's declaration sent to the check module
         /// (005's TE sending) makes 005's check answer the contract for that patient, not for another
         /// of the same Kasse. The check asks under the doctor's VPID, which the host's World reads
         /// when it loads again for a user new to it.

@@ -16,7 +16,7 @@ using Xunit;
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>
-    /// A patient's other data through 037's proxies against the host's 105 services (issue 37):
+    /// A patient's other data through 037's proxies against the host's 105 services:
     /// CAVE, employment state, allergies, vaccinations, contacts, history, links, recalls,
     /// merging and deleting the patient. Each test deletes its patients through the service.
     /// </summary>

@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
         /// <summary>
         /// 049's list of all waiting rooms (FindPatientPaging, PM_FindPatient with WaitingRoomID -1): the patients waiting
-        /// in a room, each row with its entry's note, an inactive one too (issue 94); the name search (no room) finds the
+        /// in a room, each row with its entry's note, an inactive one too; the name search (no room) finds the
         /// active patient in none.
         /// </summary>
         [Fact]
@@ -172,7 +172,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
-        /// <summary>Issue 143: a Heilmittelverordnung whose Karteikarte entry was deleted is saved again with a new date, without an error.</summary>
+        /// <summary>A Heilmittelverordnung whose Karteikarte entry was deleted is saved again with a new date, without an error.</summary>
         [Fact]
         public void APrescriptionWhoseRecordEntryWasDeletedIsSavedAgain()
         {
