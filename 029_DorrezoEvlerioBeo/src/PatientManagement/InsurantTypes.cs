@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         RETIREE = 5,
         RetireeInsurant = 5,
         PensionInsurance = 5,
-        // The Schein count's columns M, F, R and Sonstige (049 ScheinListCountView, issue 114).
+        // The Schein count's columns M, F, R and Sonstige (049 ScheinListCountView).
         Male = 1,
         Female = 3,
         Child = 5,

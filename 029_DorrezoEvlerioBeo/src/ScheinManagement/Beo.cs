@@ -827,7 +827,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Arztbrief")]
         PhysicianLetter,
         // 029's field collections list the General fields with a letter's or certificate's own and
-        // fill them as Undefined (issue 111).
+        // fill them as Undefined.
         [DisplayText("")]
         Undefined = General
     }
@@ -907,7 +907,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         Form,
         // 100 edits a catalogue text in Edit, loads it in the editor as FreeText and stores it as
         // Resource; it opens a writing as PatientWriting and reads it as Input; a writing made from
-        // a text is opened in Create and loaded (fields filled) as PhysicianLetter (issue 111).
+        // a text is opened in Create and loaded (fields filled) as PhysicianLetter.
         FreeText = Edit,
         Input = PatientWriting,
         PhysicianLetter = Create,

@@ -88,7 +88,7 @@ namespace Dorrezo.Evlerio.Beo.Text
 		Activity,
 		BarCode,
 		BulkLetter,
-		// 100's catalogue makes its letters and certificates under its text kinds (issue 111).
+		// 100's catalogue makes its letters and certificates under its text kinds.
 		CommunicationExternal = Arztbrief,
 		DoctorLetter = 20,
 		Ecg,

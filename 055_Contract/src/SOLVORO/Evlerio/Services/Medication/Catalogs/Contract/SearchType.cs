@@ -31,7 +31,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         MostUsedByCurrentPatient,
         SearchByPatientContinuousMedications,
         // One search: 039's patient tree runs a patient's continuous medication under the second
-        // name, its results control offers that list's delete under the first (issue 126).
+        // name, its results control offers that list's delete under the first.
         ContinousMedicationsForPatient = SearchByPatientContinuousMedications,
         SearchByPatientEmergencyMedications,
         SearchByPatientPrevMeds,
