@@ -1,5 +1,5 @@
 // The server modules import these namespaces of the host core (104 ParserMethod42025: Security;
-// 094 DataMappingHelper: ErrorHandling; 005 HausarztPlusService.8: AIS_Service_Authentication,
+// 094 DataMappingHelper: ErrorHandling; 005 HausarztPlusService.ObvinorSending: AIS_Service_Authentication,
 // AIS_Service_WebMethods). No type of them is named yet; what the modules need from them shows
 // when the modules compile.
 namespace Dorrezo.Evlerio.ServiceHostCore.Security
