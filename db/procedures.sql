@@ -8891,7 +8891,7 @@ DELIMITER ;
 DELIMITER //
 
 -- Diagnoses: the diagnoses given at the Scheine's visits in the period for the KRW
--- (coding rules) statistic (DataAccessAnalyses.GetKRWList, 103/src/Analyses/DataAccessAnalyses.7.cs:362;
+-- (coding rules) statistic (DataAccessAnalyses.GetKRWList, 103/src/Analyses/DataAccessAnalyses.ObvinorAndKrw.cs:362;
 -- 104's Analyses through DiagnosesService.GetDiagnosesKRWList), as DiagnosesStatistic_Get gives
 -- them, with each one's side, ids and record entry (PREId, a ScheinDiagnosis entry, 180).
 DROP PROCEDURE IF EXISTS KRW_GetList //
