@@ -361,7 +361,7 @@ namespace Dorrezo.Evlerio.ServerModule.TakingPlan
             BMPlan bmp = new BMPlan { MedicationBlocks = new List<MedicationBlock>() };
             if (plan.PatientId > 0)
                 bmp.BmpPatient = new BMPMikroPatient(ServiceCall.Run(db =>
-                    new DataAccessPatient(db, ((Party)World.Instance.CurrentUser.Organisation).ID).GetPatientByID(plan.PatientId)));
+                    new DataAccessPatient(db, World.Instance.CurrentUser.Organisation.ID).GetPatientByID(plan.PatientId)));
             Package[] packages = plan.Packages ?? new Package[0];
             foreach (bool continuous in new[] { false, true })
             {
