@@ -149,8 +149,7 @@ namespace Dorrezo.Evlerio.ServerModule.BackgroundProcess
                         job.Status = JobStatus.InProgress;
                         _WaitedSeconds += (now - (job.StartAfterDate > job.QueuedDate ? job.StartAfterDate : job.QueuedDate)).TotalSeconds;
                         _StartedJobs++;
-                        Job started = job;
-                        Thread thread = new Thread(() => Run(started)) { IsBackground = true, Name = "Job " + job.JobId };
+                        Thread thread = new Thread(() => Run(job)) { IsBackground = true, Name = "Job " + job.JobId };
                         _Workers.Add(job.JobId, thread);
                         thread.Start();
                     }
