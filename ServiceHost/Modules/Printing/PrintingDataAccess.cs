@@ -295,8 +295,7 @@ namespace Dorrezo.Evlerio.ServerModule.Printing
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper("CP_GetCentralPrintContent"))
             {
                 cmd.AddInParameter("ID", DbType.Int64, id);
-                object content = _Context.ExecuteScalar(cmd);
-                return content as byte[];
+                return _Context.ExecuteScalar(cmd) as byte[];
             }
         }
 
