@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Dal.Diagnoses;
 using Dorrezo.Evlerio.Dal.PatientManagement;
+using Dorrezo.Evlerio.Module.Import;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Import.Contract;
 
@@ -56,7 +57,7 @@ namespace Dorrezo.Evlerio.ServerModule.Import
                         if (db.InTransaction)
                             db.Rollback();
                         response.FaultyPatientCount++;
-                        response.Errors.Add(new ImportError(patient.Name + ", " + patient.FirstName + " (" + patient.BirthDate + "): " + exc.Message, 1));
+                        response.Errors.Add(new ImportError(patient.Name + ", " + patient.FirstName + " (" + patient.BirthDate + "): " + exc.Message, (int)ImportErrorType.Error));
                     }
                 }
             }
