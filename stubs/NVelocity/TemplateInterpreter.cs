@@ -261,9 +261,8 @@ namespace NVelocity.App
         private Reference ParseReference()
         {
             Expect('$');
-            bool quiet;
             _Pos--;
-            return ParseReferenceInText(out quiet);
+            return ParseReferenceInText(out _);
         }
 
         private void ParseSegments(Reference reference)
