@@ -150,8 +150,7 @@ namespace Subsembly.SmartCard.CtApi
         /// <summary>CT-BCS EJECT ICC (20 15).</summary>
         public int BcsEjectIcc(CtApiFunctionalUnit unit, byte p2, byte[] data)
         {
-            byte[] response;
-            return SendBcsCommand(new CardCommandAPDU(0x20, 0x15, (byte)unit, p2, data).GenerateBytes(), out response);
+            return SendBcsCommand(new CardCommandAPDU(0x20, 0x15, (byte)unit, p2, data).GenerateBytes(), out _);
         }
 
         public void CtClose()
