@@ -124,9 +124,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.CheckPatientHasPrescriptions);
+				bool prescriptionCheckUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.CheckPatientHasPrescriptions);
 				bool result;
-				if (flag)
+				if (prescriptionCheckUnfinished)
 				{
 					result = false;
 				}
@@ -141,9 +141,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.CheckRebatingPossibleForPatient);
+				bool rebatingCheckUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.CheckRebatingPossibleForPatient);
 				bool result;
-				if (flag)
+				if (rebatingCheckUnfinished)
 				{
 					result = false;
 				}
@@ -165,9 +165,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetCurrentGkvInsuranceData);
+				bool insuranceLoadUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetCurrentGkvInsuranceData);
 				KVK result;
-				if (flag)
+				if (insuranceLoadUnfinished)
 				{
 					result = null;
 				}
@@ -182,8 +182,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 						// RestartTask has just registered the task, so this check is always true
 						// and blocks until the new load ends; the null return is reached only if
 						// the entry has gone.
-						bool flag2 = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetCurrentGkvInsuranceData);
-						if (flag2)
+						bool reloadUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetCurrentGkvInsuranceData);
+						if (reloadUnfinished)
 						{
 							return null;
 						}
@@ -204,9 +204,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = World.Instance == null || World.Instance.CurrentUser == null;
+				bool noCurrentUser = World.Instance == null || World.Instance.CurrentUser == null;
 				long result;
-				if (flag)
+				if (noCurrentUser)
 				{
 					// -1 stands for "no logged-in user"; this value is passed on as is to the
 					// category, search-option and statistics-option loads.
@@ -223,9 +223,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetMedicationCategoriesOfUser);
+				bool categoriesLoadUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetMedicationCategoriesOfUser);
 				List<MedicationCategory> result;
-				if (flag)
+				if (categoriesLoadUnfinished)
 				{
 					result = null;
 				}
@@ -256,16 +256,15 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			AtcDataResult atcDataResult = this.GetService<ICatalogsService>().GetDrugClassification(request);
 			// An empty list is turned into null, so callers test only for null. Unlike the static
 			// cache, every call to this method makes a request to the server.
-			var result = (atcDataResult != null && !atcDataResult.Data.IsNullOrEmpty()) ? atcDataResult.Data : null;
-			return result;
+			return (atcDataResult != null && !atcDataResult.Data.IsNullOrEmpty()) ? atcDataResult.Data : null;
 		}
 		internal SearchOptions SearchOptions
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetSearchOptions);
+				bool searchOptionsUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetSearchOptions);
 				SearchOptions result;
-				if (flag)
+				if (searchOptionsUnfinished)
 				{
 					result = null;
 				}
@@ -284,9 +283,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			get
 			{
-				bool flag = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetStatisticsOptions);
+				bool statisticsOptionsUnfinished = !this.CheckTaskIsFinished(CommonMedicationContext.TaskIdentifier.GetStatisticsOptions);
 				StatisticsOptions result;
-				if (flag)
+				if (statisticsOptionsUnfinished)
 				{
 					result = null;
 				}
@@ -317,9 +316,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			get
 			{
 				CostCenterBase currentCostCenter = this.CurrentCostCenter;
-				bool flag = currentCostCenter == null;
+				bool noSelectedCostCenter = currentCostCenter == null;
 				long? result;
-				if (flag)
+				if (noSelectedCostCenter)
 				{
 					result = default(long?);
 				}
@@ -335,9 +334,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			CommonMedicationContext.AsyncMethodInvoker asyncMethodInvoker;
 			// A task that was never started counts as unfinished, so the getters return false or
 			// null instead of blocking.
-			bool flag = !this._AsyncCalls.TryGetValue(taskIdentifier, out asyncMethodInvoker) || asyncMethodInvoker == null;
+			bool notStarted = !this._AsyncCalls.TryGetValue(taskIdentifier, out asyncMethodInvoker) || asyncMethodInvoker == null;
 			bool result;
-			if (flag)
+			if (notStarted)
 			{
 				result = false;
 			}
@@ -371,8 +370,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		protected virtual T GetService<T>() where T : class
 		{
 			T result = ServiceManager.GetService<T>(new object[0]);
-			bool flag = result == null;
-			if (flag)
+			bool serviceMissing = result == null;
+			if (serviceMissing)
 			{
 				throw new InvalidOperationException("service of type " + typeof(T) + " not found or null.");
 			}
@@ -381,12 +380,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		protected void StartCheckPatientHasPrescriptions()
 		{
 			Patient currentPatient = this.CurrentPatient;
-			bool flag = currentPatient != null;
-			if (flag)
+			bool hasPatient = currentPatient != null;
+			if (hasPatient)
 			{
 				CostCenterBase currentCostCenter = this.CurrentCostCenter;
-				bool flag2 = currentCostCenter != null;
-				if (flag2)
+				bool hasCostCenter = currentCostCenter != null;
+				if (hasCostCenter)
 				{
 					CheckPatientHasPrescriptionsResponse checkPatientHasPrescriptionsResponse = this.GetService<IMedicamentPrescriptionService>().CheckPatientHasPrescriptions(new CheckPatientHasPrescriptionsRequest
 					{
@@ -397,8 +396,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 					});
 					// A null response or any state other than Ok is logged and treated as "no
 					// prescriptions" rather than thrown.
-					bool flag3 = checkPatientHasPrescriptionsResponse == null || checkPatientHasPrescriptionsResponse.State != ResultCode.Succeeded;
-					if (flag3)
+					bool checkFailed = checkPatientHasPrescriptionsResponse == null || checkPatientHasPrescriptionsResponse.State != ResultCode.Succeeded;
+					if (checkFailed)
 					{
 						Log.Error("unable to detect whether patient has prescriptions or not. error: " + ((checkPatientHasPrescriptionsResponse == null) ? null : checkPatientHasPrescriptionsResponse.ErrorMessage));
 						this._CheckPatientHasPrescriptions = false;
@@ -420,8 +419,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		protected void StartGetCurrentGkvInsuranceData()
 		{
 			Patient currentPatient = this.CurrentPatient;
-			bool flag = currentPatient == null;
-			if (flag)
+			bool noPatient = currentPatient == null;
+			if (noPatient)
 			{
 				this._CurrentGkvInsuranceData = null;
 			}
@@ -443,13 +442,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 				// _allAtcs is static and shared by all contexts. Once it is set it is never
 				// fetched again, and a failed or empty result leaves it null, so the next call
 				// retries.
-				bool flag = CommonMedicationContext._allAtcs != null;
-				if (!flag)
+				bool atcsLoaded = CommonMedicationContext._allAtcs != null;
+				if (!atcsLoaded)
 				{
 					AtcDataRequest atcDataRequest = new AtcDataRequest();
 					AtcDataResult drugClassification = this.GetService<ICatalogsService>().GetDrugClassification(atcDataRequest);
-					bool flag2 = drugClassification != null && drugClassification.Successful;
-					if (flag2)
+					bool classificationLoaded = drugClassification != null && drugClassification.Successful;
+					if (classificationLoaded)
 					{
 						bool hasData = drugClassification.HasData;
 						if (hasData)
@@ -474,7 +473,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		/// </summary>
 		protected void StartInitialization()
 		{
-			CommonMedicationContext.TaskIdentifier[] array = new CommonMedicationContext.TaskIdentifier[]
+			CommonMedicationContext.TaskIdentifier[] taskIdentifiers = new CommonMedicationContext.TaskIdentifier[]
 			{
 				CommonMedicationContext.TaskIdentifier.GetSearchOptions,
 				CommonMedicationContext.TaskIdentifier.CheckPatientHasPrescriptions,
@@ -483,7 +482,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 				CommonMedicationContext.TaskIdentifier.CheckRebatingPossibleForPatient,
 				CommonMedicationContext.TaskIdentifier.GetStatisticsOptions
 			};
-			CommonMedicationContext.MethodDelegate[] array2 = new CommonMedicationContext.MethodDelegate[]
+			CommonMedicationContext.MethodDelegate[] taskMethods = new CommonMedicationContext.MethodDelegate[]
 			{
 				new CommonMedicationContext.MethodDelegate(this.StartGetSearchOptions),
 				new CommonMedicationContext.MethodDelegate(this.StartCheckPatientHasPrescriptions),
@@ -492,21 +491,21 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 				new CommonMedicationContext.MethodDelegate(this.StartCheckRebatingPossibleForPatient),
 				new CommonMedicationContext.MethodDelegate(this.StartGetStatisticsOptions)
 			};
-			int num = array.Length;
+			int taskCount = taskIdentifiers.Length;
 			// A mismatch between the two arrays is caught here, so a pairing is never silently cut
 			// short.
-			bool flag = num != array2.Length;
-			if (flag)
+			bool sizeMismatch = taskCount != taskMethods.Length;
+			if (sizeMismatch)
 			{
 				throw new InvalidOperationException("unequal array sizes.");
 			}
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < taskCount; i++)
 			{
-				CommonMedicationContext.MethodDelegate method = array2[i];
-				bool flag2 = method != null;
-				if (flag2)
+				CommonMedicationContext.MethodDelegate method = taskMethods[i];
+				bool hasMethod = method != null;
+				if (hasMethod)
 				{
-					this.StartTask(array[i], method);
+					this.StartTask(taskIdentifiers[i], method);
 				}
 			}
 		}
@@ -517,8 +516,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			{
 				// Each identifier maps to exactly one invoker; starting one that is already
 				// registered throws, and a reload must go through RestartTask.
-				bool flag = this._AsyncCalls.ContainsKey(taskIdentifier);
-				if (flag)
+				bool alreadyRegistered = this._AsyncCalls.ContainsKey(taskIdentifier);
+				if (alreadyRegistered)
 				{
 					throw new InvalidOperationException("async tasks must be unique identified.");
 				}
@@ -534,8 +533,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			// it can finish after the new run and overwrite its result.
 			lock (this._AsyncCalls)
 			{
-				bool flag = this._AsyncCalls.ContainsKey(taskIdentifier);
-				if (flag)
+				bool isRegistered = this._AsyncCalls.ContainsKey(taskIdentifier);
+				if (isRegistered)
 				{
 					this._AsyncCalls.Remove(taskIdentifier);
 				}
@@ -547,9 +546,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		internal static void Destroy()
 		{
 			SubView currentSubView = CommonMedicationContext.CurrentSubView;
-			bool flag = currentSubView == null;
+			bool noActiveSubView = currentSubView == null;
 			string subViewKey;
-			if (!flag)
+			if (!noActiveSubView)
 			{
 				subViewKey = currentSubView.Key;
 				if (subViewKey != null)
@@ -565,11 +564,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		{
 			Guard.ArgumentNotNull<string>(subViewKey, "subViewKey");
 			CommonMedicationContext commonMedicationContext;
-			bool flag = !CommonMedicationContext._Contexts.TryGetValue(subViewKey, out commonMedicationContext);
-			if (!flag)
+			bool contextNotFound = !CommonMedicationContext._Contexts.TryGetValue(subViewKey, out commonMedicationContext);
+			if (!contextNotFound)
 			{
-				bool flag2 = commonMedicationContext != null;
-				if (flag2)
+				bool hasStoredContext = commonMedicationContext != null;
+				if (hasStoredContext)
 				{
 					commonMedicationContext.Dispose();
 				}
@@ -580,19 +579,19 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		internal static CommonMedicationContext GetOrCreate()
 		{
 			SubView currentSubView = CommonMedicationContext.CurrentSubView;
-			bool flag = currentSubView == null;
+			bool noCurrentSubView = currentSubView == null;
 			string subViewKey = null;
-			bool flag2;
-			if (!flag)
+			bool noSubViewKey;
+			if (!noCurrentSubView)
 			{
 				subViewKey = currentSubView.Key;
-				flag2 = (subViewKey == null);
+				noSubViewKey = (subViewKey == null);
 			}
 			else
 			{
-				flag2 = true;
+				noSubViewKey = true;
 			}
-			if (flag2)
+			if (noSubViewKey)
 			{
 				// Also thrown when a sub-view exists but its key is null.
 				throw new InvalidOperationException("no valid subview found.");
@@ -600,8 +599,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			CommonMedicationContext commonMedicationContext;
 			// Contexts are keyed by the active sub-view's key, so each open patient view has its
 			// own context, and loading starts only on first access. A null entry is replaced.
-			bool flag3 = !CommonMedicationContext._Contexts.TryGetValue(subViewKey, out commonMedicationContext) || commonMedicationContext == null;
-			if (flag3)
+			bool mustCreate = !CommonMedicationContext._Contexts.TryGetValue(subViewKey, out commonMedicationContext) || commonMedicationContext == null;
+			if (mustCreate)
 			{
 				commonMedicationContext = new CommonMedicationContext();
 				commonMedicationContext.StartInitialization();
@@ -611,16 +610,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		}
 		public void Dispose()
 		{
-			bool flag = this._AsyncCalls == null;
-			if (!flag)
+			bool noAsyncCalls = this._AsyncCalls == null;
+			if (!noAsyncCalls)
 			{
 				// A failing dispose of one invoker is logged with the task's numeric identifier,
 				// and the loop moves on to the rest.
 				foreach (KeyValuePair<CommonMedicationContext.TaskIdentifier, CommonMedicationContext.AsyncMethodInvoker> current in this._AsyncCalls)
 				{
 					CommonMedicationContext.AsyncMethodInvoker value = current.Value;
-					bool flag2 = value != null;
-					if (flag2)
+					bool hasInvoker = value != null;
+					if (hasInvoker)
 					{
 						try
 						{
@@ -628,9 +627,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 						}
 						catch (Exception ex)
 						{
-							string str = "disposing common medication context handle failed for task ";
-							int num = (int)current.Key;
-							Log.Warn(str + num.ToString("d"), ex);
+							string messagePrefix = "disposing common medication context handle failed for task ";
+							int taskNumber = (int)current.Key;
+							Log.Warn(messagePrefix + taskNumber.ToString("d"), ex);
 						}
 					}
 				}
@@ -642,9 +641,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			get
 			{
 				CostCenterBase currentCostCenter = this.CurrentCostCenter;
-				bool flag = currentCostCenter == null;
+				bool noCostCenter = currentCostCenter == null;
 				long result;
-				if (flag)
+				if (noCostCenter)
 				{
 					// -1 stands for "no cost center". A cached KVK is compared against this value,
 					// so a missing selection with cached data leads to a reload.
@@ -662,17 +661,17 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			get
 			{
 				LayoutManagerBase layoutManager = AppRuntime.LayoutManager;
-				bool flag = layoutManager == null;
+				bool noLayoutManager = layoutManager == null;
 				SubView result;
-				if (flag)
+				if (noLayoutManager)
 				{
 					result = null;
 				}
 				else
 				{
 					IChildWindow activeChildWindow = layoutManager.ActiveChildWindow;
-					bool flag2 = activeChildWindow == null;
-					if (flag2)
+					bool noActiveChildWindow = activeChildWindow == null;
+					if (noActiveChildWindow)
 					{
 						result = null;
 					}
