@@ -42,9 +42,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 								string referenzTyp = current.referenzTyp;
 								if ((referenzTyp == "Patient"))
 								{
-									if (long.TryParse(current.id, out long num))
+									if (long.TryParse(current.id, out long referencedPatientId))
 									{
-										nullable = new long?(num);
+										nullable = new long?(referencedPatientId);
 									}
 								}
 							}
@@ -101,18 +101,18 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			StringBuilder arg_33_0 = stringBuilder;
-			Object[] array = new Object[6];
-			array[0] = "Abrechnungsresultat ";
-			array[1] = account.AccountName;
-			array[2] = " ";
-			int num = 3;
+			Object[] headerParts = new Object[6];
+			headerParts[0] = "Abrechnungsresultat ";
+			headerParts[1] = account.AccountName;
+			headerParts[2] = " ";
+			int dateIndex = 3;
 			DateTime dateTime = DateTime.Now;
-			array[num] = dateTime.ToShortDateString();
-			array[4] = " ";
-			int num2 = 5;
+			headerParts[dateIndex] = dateTime.ToShortDateString();
+			headerParts[4] = " ";
+			int timeIndex = 5;
 			dateTime = DateTime.Now;
-			array[num2] = dateTime.ToShortTimeString();
-			arg_33_0.AppendLine(String.Concat(array));
+			headerParts[timeIndex] = dateTime.ToShortTimeString();
+			arg_33_0.AppendLine(String.Concat(headerParts));
 			if (!String.IsNullOrEmpty(resultat.transferId))
 			{
 				account.TransferId = resultat.transferId;
@@ -191,33 +191,33 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				string[] patientenIds = resultat.uebermittlungsBeleg.patientenIds;
 				// The patient and service id arrays must not be null whenever a receipt is
 				// present; a null array throws in the foreach.
-				foreach (string text in patientenIds)
+				foreach (string receiptPatientId in patientenIds)
 				{
-					stringBuilder.Append(text + " ");
+					stringBuilder.Append(receiptPatientId + " ");
 				}
 				stringBuilder.AppendLine("");
 				stringBuilder.AppendLine("Uebermittlungsbeleg Leistungen:");
 				patientenIds = resultat.uebermittlungsBeleg.leistungsIds;
-				foreach (string text2 in patientenIds)
+				foreach (string receiptServiceId in patientenIds)
 				{
-					stringBuilder.Append(text2 + " ");
+					stringBuilder.Append(receiptServiceId + " ");
 				}
 				stringBuilder.AppendLine("");
 			}
 			if (resultat.abrechnungsAnzahlen != null)
 			{
 				stringBuilder.AppendLine("AbrechnungsAnzahlen:");
-				List<AccountingDocumentationCount> list2 = new List<AccountingDocumentationCount>();
+				List<AccountingDocumentationCount> documentationCounts = new List<AccountingDocumentationCount>();
 				// This null check repeats the enclosing one; both count kinds are optional on
 				// their own.
 				if (resultat.abrechnungsAnzahlen != null && resultat.abrechnungsAnzahlen.leistungenAnzahl != null)
 				{
-					AccountingDocumentationCount item = new AccountingDocumentationCount
+					AccountingDocumentationCount servicesCount = new AccountingDocumentationCount
 					{
 						Count = resultat.abrechnungsAnzahlen.leistungenAnzahl.anzahl,
 						DocumentationType = AccountingDocumentationType.Leistungen
 					};
-					list2.Add(item);
+					documentationCounts.Add(servicesCount);
 					if (resultat.abrechnungsAnzahlen.leistungenAnzahl.leistungenAnzahlDetail != null)
 					{
 						Leistungenanzahldetail[] leistungenAnzahlDetail = resultat.abrechnungsAnzahlen.leistungenAnzahl.leistungenAnzahlDetail;
@@ -235,12 +235,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				if (resultat.abrechnungsAnzahlen != null && resultat.abrechnungsAnzahlen.diagnosenAnzahl != null)
 				{
-					AccountingDocumentationCount item2 = new AccountingDocumentationCount
+					AccountingDocumentationCount diagnosesCount = new AccountingDocumentationCount
 					{
 						Count = resultat.abrechnungsAnzahlen.diagnosenAnzahl.anzahl,
 						DocumentationType = AccountingDocumentationType.Diagnosen
 					};
-					list2.Add(item2);
+					documentationCounts.Add(diagnosesCount);
 					if (resultat.abrechnungsAnzahlen.diagnosenAnzahl.diagnosenAnzahlDetail != null)
 					{
 						Diagnosenanzahldetail[] diagnosenAnzahlDetail = resultat.abrechnungsAnzahlen.diagnosenAnzahl.diagnosenAnzahlDetail;
@@ -258,24 +258,24 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				// Only the two totals are kept on the account; the per-kind details go to the
 				// report text only.
-				account.DocumentationCounts = list2.ToArray();
+				account.DocumentationCounts = documentationCounts.ToArray();
 			}
 			// Finds a base folder by trying common application data, then roaming application
 			// data, then the temp path, then a fixed drive path, in that order.
-			string text3 = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-			if (text3.Length == 0)
+			string reportFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+			if (reportFolder.Length == 0)
 			{
-				text3 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+				reportFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			}
-			if (text3.Length == 0)
+			if (reportFolder.Length == 0)
 			{
-				text3 = Path.GetTempPath();
+				reportFolder = Path.GetTempPath();
 			}
-			if (text3.Length == 0)
+			if (reportFolder.Length == 0)
 			{
-				text3 = "c:\\temp";
+				reportFolder = "c:\\temp";
 			}
-			DirectoryInfo directoryInfo = new DirectoryInfo(text3);
+			DirectoryInfo directoryInfo = new DirectoryInfo(reportFolder);
 			if (!directoryInfo.Exists)
 			{
 				try
@@ -286,14 +286,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				{
 					// If the folder cannot be created, the path falls back to the drive root, but
 					// directoryInfo still points at the old folder and is reset below.
-					text3 = "c:\\";
+					reportFolder = "c:\\";
 				}
 			}
 			directoryInfo = null;
-			if (text3.Length > 0)
+			if (reportFolder.Length > 0)
 			{
-				text3 = Path.Combine(text3, "DORREZO");
-				directoryInfo = new DirectoryInfo(text3);
+				reportFolder = Path.Combine(reportFolder, "DORREZO");
+				directoryInfo = new DirectoryInfo(reportFolder);
 				if (!directoryInfo.Exists)
 				{
 					try
@@ -303,7 +303,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					}
 					catch (Exception ex)
 					{
-						text3 = "c:\\";
+						reportFolder = "c:\\";
 						Log.Warn("Der Bericht konnte nicht erstellt werden:\r\n" + ex.Message + "\r\n" + stringBuilder.ToString());
 					}
 				}
@@ -316,14 +316,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 						// The file name carries the current time to the second, so two reports
 						// written within the same second collide; the loop below then tries
 						// numbered suffixes from 0001 up to 9999.
-						string text4 = Path.Combine(text3, "Abrechnungsbericht-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".log");
-						if (File.Exists(text4))
+						string reportPath = Path.Combine(reportFolder, "Abrechnungsbericht-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".log");
+						if (File.Exists(reportPath))
 						{
 							// If all 9999 suffixed names exist, the loop ends without a free name
 							// and the last candidate is written over by the call below.
 							for (Int32 i = 1; i < 10000; i++)
 							{
-								text4 = Path.Combine(text3, String.Concat(new String[]
+								reportPath = Path.Combine(reportFolder, String.Concat(new String[]
 								{
 									"Abrechnungsbericht-",
 									DateTime.Now.ToString("yyyyMMddHHmmss"),
@@ -331,13 +331,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 									i.ToString().PadLeft(4, '0'),
 									".log"
 								}));
-								if (!File.Exists(text4))
+								if (!File.Exists(reportPath))
 								{
 									break;
 								}
 							}
 						}
-						File.WriteAllText(text4, stringBuilder.ToString());
+						File.WriteAllText(reportPath, stringBuilder.ToString());
 					}
 					catch (Exception ex)
 					{
@@ -398,8 +398,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 		private static Boolean IsPracticeFeeZiffer(String ziffer)
 		{
 			Boolean result = false;
-			String[] array = HausarztPlusService._PracticeFeeZiffernForQ4;
-			foreach (String a in array)
+			String[] practiceFeeZiffern = HausarztPlusService._PracticeFeeZiffernForQ4;
+			foreach (String a in practiceFeeZiffern)
 			{
 				// Ignores case, so "abc" and "ABC" count as the same code.
 				if (String.Compare(a, ziffer, true) == 0)
@@ -523,12 +523,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					Int32 count = 1;
 					String pattern = "[_](?<n>[\\d]+)$";
 					String pattern2 = "[_][\\d]{4}[_][\\d]{2}[_][\\d]{2}$";
-					bool flag = false;
+					bool appendCounter = false;
 					// A name ending in a date such as "_2024_05_17" is never treated as a counter;
 					// it gets "_1" appended, so "X_2024_05_17" becomes "X_2024_05_17_1".
 					if (Regex.IsMatch(accountName, pattern2))
 					{
-						flag = true;
+						appendCounter = true;
 					}
 					else if (Regex.IsMatch(accountName, pattern))
 					{
@@ -548,9 +548,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					{
 						// A name with no numeric suffix gets "_1", so "Abrechnung" becomes
 						// "Abrechnung_1" and then counts upward on later passes.
-						flag = true;
+						appendCounter = true;
 					}
-					if (flag)
+					if (appendCounter)
 					{
 						accountName = String.Format("{0}_{1}", accountName, count);
 					}
@@ -624,9 +624,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				try
 				{
 					dbContext.BeginTransaction();
-					Int64 num = new HausarztPlusDataAccess(dbContext).BlankoZifferToDB(cypher);
+					Int64 storedZifferId = new HausarztPlusDataAccess(dbContext).BlankoZifferToDB(cypher);
 					dbContext.Commit();
-					result = num;
+					result = storedZifferId;
 				}
 				catch (Exception ex)
 				{
@@ -743,11 +743,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 							{
 								// IsOnlyRequested is true when a request date exists and there is
 								// no start date, or when the start date lies after today.
-								bool flag = current.ParticipationRequested != null;
+								bool isOnlyRequested = current.ParticipationRequested != null;
 								if (current.ParticipationFrom != null)
 								{
 									DateTime value = current.ParticipationFrom.Value;
-									flag = (value.Date > DateTime.Now.Date);
+									isOnlyRequested = (value.Date > DateTime.Now.Date);
 								}
 								Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContract integratedCareContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(infoRequest.CostcenterId, current.IdentifyingContractName, participationDateIsNull);
 								if (integratedCareContract != null)
@@ -755,7 +755,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 									PatientParticipationInfoResponse patientParticipationInfoResponse = new PatientParticipationInfoResponse();
 									patientParticipationInfoResponse.ContractName = integratedCareContract.Name;
 									patientParticipationInfoResponse.IdentifyingName = integratedCareContract.IdentifyingName;
-									patientParticipationInfoResponse.IsOnlyRequested = flag;
+									patientParticipationInfoResponse.IsOnlyRequested = isOnlyRequested;
 									result = patientParticipationInfoResponse;
 									return result;
 								}
