@@ -45,11 +45,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             // on radio buttons.
             text.Append(_DisplayName);
 
-            string text2 = this.GetText(form);
-            if (!string.IsNullOrEmpty(text2))
+            string formDetails = this.GetText(form);
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             text.Append(" wurde gedruckt am ");
@@ -69,11 +69,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 
             text.Append(_DisplayName);
 
-            string text2 = this.GetText(form);
-            if (!string.IsNullOrEmpty(text2))
+            string formDetails = this.GetText(form);
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             // Saved entries carry no date.
@@ -93,11 +93,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 
             text.Append(_DisplayName);
 
-            string text2 = this.GetText(form);
-            if (!string.IsNullOrEmpty(text2))
+            string formDetails = this.GetText(form);
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             text.Append(" wurde aktualisiert am ");

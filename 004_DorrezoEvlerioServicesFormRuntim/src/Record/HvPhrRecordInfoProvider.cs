@@ -48,13 +48,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             // form and not taken from the constant.
             text.Append(this.GetDisplayName(form));
 
-            string text2 = this.GetText(form);
+            string formDetails = this.GetText(form);
             // " für " is added only when details were found, so an empty form gives "[HV] wurde
             // gedruckt am 05.03.2024".
-            if (!string.IsNullOrEmpty(text2))
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             text.Append(" wurde gedruckt am ");
@@ -74,11 +74,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 
             text.Append(this.GetDisplayName(form));
 
-            string text2 = this.GetText(form);
-            if (!string.IsNullOrEmpty(text2))
+            string formDetails = this.GetText(form);
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             // Saved entries carry no date, unlike the printed and updated texts.
@@ -98,11 +98,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 
             text.Append(this.GetDisplayName(form));
 
-            string text2 = this.GetText(form);
-            if (!string.IsNullOrEmpty(text2))
+            string formDetails = this.GetText(form);
+            if (!string.IsNullOrEmpty(formDetails))
             {
                 text.Append(" für ");
-                text.Append(text2);
+                text.Append(formDetails);
             }
 
             text.Append(" wurde aktualisiert am ");

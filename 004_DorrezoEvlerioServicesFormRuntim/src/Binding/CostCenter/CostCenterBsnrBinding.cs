@@ -49,13 +49,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 				_Schein = _SmService.CurrentSchein;
 			}
 			// BG scheins get the number even for private patients.
-			bool flag = _Schein is BGSchein;
+			bool isBgSchein = _Schein is BGSchein;
 			_formUniqueName = context.Key.UniqueName;
-			_withholdBsnr = patient != null && patient.IsPrivatePatient && !flag;
+			_withholdBsnr = patient != null && patient.IsPrivatePatient && !isBgSchein;
 			// The handler is registered even when nothing is applied now, so a later cost center
 			// change still fills the field; for a private patient without a BG schein it does not.
 			RegisterEventHandler();
-			if (patient != null && (!patient.IsPrivatePatient || flag) && costCenterBase != null)
+			if (patient != null && (!patient.IsPrivatePatient || isBgSchein) && costCenterBase != null)
 			{
 				instance.Apply(GetBindingResult(_UserMgntService, costCenterBase, _formUniqueName));
 			}

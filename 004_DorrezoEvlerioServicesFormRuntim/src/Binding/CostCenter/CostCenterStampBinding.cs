@@ -191,9 +191,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		private string GetBindingValue()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			string[] array = new string[9];
-			bool flag = CostCenterHasValidStamp();
-			bool flag2 = CareProviderHasValidStamp();
+			string[] selectedLines = new string[9];
+			bool costCenterStampValid = CostCenterHasValidStamp();
+			bool careProviderStampValid = CareProviderHasValidStamp();
 			IPropertyContainer propertyContainer = null;
 			if (_CareProvider != null)
 			{
@@ -203,40 +203,40 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			// StampLinesWithTags.
 			if (preferCareproviderStamp)
 			{
-				if (flag2)
+				if (careProviderStampValid)
 				{
-					array = _CareProvider.StampLinesWithTags;
+					selectedLines = _CareProvider.StampLinesWithTags;
 				}
-				else if (flag)
+				else if (costCenterStampValid)
 				{
-					array = _CostCenter.StampLinesWithTags;
+					selectedLines = _CostCenter.StampLinesWithTags;
 				}
 			}
-			else if (flag)
+			else if (costCenterStampValid)
 			{
-				array = _CostCenter.StampLinesWithTags;
+				selectedLines = _CostCenter.StampLinesWithTags;
 			}
-			else if (flag2)
+			else if (careProviderStampValid)
 			{
-				array = _CareProvider.StampLinesWithTags;
+				selectedLines = _CareProvider.StampLinesWithTags;
 			}
-			string[] array2 = array;
-			foreach (string text in array2)
+			string[] linesToPrint = selectedLines;
+			foreach (string taggedLine in linesToPrint)
 			{
-				string value = text;
-				if (text != null)
+				string value = taggedLine;
+				if (taggedLine != null)
 				{
-					MatchCollection matchCollection = regexTagReplace.Matches(text);
+					MatchCollection matchCollection = regexTagReplace.Matches(taggedLine);
 					foreach (Match item in matchCollection)
 					{
-						string text2 = "";
+						string tagValue = "";
 						if (propertyContainer != null)
 						{
-							text2 = propertyContainer.GetString(item.Groups[1].Value, "");
+							tagValue = propertyContainer.GetString(item.Groups[1].Value, "");
 						}
 						// Replaces every occurrence of the whole {tag}, so repeated tags are
 						// filled at once.
-						value = value.Replace(item.Groups[0].Value, text2);
+						value = value.Replace(item.Groups[0].Value, tagValue);
 					}
 				}
 				stringBuilder.AppendLine(value);
