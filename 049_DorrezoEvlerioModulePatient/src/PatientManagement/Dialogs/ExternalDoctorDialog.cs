@@ -395,8 +395,8 @@ public class ExternalDoctorDialog : DialogBase
                 ExternalDoctor externalDoctor = _Item.EntryContact as ExternalDoctor;
                 for (int j = 0; j < _cbTypes.Items.Count; j++)
                 {
-                    TextObjectPair<string> obj = (TextObjectPair<string>)_cbTypes.Items[j];
-                    if (obj.Tag.Equals(externalDoctor.Section))
+                    TextObjectPair<string> sectionItem = (TextObjectPair<string>)_cbTypes.Items[j];
+                    if (sectionItem.Tag.Equals(externalDoctor.Section))
                     {
                         selectedIndex = j;
                         break;
@@ -596,14 +596,14 @@ public class ExternalDoctorDialog : DialogBase
         _cbTypes.DataSource = list;
         _cbTypes.DisplayMember = "Text";
         _cbTypes.ValueMember = "Tag";
-        BindingList<ComboBoxItem> list2 = new BindingList<ComboBoxItem>();
+        BindingList<ComboBoxItem> genderItems = new BindingList<ComboBoxItem>();
         ComboBoxItem comboBoxItem = new ComboBoxItem("nicht festgelegt", GenderDef.None);
-        list2.Add(comboBoxItem);
+        genderItems.Add(comboBoxItem);
         comboBoxItem = new ComboBoxItem("Herr", GenderDef.Male);
-        list2.Add(comboBoxItem);
+        genderItems.Add(comboBoxItem);
         comboBoxItem = new ComboBoxItem("Frau", GenderDef.Female);
-        list2.Add(comboBoxItem);
-        _cmbGender.DataSource = list2;
+        genderItems.Add(comboBoxItem);
+        _cmbGender.DataSource = genderItems;
         _cmbGender.DisplayMember = "Text";
         _cmbGender.ValueMember = "Tag";
         _cmbGender.SelectedIndex = 0;
@@ -631,17 +631,17 @@ public class ExternalDoctorDialog : DialogBase
     /// </summary>
     protected override void OnOkButtonClick(CancelEventArgs e)
     {
-        string text = mandatoryFieldExtender.CreateDefaultErrorMessage();
-        string text2 = regexExtender.ProcessRegexMatching();
-        string text3 = null;
-        if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(text2))
+        string mandatoryFieldMessage = mandatoryFieldExtender.CreateDefaultErrorMessage();
+        string regexMessage = regexExtender.ProcessRegexMatching();
+        string errorMessage = null;
+        if (!string.IsNullOrEmpty(mandatoryFieldMessage) || !string.IsNullOrEmpty(regexMessage))
         {
-            text3 = ((string.IsNullOrEmpty(text) || string.IsNullOrEmpty(text2)) ? (string.IsNullOrEmpty(text) ? text2 : text) : string.Format("{0}{1}{2}{1}{3}", new object[4]
+            errorMessage = ((string.IsNullOrEmpty(mandatoryFieldMessage) || string.IsNullOrEmpty(regexMessage)) ? (string.IsNullOrEmpty(mandatoryFieldMessage) ? regexMessage : mandatoryFieldMessage) : string.Format("{0}{1}{2}{1}{3}", new object[4]
             {
                 SR.ContactDetailsDialog_MultipleErrors,
                 Environment.NewLine,
-                text,
-                text2
+                mandatoryFieldMessage,
+                regexMessage
             }));
         }
         switch (_Item.EntryContact.ContactType)
@@ -650,13 +650,13 @@ public class ExternalDoctorDialog : DialogBase
                 // An empty BSNR is accepted; only a non-empty one must pass the validator.
                 if (!string.IsNullOrEmpty(_tbBSNR.Text) && !BSNRValidator.ValidateBsnr(_tbBSNR.Text, false))
                 {
-                    // text3 may still be null here. Concatenating null yields a message that
+                    // errorMessage may still be null here. Concatenating null yields a message that
                     // starts with a newline.
-                    text3 = text3 + Environment.NewLine + "Die BSNR hat ein fehlerhaftes Format";
+                    errorMessage = errorMessage + Environment.NewLine + "Die BSNR hat ein fehlerhaftes Format";
                 }
-                if (!string.IsNullOrEmpty(text3))
+                if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    MessageDialog.ShowError(this, text3);
+                    MessageDialog.ShowError(this, errorMessage);
                     e.Cancel = true;
                     return;
                 }
@@ -664,11 +664,11 @@ public class ExternalDoctorDialog : DialogBase
             case ContactTypes.GroupPraxis:
                 if (!string.IsNullOrEmpty(_tbGPBSNR.Text) && !BSNRValidator.ValidateBsnr(_tbGPBSNR.Text, false))
                 {
-                    text3 = text3 + Environment.NewLine + "Die BSNR hat ein fehlerhaftes Format";
+                    errorMessage = errorMessage + Environment.NewLine + "Die BSNR hat ein fehlerhaftes Format";
                 }
-                if (!string.IsNullOrEmpty(text3))
+                if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    MessageDialog.ShowError(this, text3);
+                    MessageDialog.ShowError(this, errorMessage);
                     e.Cancel = true;
                     return;
                 }
@@ -731,34 +731,34 @@ public class ExternalDoctorDialog : DialogBase
     {
         if (_Item != null && _Item.EntryContact is ExternalDoctor)
         {
-            string text = string.Empty;
+            string salutationText = string.Empty;
             if (_cmbGender.SelectedValue != null)
             {
                 switch ((GenderDef)_cmbGender.SelectedValue)
                 {
                     case GenderDef.Female:
-                        text = "Sehr geehrte Frau ";
+                        salutationText = "Sehr geehrte Frau ";
                         break;
                     case GenderDef.Male:
-                        text = "Sehr geehrter Herr ";
+                        salutationText = "Sehr geehrter Herr ";
                         break;
                 }
             }
             if (!string.IsNullOrWhiteSpace(_tbTitle.Text))
             {
-                text = text + " " + _tbTitle.Text.Trim();
+                salutationText = salutationText + " " + _tbTitle.Text.Trim();
             }
             if (!string.IsNullOrWhiteSpace(_tbNameAffix.Text))
             {
-                text = text + " " + _tbNameAffix.Text.Trim();
+                salutationText = salutationText + " " + _tbNameAffix.Text.Trim();
             }
             if (!string.IsNullOrWhiteSpace(_tbName.Text))
             {
-                text = text + " " + _tbName.Text.Trim();
+                salutationText = salutationText + " " + _tbName.Text.Trim();
             }
             // The prefix ends in a space and each part adds one more, so joins carry exactly two
             // spaces. A single Replace pass collapses them.
-            _tbSalutation.Text = text.Trim().Replace("  ", " ");
+            _tbSalutation.Text = salutationText.Trim().Replace("  ", " ");
         }
     }
 
@@ -773,11 +773,11 @@ public class ExternalDoctorDialog : DialogBase
             case ContactTypes.ExternalDoctor:
             {
                 string tag = string.Empty;
-                string text = string.Empty;
+                string typeText = string.Empty;
                 if (_cbTypes.SelectedIndex > -1)
                 {
                     tag = ((TextObjectPair<string>)_cbTypes.SelectedItem).Tag;
-                    text = ((TextObjectPair<string>)_cbTypes.SelectedItem).Text;
+                    typeText = ((TextObjectPair<string>)_cbTypes.SelectedItem).Text;
                 }
                 if (_cmbGender.SelectedValue != null)
                 {
@@ -814,7 +814,7 @@ public class ExternalDoctorDialog : DialogBase
                 // The caption is recomputed from the saved name fields, so list displays follow
                 // edits.
                 _Item.Caption = ((Contact)(ExternalDoctor)_Item.EntryContact).TitleFullName;
-                _Item.TypeText = text;
+                _Item.TypeText = typeText;
                 break;
             }
             case ContactTypes.GroupPraxis:
