@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
         private string GetFindingTypes4Search()
         {
-            string str = string.Empty;
+            string findingTypes = string.Empty;
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             if (this._ckFinalFinding.Checked)
             {
@@ -74,20 +74,20 @@ namespace Dorrezo.Evlerio.Module.Lab
             {
                 builder.Append(Finding.GetFindingTypeMatch(FindingType.Nachforderung));
             }
-            str = builder.ToString();
+            findingTypes = builder.ToString();
             // Each checked box appends a trailing comma except the last one, so one trailing comma
             // is cut. Final plus partial gives four codes joined by three commas.
-            if (str.EndsWith(","))
+            if (findingTypes.EndsWith(","))
             {
-                str = str.Substring(0, str.Length - 1);
+                findingTypes = findingTypes.Substring(0, findingTypes.Length - 1);
             }
             // With no box checked, or only "ohne Befund", the result is null. Orders without
             // findings are requested separately through WithoutFindings.
-            if (str == string.Empty)
+            if (findingTypes == string.Empty)
             {
                 return null;
             }
-            return str;
+            return findingTypes;
         }
 
         private string GetOrderIdent4Search()

@@ -590,13 +590,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
             private static int GetRebatesCategorySortIndex(string rebatesCategory)
             {
-                int num = _RebatesCategoriesSortedByCategory.IndexOf(rebatesCategory);
-                if (num < 0)
+                int sortIndex = _RebatesCategoriesSortedByCategory.IndexOf(rebatesCategory);
+                if (sortIndex < 0)
                 {
-                    num = int.MaxValue;
+                    sortIndex = int.MaxValue;
                 }
 
-                return num;
+                return sortIndex;
             }
         }
 
@@ -3028,24 +3028,24 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// </summary>
         private static string GetPatientPaymentDisplayTextByValue(int realPPValue)
         {
-            string str = string.Empty;
+            string displayText = string.Empty;
 
             if (realPPValue == 1)
             {
-                str = "frei";
+                displayText = "frei";
             }
 
             if (realPPValue < 0)
             {
-                str = SR.MedicationSearch_NoData;
+                displayText = SR.MedicationSearch_NoData;
             }
 
             if (realPPValue > 1)
             {
-                str = (realPPValue/100f).ToString("c");
+                displayText = (realPPValue/100f).ToString("c");
             }
 
-            return str;
+            return displayText;
         }
 
         private void GetUltraTreeColumns(out UltraTreeColumnSet columnSet, out TreeColumnsCollection columns)
