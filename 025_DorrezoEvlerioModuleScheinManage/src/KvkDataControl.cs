@@ -484,10 +484,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
     {
       base.OnLoad(e);
       // A 50-digit string is used to fill the labels in design mode.
-      string str = string.Format("{0}{0}{0}{0}{0}", (object) "0123456789");
+      string designModeText = string.Format("{0}{0}{0}{0}{0}", (object) "0123456789");
       if (this.DesignMode)
       {
-        this.labelKasseName.Text = this.labelBirth.Text = this.textBoxStatus.Text = this.dtpValidUntil.Text = this.textBoxVersNumber.Text = this.labelStatus.Text = this.labelDMPKennzeichen.Text = this.labelBPG.Text = this.labelStreet.Text = str;
+        this.labelKasseName.Text = this.labelBirth.Text = this.textBoxStatus.Text = this.dtpValidUntil.Text = this.textBoxVersNumber.Text = this.labelStatus.Text = this.labelDMPKennzeichen.Text = this.labelBPG.Text = this.labelStreet.Text = designModeText;
       }
       else
       {
@@ -726,10 +726,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       // KT vouchers also accept a date in the quarter before the billing quarter, so a quarter 2
       // KT voucher accepts a quarter 1 date.
       Quarter quarter2 = new Quarter(this._Quarter) - 1;
-      bool flag = this.Schein != null && this.Schein.ScheinType == ScheinType.KT;
-      if (quarter != this._Quarter && (!flag || quarter1.CompareTo(quarter2) != 0))
+      bool isKtSchein = this.Schein != null && this.Schein.ScheinType == ScheinType.KT;
+      if (quarter != this._Quarter && (!isKtSchein || quarter1.CompareTo(quarter2) != 0))
       {
-        string messageText = flag ? SR.KvkDataControl_DateNotInQNorPreviousQ : SR.KvkDataControl_DateNotInQuarter;
+        string messageText = isKtSchein ? SR.KvkDataControl_DateNotInQNorPreviousQ : SR.KvkDataControl_DateNotInQuarter;
         MessageDialog.ShowError((Control) this, messageText);
         e.Cancel = true;
         // After an error the date resets to today for the current quarter, otherwise to empty.
@@ -755,7 +755,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         // For KT vouchers the lower bound moves back to the start of the quarter before
         // ValidFrom's quarter.
         DateTime startDate = (new Quarter(this.Schein.ValidFrom.Date) - 1).GetStartDate();
-        if (!flag && dateTime.Date < this.Schein.ValidFrom.Date || flag && dateTime < startDate || dateTime.Date > this.Schein.ValidUntil.Date)
+        if (!isKtSchein && dateTime.Date < this.Schein.ValidFrom.Date || isKtSchein && dateTime < startDate || dateTime.Date > this.Schein.ValidUntil.Date)
         {
           MessageDialog.ShowError((Control) this, SR.KvkDataControl_ScheinCreationDateFailure);
           e.Cancel = true;
@@ -910,11 +910,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
     /// </summary>
     public void ShowSUG27_28_Hinweis(bool show)
     {
-      string text = "Bitte übernehmen Sie das Ausstellungsdatum\r des Überweisungssscheins, falls es vom\r vorausgefüllten Datum abweicht!";
+      string hintText = "Bitte übernehmen Sie das Ausstellungsdatum\r des Überweisungssscheins, falls es vom\r vorausgefüllten Datum abweicht!";
       if (show)
       {
-        this.toolTip1.SetToolTip((Control) this.dte_ScheinCreateDate, text);
-        this.toolTip1.Show(text, (IWin32Window) this.dte_ScheinCreateDate, 6000);
+        this.toolTip1.SetToolTip((Control) this.dte_ScheinCreateDate, hintText);
+        this.toolTip1.Show(hintText, (IWin32Window) this.dte_ScheinCreateDate, 6000);
       }
       else
         this.toolTip1.SetToolTip((Control) this.dte_ScheinCreateDate, string.Empty);

@@ -522,9 +522,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                   // counter i runs across all entries. Once i passes the last field, a chunk holds
                   // the whole remaining text. For example, with MaxChars 40 in every field,
                   // entries of 90 and 10 characters give chunks of 40, 40, 10 and 10.
-                  foreach (string str in data)
+                  foreach (string dataEntry in data)
                   {
-                    string updatedString = str;
+                    string updatedString = dataEntry;
                     while (updatedString.Length > 0)
                     {
                       int maxChars = updatedString.Length;
@@ -555,7 +555,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                   i = 0;
                   bool multiLineChar = false;
-                  foreach (string str in changedData)
+                  foreach (string chunkText in changedData)
                   {
                     // If every chunk fits, all fields are available. If there are more chunks than
                     // fields, the last field is kept back for the "see additional page" note.
@@ -566,11 +566,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                       {
                         if (button.AddData == false)
                         {
-                          textBox.Text = str;
+                          textBox.Text = chunkText;
                         }
                         else
                         {
-                          textBox.Text += ((!string.IsNullOrEmpty(textBox.Text)) ? ", " : string.Empty) + str;
+                          textBox.Text += ((!string.IsNullOrEmpty(textBox.Text)) ? ", " : string.Empty) + chunkText;
                         }
                         // The counter only advances when the field exists, so a missing field Id
                         // sends the next chunk to the same index.
@@ -588,11 +588,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                       {
                         if (button.AddData == false && multiLineChar == false)
                         {
-                          textBox.Text = str;
+                          textBox.Text = chunkText;
                         }
                         else
                         {
-                          textBox.Text += ((!string.IsNullOrEmpty(textBox.Text)) ? ", " : string.Empty) + str;
+                          textBox.Text += ((!string.IsNullOrEmpty(textBox.Text)) ? ", " : string.Empty) + chunkText;
                         }
 
                         // Multiline textbox should not have any additional separator event
@@ -652,7 +652,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                           _AdditionalData.Add(button.Type, string.Empty);
                         }
 
-                        _AdditionalData[button.Type] += str + System.Environment.NewLine;
+                        _AdditionalData[button.Type] += chunkText + System.Environment.NewLine;
                       }
                     }
                   }

@@ -2063,7 +2063,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
             {
                 // A new list is built on every read, so changes made to the returned list never
                 // reach vertragsteilnahmen.
-                var obj = new SortedList<string, ContractParticipation>();
+                var sortedContracts = new SortedList<string, ContractParticipation>();
 
                 // A null or empty vertragsteilnahmen gives an empty list, not null.
                 if (vertragsteilnahmen != null && vertragsteilnahmen.Length > 0)
@@ -2073,10 +2073,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
                     // "V1H220210101|20211231". Null ids join as empty text. An entry whose key
                     // already exists replaces the earlier one, so duplicates are kept only once.
                     foreach (ContractParticipation vt in vertragsteilnahmen)
-                        obj[vt.vertragsidentifikator + vt.honoraranlageidentifikator + vt.gueltigVon.ToString("yyyyMMdd") + "|" + vt.gueltigBis.ToString("yyyyMMdd")] = vt;
+                        sortedContracts[vt.vertragsidentifikator + vt.honoraranlageidentifikator + vt.gueltigVon.ToString("yyyyMMdd") + "|" + vt.gueltigBis.ToString("yyyyMMdd")] = vt;
                 }
 
-                return obj;
+                return sortedContracts;
             }
         }
     }
@@ -2161,15 +2161,15 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
         {
             get
             {
-                var obj = new List<PatientParticipationContract>();
+                var participatingContracts = new List<PatientParticipationContract>();
 
                 // Reads ContractsOnlineState directly and would throw if the setter was given
                 // null. A new list is returned on each read, so adding to it changes nothing
                 // stored.
                 if (ContractsOnlineState.Exists(p => p.IsParticipating))
-                    obj.AddRange(ContractsOnlineState.FindAll(p => p.IsParticipating));
+                    participatingContracts.AddRange(ContractsOnlineState.FindAll(p => p.IsParticipating));
 
-                return obj;
+                return participatingContracts;
             }
         }
 
@@ -2180,14 +2180,14 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
         {
             get
             {
-                var obj = new List<PatientParticipationContract>();
+                var notParticipatingContracts = new List<PatientParticipationContract>();
 
                 // Together with ContractsParticipating this splits ContractsOnlineState on
                 // IsParticipating, so every entry lands in exactly one of the two lists.
                 if (ContractsOnlineState.Exists(p => !p.IsParticipating))
-                    obj.AddRange(ContractsOnlineState.FindAll(p => !p.IsParticipating));
+                    notParticipatingContracts.AddRange(ContractsOnlineState.FindAll(p => !p.IsParticipating));
 
-                return obj;
+                return notParticipatingContracts;
             }
         }
 

@@ -88,13 +88,13 @@ namespace Dorrezo.Fxr.Common.Extensions
     /// </summary>
     public static bool YieldsResult(this IEnumerator enumerator)
     {
-      bool flag = false;
+      bool hasItem = false;
       while (enumerator.MoveNext())
       {
-        flag = true;
+        hasItem = true;
         break;
       }
-      return flag;
+      return hasItem;
     }
 
     /// <summary>
@@ -102,13 +102,13 @@ namespace Dorrezo.Fxr.Common.Extensions
     /// </summary>
     public static bool YieldsResult(this XPathNodeIterator enumerator)
     {
-      bool flag = false;
+      bool hasNode = false;
       while (enumerator.MoveNext())
       {
-        flag = true;
+        hasNode = true;
         break;
       }
-      return flag;
+      return hasNode;
     }
 
     /// <summary>
