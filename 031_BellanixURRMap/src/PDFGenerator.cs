@@ -219,14 +219,14 @@ namespace Bellanix.URRMap
 
                                     externalImagesProcessedPage = p;
                                     string slot = DecoderTools.StripEnumeratorId(entry.Id);
-                                    int num = 0;
+                                    int imageNumber = 0;
                                     // The image number starts at 6 or 12 depending on the
                                     // template, so the second image page continues where the first
                                     // left off.
                                     if (formPage.Filename.Equals("mp-image1.pdf"))
-                                        num = 6;
+                                        imageNumber = 6;
                                     else if (formPage.Filename.Equals("mp-image2.pdf")) 
-                                        num = 12;
+                                        imageNumber = 12;
 
                                     // At most 7 images go on a page; each filled slot consumes the
                                     // first file of the shared list so images spread over pages in
@@ -236,7 +236,7 @@ namespace Bellanix.URRMap
                                         if (imgfiles.Count == 0)
                                             break;
                                         Console.WriteLine("        image insert:  '{0}'", imgfiles[0]);
-                                        string tag = slot + "." + num;
+                                        string tag = slot + "." + imageNumber;
                                         if (actPdfStamper.AcroFields.Fields.ContainsKey(tag))
                                         {
                                             Console.WriteLine("        Tag for image:  '{0}' <- {1}", tag, imgfiles[0]);
@@ -247,7 +247,7 @@ namespace Bellanix.URRMap
                                                 img.Draw(actPdfStamper, new UPane(actPdfStamper, tag), true);
                                             }
                                             imgfiles.Remove(imgfiles[0]);
-                                            num = num + 1;
+                                            imageNumber = imageNumber + 1;
                                             dicNonExportPages.Remove(formPage.Id);
                                         }
                                         else

@@ -337,32 +337,32 @@ namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 
                 if (parts.Length > 0)
                 {
-                    String text1 = String.Empty;
-                    String text2 = String.Empty;
+                    String firstColumnText = String.Empty;
+                    String secondColumnText = String.Empty;
                     bool? checkValue = false;
                     
                     if (IsLabelControl(parts[0]) || IsBoolControl(parts[0]))
-                        text1 = GetControlCaption(parts[0]);
-                    else text1 = GetStringControlValue(parts[0]);
+                        firstColumnText = GetControlCaption(parts[0]);
+                    else firstColumnText = GetStringControlValue(parts[0]);
 
                     // When a second part exists, it alone decides the bold state, even if the
                     // first part is itself a check box or radio button.
                     if (twoCols || parts.Length > 1)
                     {
                         checkValue = GetBoolControlValue(parts[1]);
-                        text2 = GetControlCaption(parts[1]);
+                        secondColumnText = GetControlCaption(parts[1]);
                     }
                     else if (IsBoolControl(parts[0]))
                         checkValue = GetBoolControlValue(parts[0]);
                     
                     // A row with empty first text is dropped along with its second column. Unknown
                     // names and empty text boxes therefore vanish from the output.
-                    if (!string.IsNullOrEmpty(text1))
+                    if (!string.IsNullOrEmpty(firstColumnText))
                     {
-                        result.AddCell(GetCell(text1, checkValue.HasValue ? checkValue.Value : false, 0, fColAlignment));
+                        result.AddCell(GetCell(firstColumnText, checkValue.HasValue ? checkValue.Value : false, 0, fColAlignment));
 
-                        if (twoCols && !string.IsNullOrEmpty(text2))
-                            result.AddCell(GetCell(text2, checkValue.HasValue ? checkValue.Value : false, 0, sColAlignment));
+                        if (twoCols && !string.IsNullOrEmpty(secondColumnText))
+                            result.AddCell(GetCell(secondColumnText, checkValue.HasValue ? checkValue.Value : false, 0, sColAlignment));
                     }
                 }
             }

@@ -97,14 +97,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                         List<SimpleZiffer> GNRs = null;
                         if (searchterm.Length >= 1)
                         {
-                            long num = -1L;
+                            long stammdateiId = -1L;
                             // A master file id from the window takes precedence when positive.
                             // Otherwise the current one is used: the GOÄ catalogue's for the three
                             // GOÄ variants, and the EBM catalogue's for everything else, including
                             // Weldelor.
                             if (_SearchChildWindow != null && _SearchChildWindow.StammdateiId > 0L)
                             {
-                                num = _SearchChildWindow.StammdateiId;
+                                stammdateiId = _SearchChildWindow.StammdateiId;
                             }
                             else
                             {
@@ -113,10 +113,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                                     case GebuehrenOrdnung.GOAE:
                                     case GebuehrenOrdnung.UvGoae:
                                     case GebuehrenOrdnung.GoaeDkgnt:
-                                        num = gOAECat.GetStammdateiID(DateTime.Now, null);
+                                        stammdateiId = gOAECat.GetStammdateiID(DateTime.Now, null);
                                         break;
                                     default:
-                                        num = eBMCat.GetStammdateiID(DateTime.Now, null);
+                                        stammdateiId = eBMCat.GetStammdateiID(DateTime.Now, null);
                                         break;
                                 }
                             }
@@ -126,17 +126,17 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                                 case GebuehrenOrdnung.GoaeDkgnt:
                                     // Plain GOÄ and GoaeDkgnt both search GOTyp.GOAE. Only
                                     // UvGoae searches the BG type.
-                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.GOAE, num, searchterm, all: true));
+                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.GOAE, stammdateiId, searchterm, all: true));
                                     break;
                                 case GebuehrenOrdnung.UvGoae:
-                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.BG, num, searchterm, all: true));
+                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.BG, stammdateiId, searchterm, all: true));
                                     break;
                                 case GebuehrenOrdnung.WELDELOR:
-                                    // The Weldelor search does not use num.
+                                    // The Weldelor search does not use stammdateiId.
                                     GNRs = WeldelorCatalogueAccess.ConvertTo(weldeLorCat.SearchCyphers(this, string.Empty, string.Empty, searchterm, fuzzy: true));
                                     break;
                                 default:
-                                    GNRs = EbmCatalogueAccess.ConvertTo(eBMCat.SearchGnrs(this, num, GebuehrenOrdnung.EBM, null, searchterm, fuzzy: true));
+                                    GNRs = EbmCatalogueAccess.ConvertTo(eBMCat.SearchGnrs(this, stammdateiId, GebuehrenOrdnung.EBM, null, searchterm, fuzzy: true));
                                     break;
                             }
                             if (GNRs.Count > 0)
