@@ -155,9 +155,9 @@ namespace Dorrezo.Evlerio.Module.Communication
             // has.
             AppRuntime.UserChanging += delegate
             {
-                var num1 = (int)World.Instance.CurrentUser!.Type;
-                var num2 = (int)UserTypes.DORREZOAdmin;
-                if (num1 == num2)
+                var currentUserType = (int)World.Instance.CurrentUser!.Type;
+                var adminUserType = (int)UserTypes.DORREZOAdmin;
+                if (currentUserType == adminUserType)
                 {
                     return;
                 }

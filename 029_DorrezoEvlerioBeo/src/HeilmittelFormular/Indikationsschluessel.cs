@@ -354,16 +354,16 @@ namespace Dorrezo.Evlerio.Beo.HeilmittelFormular
         /// </summary>
         public bool ExclusionMatch(string Short, string HMShort)
         {
-            bool flag = false;
+            bool isMatch = false;
             foreach (HeilmittelExclusion HME in this.HeilmittelExclusions)
             {
-                flag = (HME.Short.Equals(Short) && HME.HMShort.Equals(HMShort));
-                if (flag)
+                isMatch = (HME.Short.Equals(Short) && HME.HMShort.Equals(HMShort));
+                if (isMatch)
                 {
                     break;
                 }
             }
-            return flag;
+            return isMatch;
         }
     }
     public class HeilmittelExclusion

@@ -56,9 +56,9 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 // TLS 1.2 is forced for the whole process through ServicePointManager. A runtime
                 // that rejects the value throws NotSupportedException, which becomes the KvcTls12
                 // SOAP fault.
-                SecurityProtocolType num = SecurityProtocolType.Tls12;
-                ServicePointManager.SecurityProtocol = num;
-                ServicePointManager.SecurityProtocol = num;
+                SecurityProtocolType tlsProtocol = SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = tlsProtocol;
+                ServicePointManager.SecurityProtocol = tlsProtocol;
             }
             catch (NotSupportedException ex)
             {

@@ -389,16 +389,16 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             object failLeistungKey = null;
             int validationVariant = 0;
 
-            foreach (object obj in this.cb5001.Items)
+            foreach (object leistungItem in this.cb5001.Items)
             {
-                Leistung currentLeistung = ((TextObjectPair<Leistung>)obj).Tag;
+                Leistung currentLeistung = ((TextObjectPair<Leistung>)leistungItem).Tag;
                 checkedZusatzManager.ManagedLeistung = currentLeistung;
                 checkedZusatzManager.CatalogInfo = _ZusatzInfo.GetGnrInfo(currentLeistung.FK5001);
 
                 // Pflichtzusatzangaben
                 if (!CheckPflichtZusatzItems(checkedZusatzManager))
                 {
-                    failLeistungKey = obj;
+                    failLeistungKey = leistungItem;
                     validationVariant = 1;
                     break;
                 }
@@ -406,7 +406,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // Verifyzusatzangaben
                 if (!checkedZusatzManager.VerifyZusatzItems())
                 {
-                    failLeistungKey = obj;
+                    failLeistungKey = leistungItem;
                     validationVariant = 2;
                     break;
                 }
@@ -984,15 +984,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             if (action == null)
                 throw new ArgumentNullException("action");
 
-            foreach (var obj in this.ContentPanel.Controls)
+            foreach (var contentControl in this.ContentPanel.Controls)
             {
                 // Only direct children of controls whose name starts with "groupBox" are visited,
                 // which also covers groupBoxOmim and groupBoxHGNC. Buttons are skipped. Controls
                 // nested deeper, or placed outside such a box, are never registered, displayed or
                 // saved.
-                if (((Control)obj).Name.StartsWith("groupBox", System.StringComparison.InvariantCulture))
+                if (((Control)contentControl).Name.StartsWith("groupBox", System.StringComparison.InvariantCulture))
                 {
-                    foreach (var subObj in ((Control)obj).Controls)
+                    foreach (var subObj in ((Control)contentControl).Controls)
                     {
                         if (!(subObj is Button))
                         {
