@@ -408,18 +408,18 @@ namespace Dorrezo.Evlerio.Services.Prg.Common
 				// Keys under the root container look like "<id>/<property>", so the first segment
 				// is the entity id; ids are collected once each even though every entity has
 				// several keys.
-				string str = path.Split(new char[] { UncPathHelper.PathDelimiter }, StringSplitOptions.RemoveEmptyEntries)[0];
-				if (!strings.Contains(str))
+				string longIdText = path.Split(new char[] { UncPathHelper.PathDelimiter }, StringSplitOptions.RemoveEmptyEntries)[0];
+				if (!strings.Contains(longIdText))
 				{
-					strings.Add(str);
+					strings.Add(longIdText);
 				}
 			}
 			List<long> retVal = new List<long>();
-			foreach (string str in strings)
+			foreach (string longIdText in strings)
 			{
 				// long.Parse throws on a first segment that is not numeric, which fails the whole
 				// listing.
-				retVal.Add(long.Parse(str));
+				retVal.Add(long.Parse(longIdText));
 			}
 			return retVal;
 		}
@@ -434,17 +434,17 @@ namespace Dorrezo.Evlerio.Services.Prg.Common
 			List<string> strings = new List<string>();
 			foreach (string path in data.Keys)
 			{
-				string str = path.Split(new char[] { UncPathHelper.PathDelimiter }, StringSplitOptions.RemoveEmptyEntries)[0];
-				if (!strings.Contains(str))
+				string guidText = path.Split(new char[] { UncPathHelper.PathDelimiter }, StringSplitOptions.RemoveEmptyEntries)[0];
+				if (!strings.Contains(guidText))
 				{
-					strings.Add(str);
+					strings.Add(guidText);
 				}
 			}
 			List<Guid> retVal = new List<Guid>();
-			foreach (string str in strings)
+			foreach (string guidText in strings)
 			{
 				// new Guid throws on a malformed first segment, failing the whole server listing.
-				retVal.Add(new Guid(str));
+				retVal.Add(new Guid(guidText));
 			}
 			return retVal;
 		}

@@ -51,9 +51,9 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             ((ParticipationManager)participationManager).CareProviderUserdataGuid = null == base.EvlerioClient.Session.CurrentRole ? ((BaseInformation)doctor).Id : EvlerioClient.Session.CurrentRole.User.DataSetGuid;
 
-            // flag picks the storage. The SQL storage is used when AllowParticipationBySQL is set;
+            // useContractNameStorage picks the storage. The SQL storage is used when AllowParticipationBySQL is set;
             // otherwise the storage looks participations up by contract name.
-            bool flag = true;
+            bool useContractNameStorage = true;
             if (base.AllowParticipationBySQL)
             {
                 ParticipationManagerStorageSql getBySQL = new ParticipationManagerStorageSql(base.Document);
@@ -64,9 +64,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // not set one.
                 participationManagero = ((ParticipationManagerStorage)getBySQL);
                 participationManagero.CurrentFolder = base.DocumentExFolder;
-                flag = false;
+                useContractNameStorage = false;
             }
-            if (flag)
+            if (useContractNameStorage)
             {
                 ParticipationManagerStorage getByContractName = new ParticipationManagerStorageByContractName(base.Document);
                 if (patient != null)

@@ -43,16 +43,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
         {
             get
             {
-                SecureString str = new SecureString();
+                SecureString securePin = new SecureString();
 
                 string txt = this.passwordBox.Text;
                 for (int i = 0; i < txt.Length; i++)
                 {
                     char chr = txt[i];
-                    str.AppendChar(chr);
+                    securePin.AppendChar(chr);
                 }
 
-                return str;
+                return securePin;
             }
         }
 

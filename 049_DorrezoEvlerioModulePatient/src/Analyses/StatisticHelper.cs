@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             //Kriterientypen-Typen, die nicht vorhanden sind
             if (includingOwnTypes)
             {
-                string text = string.Empty;
+                string criterionText = string.Empty;
                 bool found = true;
                 int count = 0;
                 foreach (CriteriaType criteriaType in Enum.GetValues(typeof(CriteriaType)))
@@ -217,17 +217,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     // top.
                     if ((int)criteriaType > 0)
                     {
-                        text = criteriaType.GetDisplayText();
+                        criterionText = criteriaType.GetDisplayText();
                         count = 0;
                         found = true;
-                        ComboBoxItem criterionItem = new ComboBoxItem(text, criteriaType);
+                        ComboBoxItem criterionItem = new ComboBoxItem(criterionText, criteriaType);
                         while (found)
                         {
                             // Display texts must be unique keys in the SortedList, so duplicates
                             // get a running number appended, e.g. "Befund", "Befund1", "Befund2".
-                            if (!criteriaList.ContainsKey(text + (count > 0 ? count.ToString() : "")))
+                            if (!criteriaList.ContainsKey(criterionText + (count > 0 ? count.ToString() : "")))
                             {
-                                criteriaList.Add(text + (count > 0 ? count.ToString() : ""), criterionItem);
+                                criteriaList.Add(criterionText + (count > 0 ? count.ToString() : ""), criterionItem);
                                 found = false;
                             }
                             else { count++; }
@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 entryTypeDictionary.Remove(-1L);
             //sortiert nach text im dokumenttyp, bei gleichem Text DEB-NummerIndex anhängen, um sortierreihenfolge zu garantieren
             SortedList<string, ComboBoxItem> _dictionary = new SortedList<string, ComboBoxItem>();
-            string text = string.Empty;
+            string entryTypeText = string.Empty;
             bool found = true;
             int count = 0;
             bool addET;
@@ -297,14 +297,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 if (addET)
                 {
                     item = new ComboBoxItem(et.TypeLong, et);
-                    text = item.Text;
+                    entryTypeText = item.Text;
                     count = 0;
                     found = true;
                     while (found)
                     {
-                        if (!_dictionary.Keys.Contains(text + (count > 0 ? count.ToString() : "")))
+                        if (!_dictionary.Keys.Contains(entryTypeText + (count > 0 ? count.ToString() : "")))
                         {
-                            _dictionary.Add(text + (count > 0 ? count.ToString() : ""), item);
+                            _dictionary.Add(entryTypeText + (count > 0 ? count.ToString() : ""), item);
                             found = false;
                         }
                         else { count++; }
