@@ -236,8 +236,8 @@ namespace Dorrezo.Fxr.Elements
         {
             try
             {
-                Object obj = this._ImageConverter.ConvertTo(image, typeof(byte[]));
-                byte[] buffer = obj != null ? (byte[])obj : null;
+                Object convertedBytes = this._ImageConverter.ConvertTo(image, typeof(byte[]));
+                byte[] buffer = convertedBytes != null ? (byte[])convertedBytes : null;
                 return buffer != null ? Convert.ToBase64String(buffer) : string.Empty;
             }
             catch

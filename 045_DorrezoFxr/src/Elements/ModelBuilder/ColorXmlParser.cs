@@ -75,8 +75,8 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
                 // an exception.
                 try
                 {
-                    object obj = _ColorConverter.ConvertFromInvariantString(navigator.Value);
-                    result = new ParserResult<Color>((Color)obj);
+                    object parsedColor = _ColorConverter.ConvertFromInvariantString(navigator.Value);
+                    result = new ParserResult<Color>((Color)parsedColor);
                 }
                 catch (Exception)
                 {

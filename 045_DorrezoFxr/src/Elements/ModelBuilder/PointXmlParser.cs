@@ -22,8 +22,8 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
             ParserResult<Point> result = null;
 
             try {
-                var obj = _PointConverter.ConvertFromInvariantString(navigator.Value);
-                result = new ParserResult<Point>((Point) obj);
+                var parsedPoint = _PointConverter.ConvertFromInvariantString(navigator.Value);
+                result = new ParserResult<Point>((Point) parsedPoint);
             } catch (Exception) {
                 result = ParserResult<Point>.Fail(SR.InvalidValueForPoint);
             }

@@ -22,8 +22,8 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
             ParserResult<Size> result = null;
 
             try {
-                var obj = _SizeConverter.ConvertFromInvariantString(navigator.Value);
-                result = new ParserResult<Size>((Size) obj);
+                var parsedSize = _SizeConverter.ConvertFromInvariantString(navigator.Value);
+                result = new ParserResult<Size>((Size) parsedSize);
             } catch (Exception) {
                 result = ParserResult<Size>.Fail(SR.InvalidFormatForSize);
             }

@@ -154,8 +154,8 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed
 		/// <param name="data"></param>
 		private void Build0101(StructuredDataCollection data)
 		{
-			using (IDataExchangeService obj = ServiceManager.GetService<IDataExchangeService>())
-				obj.InsertDiagnosesDataFromBdt(data, _CareProviderId, _CostCenterId);
+			using (IDataExchangeService dataExchangeService = ServiceManager.GetService<IDataExchangeService>())
+				dataExchangeService.InsertDiagnosesDataFromBdt(data, _CareProviderId, _CostCenterId);
 		}
 
 		/// <summary>

@@ -111,9 +111,9 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.Xdt
 			AdtImportInformation info = new AdtImportInformation();
 			info.PermanentDiagnosisSettings = DiagnosesTools.GetPermanentDiagnosisScheinSettings();
 
-			using (IDataExchangeService obj = ServiceManager.GetService<IDataExchangeService>())
+			using (IDataExchangeService dataExchangeService = ServiceManager.GetService<IDataExchangeService>())
 			{
-				info = obj.GetPatientFromAdt(data, _CareProviderId, _CostCenterId, info);
+				info = dataExchangeService.GetPatientFromAdt(data, _CareProviderId, _CostCenterId, info);
 				// A likely but uncertain match lets the user choose. The service is then called
 				// again with the chosen patient.
 				if (info.LikePatientFound)
@@ -124,7 +124,7 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.Xdt
 					if (chosenPatient == null || chosenPatient.IsNew)
 						return;
 					info.Patient = chosenPatient;
-					info = obj.GetPatientFromAdt(data, _CareProviderId, _CostCenterId, info);
+					info = dataExchangeService.GetPatientFromAdt(data, _CareProviderId, _CostCenterId, info);
 				}
 				CurrentPatient = info.Patient;
 			}
