@@ -29,14 +29,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		private static string GetBindingResult(CostCenterBase costCenter)
 		{
 			string fax = costCenter.Fax ?? string.Empty;
-			string text = string.Empty;
+			string areaCode = string.Empty;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 			if (regex.Match(fax).Success)
 			{
-				int num = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
-				text = fax.Substring(0, num);
+				int separatorIndex = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
+				areaCode = fax.Substring(0, separatorIndex);
 			}
-			return text;
+			return areaCode;
 		}
 	}
 }

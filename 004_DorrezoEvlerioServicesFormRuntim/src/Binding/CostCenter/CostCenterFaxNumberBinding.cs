@@ -31,15 +31,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		/// </summary>
 		private static string GetBindingResult(CostCenterBase costCenter)
 		{
-			string text = string.Empty;
+			string faxNumber = string.Empty;
 			string fax = costCenter.Fax;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 			if (fax != null && regex.Match(fax).Success)
 			{
-				int num = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
-				text = fax.Substring(num + 1).Trim();
+				int separatorIndex = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
+				faxNumber = fax.Substring(separatorIndex + 1).Trim();
 			}
-			return text;
+			return faxNumber;
 		}
 	}
 }

@@ -29,15 +29,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		/// </summary>
 		private static string GetBindingResult(CostCenterBase costCenter)
 		{
-			string text = string.Empty;
+			string areaCode = string.Empty;
 			string phone = costCenter.Phone;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 			if (phone != null && regex.Match(phone).Success)
 			{
-				int num = phone.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
-				text = phone.Substring(0, num).Trim();
+				int separatorIndex = phone.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
+				areaCode = phone.Substring(0, separatorIndex).Trim();
 			}
-			return text;
+			return areaCode;
 		}
 	}
 }
