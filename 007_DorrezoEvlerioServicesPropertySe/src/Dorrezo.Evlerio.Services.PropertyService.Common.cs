@@ -318,13 +318,13 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                     if (doc.DocumentElement != null) {
                         // "//Party" matches Party elements at any depth in the document, not only
                         // children of the root.
-                        for (int num = 0; num < doc.DocumentElement.SelectNodes("//Party").Count; num++) {
+                        for (int partyIndex = 0; partyIndex < doc.DocumentElement.SelectNodes("//Party").Count; partyIndex++) {
                             bool allowToAdd = true;
                             
                             // get the party id for the properties
                             int PartyId = 0;
 
-                            System.Xml.XmlNode partyNode = doc.DocumentElement.SelectNodes("//Party")[num];
+                            System.Xml.XmlNode partyNode = doc.DocumentElement.SelectNodes("//Party")[partyIndex];
                             // SelectNodes returns Party elements here, so the cast gives a
                             // non-null element.
                             System.Xml.XmlElement partyElement = partyNode as System.Xml.XmlElement;

@@ -356,8 +356,8 @@ namespace Dorrezo.Evlerio.Module.Import
                     // width.
                     if (System.Windows.Forms.TextRenderer.MeasureText(string.Concat(keyValuePairs[i].Value, keyValuePairs[i + 1].Value), font).Width < width)
                     {
-                        string str = string.Concat(keyValuePairs[i].Value, " ", keyValuePairs[i + 1].Value);
-                        keyValuePairs[i] = new KeyValuePair<int, string>(keyValuePairs[i].Key, str);
+                        string mergedText = string.Concat(keyValuePairs[i].Value, " ", keyValuePairs[i + 1].Value);
+                        keyValuePairs[i] = new KeyValuePair<int, string>(keyValuePairs[i].Key, mergedText);
                         mergedLines.Add(keyValuePairs[i + 1]);
                         mergedIndexes.Add(i + 1);
                     }

@@ -187,8 +187,8 @@ namespace Dorrezo.Evlerio.Module.Lab
             this._cbCareProvider.Items.Add(item);
             foreach (CareProvider provider in World.Instance.CurrentUser.GetCareProviders())
             {
-                ValueListItem item1 = new ValueListItem(provider, provider.Name);
-                this._cbCareProvider.Items.Add(item1);
+                ValueListItem providerItem = new ValueListItem(provider, provider.Name);
+                this._cbCareProvider.Items.Add(providerItem);
             }
             this._cbCareProvider.SelectedItem = item;
         }

@@ -770,8 +770,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			{
 				if (row.Band.Index == 0)
 				{
-					Invoice obj = (Invoice)row.Cells["invoice"].Value;
-					invoices.Add(obj);
+					Invoice rowInvoice = (Invoice)row.Cells["invoice"].Value;
+					invoices.Add(rowInvoice);
 				}
 			}
 

@@ -656,7 +656,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         /// <returns></returns>
         public string GetFullUsernameForKIM(bool Pop3)
         {
-            var str = new System.Text.StringBuilder();
+            var userNameBuilder = new System.Text.StringBuilder();
 
             // Credentials must be set before calling; a null Credentials throws a
             // NullReferenceException here rather than the ArgumentNullException below.
@@ -708,23 +708,23 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
              * "#" + Konnektor_Mandant_id +
              * "#" + Konnektor_ClientSystem_id +
              * "#" + Konnektor_Workplace_id */
-            str.Append(Credentials.UserName);
+            userNameBuilder.Append(Credentials.UserName);
             // The result has the form user#domain:port#mandant#clientsystem#workplace, e.g.
             // "doc#kim.example:7110#M1#CS1#WP1" for POP3 with port 7110.
-            str.Append("#");
-            str.Append(KIM_CM_DomainAddress);
-            str.Append(":");
+            userNameBuilder.Append("#");
+            userNameBuilder.Append(KIM_CM_DomainAddress);
+            userNameBuilder.Append(":");
             // The port depends on the direction: the POP3 port when Pop3 is true, otherwise the
             // SMTP port.
-            str.Append(Pop3 ? KIM_CM_PortPOP3 : KIM_CM_PortSMTP);
-            str.Append("#");
-            str.Append(KonnektorKontext.MandantID);
-            str.Append("#");
-            str.Append(KonnektorKontext.ClientSystemID);
-            str.Append("#");
-            str.Append(KonnektorKontext.WorkplaceID);
+            userNameBuilder.Append(Pop3 ? KIM_CM_PortPOP3 : KIM_CM_PortSMTP);
+            userNameBuilder.Append("#");
+            userNameBuilder.Append(KonnektorKontext.MandantID);
+            userNameBuilder.Append("#");
+            userNameBuilder.Append(KonnektorKontext.ClientSystemID);
+            userNameBuilder.Append("#");
+            userNameBuilder.Append(KonnektorKontext.WorkplaceID);
 
-            return str.ToString();
+            return userNameBuilder.ToString();
         }
 
         /// <summary>
