@@ -403,10 +403,10 @@ namespace Dorrezo.FormDesigner.FormElements
                 _Data = value;
                 if (_Data != null)
                 {
-                    DateTime? value2 = FormElementShared.FindDateTime(_Data.FormData, this.Name, out _RelatedRow);
+                    DateTime? savedDate = FormElementShared.FindDateTime(_Data.FormData, this.Name, out _RelatedRow);
                     // When no date is found for the name the displayed date stays unchanged.
-                    if (value2.HasValue)
-                        SelectedDate = value2.Value;
+                    if (savedDate.HasValue)
+                        SelectedDate = savedDate.Value;
                 }
             }
         }

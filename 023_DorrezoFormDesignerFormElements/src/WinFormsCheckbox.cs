@@ -250,14 +250,14 @@ namespace Dorrezo.FormDesigner.FormElements
 				{
 					// The matched row is remembered even when it holds no boolean, so later
 					// write-backs still go to it.
-					bool? value1 = FormElementShared.FindBoolean(this._Data.FormData, this.Name, out this._RelatedRow);
+					bool? savedChecked = FormElementShared.FindBoolean(this._Data.FormData, this.Name, out this._RelatedRow);
 
 					// A missing or unreadable value leaves the current check state unchanged.
-					if (value1.HasValue)
+					if (savedChecked.HasValue)
 					{
 						// This goes through the validating Checked setter, so a loaded value can
 						// be rejected.
-						this.Checked = value1.Value;
+						this.Checked = savedChecked.Value;
 					}
 				}
 			}

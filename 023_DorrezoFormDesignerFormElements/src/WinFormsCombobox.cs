@@ -275,14 +275,14 @@ namespace Dorrezo.FormDesigner.FormElements
                 {
                     // The lookup is by Name, so renaming the control separates it from the data
                     // that was saved.
-                    string value2 = FormElementShared.FindString(_Data.FormData, this.Name, out _RelatedRow);
-                    if (!String.IsNullOrEmpty(value2))
+                    string savedValue = FormElementShared.FindString(_Data.FormData, this.Name, out _RelatedRow);
+                    if (!String.IsNullOrEmpty(savedValue))
                     {
-                        this.SelectedValue = value2;
+                        this.SelectedValue = savedValue;
                         // Null here means the saved string no longer matches any item, and the
                         // second assignment is a repeat attempt through SelectedItem.
                         if (this.SelectedValue == null) // Not a valid value anymore
-                            this.SelectedItem = value2;
+                            this.SelectedItem = savedValue;
                     }
                 }
             }

@@ -123,10 +123,10 @@ namespace Dorrezo.Evlerio.Beo.DynForms
                         // The binder restricts which types the stream may name; deserialization
                         // throws SerializationException for any other type.
                         formatter.Binder = new FormDataTableBinder();
-                        object obj = formatter.Deserialize(stream);
+                        object deserialized = formatter.Deserialize(stream);
                         // If the stream holds a different object, the "as" cast leaves the table
                         // null instead of throwing.
-                        m_DataTable = obj as FormSet.FormDataDataTable;
+                        m_DataTable = deserialized as FormSet.FormDataDataTable;
                     }
                 }
             }

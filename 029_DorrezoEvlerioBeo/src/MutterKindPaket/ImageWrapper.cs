@@ -102,10 +102,10 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
                     // Only Bitmap and Metafile type names are resolved; any other type in the
                     // stream throws SerializationException.
                     deserializer.Binder = new ImageSerializationBinder();
-                    object obj = deserializer.Deserialize(stream);
+                    object deserialized = deserializer.Deserialize(stream);
                     // A result that is not an Image leaves the current image unchanged. A null
                     // byte array throws ArgumentNullException from the MemoryStream constructor.
-                    Image image = obj as Image;
+                    Image image = deserialized as Image;
                     if (image != null)
                     {
                         _Image = image;
