@@ -338,12 +338,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             _Initializing = true;
             comboBoxQuarter.Items.Clear();
-            int current = SmService.GetQuarter(DateTime.Today);
-            if (_Schein.FK4101 > 0 && _Schein.FK4101 != current)
+            int currentQuarter = SmService.GetQuarter(DateTime.Today);
+            if (_Schein.FK4101 > 0 && _Schein.FK4101 != currentQuarter)
                 comboBoxQuarter.Items.Add(_Schein.FK4101);
-            comboBoxQuarter.Items.Add(current);
+            comboBoxQuarter.Items.Add(currentQuarter);
             if (_Schein.FK4101 <= 0)
-                _Schein.FK4101 = current;
+                _Schein.FK4101 = currentQuarter;
             comboBoxQuarter.SelectedItem = _Schein.FK4101;
             _Initializing = false;
         }

@@ -1205,9 +1205,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 					{
 						img.Save(m, img.RawFormat);
 
-						String str = Convert.ToBase64String(m.ToArray());
+						String base64Image = Convert.ToBase64String(m.ToArray());
 
-						return "<img src=\"data:image/png;base64," + str + "\" height=\"16\" width=\"16\" />&nbsp;&nbsp;";
+						return "<img src=\"data:image/png;base64," + base64Image + "\" height=\"16\" width=\"16\" />&nbsp;&nbsp;";
 					}
 				}
 				else

@@ -464,16 +464,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         private int getCheckBoxValue(FormEventArgs args, string[] fieldNames)
         {
             int result = 0;
-            int num = 0;
+            int bitIndex = 0;
             foreach (string item in fieldNames)
             {
                 if (FormPluginSet.GetValueOfCheckBox(args, item))
                 {
                     // The nth checked box adds 2^n, so the order of fieldNames fixes each bit; the
                     // first two checked together give 1 + 2 = 3.
-                    result += (int)Math.Pow(2, num);
+                    result += (int)Math.Pow(2, bitIndex);
                 }
-                num++;
+                bitIndex++;
             }
 
             return result;
