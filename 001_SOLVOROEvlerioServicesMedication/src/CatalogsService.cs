@@ -1319,8 +1319,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
         public byte[] GetBMPBinary(String XmlCarrierBlock)
         {
-            var result = this._GALRAVIOService.GetBMPBinary(XmlCarrierBlock);
-            return result;
+            return this._GALRAVIOService.GetBMPBinary(XmlCarrierBlock);
         }
 
         public List<IWWIndication> GetIWWIndicationTree(string bsnr, string atc, Int32? indicationID, Int32? moleculeID)

@@ -914,8 +914,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				{
                     // The results are materialised with ToArray while the connection is still
                     // open.
-                    var accountResults = new AccountingDataAccess(dbContext).GetAccountsByFilter(filter).ToArray();
-					return accountResults;
+                    return new AccountingDataAccess(dbContext).GetAccountsByFilter(filter).ToArray();
 				}
 			}
 			catch (Exception ex)

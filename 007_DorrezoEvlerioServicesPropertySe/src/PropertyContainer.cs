@@ -199,8 +199,7 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 {
                     try
                     {
-                        T result = ( T )Enum.Parse( enumType , value );
-                        return result;
+                        return ( T )Enum.Parse( enumType , value );
                     }
                     catch( Exception ) { }
                 }

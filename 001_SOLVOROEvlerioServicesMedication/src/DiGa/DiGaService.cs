@@ -178,8 +178,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
             {
                 XmlSerializer ser = new XmlSerializer(typeof(FHIRBundle));
 
-                FHIRBundle retValue = ser.Deserialize(new MemoryStream(Encoding.UTF8.GetBytes(rawXmlData))) as FHIRBundle;
-                return retValue;
+                return ser.Deserialize(new MemoryStream(Encoding.UTF8.GetBytes(rawXmlData))) as FHIRBundle;
             }
             catch (Exception e)
             {
@@ -357,8 +356,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
         private async Task<string> callBfARMAPIServer(HttpClient client, bool test, string callingParams)
         {
             string serverBaseUri = test ? "https://diga.bfarm.de/api/fhir/test/" : "https://diga.bfarm.de/api/fhir/v2.0/";
-            string xmlValues = await client.GetStringAsync(serverBaseUri + callingParams);
-            return xmlValues;
+            return await client.GetStringAsync(serverBaseUri + callingParams);
         }
 
         /// <summary>

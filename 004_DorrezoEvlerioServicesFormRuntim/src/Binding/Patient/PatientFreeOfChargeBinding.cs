@@ -81,8 +81,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
 
       // The radio button with value "2" in group "Free" is always given a result, and it is false
       // when no expiry date is set.
-      var info = new RadioButtonBindingInfo(result, _Group, _Value);
-      return info;
+      return new RadioButtonBindingInfo(result, _Group, _Value);
     }
 
     #endregion

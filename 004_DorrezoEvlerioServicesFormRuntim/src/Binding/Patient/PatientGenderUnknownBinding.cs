@@ -48,8 +48,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         {
             // Only GenderDef.None selects "unknown". Diverse is mapped onto both the male and the
             // female buttons, not onto this one.
-            RadioButtonBindingInfo info = new(patient.Gender == GenderDef.None, _Group, _Value);
-            return info;
+            return new(patient.Gender == GenderDef.None, _Group, _Value);
         }
     }
 }

@@ -42,8 +42,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         private static RadioButtonBindingInfo GetBindingResult(Patient patient)
         {
             // Male or Diverse checks this button. Diverse checks the female button as well.
-            RadioButtonBindingInfo info = new(patient.Gender == GenderDef.Male || patient.Gender == GenderDef.Diverse, _Group, _Value);
-            return info;
+            return new(patient.Gender == GenderDef.Male || patient.Gender == GenderDef.Diverse, _Group, _Value);
         }
     }
 }

@@ -115,8 +115,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
             // Das Parsen von QuarterIndex überprüft bereits die Ganzzahligkeit des Wertes
             QuarterIndex qi = ParseQuarterIndex(q);
             // For example, 22006 gives 22006 - 2*10000 = 2006.
-            int y = q - ((int)qi) * 10000;
-            return y;
+            return q - ((int)qi) * 10000;
         }
 
         private static QuarterIndex ParseQuarterIndex(string s)

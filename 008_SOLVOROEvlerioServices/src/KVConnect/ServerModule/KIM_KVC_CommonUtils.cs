@@ -55,8 +55,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     MedicalMessageServiceType.KIM_QTA8,
                     
                 };
-            bool isKimProtocol = kimMessageServiceTypes.Contains(msgRequest.MessageServiceType);
-            return isKimProtocol;
+            return kimMessageServiceTypes.Contains(msgRequest.MessageServiceType);
         }
 
         /// <summary>

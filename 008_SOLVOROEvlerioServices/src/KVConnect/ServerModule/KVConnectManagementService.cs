@@ -541,8 +541,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             helper.AssertValidCredentials(credentials);
 
             string login = credentials.UserName;
-            string uid = GetUIDForLogin(login, credentials, useTestSystem);
-            return uid;
+            return GetUIDForLogin(login, credentials, useTestSystem);
         }
 
         /// <summary>

@@ -213,8 +213,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (kvcMgtService == null)
                 kvcMgtService = new KVConnectManagementService();
 
-            var CredentialsAreConfiguredForAllCareproviders = kvcMgtService.IsKVConnectConfigured(arrCpIds);
-            return CredentialsAreConfiguredForAllCareproviders;
+            return kvcMgtService.IsKVConnectConfigured(arrCpIds);
         }
 
         /// <summary>

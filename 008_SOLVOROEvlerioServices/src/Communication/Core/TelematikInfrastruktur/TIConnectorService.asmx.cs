@@ -295,8 +295,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             SOLVORO.Evlerio.Services.Communication.Contract.SignatureService.SignDocument signDocumentRequest = BuildSignRequest(false, p4mSignRequest);
             // Simple signature: all documents are signed in one call with the caller's job number,
             // and no authoredOn adjustment is made.
-            var returnList = SignAndMatchSignedDocumentsToRequestList(signDocumentRequest, p4mSignRequest.DocumentsToBeSignedList);
-            return returnList;
+            return SignAndMatchSignedDocumentsToRequestList(signDocumentRequest, p4mSignRequest.DocumentsToBeSignedList);
         }
 
         [WebMethod]

@@ -181,8 +181,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 
                         var resultTask =  CallRestApiAsync(req.PartyId, String.Format(urlEntitlement, req.PatientUUID), HttpMethod.Post, toJSONstring(entitlementRequest));
                         resultTask.Wait();
-                        easyTIsetEntitlementResult result = fromJSONstring<easyTIsetEntitlementResult>(resultTask.Result);
-                        return result;
+                        return fromJSONstring<easyTIsetEntitlementResult>(resultTask.Result);
                     }
                 }
             }
