@@ -507,8 +507,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             if (this._rbQuarter.Checked && item != null) return item.StartDate;
             else if (this._rbDate.Checked)
             {
-                DateTime date = this._dateTimePickerPeriodStart.Value.Date;
-                return date;
+                return this._dateTimePickerPeriodStart.Value.Date;
             }
             return new DateTime(DateTime.Today.Year, ((DateTime.Today.Month - 1) / 3) * 3 + 1, 1);
         }

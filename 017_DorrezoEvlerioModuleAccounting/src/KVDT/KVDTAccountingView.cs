@@ -1648,8 +1648,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             // For an annex, the BSNR is taken from CostCenter.FindByID with the annex's ID. The
             // result looks like "BSNR|quarter text".
             string bsnr = _CostCenter is CostCenterAnnex ? CostCenter.FindByID(((CostCenterAnnex)_CostCenter).ID).BSNR : _CostCenter.BSNR;
-            string operationId = bsnr + "|" + backupQuarterString;
-            return operationId;
+            return bsnr + "|" + backupQuarterString;
         }
 
         #endregion

@@ -337,8 +337,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         {
             using (var disp = Dorrezo.Common.Services.ServiceManager.GetService<IPracticeFeeService>())
             {
-                var liste = new List<ScheinUebersicht>(disp.GetScheinUebersichtAktuell(patientId, quarter) ?? new ScheinUebersicht[0]);
-                return liste;
+                return new List<ScheinUebersicht>(disp.GetScheinUebersichtAktuell(patientId, quarter) ?? new ScheinUebersicht[0]);
             }
         }
 
@@ -713,8 +712,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         {
             using (var disp = Dorrezo.Common.Services.ServiceManager.GetService<IPracticeFeeService>())
             {
-                var liste = new List<ScheinUebersicht>(disp.GetScheinUebersichtGesamt(patientId) ?? new ScheinUebersicht[0]);
-                return liste;
+                return new List<ScheinUebersicht>(disp.GetScheinUebersichtGesamt(patientId) ?? new ScheinUebersicht[0]);
             }
         }
 

@@ -196,8 +196,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
             // The input is expected as eight digits in day, month, year order, for example
             // "05031970" becomes "05.03.1970". A shorter non-empty string throws
             // ArgumentOutOfRangeException from Substring.
-            string displayBirthdate = string.Format("{0}.{1}.{2}", birthDate.Substring(0, 2), birthDate.Substring(2, 2), birthDate.Substring(4, 4));
-            return displayBirthdate;
+            return string.Format("{0}.{1}.{2}", birthDate.Substring(0, 2), birthDate.Substring(2, 2), birthDate.Substring(4, 4));
         }
 
         /// <summary>

@@ -723,8 +723,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         {
             if (userService != null)
             {
-                CostCenterBase tmpCC = userService.GetSelectedCostCenter();
-                return tmpCC;
+                return userService.GetSelectedCostCenter();
             }
             return null;
         }

@@ -325,8 +325,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             {
                 // The PaymentExt column holds the reloaded object built in DoWork. Invoice child
                 // rows (band 1) return null, so edit and delete ignore them.
-                PaymentExtended rval = payRow.Cells["PaymentExt"].Value as PaymentExtended;
-                return rval;
+                return payRow.Cells["PaymentExt"].Value as PaymentExtended;
             }
 
             return null;

@@ -322,8 +322,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 
             using (LegacyAccounting.IPatientReceiptManagementService accountingService = PrintService.ServiceManager.GetService<LegacyAccounting.IPatientReceiptManagementService>())
             {
-                List<ReceiptManagementSearchResult> results = new List<ReceiptManagementSearchResult>(accountingService.GetPatientReceiptsByFilter(filter) ?? new ReceiptManagementSearchResult[] { });
-                return results;
+                return new List<ReceiptManagementSearchResult>(accountingService.GetPatientReceiptsByFilter(filter) ?? new ReceiptManagementSearchResult[] { });
             }
         }
 

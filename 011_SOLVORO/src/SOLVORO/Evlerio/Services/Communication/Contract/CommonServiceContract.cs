@@ -393,8 +393,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
                 var eeb_prefix = IsTestSystem == true ? "T" : "E";
                 // With UUID "abc" on the test system the subject is "TEEB0_ANF_abc"; FileName,
                 // ContentType and ContentDisposition are all built from it.
-                var subject = $"{eeb_prefix}{"EEB0_ANF_"}{UUID}";
-                return subject;
+                return $"{eeb_prefix}{"EEB0_ANF_"}{UUID}";
             }
         }
         public string ContentType
