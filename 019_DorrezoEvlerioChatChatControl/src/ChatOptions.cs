@@ -33,8 +33,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
         /// </summary>
         private static IPropertyContainer GetSystemPropertyContainer()
         {
-            IPropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(0, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsWorkstationUncPath("/System/Chat/"), false);
-            return container;
+            return AppRuntime.PropertyService.GetPropertyContainer(0, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsWorkstationUncPath("/System/Chat/"), false);
         }
         
         public static string IpAdress

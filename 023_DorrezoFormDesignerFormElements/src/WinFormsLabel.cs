@@ -168,8 +168,7 @@ namespace Dorrezo.FormDesigner.FormElements
         {
             get 
             {
-                Int32 value = base.TabIndex;
-                return value; 
+                return base.TabIndex;
             }
             set 
             { 

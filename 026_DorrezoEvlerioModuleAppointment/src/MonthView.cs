@@ -1095,8 +1095,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             params1.DocumentType = documentType;
             params1.DocumentVersion = documentVersion;
             
-            var result = print.CreatePrintSettings(params1);
-            return result;
+            return print.CreatePrintSettings(params1);
         }
 
         #endregion

@@ -200,8 +200,7 @@ namespace Dorrezo.Evlerio.Services.Printing.Common
         public static T CloneObjectXml<T>(object objectToClone)
         {
             var xml = SerializeObjectToXml(objectToClone);
-            var tProfile = DeserializeObjectFromXml<T>(xml);
-            return tProfile;
+            return DeserializeObjectFromXml<T>(xml);
         }
 
         public static T CloneObjectBin<T>(object objectToClone)

@@ -239,8 +239,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         }
       }
             
-      Font Consolas = new Font(FONT_TARGET, FontSize, FontStyle.Regular, GraphicsUnit.Point);
-      return Consolas;
+      return new Font(FONT_TARGET, FontSize, FontStyle.Regular, GraphicsUnit.Point);
     }
 
     private Font GetDefaultFont()

@@ -195,8 +195,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         public static List<Gebuehrennummer> CreateGebuehrennummernFromGnrString(LeistungContext context, List<string> gnrStringList)
         {
             EbmCatalogueAccess cypherAccess = new EbmCatalogueAccess();
-            List<Gebuehrennummer> gnrList = cypherAccess.GetGnrsByNumber(context, gnrStringList.ToArray());
-            return gnrList;
+            return cypherAccess.GetGnrsByNumber(context, gnrStringList.ToArray());
         }
 
         /// <summary>
@@ -208,8 +207,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         public static List<GoaeCypher> CreateGoaeCypherFromCypherString(LeistungContext context, List<string> cypherList)
         {
             GoaeCatalogueAccess cypherAccess = new GoaeCatalogueAccess();
-            List<GoaeCypher> cyphers = cypherAccess.GetCyphersByNumber(context, cypherList.ToArray());
-            return cyphers;
+            return cypherAccess.GetCyphersByNumber(context, cypherList.ToArray());
         }
 
         /// <summary>
@@ -221,8 +219,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         public static List<WeldelorCypher> CreateWeldelorCypherFromCypherString(LeistungContext context, List<string> cypherList)
         {
             WeldelorCatalogueAccess cypherAccess = new WeldelorCatalogueAccess();
-            List<WeldelorCypher> cyphers = cypherAccess.GetCyphersByNumber(context, cypherList);
-            return cyphers;
+            return cypherAccess.GetCyphersByNumber(context, cypherList);
         }
 
         /// <summary>

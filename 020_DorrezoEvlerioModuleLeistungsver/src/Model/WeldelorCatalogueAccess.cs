@@ -349,8 +349,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// </summary>
         public List<Kapitel> LoadCatalogue(LeistungContext context)
         {
-            List<Kapitel> List = new List<Kapitel>();
-            return List;
+            return new List<Kapitel>();
         }
         private long? GetCostCenterId()
         {

@@ -463,8 +463,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             if (ebm.GetStammdateiID(DateTime.Now) == -1)
                 throw new LeistungsvergabeException(SR.CatalogueMissingNoRuleCheck);
 
-            IList<ErrorMessage> err = ebm.DoRuleCheckForSchein(context, scheinIds, rules);
-            return err;
+            return ebm.DoRuleCheckForSchein(context, scheinIds, rules);
         }
 
         public IList<ErrorMessage> DoRuleCheckForSchein(
@@ -475,8 +474,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             if (goae.GetStammdateiID(DateTime.Now) == -1)
                 throw new LeistungsvergabeException(SR.CatalogueMissingNoRuleCheck);
 
-            IList<ErrorMessage> err = goae.DoRuleCheckForSchein(context, scheinIds, rules);
-            return err;
+            return goae.DoRuleCheckForSchein(context, scheinIds, rules);
         }
 
         public List<PatientReceiptInfo> GetPatientReceiptInfo(IWin32Window callingWnd, DateTime date, GebuehrenOrdnung gebuehrenOrdnung, string[] gnrList, string kv) {

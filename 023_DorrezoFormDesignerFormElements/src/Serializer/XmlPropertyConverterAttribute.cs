@@ -85,8 +85,7 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
 
         private XmlPropertyConverter CreateConverter()
         {
-            XmlPropertyConverter converter = Activator.CreateInstance(_ConverterType) as XmlPropertyConverter;
-            return converter;
+            return Activator.CreateInstance(_ConverterType) as XmlPropertyConverter;
         }
         #endregion
     }

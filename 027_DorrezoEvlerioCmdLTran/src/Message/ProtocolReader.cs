@@ -184,8 +184,7 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		private String GetReaderPath()
 		{
 			String localPath = UserDirectoryInfo.GetProtocolDirectory();
-			String resultPath = Path.Combine(localPath, _ProtocolFileName);
-			return resultPath;
+			return Path.Combine(localPath, _ProtocolFileName);
 		}
 
 		/// <summary>

@@ -807,8 +807,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         protected override List<Rule> CreateRules()
         {
             // This object has no rules of its own.
-            List<Rule> rules = new List<Rule>();
-            return rules;
+            return new List<Rule>();
         }
         #endregion
     }

@@ -103,8 +103,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public override string ToPatientRecordString()
         {
             // A Created value that was never set prints as "vom 01.01.0001".
-            string erg = "vom " + Created.ToString("dd.MM.yyyy");
-            return erg;
+            return "vom " + Created.ToString("dd.MM.yyyy");
         }
 
         /// <summary>

@@ -56,8 +56,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public override string ToString()
         {
             // Short and Description come from BasePatientSubData.
-            string mainText = Short + " - " + Description + Environment.NewLine + PatientEasyFormTypeText;
-            return mainText;
+            return Short + " - " + Description + Environment.NewLine + PatientEasyFormTypeText;
         }
 
         #endregion

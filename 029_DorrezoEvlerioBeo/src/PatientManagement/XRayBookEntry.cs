@@ -76,8 +76,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
 		{
 			// Example: "Nr.: 5, FG: 18x24, KvMAS: ..., WWG:Thorax". Null strings print as empty.
 			// There is no space after "WWG:".
-			String retValue = "Nr.: " + XRayNr.ToString() + ", FG: " + FoilSize + ", KvMAS: " + KvMAS + ", MTAR: "  + MTAR + ", MGY: " + MGY + ", DLZ: " + DLTime + ", AP: " + WorkingPlace + ", WWG:" + XRayedWhat;
-			return retValue;
+			return "Nr.: " + XRayNr.ToString() + ", FG: " + FoilSize + ", KvMAS: " + KvMAS + ", MTAR: "  + MTAR + ", MGY: " + MGY + ", DLZ: " + DLTime + ", AP: " + WorkingPlace + ", WWG:" + XRayedWhat;
 		}
 
 

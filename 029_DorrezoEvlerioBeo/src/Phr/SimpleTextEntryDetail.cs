@@ -104,8 +104,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         /// </summary>
         public override AbstractPatientRecordEntryDetail ParseText(String text)
         {
-            SimpleTextEntryDetail tmp = new SimpleTextEntryDetail ( text );
-            return tmp;
+            return new SimpleTextEntryDetail ( text );
         }
 
 

@@ -487,8 +487,7 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
                 // it.
                 string httpPrefixString = this.UseSecureConnection ? "https://" : "http://";
                 string portAppendixString = this.ConnectorPort > 0 ? ":" + this.ConnectorPort : String.Empty;
-                string ret = httpPrefixString + this.ConnectorHostAddress + portAppendixString;
-                return ret;
+                return httpPrefixString + this.ConnectorHostAddress + portAppendixString;
             }
 
             return String.Empty;
@@ -588,8 +587,7 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
                     // The bytes are loaded with an empty password and as exportable. Data that
                     // cannot be parsed this way, or needs a different password, ends in the catch
                     // block.
-                    var authCert = new X509Certificate2(this.AuthCertificateFromDirectImport, string.Empty, X509KeyStorageFlags.Exportable);
-                    return authCert;
+                    return new X509Certificate2(this.AuthCertificateFromDirectImport, string.Empty, X509KeyStorageFlags.Exportable);
                 }
                 catch (Exception excep)
                 {

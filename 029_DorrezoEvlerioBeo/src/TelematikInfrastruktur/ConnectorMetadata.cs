@@ -53,8 +53,7 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
             // "2.10.0" ranks above "2.9.0". Only the product version takes part; name and expiry
             // date are ignored.
             NaturalComparer comparer = new NaturalComparer();
-            int res = comparer.Compare(x.ConnectorProductVersion, y.ConnectorProductVersion);
-            return res;
+            return comparer.Compare(x.ConnectorProductVersion, y.ConnectorProductVersion);
         }
     }
 

@@ -418,8 +418,7 @@ namespace Dorrezo.Evlerio.Beo.Text
                     temp.Add(dr.ReferenceId);
             }
 
-            List<long> result = temp;
-            return result;
+            return temp;
         }
 
         /// <summary>

@@ -1633,8 +1633,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             {
                 // Stored dates have the form ddMMyyyy. For example, "07032021" is 7 March 2021.
                 // Any other length, or digits that do not form a valid date, yields null.
-                DateTime dt = new DateTime(Convert.ToInt32(text.Substring(4, 4)), Convert.ToInt32(text.Substring(2, 2)), Convert.ToInt32(text.Substring(0, 2)));
-                return dt;
+                return new DateTime(Convert.ToInt32(text.Substring(4, 4)), Convert.ToInt32(text.Substring(2, 2)), Convert.ToInt32(text.Substring(0, 2)));
             }
             catch (Exception)
             {
