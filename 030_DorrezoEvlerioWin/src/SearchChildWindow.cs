@@ -446,8 +446,7 @@ namespace Dorrezo.Evlerio.Win
 		{
 			if (SearchInputControlType != null && panelSearchInput.Controls.Count > 0)
 			{
-				var currentSearchInput = ((SearchInputControl)panelSearchInput.Controls[0]).GetCurrentSearchInput();
-				return currentSearchInput;
+				return ((SearchInputControl)panelSearchInput.Controls[0]).GetCurrentSearchInput();
 			}
 
 			return null;

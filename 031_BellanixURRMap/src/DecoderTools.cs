@@ -570,8 +570,7 @@ namespace Bellanix.URRMap {
             // tail, such as "$", gives 0.
             if(i!=-1 && Char.IsDigit(id[i+1])){
                 //wandle nur die indizees in ints fuer einen eventuellen Dezimalpunkt
-                int index = Conversions.AsInteger(id.Substring(i+1));
-                return index;
+                return Conversions.AsInteger(id.Substring(i+1));
             }
             //Zaelmerenumeratoren mit der Notation "path.$" durchschieseen
             //ohne zaehlernummer index = 0 als index par value

@@ -215,8 +215,7 @@ namespace Bellanix.URRMap
         {
             get
             {
-                bool result = splitIds.Count > 0;
-                return result;
+                return splitIds.Count > 0;
             }
         }
 

@@ -14,8 +14,7 @@ namespace Bellanix.URRMap
         {
             try
             {
-                XSI_TYPE result = (XSI_TYPE) Enum.Parse(typeof(XSI_TYPE), xsitype);
-                return result;
+                return (XSI_TYPE) Enum.Parse(typeof(XSI_TYPE), xsitype);
             }
             catch (System.ArgumentException ex)
             {

@@ -631,8 +631,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 		}
 		public DocumentInfo[] FindDocuments(Patient patient)
 		{
-			DocumentInfo[] result = new DocumentInfo[0];
-			return result;
+			return new DocumentInfo[0];
 		}
 		public Document LoadDocument(DocumentInfo docinfo, Patient patient)
 		{

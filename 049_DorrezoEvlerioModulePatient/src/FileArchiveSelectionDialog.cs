@@ -1541,8 +1541,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (filterList.Contains("*")) return true;
 
             string extension = Path.GetExtension(fullPath).ToLower();
-            bool retval = filterList.Contains("*" + extension);
-            return retval;
+            return filterList.Contains("*" + extension);
         }
 
         private int lastRowIndexForCM = -1;

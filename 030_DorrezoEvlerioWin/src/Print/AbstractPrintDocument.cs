@@ -66,8 +66,7 @@ namespace Dorrezo.Evlerio.Win.Print
 				float width = _PageSettingsCache.PrintableArea.Width - _LeftMargin - _RightMargin;
 				float height = _PageSettingsCache.PrintableArea.Height - _Y - _BottomMargin;
 
-				RectangleF retVal = new RectangleF(_LeftMargin, _Y, width, height);
-				return retVal;
+				return new RectangleF(_LeftMargin, _Y, width, height);
 			}
 		}
 

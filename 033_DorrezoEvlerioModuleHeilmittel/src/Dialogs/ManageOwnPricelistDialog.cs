@@ -152,8 +152,7 @@ namespace Dorrezo.Evlerio.Module.Heilmittel.Dialogs
                 _clientHMService = new HeilmittelService();
             }
 
-            HMPreise officialPreisliste = _clientHMService.GetRemedyPricelist(DateTime.Today);
-            return officialPreisliste;
+            return _clientHMService.GetRemedyPricelist(DateTime.Today);
         }
 
         private void ResetDetails()

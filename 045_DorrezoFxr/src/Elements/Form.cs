@@ -471,8 +471,7 @@ namespace Dorrezo.Fxr.Elements
 
             // Ordinal-sensitive comparison under the invariant culture; returns the first match in
             // downward order, or null.
-            Component FoundComponent = Find(component => string.Compare(component.Id, id, StringComparison.InvariantCulture) == 0);
-            return FoundComponent;
+            return Find(component => string.Compare(component.Id, id, StringComparison.InvariantCulture) == 0);
         }
 
         public T FindByIdAndCast<T>(string id) where T : Component => FindById(id) as T;

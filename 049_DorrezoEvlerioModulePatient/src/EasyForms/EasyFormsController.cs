@@ -934,8 +934,7 @@ namespace Dorrezo.Evlerio.Module.Patient.EasyForms
         /// <returns></returns>
         private string GetStringFromElement(XmlElement ele, string attr)
         {
-            string txt = ele.GetAttribute(attr);
-            return txt;
+            return ele.GetAttribute(attr);
         }
         #endregion
 

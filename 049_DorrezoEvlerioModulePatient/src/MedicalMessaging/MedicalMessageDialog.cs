@@ -83,8 +83,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                 if (kimAi != null)
                 {
                     long cpID = kimAi.CareProviderId;
-                    Dorrezo.Evlerio.Security.CareProvider cp = Dorrezo.Evlerio.Security.CareProvider.FindByID(cpID);
-                    return cp;
+                    return Dorrezo.Evlerio.Security.CareProvider.FindByID(cpID);
                 }
                 return null;
             }
@@ -101,8 +100,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                 if (kimAi != null && kimAi is KIMPraxisAccountInfo)
                 {
                     long ccID = (kimAi as KIMPraxisAccountInfo).CostCenterId;
-                    Security.CostCenterBase cc = Security.CostCenterBase.FindCCBaseById(ccID);
-                    return cc;
+                    return Security.CostCenterBase.FindCCBaseById(ccID);
                 }
                 return null;
             }

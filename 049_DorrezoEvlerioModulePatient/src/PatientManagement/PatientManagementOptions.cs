@@ -117,8 +117,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                     if( int.TryParse( reader.Substring( 13 ), out connectorConfigProfileID ) )
                     {
                         // ConnectorConfigurationProfile anhand ID aus DBS holen
-                        var profile = GetConnectorConfigProfileByID( connectorConfigProfileID );
-                        return profile;
+                        return GetConnectorConfigProfileByID( connectorConfigProfileID );
                     }
                 }
                 else if( !ConnectorConfigOnly )

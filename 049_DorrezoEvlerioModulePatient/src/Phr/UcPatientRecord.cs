@@ -2101,8 +2101,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             try
             {
                 IPropertyContainer c = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID, UncPathHelper.BuildDbsUncPath(@"/PhrView/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false);
-                int Zoomfactor = c.GetInt32(@"Zoomfactor", 100);
-                return Zoomfactor;
+                return c.GetInt32(@"Zoomfactor", 100);
             }
             catch (Exception)
             {

@@ -16,8 +16,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder {
             // read FileName attribute
             attachment.FileName = navigator.GetAttribute("FileName", string.Empty);
 
-            ParserResult<Attachment> parserResult = new ParserResult<Attachment>(attachment);
-            return parserResult;
+            return new ParserResult<Attachment>(attachment);
         }
         #endregion
     }

@@ -38,8 +38,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
             int start = intParser.Parse(_Start, navigator);
             int length = intParser.Parse(_Length, navigator);
 
-            System.Windows.Forms.LinkArea result = new System.Windows.Forms.LinkArea(start, length);
-            return result;
+            return new System.Windows.Forms.LinkArea(start, length);
         }
     }
 }

@@ -31,8 +31,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
         public CyriVik.IEntry[] Map(Dorrezo.Communication.BaseHealthRecordEntry from)
         {
-            CyriVik.IEntry[] teleEntries = FillDocument(TeleCont, (Dorrezo.Communication.Data.Document)from);
-            return teleEntries;
+            return FillDocument(TeleCont, (Dorrezo.Communication.Data.Document)from);
         }
 
         #endregion

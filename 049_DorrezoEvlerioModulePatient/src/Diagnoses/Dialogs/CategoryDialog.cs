@@ -271,8 +271,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 }
             }
 
-            CustomBase.Users users = new CustomBase.Users(userIds.ToArray());
-            return users;
+            return new CustomBase.Users(userIds.ToArray());
         }
 
         /// <summary>

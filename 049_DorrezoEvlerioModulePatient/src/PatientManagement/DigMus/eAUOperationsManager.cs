@@ -67,8 +67,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // gelingt somit auch, wenn die AB einem Überweiser zugeordnet ist.
             long ccID = (ccBase is CostCenterAnnex) ? ((CostCenterAnnex)ccBase).AnnexID : ccBase.ID;
 
-            DiMusOperationStatus toReturn = new DiMusOperationStatus();
-            return toReturn;
+            return new DiMusOperationStatus();
         }
 
 

@@ -20,8 +20,7 @@ namespace Dorrezo.Fxr.Common.Util
             if (!type.IsInterface)
                 return interfaces;
 
-            var inclusive = new List<Type>(interfaces) { type };
-            return inclusive;
+            return new List<Type>(interfaces) { type };
         }
 
         /// <summary>

@@ -284,8 +284,7 @@ namespace Dorrezo.Fxr.Common.Validation
         /// <returns>An empty notification collection.</returns>
         public NotificationCollection Validate()
         {
-            NotificationCollection notifications = new NotificationCollection();
-            return notifications;
+            return new NotificationCollection();
         }
 
         #endregion
