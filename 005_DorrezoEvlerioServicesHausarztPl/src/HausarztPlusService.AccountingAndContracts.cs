@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					{
 						// PatientID stays null unless the message has a reference of type
 						// "Patient" whose id parses as a long.
-						long? nullable = new long?();
+						long? messagePatientId = new long?();
 						if (meldung.referenzen != null)
 						{
 							foreach (Referenz current in new List<Referenz>(meldung.referenzen))
@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 								{
 									if (long.TryParse(current.id, out long referencedPatientId))
 									{
-										nullable = new long?(referencedPatientId);
+										messagePatientId = new long?(referencedPatientId);
 									}
 								}
 							}
@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 							ErrorMessage = meldung.nachricht,
 							ErrorType = (AccountingErrorType)Enum.Parse(typeof(AccountingErrorType), meldung.kategorie),
 							TransferStatus = (AccountingTransferStatus)Enum.Parse(typeof(AccountingTransferStatus), resultat.uebermittlungsStatus),
-							PatientID = nullable
+							PatientID = messagePatientId
 						};
 						result.Add(accountingError);
 					}
@@ -221,14 +221,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					if (resultat.abrechnungsAnzahlen.leistungenAnzahl.leistungenAnzahlDetail != null)
 					{
 						Leistungenanzahldetail[] leistungenAnzahlDetail = resultat.abrechnungsAnzahlen.leistungenAnzahl.leistungenAnzahlDetail;
-						foreach (Leistungenanzahldetail current2 in leistungenAnzahlDetail)
+						foreach (Leistungenanzahldetail serviceDetail in leistungenAnzahlDetail)
 						{
 							stringBuilder.AppendLine(String.Concat(new Object[]
 							{
 								"Dokumentationstyp: ",
-								current2.auspraegung,
+								serviceDetail.auspraegung,
 								" Anzahl: ",
-								current2.anzahl
+								serviceDetail.anzahl
 							}));
 						}
 					}
@@ -244,14 +244,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					if (resultat.abrechnungsAnzahlen.diagnosenAnzahl.diagnosenAnzahlDetail != null)
 					{
 						Diagnosenanzahldetail[] diagnosenAnzahlDetail = resultat.abrechnungsAnzahlen.diagnosenAnzahl.diagnosenAnzahlDetail;
-						foreach (Diagnosenanzahldetail current3 in diagnosenAnzahlDetail)
+						foreach (Diagnosenanzahldetail diagnosisDetail in diagnosenAnzahlDetail)
 						{
 							stringBuilder.AppendLine(String.Concat(new Object[]
 							{
 								"Dokumentationstyp: ",
-								current3.auspraegung,
+								diagnosisDetail.auspraegung,
 								" Anzahl: ",
-								current3.anzahl
+								diagnosisDetail.anzahl
 							}));
 						}
 					}

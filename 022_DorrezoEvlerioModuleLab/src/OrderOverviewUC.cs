@@ -146,20 +146,20 @@ namespace Dorrezo.Evlerio.Module.Lab
 
         private DateTime?[] GetPeriod4Search()
         {
-            DateTime? nullable = null;
-            DateTime? nullable2 = null;
+            DateTime? periodBegin = null;
+            DateTime? periodEnd = null;
             // The array always has two entries, begin at index 0 and end at index 1. If no option
             // is checked, both stay null.
             DateTime?[] times = new DateTime?[2];
             if (this._optPeriod.CheckedIndex == 0)
             {
                 DateTime now = DateTime.Now;
-                nullable2 = new DateTime?(now.Date);
-                now = nullable2.Value;
+                periodEnd = new DateTime?(now.Date);
+                now = periodEnd.Value;
                 // The range runs from midnight 14 days back to midnight today. If today is the
                 // 20th, the begin is the 6th at 00:00.
-                nullable = new DateTime?(now.AddDays(-14.0));
-                nullable = new DateTime?(nullable.Value.Date);
+                periodBegin = new DateTime?(now.AddDays(-14.0));
+                periodBegin = new DateTime?(periodBegin.Value.Date);
             }
             if (this._optPeriod.CheckedIndex == 1)
             {
@@ -170,11 +170,11 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
             if (this._optPeriod.CheckedIndex == 2)
             {
-                nullable = new DateTime?(this._dtPeriodFrom.DateTime.Date);
-                nullable2 = new DateTime?(this._dtPeriodUntil.DateTime.Date);
+                periodBegin = new DateTime?(this._dtPeriodFrom.DateTime.Date);
+                periodEnd = new DateTime?(this._dtPeriodUntil.DateTime.Date);
             }
-            times[0] = nullable;
-            times[1] = nullable2;
+            times[0] = periodBegin;
+            times[1] = periodEnd;
             return times;
         }
 

@@ -762,13 +762,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
           if (this.Schein == null)
             return;
           UltraDateTimeEditor dateTimeEditor = this.dte_ScheinCreateDate;
-          DateTime? nullable;
+          DateTime? creationDate;
           // A CreationDate of MinValue is treated as no date.
           if (!(this.Schein.CreationDate == DateTime.MinValue))
-            nullable = new DateTime?(this.Schein.CreationDate);
+            creationDate = new DateTime?(this.Schein.CreationDate);
           else
-            nullable = new DateTime?();
-          dateTimeEditor.Value = (object) nullable;
+            creationDate = new DateTime?();
+          dateTimeEditor.Value = (object) creationDate;
         }
       }
     }
