@@ -1281,9 +1281,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
         public byte[] GetBHRHBrief(String documentUUId, BriefType typeOfBrief)
         {
-            var retVal = this._GALRAVIOService.GetBHRHBriefDocument(documentUUId, typeOfBrief);
-
-            return retVal;
+            return this._GALRAVIOService.GetBHRHBriefDocument(documentUUId, typeOfBrief);
         }
 
         /// <summary>

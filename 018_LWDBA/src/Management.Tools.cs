@@ -428,9 +428,7 @@ namespace LWDBA
             // with no user or password in the string.
             conStrBuilder.IntegratedSecurity = true;
 
-            SqlConnection newConnection = new SqlConnection(conStrBuilder.ToString());
-
-            return newConnection;
+            return new SqlConnection(conStrBuilder.ToString());
         }
 
         /// <summary>

@@ -209,9 +209,7 @@ namespace Dorrezo.FormDesigner.FormElements
                 // converted to display units when it is on.
                 RectangleF displayRect = _SharedProps.TranslateToDisplay();
                 // Prints BackgroundImage, the designer-visible image, not PictureBox.Image.
-                ImagePrintElement element = new ImagePrintElement(displayRect, BackgroundImage);
-                
-                return element;
+                return new ImagePrintElement(displayRect, BackgroundImage);
             }
         }
         #endregion

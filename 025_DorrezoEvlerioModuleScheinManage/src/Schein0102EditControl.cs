@@ -948,9 +948,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 ((Ueberweisung)Schein).FK4204 = checkBoxReducedEntitlement.Checked;
             }
 
-            ScheinReadyToSave ret = base.CheckReadyToSave();
-
-            return ret;
+            return base.CheckReadyToSave();
         }
 
         /***********************************************************************

@@ -698,9 +698,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         public DialogResult ShowResultDialog(string message)
         {
             // Returns the Yes/No choice so the presenter can branch on it.
-            DialogResult result = MessageDialog.YesNo(this, message);
-
-            return result;
+            return MessageDialog.YesNo(this, message);
         }
 
         #endregion

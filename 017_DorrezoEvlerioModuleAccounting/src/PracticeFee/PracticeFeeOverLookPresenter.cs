@@ -576,9 +576,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
         private String GetStatus(ScheinUebersicht scheinUebersicht)
         {
-            string result = string.Empty;
-                                
-            return result;
+            return string.Empty;
         }
 
         private void LoadEbmPseudoZiffern()

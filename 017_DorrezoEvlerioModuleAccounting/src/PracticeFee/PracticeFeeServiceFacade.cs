@@ -182,9 +182,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             if (patientId < 0)
                 throw new ArgumentOutOfRangeException("patientId");
 
-            DirectDebit dd = _PracticeFeeService.GetDirectDebit(patientId, AppRuntime.MainWindow);
-
-            return dd;
+            return _PracticeFeeService.GetDirectDebit(patientId, AppRuntime.MainWindow);
         }
 
         /// <summary>

@@ -831,9 +831,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             // gives "00" + "1234" = "001234". A value of six or more characters is returned
             // unchanged, so "1234567" stays "1234567". The padding is taken from a fixed six-zero
             // string, so the Substring length 6 - val.Length is always between 1 and 6.
-            string ret = (val.Length < 6 ? "000000".Substring(0, 6 - val.Length) : string.Empty) + val;
-
-            return ret;
+            return (val.Length < 6 ? "000000".Substring(0, 6 - val.Length) : string.Empty) + val;
         }
 
         /// <summary>

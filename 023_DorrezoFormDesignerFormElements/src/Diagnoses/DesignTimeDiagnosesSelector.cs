@@ -224,9 +224,7 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
                 RectangleF displayRect = _SharedProps.TranslateToDisplay();
                 // Prints fixed sample text in the shared colour inside the element's display or
                 // print rectangle, so a layout preview shows where the diagnosis will appear.
-                TextPrintElement element = new TextPrintElement("E32.8 V L", Font, FormElementShared.Color, displayRect);
-                
-                return element;
+                return new TextPrintElement("E32.8 V L", Font, FormElementShared.Color, displayRect);
             }
         }
         #endregion

@@ -165,9 +165,7 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		/// <returns></returns>
 		public static String GetApplicationDirectory()
 		{
-			String result = Application.StartupPath;
-			
-			return result;
+			return Application.StartupPath;
 		}
 
 

@@ -221,9 +221,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
             // Group positions start at 0 and go one past the last item of this kind, e.g. last
             // Kosten at position 2 gives 3. The position comes from the last item in list order,
             // not from the highest position.
-            int groupPos = (lastItem == null) ? 0 : lastItem.GroupPosition + 1;
-
-            return groupPos;
+            return (lastItem == null) ? 0 : lastItem.GroupPosition + 1;
         }
 
         /// <summary>

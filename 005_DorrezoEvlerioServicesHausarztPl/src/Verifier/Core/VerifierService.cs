@@ -26,9 +26,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
                                {
                                    ChekingType = type
                                };
-            VerifyStatus result = verifier.CheckAccountingItems();
-
-            return result;
+            return verifier.CheckAccountingItems();
         }
 
         #endregion

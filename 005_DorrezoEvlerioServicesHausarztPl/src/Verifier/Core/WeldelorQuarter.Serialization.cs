@@ -332,9 +332,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
                 y--;
             }
 
-            WeldelorQuarter qrt = new WeldelorQuarter((QuarterIndex)q, y);
-
-            return qrt;
+            return new WeldelorQuarter((QuarterIndex)q, y);
         }
 
         public static WeldelorQuarter operator -(WeldelorQuarter q1, Int32 quarters)

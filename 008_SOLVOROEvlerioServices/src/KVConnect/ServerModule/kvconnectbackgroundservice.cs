@@ -265,9 +265,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         private KVCBackgroundServiceConfig LoadConfigFromDB()
         {
             KVCBackgroundServiceCredentialsCache cred = new KVCBackgroundServiceCredentialsCache();
-            KVCBackgroundServiceConfig result = new KVCBackgroundServiceConfig() { CredentialsCache = new List<KVCBackgroundServiceCredentialsCache> { cred }, PollingIntervalInMinutes = 6, PeriodicPollingEnabled = false };
-
-            return result; 
+            return new KVCBackgroundServiceConfig() { CredentialsCache = new List<KVCBackgroundServiceCredentialsCache> { cred }, PollingIntervalInMinutes = 6, PeriodicPollingEnabled = false };
         }
 
         [WebMethod]

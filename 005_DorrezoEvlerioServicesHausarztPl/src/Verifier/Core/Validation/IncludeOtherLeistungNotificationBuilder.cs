@@ -18,9 +18,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             }
             stringBuilder.Append(requiredLeistungen[requiredLeistungen.Length - 1]);
 
-            var res = errorString + NewLine + "Zusätzliche Leistung(en): " + stringBuilder.ToString();
-
-            return res;
+            return errorString + NewLine + "Zusätzliche Leistung(en): " + stringBuilder.ToString();
         }
 
         protected override string ReplacePlaceholderForFoundLeistungsZiffer(string errorString, VerifierLeistung foundLeistung)
