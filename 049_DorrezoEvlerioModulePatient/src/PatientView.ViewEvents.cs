@@ -189,9 +189,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             // No handlers are registered here; the commands are bound in OnShowUI and
             // SetUiCommandHandler.
-            Dictionary<string, CommandEventHandler> handlerList = new Dictionary<string, CommandEventHandler>(1);
-
-            return handlerList;
+            return new Dictionary<string, CommandEventHandler>(1);
         }
 
         /// <summary>

@@ -388,9 +388,7 @@ namespace Dorrezo.Evlerio.Module.Patient {
 
 			var parsedDmp = DMPKennzeichen.NONE;
 
-			var parseSuccess = Enum.TryParse(_tbDMPKennzeichen.Text, true, out parsedDmp);
-
-			return parseSuccess;
+			return Enum.TryParse(_tbDMPKennzeichen.Text, true, out parsedDmp);
 		}
 
 		private bool ValidateBpgKennzeichenInput()
@@ -403,9 +401,7 @@ namespace Dorrezo.Evlerio.Module.Patient {
 
 			var parsedBPG = BesonderePersonengruppe.NONE;
 
-			var parseSuccess = Enum.TryParse(_tbBPG.Text, true, out parsedBPG);
-
-			return parseSuccess;
+			return Enum.TryParse(_tbBPG.Text, true, out parsedBPG);
 		}
 
 		private bool ValidateValidUntilInput()

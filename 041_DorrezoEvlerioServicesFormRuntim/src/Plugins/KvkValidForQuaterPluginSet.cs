@@ -303,10 +303,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             var messageDialog = ServiceManager.GetService<IMessageDialogService>();
             // The dialog is owned by the main window, so it blocks the application until the user
             // answers.
-            var result = messageDialog.YesNo(SR.QuestionDialogCaption, message, MessageBoxIcon.Question, AppRuntime.MainWindow);
-
             // Yes or No, as returned by the YesNo dialog.
-            return result;
+            return messageDialog.YesNo(SR.QuestionDialogCaption, message, MessageBoxIcon.Question, AppRuntime.MainWindow);
         }
     }
 }

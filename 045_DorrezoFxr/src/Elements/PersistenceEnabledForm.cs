@@ -96,9 +96,7 @@ namespace Dorrezo.Fxr.Elements
                 // Reference identities count as new while null, value identities while equal to
                 // their default (for an int, zero), so an entity saved with that default value
                 // would still read as new.
-                bool isNew = typeof(TIdentity).IsClass ? _Identity == null : _Identity.Equals(default(TIdentity));
-
-                return isNew;
+                return typeof(TIdentity).IsClass ? _Identity == null : _Identity.Equals(default(TIdentity));
             }
         }
 

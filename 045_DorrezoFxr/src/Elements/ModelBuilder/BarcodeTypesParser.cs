@@ -28,9 +28,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder {
 
         private static IEnumerable<IBarcodeTypeXmlParser> WellKnownElementParsers {
             get {
-                IBarcodeTypeXmlParser[] parsers = new IBarcodeTypeXmlParser[] {_Pdf417Parser, _dataMatrixParser};
-
-                return parsers;
+                return new IBarcodeTypeXmlParser[] {_Pdf417Parser, _dataMatrixParser};
             }
         }
         private static readonly IBarcodeTypeXmlParser _Pdf417Parser = new BarcodeTypePdf417XmlParser();

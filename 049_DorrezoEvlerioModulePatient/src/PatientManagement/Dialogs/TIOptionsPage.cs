@@ -122,9 +122,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             // eRP and eAU values therefore sit under different owners in the same "/TI_Modules/"
             // path.
             long costCenterId = considerAnnexID ? userService.GetSelectedCostCenterPartyId() : userService.GetSelectedCostCenter().ID;
-            IPropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(costCenterId, UncPathHelper.BuildDbsUncPath("/TI_Modules/"), false);
-            
-            return container;
+            return AppRuntime.PropertyService.GetPropertyContainer(costCenterId, UncPathHelper.BuildDbsUncPath("/TI_Modules/"), false);
         }
 
         private IPropertyContainer GetUserWorkstationPropertyContainer()

@@ -1795,9 +1795,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             ERezeptHelper helper = new ERezeptHelper();
             // This is a generated placeholder ID. PrepareDiMus replaces it with the server's
             // prescription ID before the XML is built.
-            var id = helper.GenerateDummyPrescriptionId(RezeptArtForPrescriptionId.Individuell);
-
-            return id;
+            return helper.GenerateDummyPrescriptionId(RezeptArtForPrescriptionId.Individuell);
         }
 
         /// <summary>
