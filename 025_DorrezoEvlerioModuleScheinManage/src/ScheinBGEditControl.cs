@@ -399,8 +399,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             _Initializing = true;
 
             // The enum value -1 is left out of the choices.
-            ContainerTools.FillComboBoxEnum(this.cbAbrechnungsArt, typeof(AbrechnungsArt), false, new int[] { (int)-1 });
-            ContainerTools.FillComboBoxEnum(this.cbBehandlungsArt, typeof(BehandlungsArt), false, new int[] { (int)-1 });
+            ContainerTools.FillComboBoxEnum(this.cbAbrechnungsArt, typeof(AbrechnungsArt), false, new int[] { -1 });
+            ContainerTools.FillComboBoxEnum(this.cbBehandlungsArt, typeof(BehandlungsArt), false, new int[] { -1 });
 
             if (!this.DesignMode)
             {

@@ -280,7 +280,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         var minValidFrom = new Quarter(QuarterIndex.Fourth, 2008);
                         // ppCreationAllowedFrom is DateTime.MaxValue, so this condition always
                         // holds and minValidFrom is replaced by the quarter of MaxValue.
-                        if (ppCreationAllowedFrom > (DateTime)minValidFrom.GetStartDate())
+                        if (ppCreationAllowedFrom > minValidFrom.GetStartDate())
                         {
                             minValidFrom = new Quarter(ppCreationAllowedFrom);
                         }
@@ -370,7 +370,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // As in activation, these quarter values are computed but unused; the condition
                 // always holds because of DateTime.MaxValue.
                 var minValidFrom = new Quarter(QuarterIndex.Fourth, 2008);
-                if (ppCreationAllowedFrom > (DateTime) minValidFrom.GetStartDate()) {
+                if (ppCreationAllowedFrom > minValidFrom.GetStartDate()) {
                     minValidFrom = new Quarter(ppCreationAllowedFrom);
                 }
 

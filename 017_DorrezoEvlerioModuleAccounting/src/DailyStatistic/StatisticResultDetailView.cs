@@ -480,7 +480,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             {
                 // Permanent diagnoses set the flag only when they return no messages at all.
                 // Unlike normal diagnoses, warning-only results do not set it.
-                List<ErrorMessage> errorMessagesOfDiagnosis = diagnose.CheckDiagnosisRules(patient, (DateTime)diagnose.Date, fallId, contractName, akrActive);
+                List<ErrorMessage> errorMessagesOfDiagnosis = diagnose.CheckDiagnosisRules(patient, diagnose.Date, fallId, contractName, akrActive);
                 if (errorMessagesOfDiagnosis.Count > 0)
                 {
                     errorMessages.AddRange(errorMessagesOfDiagnosis);

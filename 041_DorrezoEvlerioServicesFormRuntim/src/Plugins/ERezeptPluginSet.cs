@@ -467,7 +467,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 {
                     // Payer type looked up with key 0. This rejects SKT and private payers before
                     // the eGK check.
-                    var kostentraeger = kvk.GetKTArt((int)0);
+                    var kostentraeger = kvk.GetKTArt(0);
                     if (kostentraeger == KostentraegerArt.SKT)
                     {
                         ReasonMessage = "für SKT-Versicherte derzeit noch keine eRezepte zulässig sind.";

@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     cellWidths.Add(70);
                     this.Table.Columns.Add("date", typeof(DateTime));
                     Table.Columns["date"].Caption = "Datum";
-                    cellAlign.Add((int)Element.ALIGN_RIGHT);
+                    cellAlign.Add(Element.ALIGN_RIGHT);
                     cellWidths.Add(15);
                     break;
                 case HVGStatistic_SearchType.VERAH:

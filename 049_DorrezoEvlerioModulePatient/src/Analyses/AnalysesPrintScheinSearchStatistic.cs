@@ -66,7 +66,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             cellWidths.Add(40);
             this.Table.Columns.Add("date", typeof(DateTime));
             Table.Columns["date"].Caption = "Datum";
-            cellAlign.Add((int)Element.ALIGN_RIGHT);
+            cellAlign.Add(Element.ALIGN_RIGHT);
             cellWidths.Add(20);
 
             // Alignments and widths are collected in step with the columns, so one entry is added

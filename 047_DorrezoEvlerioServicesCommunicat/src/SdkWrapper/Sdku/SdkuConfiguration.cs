@@ -313,7 +313,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             // the version 7 protocol.
             get {
                 if (config.ContainsKey(config_ls_protocol)) {
-                    return (string) config[config_ls_protocol];
+                    return config[config_ls_protocol];
                 }
                 return default_config_ls_protocol_phr7;
             }
