@@ -592,7 +592,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         string careProviderKey = string.Empty;
                         // Members get the "(H)" format, so a provider's members and non-members
                         // never share a key or a document.
-                        if (((CareProvider)(careProvider)).HAEV_IstMitglied)
+                        if (careProvider.HAEV_IstMitglied)
                         {
                             careProviderKey = careProvider.ToString("t F L (H)");
                         }

@@ -147,7 +147,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			}
 
 			pdfTable.AddCell(new Phrase(String.Format("{0}: ", SR.PLPreAccountingView_Print_CareProvider), KeyFont));
-			if (_ADCR.CareProviderId.HasValue) pdfTable.AddCell(new Phrase(((CareProvider)CareProvider.FindByID(_ADCR.CareProviderId.Value)).ToString(), KeyFont));
+			if (_ADCR.CareProviderId.HasValue) pdfTable.AddCell(new Phrase(CareProvider.FindByID(_ADCR.CareProviderId.Value).ToString(), KeyFont));
 			else pdfTable.AddCell(new Phrase(SR.Print_All, KeyFont));
 
 			// Lists the invoice type and accounting type only when they are set. Undef means no

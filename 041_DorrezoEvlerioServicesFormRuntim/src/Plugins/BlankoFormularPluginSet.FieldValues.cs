@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             string barcode = string.Empty;
 
             Patient patient = args.BindingContext.Get<Patient>();
-            Schein schein = (Schein)args.BindingContext.Get<Dorrezo.Evlerio.Beo.ScheinManagement.Schein>();
+            Schein schein = args.BindingContext.Get<Dorrezo.Evlerio.Beo.ScheinManagement.Schein>();
 
             KVK kvkObj = null;
             // The card linked to the Schein is preferred. The patient's default card is used when

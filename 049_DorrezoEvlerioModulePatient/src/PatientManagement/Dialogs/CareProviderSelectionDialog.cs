@@ -145,7 +145,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             // Without a selected item the property keeps its earlier value, which is 0 unless a
             // caller set it.
             if (lbData.SelectedItem != null)
-                SelectedCareProvider = ((CareProvider)(((ComboBoxItem)lbData.SelectedItem).Tag as CareProvider)).ID;
+                SelectedCareProvider = (((ComboBoxItem)lbData.SelectedItem).Tag as CareProvider).ID;
         }
 
         #endregion methods
