@@ -338,12 +338,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             _Initializing = true;
             comboBoxQuarter.Items.Clear();
-            int currentQuarter = SmService.GetQuarter(DateTime.Today);
-            if (_Schein.FK4101 > 0 && _Schein.FK4101 != currentQuarter)
+            int current = SmService.GetQuarter(DateTime.Today);
+            if (_Schein.FK4101 > 0 && _Schein.FK4101 != current)
                 comboBoxQuarter.Items.Add(_Schein.FK4101);
-            comboBoxQuarter.Items.Add(currentQuarter);
+            comboBoxQuarter.Items.Add(current);
             if (_Schein.FK4101 <= 0)
-                _Schein.FK4101 = currentQuarter;
+                _Schein.FK4101 = current;
             comboBoxQuarter.SelectedItem = _Schein.FK4101;
             _Initializing = false;
         }
