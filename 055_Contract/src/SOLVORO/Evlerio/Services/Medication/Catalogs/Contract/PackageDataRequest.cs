@@ -480,10 +480,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
     /// </summary>
     public bool MatchesPackageSize(string size)
     {
-      bool flag = true;
+      bool sizeMatches = true;
       if (this.Filter != null && this.Filter.Items != null && (this.Filter.Items.Items != null && this.Filter.Items.Items.Count > 0) && (this.Filter.Items.GetItemsByTypes(new SearchFilterItemType[] { SearchFilterItemType.PackageSize }) != null && this.Filter.Items.GetItemsByTypes(new SearchFilterItemType[] { SearchFilterItemType.PackageSize }).Count > 0))
       {
-        flag = false;
+        sizeMatches = false;
         if (!string.IsNullOrEmpty(size))
         {
           using (List<SearchFilterItem>.Enumerator enumerator = this.Filter.Items.GetItemsByTypes(new SearchFilterItemType[] { SearchFilterItemType.PackageSize }).GetEnumerator())
@@ -493,14 +493,14 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
               SearchFilterItem current = enumerator.Current;
               if (current.Type == SearchFilterItemType.PackageSize && size.Equals(current.Value, StringComparison.InvariantCultureIgnoreCase))
               {
-                flag = true;
+                sizeMatches = true;
                 break;
               }
             }
           }
         }
       }
-      return flag;
+      return sizeMatches;
     }
 
     /// <summary>

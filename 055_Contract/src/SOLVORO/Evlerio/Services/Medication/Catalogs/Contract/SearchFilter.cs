@@ -174,7 +174,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
       {
         return SearchFilterValidationResult.ContainsOnlyPackageSizeItems;
       }
-      bool flag = false;
+      bool andLinkedItemSeen = false;
       List<SearchFilterItem> items = this.Items.GetItemsByTypes(new SearchFilterItemType[] { SearchFilterItemType.PCN }) ?? new List<SearchFilterItem>();
       for (int i = 0; i < items.Count; i++)
       {
@@ -182,29 +182,29 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         // counted.
         if (items[i].Operator == SearchFilterItemOperator.AND)
         {
-          if (!flag)
+          if (!andLinkedItemSeen)
           {
-            flag = true;
+            andLinkedItemSeen = true;
             continue;
           }
-          if (flag)
+          if (andLinkedItemSeen)
           {
             return SearchFilterValidationResult.ContainsTooManyAndLinkedPcnItems;
           }
         }
       }
-      flag = false;
+      andLinkedItemSeen = false;
       items = this.Items.GetItemsByTypes(new SearchFilterItemType[] { SearchFilterItemType.PackageSize }) ?? new List<SearchFilterItem>();
       for (int j = 0; j < items.Count; j++)
       {
         if (items[j].Operator == SearchFilterItemOperator.AND)
         {
-          if (!flag)
+          if (!andLinkedItemSeen)
           {
-            flag = true;
+            andLinkedItemSeen = true;
             continue;
           }
-          if (flag)
+          if (andLinkedItemSeen)
           {
             return SearchFilterValidationResult.ContainsTooManyAndLinkedPackageSizeItems;
           }
