@@ -90,10 +90,10 @@ namespace Dorrezo.Common.Cda
                     InstanceIdentifier OrganisationIDInstance = new InstanceIdentifier(Organisationid,
                                                                                         "1.2.276.0.76.4.17",
                                                                                         "id");
-                    string str1 = OrganisationIDInstance.GetXmlFragment();
+                    string idFragment = OrganisationIDInstance.GetXmlFragment();
                     // WriteRaw inserts the child fragment unescaped and without checking it, so
                     // the fragment must already be well-formed XML.
-                    if (!string.IsNullOrEmpty(str1)) Writer.WriteRaw(str1);
+                    if (!string.IsNullOrEmpty(idFragment)) Writer.WriteRaw(idFragment);
                 }
                 else
                 {

@@ -118,10 +118,10 @@ namespace Dorrezo.Common.Util
                 hashCode ^= Parameters.Length.GetHashCode();
                 for (int i = 0; i < Parameters.Length; i++)
                 {
-                    object obj = Parameters[i];
-                    if (obj != null)
+                    object parameterValue = Parameters[i];
+                    if (parameterValue != null)
                     {
-                        hashCode ^= obj.GetHashCode();
+                        hashCode ^= parameterValue.GetHashCode();
                     }
                 }
             }
