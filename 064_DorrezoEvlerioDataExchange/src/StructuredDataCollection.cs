@@ -112,9 +112,9 @@ namespace Dorrezo.Evlerio.DataExchange
 		{
 			get
 			{
-				StructuredDataCollection[] array = new StructuredDataCollection[_Childs.Count];
-				_Childs.CopyTo(array);
-				return array;
+				StructuredDataCollection[] childrenCopy = new StructuredDataCollection[_Childs.Count];
+				_Childs.CopyTo(childrenCopy);
+				return childrenCopy;
 			}
 			set
 			{
@@ -156,11 +156,11 @@ namespace Dorrezo.Evlerio.DataExchange
 				// Names are compared ignoring case, and children with a null name never match.
 				if (_Childs[i].Name != null && _Childs[i].Name.Equals(p, StringComparison.InvariantCultureIgnoreCase))
 				{
-					StructuredDataCollection obj = _Childs[i];
+					StructuredDataCollection removedNode = _Childs[i];
 					// The decrement has no effect, because the method returns right after removing
 					// one match.
 					_Childs.RemoveAt(i--);
-					return obj;
+					return removedNode;
 				}
 			}
 			return null;

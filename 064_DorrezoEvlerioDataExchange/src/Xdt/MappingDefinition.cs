@@ -305,22 +305,22 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
                 {
                     // An unrecognised datalength action is rejected. If there is no datalength
                     // element, the action stays at the enum's default value.
-                    string str = child.Attributes![_NameAction]!.InnerText;
-                    if (_NameDataLengthErrorActionError.Equals(str))
+                    string actionText = child.Attributes![_NameAction]!.InnerText;
+                    if (_NameDataLengthErrorActionError.Equals(actionText))
                     {
                         _DataLengthAction = DataLengthErrorAction.Error;
                     }
-                    else if (_NameDataLengthErrorActionLog.Equals(str))
+                    else if (_NameDataLengthErrorActionLog.Equals(actionText))
                     {
                         _DataLengthAction = DataLengthErrorAction.Log;
                     }
-                    else if (_NameDataLengthErrorActionIgnore.Equals(str))
+                    else if (_NameDataLengthErrorActionIgnore.Equals(actionText))
                     {
                         _DataLengthAction = DataLengthErrorAction.Ignore;
                     }
                     else
                     {
-                        throw new InvalidMappingDefinitionException(ExceptionMessages.WrongDataLengthAction + ": " + str);
+                        throw new InvalidMappingDefinitionException(ExceptionMessages.WrongDataLengthAction + ": " + actionText);
                     }
                 }
                 else if (child.Name.Equals(_NameStrictXdt))

@@ -417,13 +417,13 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 		{
 			string nummer = ldt.Select("labor").Current.Value;
 			string name = ldt.Select("laborname").Current.Value;
-			string str = ldt.Select("laborstrasse").Current.Value;
+			string strasse = ldt.Select("laborstrasse").Current.Value;
 			string plz = ldt.Select("laporplz").Current.Value;
 			string ort = ldt.Select("laborort").Current.Value;
 			// A laboratory number on its own is enough; without one, all four address fields are
 			// required.
 			return !string.IsNullOrEmpty(nummer) || 
-				(!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(plz) && !string.IsNullOrEmpty(ort));
+				(!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(strasse) && !string.IsNullOrEmpty(plz) && !string.IsNullOrEmpty(ort));
 		}
 
 		/// <summary>
