@@ -518,18 +518,18 @@ namespace Dorrezo.Evlerio.Module.Forms
 				if (fe.Type == FormularElementType.ElectronicMedication)
 				{
 					var found = formular.Controls.Find(fe.Name, true);
-					bool flag = false;
+					bool medicationAssigned = false;
 
 					foreach (var ctl in found)
 					{
 						if (ctl as MedicamentSelection != null)
 						{
 							((MedicamentSelection)ctl).SelectedPharmaceuticalOccurence = pharmaceuticalOccurences[counter];
-							flag = true;
+							medicationAssigned = true;
 						}
 					}
 
-					if (flag) counter++;
+					if (medicationAssigned) counter++;
 				}
 			}
 

@@ -418,26 +418,26 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
         /// </summary>
         private bool UpdateContextMenuDisplayStrings()
         {
-            Object obj = ( treeViewCSM.SelectedNode != null ) ? treeViewCSM.SelectedNode.Tag : null;
+            Object selectedTag = ( treeViewCSM.SelectedNode != null ) ? treeViewCSM.SelectedNode.Tag : null;
             System.String tag = string.Empty;
             bool enableAdd = OnlyOnePxsServer( );
             // Without a selected tag the whole menu is disabled and the item texts are left
             // unchanged.
-            _CtsCSMTree.Enabled = obj == null ? false : true;
+            _CtsCSMTree.Enabled = selectedTag == null ? false : true;
 
-            if ( obj != null )
+            if ( selectedTag != null )
             {
                 _TsiAdd.Enabled = RightsForCurrentUser.CanAddData;
                 _TsiDeActivate.Enabled = false;
                 _TsiReActivate.Enabled = false;
                 _TsiDelete.Enabled = false;
 
-                if ( ( obj is TripleOfSBOD &&
-                    ( ( ( TripleOfSBOD ) obj ).SecurityBusinessObject != null && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject is PxsServerInfo || ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).ParentSecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
-                    || ( obj is TreeViewObjectTypeContainerView && ( ( TreeViewObjectTypeContainerView ) obj ).TreeViewObjectType == TreeViewObjectTypesView.PXSServer ) || ( obj is TripleOfSBOD && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) obj ).SecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
+                if ( ( selectedTag is TripleOfSBOD &&
+                    ( ( ( TripleOfSBOD ) selectedTag ).SecurityBusinessObject != null && ( ( TripleOfSBOD ) selectedTag ).SecurityBusinessObject is PxsServerInfo || ( ( TripleOfSBOD ) selectedTag ).ParentSecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) selectedTag ).ParentSecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
+                    || ( selectedTag is TreeViewObjectTypeContainerView && ( ( TreeViewObjectTypeContainerView ) selectedTag ).TreeViewObjectType == TreeViewObjectTypesView.PXSServer ) || ( selectedTag is TripleOfSBOD && ( ( TripleOfSBOD ) selectedTag ).SecurityBusinessObject is TreeViewObjectTypesView && ( TreeViewObjectTypesView ) ( ( TripleOfSBOD ) selectedTag ).SecurityBusinessObject == TreeViewObjectTypesView.PXSServer ) )
                 {
                     tag = SR.CSM_PXSServer;
-                    if ( obj is TripleOfSBOD && ( ( TripleOfSBOD ) obj ).SecurityBusinessObject == null )
+                    if ( selectedTag is TripleOfSBOD && ( ( TripleOfSBOD ) selectedTag ).SecurityBusinessObject == null )
                     {
                         enableAdd = false;
                     }
@@ -815,17 +815,17 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
             Object currentObject = null;
             TreeNode newNode = null;
             TreeNode newParentNode = null;
-            Object obj = null;
+            Object rootBusinessObject = null;
             // Throws if no root node is keyed SR.CSM_PXSServerShort. The root's tag is replaced
             // with a fresh TripleOfSBOD on every call.
             TreeNode treeNodeSampleNode = treeViewCSM.Nodes[ SR.CSM_PXSServerShort ];
             
             if ( this.Tag is TreeViewObjectTypesView )
             {
-                obj = new PxsServerInfo();
+                rootBusinessObject = new PxsServerInfo();
             }
             treeNodeSampleNode.Tag = new TripleOfSBOD( 
-                TreeViewObjectTypesView.PXSServer, obj );
+                TreeViewObjectTypesView.PXSServer, rootBusinessObject );
 
             // With isSubItem false the server root becomes the parent, whatever is selected.
             if ( !isSubItem )
