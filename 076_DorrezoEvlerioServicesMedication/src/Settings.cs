@@ -60,18 +60,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract
 		public int[] SerializableIncludeFormularTypes
 		{
 			get{
-				int num = (IncludeFormularTypes == null ? 0 : IncludeFormularTypes.Length);
-				int[] numArray = new int[num];
-				for (int i = 0; i < num; i++)
+				int count = (IncludeFormularTypes == null ? 0 : IncludeFormularTypes.Length);
+				int[] typeValues = new int[count];
+				for (int i = 0; i < count; i++)
 				{
-					numArray[i] = (int)IncludeFormularTypes[i];
+					typeValues[i] = (int)IncludeFormularTypes[i];
 				}
-				return numArray;
+				return typeValues;
 			}
 			set{
-				int num = (value == null ? 0 : value.Length);
-				IncludeFormularTypes = new FormularTypeInclude[num];
-				for (int i = 0; i < num; i++)
+				int count = (value == null ? 0 : value.Length);
+				IncludeFormularTypes = new FormularTypeInclude[count];
+				for (int i = 0; i < count; i++)
 				{
 					IncludeFormularTypes[i] = (FormularTypeInclude)value[i];
 				}
