@@ -515,37 +515,37 @@ namespace Dorrezo.Communication.Data
         /// </summary>
         public override string ToString()
         {
-            string str = null;
-            string str2 = string.Empty;
+            string addendumText = null;
+            string localizationText = string.Empty;
             switch (this.Addendum)
             {
                 case DiagnosisAddendum.Certain:
-                    str = SR.DiagnosisAddendum_Certain;
+                    addendumText = SR.DiagnosisAddendum_Certain;
                     break;
                 case DiagnosisAddendum.Exclusion:
-                    str = SR.DiagnosisAddendum_Exclusion;
+                    addendumText = SR.DiagnosisAddendum_Exclusion;
                     break;
                 // The Condition value is shown with the Past resource text.
                 case DiagnosisAddendum.Condition:
-                    str = SR.DiagnosisAddendum_Past;
+                    addendumText = SR.DiagnosisAddendum_Past;
                     break;
                 case DiagnosisAddendum.Suspected:
-                    str = SR.DiagnosisAddendum_Suspected;
+                    addendumText = SR.DiagnosisAddendum_Suspected;
                     break;
             }
             switch (this.Localization)
             {
                 case DiagnosisLocalization.Both:
-                    str2 = SR.DiagnosisLocalization_Both;
+                    localizationText = SR.DiagnosisLocalization_Both;
                     break;
                 case DiagnosisLocalization.Left:
-                    str2 = SR.DiagnosisLocalization_Left;
+                    localizationText = SR.DiagnosisLocalization_Left;
                     break;
                 case DiagnosisLocalization.Right:
-                    str2 = SR.DiagnosisLocalization_Right;
+                    localizationText = SR.DiagnosisLocalization_Right;
                     break;
             }
-            return string.Format("{0}, {1}; {2}", this.Text, str, str2);
+            return string.Format("{0}, {1}; {2}", this.Text, addendumText, localizationText);
         }
 
         public string ToXml() => 
