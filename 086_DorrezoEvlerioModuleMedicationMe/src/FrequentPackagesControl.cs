@@ -42,62 +42,62 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
             {
                 if (band.Columns[i] != null && band.Columns[i].Header != null)
                 {
-                    string str;
+                    string headerCaption;
                     switch (band.Columns[i].Key)
                     {
                         case "name":
                             {
-                                str = SR.FrequentPackagesView_Name_Caption;
+                                headerCaption = SR.FrequentPackagesView_Name_Caption;
                                 break;
                             }
                         case "pcn":
                             {
-                                str = SR.FrequentPackagesView_PCN_Caption;
+                                headerCaption = SR.FrequentPackagesView_PCN_Caption;
                                 break;
                             }
                         case "size":
                             {
-                                str = SR.FrequentPackagesView_Size_Caption;
+                                headerCaption = SR.FrequentPackagesView_Size_Caption;
                                 break;
                             }
                         case "packageamount":
                             {
-                                str = SR.FrequentPackagesView_PackageAmount_Caption;
+                                headerCaption = SR.FrequentPackagesView_PackageAmount_Caption;
                                 break;
                             }
                         case "price":
                             {
-                                str = SR.FrequentPackagesView_Price_Caption;
+                                headerCaption = SR.FrequentPackagesView_Price_Caption;
                                 break;
                             }
                         case "patientpayment":
                             {
-                                str = SR.FrequentPackagesView_PatientPayment_Caption;
+                                headerCaption = SR.FrequentPackagesView_PatientPayment_Caption;
                                 break;
                             }
                         case "amount":
                             {
-                                str = SR.FrequentPackagesView_Amount_Caption;
+                                headerCaption = SR.FrequentPackagesView_Amount_Caption;
                                 break;
                             }
                         default:
                             {
-                                str = null;
+                                headerCaption = null;
                                 break;
                             }
                     }
                     // Columns without a caption entry, such as the hidden value columns, get an
                     // empty header rather than their key.
-                    band.Columns[i].Header.Caption = str ?? string.Empty;
-                    string str2 = band.Columns[i].Key;
+                    band.Columns[i].Header.Caption = headerCaption ?? string.Empty;
+                    string columnKey = band.Columns[i].Key;
                     // Price and copayment cells hold formatted text, so a plain sort would compare
                     // strings; the comparer sorts by the integer cent columns instead. Text order
                     // would put "10,00 €" before "9,00 €".
-                    if (str2 == "price")
+                    if (columnKey == "price")
                     {
                         band.Columns[i].SortComparer = new IntToStringCellValueComparer("pricevalue");
                     }
-                    else if (str2 == "patientpayment")
+                    else if (columnKey == "patientpayment")
                     {
                         band.Columns[i].SortComparer = new IntToStringCellValueComparer("patientpaymentvalue");
                     }
@@ -160,8 +160,8 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                 dataTable.Columns.Add("amount", typeof(int));
                 // A count of zero here still binds an empty table, so the grid is cleared rather
                 // than left stale.
-                int num1 = (items == null || items.Items == null ? 0 : items.Items.Length);
-                for (int i = 0; i < num1; i++)
+                int packageCount = (items == null || items.Items == null ? 0 : items.Items.Length);
+                for (int i = 0; i < packageCount; i++)
                 {
                     Package package = items.Items[i];
                     if (package != null)

@@ -19,63 +19,63 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
 
         public int Compare(object x, object y)
         {
-            UltraGridCell ultraGridCell = x as UltraGridCell;
-            UltraGridCell ultraGridCell1 = y as UltraGridCell;
+            UltraGridCell xCell = x as UltraGridCell;
+            UltraGridCell yCell = y as UltraGridCell;
             // Nulls sort first; identical references are equal.
-            if (ultraGridCell == ultraGridCell1)
+            if (xCell == yCell)
             {
                 return 0;
             }
-            if (ultraGridCell == null)
+            if (xCell == null)
             {
                 return -1;
             }
-            if (ultraGridCell1 == null)
+            if (yCell == null)
             {
                 return 1;
             }
-            UltraGridRow row = ultraGridCell.Row;
-            UltraGridRow row1 = ultraGridCell1.Row;
-            if (row != row1)
+            UltraGridRow xRow = xCell.Row;
+            UltraGridRow yRow = yCell.Row;
+            if (xRow != yRow)
             {
-                if (row == null)
+                if (xRow == null)
                 {
                     return -1;
                 }
-                if (row1 == null)
+                if (yRow == null)
                 {
                     return 1;
                 }
             }
             // Falls back to the compared cell itself when the value column is not found in that
             // row.
-            UltraGridCell item = (string.IsNullOrEmpty(this._ValueColumn) || row == null || row.Cells == null || !row.Cells.Exists(this._ValueColumn) ? ultraGridCell : row.Cells[this._ValueColumn]);
-            UltraGridCell ultraGridCell2 = (string.IsNullOrEmpty(this._ValueColumn) || row1 == null || row1.Cells == null || !row1.Cells.Exists(this._ValueColumn) ? ultraGridCell1 : row1.Cells[this._ValueColumn]);
-            if (item == ultraGridCell2)
+            UltraGridCell xValueCell = (string.IsNullOrEmpty(this._ValueColumn) || xRow == null || xRow.Cells == null || !xRow.Cells.Exists(this._ValueColumn) ? xCell : xRow.Cells[this._ValueColumn]);
+            UltraGridCell yValueCell = (string.IsNullOrEmpty(this._ValueColumn) || yRow == null || yRow.Cells == null || !yRow.Cells.Exists(this._ValueColumn) ? yCell : yRow.Cells[this._ValueColumn]);
+            if (xValueCell == yValueCell)
             {
                 return 0;
             }
-            if (item == null)
+            if (xValueCell == null)
             {
                 return -1;
             }
-            if (ultraGridCell2 == null)
+            if (yValueCell == null)
             {
                 return 1;
             }
             // Non-int values, such as DBNull, count as zero, so they sort with rebated or free
             // entries.
-            int num = 0;
-            if (item.Value is int)
+            int xValue = 0;
+            if (xValueCell.Value is int)
             {
-                num = (int)item.Value;
+                xValue = (int)xValueCell.Value;
             }
-            int num1 = 0;
-            if (ultraGridCell2.Value is int)
+            int yValue = 0;
+            if (yValueCell.Value is int)
             {
-                num1 = (int)ultraGridCell2.Value;
+                yValue = (int)yValueCell.Value;
             }
-            return Comparer<int>.Default.Compare(num, num1);
+            return Comparer<int>.Default.Compare(xValue, yValue);
         }
     }
 }
