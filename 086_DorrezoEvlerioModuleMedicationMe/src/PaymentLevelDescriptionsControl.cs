@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                 StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Center;
                 stringFormat.LineAlignment = StringAlignment.Center;
-                string str = HttpUtility.HtmlDecode("&le;");
+                string lessOrEqualSign = HttpUtility.HtmlDecode("&le;");
                 for (int i = 0; i < this._Items.Items.Length; i++)
                 {
                     if (this._Items.Items[i] != null)
@@ -161,12 +161,12 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
                                         // for example "≤ 4%".
                                         if (this._Items.Items[i].RangeStart <= 0)
                                         {
-                                            level = string.Format("{0} {1}%", str, this._Items.Items[i].RangeEnd);
+                                            level = string.Format("{0} {1}%", lessOrEqualSign, this._Items.Items[i].RangeEnd);
                                             break;
                                         }
                                         else
                                         {
-                                            level = string.Format("> {0}% bis {1} {2}%", this._Items.Items[i].RangeStart, str, this._Items.Items[i].RangeEnd);
+                                            level = string.Format("> {0}% bis {1} {2}%", this._Items.Items[i].RangeStart, lessOrEqualSign, this._Items.Items[i].RangeEnd);
                                             break;
                                         }
                                     }
