@@ -570,17 +570,17 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 param = new SciphoxParameterElement(Parameters.TherapyChange);
                 if (this._Documentation.TherapyChange != null)
                 {
-                    var flag = this._Documentation.TherapyChange.Value;
+                    var therapyChange = this._Documentation.TherapyChange.Value;
                     // The No flag takes precedence: when No is set, any other flags combined with
                     // it are ignored and only the "none" result is sent.
-                    if (flag.HasFlag(DmpTherapyChange.None))
+                    if (therapyChange.HasFlag(DmpTherapyChange.None))
                     {
                         result = new SciphoxResultElement(Results.AsthmaTherapyChangeNone);
                         param.AddResultElement(result);
                     }
                     else
                     {
-                        if (flag.HasFlag(DmpTherapyChange.Improvement))
+                        if (therapyChange.HasFlag(DmpTherapyChange.Improvement))
                         {
                             result = new SciphoxResultElement(Results.AsthmaTherapyChangeImprovement);
                             param.AddResultElement(result);
@@ -588,12 +588,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
                         // Increase and Reduction exclude each other here, and Increase wins if
                         // both are set. Improvement can be sent together with either of them.
-                        if (flag.HasFlag(DmpTherapyChange.Increasing))
+                        if (therapyChange.HasFlag(DmpTherapyChange.Increasing))
                         {
                             result = new SciphoxResultElement(Results.AsthmaTherapyChangeIncreasing);
                             param.AddResultElement(result);
                         }
-                        else if (flag.HasFlag(DmpTherapyChange.Reducing))
+                        else if (therapyChange.HasFlag(DmpTherapyChange.Reducing))
                         {
                             result = new SciphoxResultElement(Results.AsthmaTherapyChangeReducing);
                             param.AddResultElement(result);
