@@ -337,36 +337,36 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // Any old mark is removed first, so a mark appears only if this check fails.
             errorProviderControl._errorProvider.SetError(field, String.Empty);
 
-            string obj = field.Text;
+            string fieldText = field.Text;
 
             // The integer and date conversions use the current culture; the decimal ones use the
             // de-DE culture used when the text was cleaned.
-            string errormsg = String.Format(SR.NumberInputError, obj);
+            string errormsg = String.Format(SR.NumberInputError, fieldText);
 
-            object value = obj;
+            object value = fieldText;
 
             try
             {
                 switch (fieldDataType)
                 {
                     case "Int16":
-                        value = System.Convert.ToInt16(obj);
+                        value = System.Convert.ToInt16(fieldText);
                         break;
                     case "Int32":
-                        value = System.Convert.ToInt32(obj);
+                        value = System.Convert.ToInt32(fieldText);
                         break;
                     case "Int64":
-                        value = System.Convert.ToInt64(obj);
+                        value = System.Convert.ToInt64(fieldText);
                         break;
                     case "Single":
-                        value = System.Convert.ToSingle(obj, new CultureInfo("de-DE"));
+                        value = System.Convert.ToSingle(fieldText, new CultureInfo("de-DE"));
                         break;
                     case "Double":
-                        value = System.Convert.ToDouble(obj, new CultureInfo("de-DE"));
+                        value = System.Convert.ToDouble(fieldText, new CultureInfo("de-DE"));
                         break;
                     case "DateTime":
-                        errormsg = String.Format(SR.DateInputError, obj);
-                        value = System.Convert.ToDateTime(obj);
+                        errormsg = String.Format(SR.DateInputError, fieldText);
+                        value = System.Convert.ToDateTime(fieldText);
                         break;
                 }
 
@@ -378,15 +378,15 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
                 {
                     BindingMemberInfo i = b.BindingMemberInfo;
 
-                    object obj2 = ((BindingSource)((BindingsCollection)field.DataBindings)[0].DataSource).Current;
+                    object boundObject = ((BindingSource)((BindingsCollection)field.DataBindings)[0].DataSource).Current;
 
-                    if (obj2 != null)
+                    if (boundObject != null)
                     {
-                        System.Reflection.PropertyInfo p = obj2.GetType().GetProperty(i.BindingField);
+                        System.Reflection.PropertyInfo p = boundObject.GetType().GetProperty(i.BindingField);
 
                         if (null != p && p.CanWrite)
                         {
-                            p.SetValue(obj2, value, null);
+                            p.SetValue(boundObject, value, null);
                             UserControlUtil.CheckBrokenRules(field);
                         }
                     }
@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             {
                 // Failing empty text leaves no mark, so an empty field never shows a type error
                 // here.
-                if (!String.Empty.Equals(obj) && obj != null)
+                if (!String.Empty.Equals(fieldText) && fieldText != null)
                 {
                     errorProviderControl._errorProvider.SetError(field, errormsg);
                 }
