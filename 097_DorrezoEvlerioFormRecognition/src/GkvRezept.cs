@@ -142,12 +142,12 @@ namespace Dorrezo.Evlerio.FormRecognition
 			InsuranceNo.Reset();
 			// A negative object index means no text object fits the field position, and the field
 			// stays reset.
-			int obj = CheckMbbFit(mbb, page, InsuranceNo.Pos);
-			if (obj < 0)
+			int objectIndex = CheckMbbFit(mbb, page, InsuranceNo.Pos);
+			if (objectIndex < 0)
 				return;
 			// The layout-specific hook cuts this value out of the object's text before the field
 			// parses it.
-			InsuranceNo.Extract(ExtractKassenNoStr(page.GetObject(obj).Text));
+			InsuranceNo.Extract(ExtractKassenNoStr(page.GetObject(objectIndex).Text));
 		}
 
 		protected string ExtractVersichertenNoStd(string strs)
@@ -158,12 +158,12 @@ namespace Dorrezo.Evlerio.FormRecognition
 		private void ExtractVersichertenNo(BoundingBox mbb, Page page)
 		{
 			this.VersichertenNo.Reset();
-			int obj = CheckMbbFit(mbb, page, this.VersichertenNo.Pos);
-			if (obj < 0)
+			int objectIndex = CheckMbbFit(mbb, page, this.VersichertenNo.Pos);
+			if (objectIndex < 0)
 				return;
 			// Versicherten-, Status-, Vertragsarzt- and VK fields follow the same rule: reset,
 			// locate by position, then parse only the part the layout hook returns.
-			this.VersichertenNo.Extract(ExtractVersichertenNoStr(page.GetObject(obj).Text));
+			this.VersichertenNo.Extract(ExtractVersichertenNoStr(page.GetObject(objectIndex).Text));
 		}
 
 		protected string ExtractStatusStd(string strs)
@@ -174,10 +174,10 @@ namespace Dorrezo.Evlerio.FormRecognition
 		private void ExtractStatus(BoundingBox mbb, Page page)
 		{
 			this.Status.Reset();
-			int obj = CheckMbbFit(mbb, page, this.Status.Pos);
-			if (obj < 0)
+			int objectIndex = CheckMbbFit(mbb, page, this.Status.Pos);
+			if (objectIndex < 0)
 				return;
-			this.Status.Extract(ExtractStatusStr(page.GetObject(obj).Text));
+			this.Status.Extract(ExtractStatusStr(page.GetObject(objectIndex).Text));
 		}
 
 		protected string ExtractVertragsarztNoStd(string strs)
@@ -188,10 +188,10 @@ namespace Dorrezo.Evlerio.FormRecognition
 		private void ExtractVertragsarztNo(BoundingBox mbb, Page page)
 		{
 			this.VertragsarztNo.Reset();
-			int obj = CheckMbbFit(mbb, page, this.VertragsarztNo.Pos);
-			if (obj < 0)
+			int objectIndex = CheckMbbFit(mbb, page, this.VertragsarztNo.Pos);
+			if (objectIndex < 0)
 				return;
-			this.VertragsarztNo.Extract(ExtractVertragsarztNoStr(page.GetObject(obj).Text));
+			this.VertragsarztNo.Extract(ExtractVertragsarztNoStr(page.GetObject(objectIndex).Text));
 		}
 
 		protected string ExtractVKGueltigBisStd(string strs)
@@ -202,10 +202,10 @@ namespace Dorrezo.Evlerio.FormRecognition
 		private void ExtractVKGueltigBis(BoundingBox mbb, Page page)
 		{
 			this.VKGueltigBis.Reset();
-			int obj = CheckMbbFit(mbb, page, this.VKGueltigBis.Pos);
-			if (obj < 0)
+			int objectIndex = CheckMbbFit(mbb, page, this.VKGueltigBis.Pos);
+			if (objectIndex < 0)
 				return;
-			this.VKGueltigBis.Extract(ExtractVKGueltigBisStr(page.GetObject(obj).Text));
+			this.VKGueltigBis.Extract(ExtractVKGueltigBisStr(page.GetObject(objectIndex).Text));
 		}
 
 		private void ExtractDrugs(BoundingBox mbb, Page page)
