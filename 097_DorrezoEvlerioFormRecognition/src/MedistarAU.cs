@@ -148,10 +148,10 @@ namespace Dorrezo.Evlerio.FormRecognition
             {
                 int idx = strs.Trim().IndexOf(' ');
                 if (idx < 0) return null;
-                string str = strs.Trim().Remove(0, idx);
-                idx = str.Trim().LastIndexOf(' ');
+                string afterFirstToken = strs.Trim().Remove(0, idx);
+                idx = afterFirstToken.Trim().LastIndexOf(' ');
                 if (idx < 0) return null;
-                return str.Trim().Remove(idx).Trim();
+                return afterFirstToken.Trim().Remove(idx).Trim();
             }
             return null;
         }
@@ -176,10 +176,10 @@ namespace Dorrezo.Evlerio.FormRecognition
             int idx = strs.Trim().IndexOf(' ');
             if (idx < 0) return null;
 
-            string str = strs.Trim().Remove(0, idx);
-            idx = str.Trim().LastIndexOf(' ');
+            string afterFirstToken = strs.Trim().Remove(0, idx);
+            idx = afterFirstToken.Trim().LastIndexOf(' ');
             if (idx < 0) return null;
-            return str.Trim().Remove(idx).Trim();
+            return afterFirstToken.Trim().Remove(idx).Trim();
         }
 
     }
