@@ -157,8 +157,8 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 			this.btnDetails.Visible = true;
 			// The two ids pick different system icons for errors that can be recovered from and
 			// errors that cannot.
-			uint num = (canRecoverFromError ? 32515u : 32513u);
-			this.pictureBox1.Image = Icon.FromHandle(NativeMethods.LoadIcon(new IntPtr(0), new IntPtr((long)((ulong)num)))).ToBitmap();
+			uint iconId = (canRecoverFromError ? 32515u : 32513u);
+			this.pictureBox1.Image = Icon.FromHandle(NativeMethods.LoadIcon(new IntPtr(0), new IntPtr((long)((ulong)iconId)))).ToBitmap();
 			if (canRecoverFromError)
 			{
 				this.Text = SR.UnhandledExceptionLannetorCaption;

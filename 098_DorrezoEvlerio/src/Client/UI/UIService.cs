@@ -583,9 +583,9 @@ namespace Dorrezo.Evlerio.Client.UI
         {
             // Example: user "Smith" gives " <RibbonUser>: Smith  "; a null or empty name shows
             // "n/a". The surrounding spaces are kept on purpose for the panel layout.
-            string str = string.Format(" {0}: {1}  ", SR.RibbonUser, string.IsNullOrEmpty(userName) ? "n/a" : userName);
+            string panelText = string.Format(" {0}: {1}  ", SR.RibbonUser, string.IsNullOrEmpty(userName) ? "n/a" : userName);
             UltraStatusBar statusBar = ((TabbedMainForm)AppRuntime.MainWindow).StatusBar;
-            statusBar.Panels["statusbar.username"].Text = str;            
+            statusBar.Panels["statusbar.username"].Text = panelText;            
         }//end fct
 
         /// <summary>
