@@ -254,7 +254,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         public bool OpenTextEditorView(TextData td)
         {
-            bool flag = false;
+            bool opened = false;
             TextEditorController editorController = new TextEditorController();
             if (editorController != null)
             {
@@ -278,22 +278,22 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                 sortedList[patientRecordEntry.IdEntry].Add(formDataValue);
                         }
                     }
-                    flag = editorController.OpenTextEditorView(td, TextMode.Template, list, sortedList);
+                    opened = editorController.OpenTextEditorView(td, TextMode.Template, list, sortedList);
                 }
                 else if (td.TextType.Equals((object)TextType.Letter))
-                    flag = editorController.OpenTextEditorView(td, TextMode.Template);
+                    opened = editorController.OpenTextEditorView(td, TextMode.Template);
             }
-            if (flag)
+            if (opened)
             {
                 editorController.Changed = true;
                 editorController.SetFocusOnText();
             }
-            return flag;
+            return opened;
         }
 
         private string GetFormDataValue(FormSet fs, string key)
         {
-            string str = string.Empty;
+            string textValue = string.Empty;
             // A null form set or empty key gives an empty string, as does a key with no matching
             // row; the first matching row wins.
             if (fs != null && key.Length > 0)
@@ -302,12 +302,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                     if (row[fs.FormData.NameColumn].ToString().Equals(key))
                     {
-                        str = row[fs.FormData.TextValueColumn].ToString();
+                        textValue = row[fs.FormData.TextValueColumn].ToString();
                         break;
                     }
                 }
             }
-            return str;
+            return textValue;
         }
 
         public void TextDialog_RefreshPatientDocument(object sender, SearchResultAcceptedEventArgs e)
@@ -339,9 +339,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         public string AddNewSearchWindowToSubView(SubView view, string windowKey, bool flySearchWindowOut, Dorrezo.Evlerio.Beo.Text.PatientWriting pw)
         {
-            string str = this.AddNewSearchWindowToSubView(view, windowKey, flySearchWindowOut);
+            string searchWindowKey = this.AddNewSearchWindowToSubView(view, windowKey, flySearchWindowOut);
             ((TextSearchWindow)SearchWindow.GetSearchWindowByKey(windowKey, view)).SetValues(pw);
-            return str;
+            return searchWindowKey;
         }
 
         public bool FlyoutTextSearch(string subViewKey, bool forceFlyout)
@@ -524,7 +524,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         public bool CheckForOBVINORFunctions(Patient pat)
         {
-            bool flag = false;
+            bool obvinorFunctionsAvailable = false;
             // Returns false for a null patient or when the selected cost center does not bill by
             // AbrechnungsArtIV; the check for null covers only the patient, not the selected cost
             // center.
@@ -536,17 +536,17 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     OBVINORCheckPatient obvinorCheckPatient = this.CheckOBVINORTeilnahmeState(pat, false);
                     // All three must hold: the care provider takes part, the state check returned
                     // a result, and that result reports the patient as in the billing.
-                    flag = careProviderWithObvinorParticipation.OBVINORParticipation && obvinorCheckPatient != null && obvinorCheckPatient.IsInOBVINOR;
-                    if (!flag && pat.Participations.Exists((Predicate<PatientParticipation>)(p =>
+                    obvinorFunctionsAvailable = careProviderWithObvinorParticipation.OBVINORParticipation && obvinorCheckPatient != null && obvinorCheckPatient.IsInOBVINOR;
+                    if (!obvinorFunctionsAvailable && pat.Participations.Exists((Predicate<PatientParticipation>)(p =>
                     {
                         if (p.IdentifyingContractName.Equals("AWH_01"))
                             return !p.ParticipationUntil.HasValue;
                         return false;
                     })) && File.Exists("C:\\OBVINOR\\Debug.ElvoDor"))
-                        flag = true;
+                        obvinorFunctionsAvailable = true;
                 }
             }
-            return flag;
+            return obvinorFunctionsAvailable;
         }
 
         private CareProvider GetCareProviderWithOBVINORParticipation(Patient p)
