@@ -411,11 +411,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                         ContactListRequest clr = new ContactListRequest();
                         clr.ContactId = id;
 
-                        List<Contact> list1 =
+                        List<Contact> foundContacts =
                             new List<Contact>(cs.GetContactsBy(clr));
 
-                        if (list1 != null && list1.Count > 0){
-                            preferredPatientContact.AddRange(list1);
+                        if (foundContacts != null && foundContacts.Count > 0){
+                            preferredPatientContact.AddRange(foundContacts);
                         }
                     }
                 }
@@ -666,21 +666,21 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         /// <param name="list"></param>
         private void SetAddressee(List<Contact> list)
         {
-            string str = string.Empty;
+            string addresseeText = string.Empty;
             
             if (list != null)
             {
                 foreach (Contact c in list)
                 {
                     // Contacts are joined with "; ", for example "A; B" for two contacts.
-                    str += (!string.IsNullOrEmpty(str) ? "; " : string.Empty) + c.ToStringShort();
+                    addresseeText += (!string.IsNullOrEmpty(addresseeText) ? "; " : string.Empty) + c.ToStringShort();
                 }
             }
 
             // An empty or null list is stored as a null Tag, so a null Tag always means no
             // addressee. The OK check and SetExternalVars rely on this.
             tbContacts.Tag = list != null && list.Count > 0 ? list : null;
-            tbContacts.Text = str;
+            tbContacts.Text = addresseeText;
         }
 
         private void cmbTemplates_SelectedIndexChanged(object sender, EventArgs e)
