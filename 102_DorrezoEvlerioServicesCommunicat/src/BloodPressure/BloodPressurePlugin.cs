@@ -155,8 +155,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.BloodPressure
         /// </summary>
         private string GetBloodPressureSystolic(Dorrezo.Communication.Data.BloodPressure bloodPressure)
         {
-            string flag = bloodPressure.Systolic >= 140 ? " (+)" : string.Empty;
-            return string.Format("{0}{1}", bloodPressure.Systolic, flag);
+            string highMark = bloodPressure.Systolic >= 140 ? " (+)" : string.Empty;
+            return string.Format("{0}{1}", bloodPressure.Systolic, highMark);
         }
 
         /// <summary>
@@ -164,8 +164,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.BloodPressure
         /// </summary>
         private string GetBloodPressureDiastolic(Dorrezo.Communication.Data.BloodPressure bloodPressure)
         {
-            string flag = bloodPressure.Diastolic >= 90 ? " (+)" : string.Empty;
-            return string.Format("{0}{1}", bloodPressure.Diastolic, flag);
+            string highMark = bloodPressure.Diastolic >= 90 ? " (+)" : string.Empty;
+            return string.Format("{0}{1}", bloodPressure.Diastolic, highMark);
         }
 
         #region ICommunicationViewPlugin Members

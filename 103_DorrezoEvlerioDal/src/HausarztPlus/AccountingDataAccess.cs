@@ -854,10 +854,10 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                     account.AccountTransferProtocol = (byte[])drh.GetValue("AccountTransferProtocol", new byte[] { });
                 else
                 {
-                    byte[] array = (byte[])drh.GetValue("AccountTransferProtocol", new byte[] { });
-                    if (array != null && array.Length > 0)
-                        array = new byte[] { 1 };
-                    account.AccountTransferProtocol = array;
+                    byte[] transferProtocol = (byte[])drh.GetValue("AccountTransferProtocol", new byte[] { });
+                    if (transferProtocol != null && transferProtocol.Length > 0)
+                        transferProtocol = new byte[] { 1 };
+                    account.AccountTransferProtocol = transferProtocol;
                 }
                 account.DispatchStatus = (DispatchStatus)drh.GetByte("shippingStatus", 0);
                 account.DispatchType = (DispatchType)drh.GetByte("shippingType", 0);

@@ -332,10 +332,10 @@ namespace Dorrezo.Evlerio.Dal.Sdkv
 				additionalData.Add(0);
 				if (value != null && value != DBNull.Value)
 				{
-					string str = (string)value;
-					if (Enum.IsDefined(typeof(AdditionalData4124Spec), Convert.ToInt32(str)))
+					string valueText = (string)value;
+					if (Enum.IsDefined(typeof(AdditionalData4124Spec), Convert.ToInt32(valueText)))
 					{
-						additionalData.Add((AdditionalData4124Spec)Enum.Parse(typeof(AdditionalData4124Spec), str, true));
+						additionalData.Add((AdditionalData4124Spec)Enum.Parse(typeof(AdditionalData4124Spec), valueText, true));
 					}
 				}
 				return additionalData;
@@ -370,10 +370,10 @@ namespace Dorrezo.Evlerio.Dal.Sdkv
 				additionalData.Add(0);
 				if (value != null && value != DBNull.Value)
 				{
-					string str = (string)value;
-					if (Enum.IsDefined(typeof(AdditionalData4125Spec), Convert.ToInt32(str)))
+					string valueText = (string)value;
+					if (Enum.IsDefined(typeof(AdditionalData4125Spec), Convert.ToInt32(valueText)))
 					{
-						additionalData.Add((AdditionalData4125Spec)Enum.Parse(typeof(AdditionalData4125Spec), str, true));
+						additionalData.Add((AdditionalData4125Spec)Enum.Parse(typeof(AdditionalData4125Spec), valueText, true));
 					}
 				}
 				return additionalData;
