@@ -175,31 +175,31 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     List<RVCertificate> rvCertificates = roundRobinData.GetRVCertificates(0L, "", costCenterIds, DateTime.MinValue);
                     // Distinct GOPs of the certificates from this first query. They are used only
                     // to decide whether any billed service needs certificate detail.
-                    List<string> list = new List<string>();
+                    List<string> certificateGops = new List<string>();
                     foreach (RVCertificate rvCertificate in rvCertificates)
                     {
-                        if (!list.Contains(rvCertificate.GOP))
-                            list.Add(rvCertificate.GOP);
+                        if (!certificateGops.Contains(rvCertificate.GOP))
+                            certificateGops.Add(rvCertificate.GOP);
                     }
-                    // flag turns true at the first service, on any Schein, whose GOP is in that
+                    // certificateGopBilled turns true at the first service, on any Schein, whose GOP is in that
                     // list. The three breaks stop all loops at that first hit.
-                    bool flag = false;
+                    bool certificateGopBilled = false;
                     foreach (KVKScheinContainer scheine1 in scheine)
                     {
                         foreach (List<Leistung> leistungList in scheine1.Leistung.Values)
                         {
                             foreach (Leistung leistung in leistungList)
                             {
-                                if (list.Contains(leistung.FK5001))
+                                if (certificateGops.Contains(leistung.FK5001))
                                 {
-                                    flag = true;
+                                    certificateGopBilled = true;
                                     break;
                                 }
                             }
-                            if (flag)
+                            if (certificateGopBilled)
                                 break;
                         }
-                        if (flag)
+                        if (certificateGopBilled)
                             break;
                     }
                     packageData = new PackageData();
@@ -214,15 +214,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             throw new InsufficientPrivilegesException("Der aktuelle Benutzer hat keinen Zugriff auf die benötigten Mandanten. Bitte wechseln Sie den Benutzer oder ändern Sie seine Zugriffsrechte.");
                         SubPackageData newPackage = NewPackage(packageData, FieldKey.RV201010999, keyValuePair.Key);
                         IPropertyContainer propertyContainer = PropertyServiceProvider.PropertyService.GetPropertyContainer(costCenterByBsnr.ID, UncPathHelper.BuildDbsUncPath("/RoundRobin/"), true);
-                        bool boolean = propertyContainer.GetBoolean("RV_Participation", false);
-                        long int64 = propertyContainer.GetInt64("RV_UnitUse", 0L);
+                        bool rvParticipation = propertyContainer.GetBoolean("RV_Participation", false);
+                        long rvUnitUse = propertyContainer.GetInt64("RV_UnitUse", 0L);
                         // RV_Materials is a '|'-separated flag list indexed by MaterialID minus
                         // one. For "1|0|1", materials 1 and 3 count as used. An empty setting
                         // splits into one empty entry, so no material counts as used.
-                        string[] strArray = propertyContainer.GetString("RV_Materials", string.Empty).Split('|');
+                        string[] rvMaterials = propertyContainer.GetString("RV_Materials", string.Empty).Split('|');
                         // Detail is written only when the site takes part and at least one billed
                         // GOP has a certificate. Every other combination writes W_UNITDOCU "0".
-                        if (boolean & flag)
+                        if (rvParticipation & certificateGopBilled)
                         {
                             SubPackageData subPackageData1 = NewPackage(newPackage, FieldKey.W_UNITDOCU, "1");
                             long[] costCenterIds1 = new long[1];
@@ -233,18 +233,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             {
                                 // A unit use of 0 is still written, but with no unit entries under
                                 // it.
-                                if (int64 == 0L)
+                                if (rvUnitUse == 0L)
                                 {
-                                    NewPackage(subPackageData1, FieldKey.RV4801045, int64.ToString());
+                                    NewPackage(subPackageData1, FieldKey.RV4801045, rvUnitUse.ToString());
                                 }
                                 else
                                 {
-                                    SubPackageData subPackageData2 = NewPackage(subPackageData1, FieldKey.RV4801045, int64.ToString());
+                                    SubPackageData subPackageData2 = NewPackage(subPackageData1, FieldKey.RV4801045, rvUnitUse.ToString());
                                     for (int index = 0; index < rvCertificates1.Count; ++index)
                                     {
                                         // Only Typ 2 certificates whose material is flagged "1"
                                         // are listed as units, each with its manufacturer.
-                                        if (rvCertificates1[index].Typ == 2L && rvCertificates1[index].MaterialID <= strArray.Length && strArray[rvCertificates1[index].MaterialID - 1L] == "1")
+                                        if (rvCertificates1[index].Typ == 2L && rvCertificates1[index].MaterialID <= rvMaterials.Length && rvMaterials[rvCertificates1[index].MaterialID - 1L] == "1")
                                         {
                                             SubPackageData newPackage1 = NewPackage(subPackageData2, FieldKey.RV5301044, rvCertificates1[index].Unittyp);
                                             NewPackage(newPackage1, FieldKey.RV5401045, rvCertificates1[index].Manufacturer);
@@ -258,9 +258,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     // otherwise it is 0. A Typ 2 certificate also reports 0 when
                                     // the unit use is 0, in step with the empty unit list above.
                                     long Value = 0;
-                                    if (rvCertificates1[index].MaterialID <= strArray.Length && strArray[rvCertificates1[index].MaterialID - 1L] == "1")
+                                    if (rvCertificates1[index].MaterialID <= rvMaterials.Length && rvMaterials[rvCertificates1[index].MaterialID - 1L] == "1")
                                     {
-                                        if (int64 == 0L && rvCertificates1[index].Typ == 2L)
+                                        if (rvUnitUse == 0L && rvCertificates1[index].Typ == 2L)
                                             Value = 0L;
                                         else
                                             Value = rvCertificates1[index].Typ;
@@ -832,7 +832,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         // both lab texts. If any one is empty, neither field is written.
                         if (!string.IsNullOrEmpty(leistung.ASVNr) && !string.IsNullOrEmpty(packet_36) && !string.IsNullOrEmpty(packet_37))
                         {
-                            bool flag = false;
+                            bool suppressLabFields = false;
                             int NumGOP = 0;
 
                             // A GOP that parses to 88500 to 88699 inclusive suppresses both
@@ -840,10 +840,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             // and still gets the fields.
                             if (!string.IsNullOrEmpty(leistung.FK5001) && int.TryParse(leistung.FK5001, out NumGOP) && (NumGOP >= 88500 && NumGOP <= 88699))
                             {
-                                flag = true;
+                                suppressLabFields = true;
                             }
 
-                            if (!flag)
+                            if (!suppressLabFields)
                             {
                                 NewPackage(subPackage: packet_30, fieldKey: FieldKey.FK5010342, content: packet_36);
                                 NewPackage(subPackage: packet_30, fieldKey: FieldKey.FK5011343, content: packet_37);
