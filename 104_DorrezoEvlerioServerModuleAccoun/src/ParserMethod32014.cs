@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                     // The flag is checked after each inner loop to leave all three loops at the
                     // first matching service.
-                    bool flag = false;
+                    bool certificateGopBilled = false;
                     foreach (KVKScheinContainer schein in scheine)
                     {
                         foreach (List<Leistung> leistungList in schein.Leistung.Values)
@@ -191,24 +191,24 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             {
                                 if (goeList.Contains(leistung.FK5001))
                                 {
-                                    flag = true;
+                                    certificateGopBilled = true;
                                     break;
                                 }
                             }
 
-                            if (flag)
+                            if (certificateGopBilled)
                             {
                                 break;
                             }
                         }
 
-                        if (flag)
+                        if (certificateGopBilled)
                         {
                             break;
                         }
                     }
 
-                    if (flag)
+                    if (certificateGopBilled)
                     {
                         rvsa = new PackageData();
                         rvsa.Type = PackageDataType.RVSA;
