@@ -1096,8 +1096,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // computed only when the card has a read date and no reader approval number is
                     // stored. With an approval number, or without a read date, the flag is always
                     // "0".
-                    int flag = (int)kvk.CardType;
-                    flag--;
+                    int egkFlag = (int)kvk.CardType;
+                    egkFlag--;
                     if (kvk.LastRead != null)
                     {
                         if (string.IsNullOrEmpty(kvk.ReaderApprovalNumber))
@@ -1112,19 +1112,19 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                 // A card type of 1 gives 0, which is raised to 1. A card type of 4
                                 // gives 3, which is lowered to 2.
-                                if (flag <= 0)
+                                if (egkFlag <= 0)
                                 {
-                                    flag = 1;
+                                    egkFlag = 1;
                                 }
-                                if (flag > 2)
+                                if (egkFlag > 2)
                                 {
-                                    flag = 2;
+                                    egkFlag = 2;
                                 }
-                                NewPackage(scheinData, FieldKey.EGK_Flag, flag.ToString());
+                                NewPackage(scheinData, FieldKey.EGK_Flag, egkFlag.ToString());
                             }
                             else
                             {
-                                NewPackage(scheinData, FieldKey.EGK_Flag, flag.ToString());
+                                NewPackage(scheinData, FieldKey.EGK_Flag, egkFlag.ToString());
                             }
                         }
                         else

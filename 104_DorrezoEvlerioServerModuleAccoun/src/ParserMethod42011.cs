@@ -197,7 +197,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 {
                                     // Only participants get VFlag "1", and all certificate entries
                                     // hang below that flag. Non-participants get a bare "0".
-                                    var flag = NewPackage(bsnrPackage, FieldKey.VFlag, "1");
+                                    var vFlagPackage = NewPackage(bsnrPackage, FieldKey.VFlag, "1");
 
                                     // Get all list of materials with inspection
                                     var unnecessary = new long[1];
@@ -211,11 +211,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // used.
                                         if (unitUse == 0)
                                         {
-                                            NewPackage(flag, FieldKey.PHSMflag, unitUse.ToString());
+                                            NewPackage(vFlagPackage, FieldKey.PHSMflag, unitUse.ToString());
                                         }
                                         else
                                         {
-                                            var parentId = NewPackage(flag, FieldKey.PHSMflag, unitUse.ToString());
+                                            var parentId = NewPackage(vFlagPackage, FieldKey.PHSMflag, unitUse.ToString());
 
                                             for (int pos = 0; pos < costCenterCertificates.Count; pos++)
                                             {
@@ -251,7 +251,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 }
                                             }
 
-                                            var analyt = NewPackage(flag, FieldKey.RVnr, costCenterCertificates[pos].AnalytID);
+                                            var analyt = NewPackage(vFlagPackage, FieldKey.RVnr, costCenterCertificates[pos].AnalytID);
 
                                             NewPackage(analyt, FieldKey.RVart, mTypeLocal.ToString());
                                         }
