@@ -1063,7 +1063,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         private void Parse4000(KVKScheinContainer container, PackageData scheinData)
         {
             // True when the card has a read date. Later, FK4133 fallback and FK4134 depend on it.
-            bool flag = false;
+            bool cardRead = false;
             NewPackage(scheinData, FieldKey.FK4101, container.Schein.FK4101.ToString(System.Globalization.CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.FK4104, container.KVK.VKNR);
             NewPackage(scheinData, FieldKey.FK4106, KtabToString(container.Schein.FK4106, container.KVK.BesPersonengruppe, container.KVK.LastRead));
@@ -1075,22 +1075,22 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             var kvkLastRead = container.KVK.LastRead;
             if (kvkLastRead.HasValue)
             {
-                flag = true;
+                cardRead = true;
                 NewPackage(scheinData, FieldKey.FK4109, kvkLastRead.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
             }
 
-            string text1;
+            string fallbackValidFrom;
             var kvkValidFrom = container.KVK.ValidFrom;
             if (kvkValidFrom.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4133, kvkValidFrom.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
             }
-            else if (flag && !string.IsNullOrEmpty(container.KVK.CDMVersion))
+            else if (cardRead && !string.IsNullOrEmpty(container.KVK.CDMVersion))
             {
                 // Used only when the card was read, has no ValidFrom and does report a CDM
                 // version.
-                text1 = "20111001";
-                NewPackage(scheinData, FieldKey.FK4133, text1);
+                fallbackValidFrom = "20111001";
+                NewPackage(scheinData, FieldKey.FK4133, fallbackValidFrom);
             }
 
             var kvkValidUntil = container.KVK.ValidUntil;
@@ -1099,29 +1099,29 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.FK4110, kvkValidUntil.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
             }
 
-            string text2 = container.KVK.IK;
+            string kostentraegerIk = container.KVK.IK;
             // A seven-character IK gets "10" in front, e.g. "1234567" becomes "101234567". Any
             // other length is written unchanged.
-            if (!string.IsNullOrEmpty(text2) && (text2.Length == 7))
+            if (!string.IsNullOrEmpty(kostentraegerIk) && (kostentraegerIk.Length == 7))
             {
-                text2 = "10" + text2;
+                kostentraegerIk = "10" + kostentraegerIk;
             }
 
-            NewPackage(scheinData, FieldKey.FK4111, text2);
+            NewPackage(scheinData, FieldKey.FK4111, kostentraegerIk);
             // The original insurance name is written only for a read card, trimmed and cut to 45
             // characters.
-            if (flag)
+            if (cardRead)
             {
-                string str = container.KVK.OriginalKVName;
-                if (!String.IsNullOrWhiteSpace(str))
+                string originalKvName = container.KVK.OriginalKVName;
+                if (!String.IsNullOrWhiteSpace(originalKvName))
                 {
-                    if (str.Trim().Length > 45)
+                    if (originalKvName.Trim().Length > 45)
                     {
-                        NewPackage(scheinData, FieldKey.FK4134, str.Trim().Substring(0, 45));
+                        NewPackage(scheinData, FieldKey.FK4134, originalKvName.Trim().Substring(0, 45));
                     }
                     else
                     {
-                        NewPackage(scheinData, FieldKey.FK4134, str.Trim());
+                        NewPackage(scheinData, FieldKey.FK4134, originalKvName.Trim());
                     }
                 }
             }
@@ -1149,8 +1149,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             if (!string.IsNullOrEmpty(container.Schein.FK4124))
             {
                 // Hyphens are stripped, e.g. "12-34" becomes "1234".
-                string str = container.Schein.FK4124.Replace("-", "");
-                NewPackage(scheinData, FieldKey.FK4124, str);
+                string fk4124Value = container.Schein.FK4124.Replace("-", "");
+                NewPackage(scheinData, FieldKey.FK4124, fk4124Value);
             }
             if (container.Schein.FK4202)
             {
