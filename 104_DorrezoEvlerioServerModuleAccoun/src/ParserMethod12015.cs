@@ -226,9 +226,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 									Int64[] roundRobinFachrichtungen = new Int64[1];
 
-									List<RVCertificate> list2 = rrData.GetRVCertificates(bsnrCostCenter.ID, "", roundRobinFachrichtungen, DateTime.MinValue);
+									List<RVCertificate> costCenterCertificates = rrData.GetRVCertificates(bsnrCostCenter.ID, "", roundRobinFachrichtungen, DateTime.MinValue);
 
-									if (list2 != null && list2.Count > 0)
+									if (costCenterCertificates != null && costCenterCertificates.Count > 0)
 									{
 										// Device type 0 writes only the type. Any other type also
 										// lists approval kind and manufacturer for type-2
@@ -241,38 +241,38 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										{
 											SubPackageData dataRVGeraeteArt = NewPackage(dataTeilnahme, FieldKey.RVGeraeteArt, unitUse.ToString());
 
-											for (int i = 0; i < list2.Count; i++)
+											for (int i = 0; i < costCenterCertificates.Count; i++)
 											{
-												if (list2[i].Typ == 2 && list2[i].MaterialID <= materials.Length && materials[(list2[i].MaterialID - 1)] == "1")
+												if (costCenterCertificates[i].Typ == 2 && costCenterCertificates[i].MaterialID <= materials.Length && materials[(costCenterCertificates[i].MaterialID - 1)] == "1")
 												{
 													//Herkunft und Hersteller angeben
-													SubPackageData dataRVGeraetezulassungsart = NewPackage(dataRVGeraeteArt, FieldKey.RVGeraetezulassungsart, list2[i].Unittyp);
-													NewPackage(dataRVGeraetezulassungsart, FieldKey.RVHersteller, list2[i].Manufacturer);
+													SubPackageData dataRVGeraetezulassungsart = NewPackage(dataRVGeraeteArt, FieldKey.RVGeraetezulassungsart, costCenterCertificates[i].Unittyp);
+													NewPackage(dataRVGeraetezulassungsart, FieldKey.RVHersteller, costCenterCertificates[i].Manufacturer);
 												}
 											}
 										}
 
-										for (int i = 0; i < list2.Count; i++)
+										for (int i = 0; i < costCenterCertificates.Count; i++)
 										{
 											// The spring type defaults to 0 when the certificate's
 											// material is not flagged. Type 2 with device type 0
 											// is also forced to 0.
 											Int64 roundrobinTyp = 0;
 
-											if (list2[i].MaterialID <= materials.Length && materials[(list2[i].MaterialID - 1)] == "1")
+											if (costCenterCertificates[i].MaterialID <= materials.Length && materials[(costCenterCertificates[i].MaterialID - 1)] == "1")
 											{
-												if (unitUse == 0 && list2[i].Typ == 2)
+												if (unitUse == 0 && costCenterCertificates[i].Typ == 2)
 												{
 													//Bei Richtlinienverfahren den Federtypen 0 angeben
 													roundrobinTyp = 0;
 												}
 												else
 												{
-													roundrobinTyp = list2[i].Typ;
+													roundrobinTyp = costCenterCertificates[i].Typ;
 												}
 											}
 
-											SubPackageData dataRVAnalytOrGOP = NewPackage(dataTeilnahme, FieldKey.RVAnalytOrGOP, list2[i].AnalytID);
+											SubPackageData dataRVAnalytOrGOP = NewPackage(dataTeilnahme, FieldKey.RVAnalytOrGOP, costCenterCertificates[i].AnalytID);
 											NewPackage(dataRVAnalytOrGOP, FieldKey.RVFederungstyp, roundrobinTyp.ToString());
 										}
 									}

@@ -167,9 +167,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 // This query passes cost center 0 and is used only to collect the distinct GOP
                 // codes. The certificates written per BSNR are fetched again below with that cost
                 // center's ID.
-                List<RVCertificate> list = new RoundRobinData(db).GetRVCertificates(0, "", nextPage, DateTime.MinValue);
+                List<RVCertificate> allCertificates = new RoundRobinData(db).GetRVCertificates(0, "", nextPage, DateTime.MinValue);
                 List<string> validGopz = new();
-                foreach (var hit in list)
+                foreach (var hit in allCertificates)
                 {
                     if (!validGopz.Contains(hit.GOP))
                     {
@@ -221,8 +221,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         {
                             SubPackageData sub2 = NewPackage(sub1, FieldKey.RundenKennzeichen, "1");
                             long[] nextPage2 = new long[1];
-                            List<RVCertificate> list2 = new RoundRobinData(db).GetRVCertificates(costCenter.ID, "", nextPage2, DateTime.MinValue);
-                            if (list2 != null && list2.Count > 0)
+                            List<RVCertificate> costCenterCertificates = new RoundRobinData(db).GetRVCertificates(costCenter.ID, "", nextPage2, DateTime.MinValue);
+                            if (costCenterCertificates != null && costCenterCertificates.Count > 0)
                             {
                                 // Unit type 0 is written bare, with no lot entries below it.
                                 if (unittyp1 == 0)
@@ -232,17 +232,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 else
                                 {
                                     SubPackageData sub3 = NewPackage(sub2, FieldKey.Einheitsart, unittyp1.ToString());
-                                    for (int i = 0; i < list2.Count; i++)
+                                    for (int i = 0; i < costCenterCertificates.Count; i++)
                                     {
                                         // MaterialID counts from 1, so it is shifted to a 0-based
                                         // index into materialFlags. Only type-2 certificates whose
                                         // flag is "1" get a LotEinheit with its manufacturer under
                                         // the unit type.
-                                        long materialIndex = list2[i].MaterialID - 1;
-                                        if (list2[i].Typ == 2 && materialIndex >= 0 && materialFlags.Length - 1 >= materialIndex && materialFlags[materialIndex] == "1")
+                                        long materialIndex = costCenterCertificates[i].MaterialID - 1;
+                                        if (costCenterCertificates[i].Typ == 2 && materialIndex >= 0 && materialFlags.Length - 1 >= materialIndex && materialFlags[materialIndex] == "1")
                                         {
-                                            SubPackageData sub4 = NewPackage(sub3, FieldKey.LotEinheit, list2[i].Unittyp);
-                                            NewPackage(sub4, FieldKey.HerstellerEinheit, list2[i].Manufacturer);
+                                            SubPackageData sub4 = NewPackage(sub3, FieldKey.LotEinheit, costCenterCertificates[i].Unittyp);
+                                            NewPackage(sub4, FieldKey.HerstellerEinheit, costCenterCertificates[i].Manufacturer);
                                         }
                                     }
                                 }
@@ -251,22 +251,22 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 // type 0, a type-2 certificate is still forced to 0. Otherwise the
                                 // certificate type is the count. For example, flag "1", unit type
                                 // 3, Typ 2 gives "2".
-                                for (int i = 0; i < list2.Count; i++)
+                                for (int i = 0; i < costCenterCertificates.Count; i++)
                                 {
                                     long em = 0;
-                                    long x = list2[i].MaterialID - 1;
+                                    long x = costCenterCertificates[i].MaterialID - 1;
                                     if (materialFlags.Length - 1 >= x && materialFlags[x] == "1")
                                     {
-                                        if ((unittyp1 == 0) && (list2[i].Typ == 2))
+                                        if ((unittyp1 == 0) && (costCenterCertificates[i].Typ == 2))
                                         {
                                             em = 0;
                                         }
                                         else
                                         {
-                                            em = list2[i].Typ;
+                                            em = costCenterCertificates[i].Typ;
                                         }
                                     }
-                                    NewPackage(NewPackage(sub2, FieldKey.Analyth, list2[i].AnalytID), FieldKey.Anzahl, em.ToString());
+                                    NewPackage(NewPackage(sub2, FieldKey.Analyth, costCenterCertificates[i].AnalytID), FieldKey.Anzahl, em.ToString());
                                 }
                             }
                         }
