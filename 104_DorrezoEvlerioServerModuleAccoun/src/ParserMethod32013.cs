@@ -637,8 +637,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					SubPackageData subPackageData5 = null;
 					SubPackageData subPackageData6 = null;
 					SubPackageData subPackageData7 = null;
-					var list = new List<LeistungsZusatz>();
-					var list2 = new List<LeistungsZusatz>();
+					var durchfuehrungZusaetze = new List<LeistungsZusatz>();
+					var erstattungArtZusaetze = new List<LeistungsZusatz>();
 					// The texts of one kind are joined by GetAllZusatztexteForZusatz. Empty or
 					// whitespace-only results write nothing.
 					string allZusatztexteForZusatz = GetAllZusatztexteForZusatz(Keytabs.GnrZusatzangabe.Ueberweisungsschein, leistung.Zusatzangaben);
@@ -741,7 +741,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								break;
 
 							case Keytabs.GnrZusatzangabe.Durchfuehrung:
-								list.Add(leistungsZusatz);
+								durchfuehrungZusaetze.Add(leistungsZusatz);
 								break;
 
 							case Keytabs.GnrZusatzangabe.Zusatzbegruendung:
@@ -761,7 +761,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								break;
 
 							case Keytabs.GnrZusatzangabe.BelehrtUeberNichtGKVErstattungArt:
-								list2.Add(leistungsZusatz);
+								erstattungArtZusaetze.Add(leistungsZusatz);
 								break;
 
 							case Keytabs.GnrZusatzangabe.ExtraordinaererBefund:
@@ -804,15 +804,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					// Each performed-service entry takes the first remaining Belehrt art entry
 					// with the same GroupPosition. The matched entry is removed so it cannot pair
 					// twice, and art entries left without a partner are not written.
-					foreach (LeistungsZusatz leistungsZusatz2 in list)
+					foreach (LeistungsZusatz leistungsZusatz2 in durchfuehrungZusaetze)
 					{
 						SubPackageData subPackageData9 = NewPackage(parent, FieldKey.VerznDurchgefuehrteLeistung, leistungsZusatz2.Zusatztext);
-						for (int i = 0; i < list2.Count; i++)
+						for (int i = 0; i < erstattungArtZusaetze.Count; i++)
 						{
-							if (leistungsZusatz2.GroupPosition == list2[i].GroupPosition)
+							if (leistungsZusatz2.GroupPosition == erstattungArtZusaetze[i].GroupPosition)
 							{
-								NewPackage(subPackageData9, FieldKey.BelehrtUeberNichtGKVErstattungArtVZR, list2[i].Zusatztext);
-								list2.RemoveAt(i);
+								NewPackage(subPackageData9, FieldKey.BelehrtUeberNichtGKVErstattungArtVZR, erstattungArtZusaetze[i].Zusatztext);
+								erstattungArtZusaetze.RemoveAt(i);
 								break;
 							}
 						}
