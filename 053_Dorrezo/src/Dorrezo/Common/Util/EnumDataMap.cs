@@ -130,8 +130,7 @@ namespace Dorrezo.Common.Util
 				if (oRes != null)
 				{
 					// Returns null when the mapped data is not a string.
-					string res = oRes as string;
-					return res;
+					return oRes as string;
 				}
 				else
 				{

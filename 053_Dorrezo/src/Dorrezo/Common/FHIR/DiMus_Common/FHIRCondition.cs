@@ -47,8 +47,7 @@ namespace Dorrezo.Common.FHIR.DiMus_Common
                 if (codingsIndex >= Code.Codings.Count) { codingsIndex = 0; }
                 if (Code.Codings[codingsIndex].Extensions.IsNullOrEmpty()) { return null; }
 
-                FHIRExtension e = Code.Codings[codingsIndex].Extensions.Find((ext) => string.Compare(ext.Url.OriginalString, Uri, true) == 0);
-                return e;
+                return Code.Codings[codingsIndex].Extensions.Find((ext) => string.Compare(ext.Url.OriginalString, Uri, true) == 0);
             }
             else return null;
         }

@@ -126,8 +126,7 @@ namespace Dorrezo.Common.FHIR.eAU {
                 writer.Flush();
                 ms.Seek(0, SeekOrigin.Begin);
                 StreamReader r = new StreamReader(ms);
-                string ress = r.ReadToEnd();
-                return ress;
+                return r.ReadToEnd();
             }
         }
 

@@ -490,8 +490,7 @@ namespace Dorrezo.Common.FHIR.eRP {
                 // StreamReader detects UTF-8 by default, which matches the encoding used by the
                 // writer.
                 StreamReader r = new StreamReader(ms);
-                string ress = r.ReadToEnd();
-                return ress;
+                return r.ReadToEnd();
             }
         }
     }
@@ -556,8 +555,7 @@ namespace Dorrezo.Common.FHIR.eRP {
                 w.Flush();
                 ms.Seek(0, SeekOrigin.Begin);
                 StreamReader r = new StreamReader(ms);
-                string ress = r.ReadToEnd();
-                return ress;
+                return r.ReadToEnd();
             }
         }
     }
