@@ -87,8 +87,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public bool Contains(BarcodeField field)
         {
             Guard.ArgumentNotNull(field, "barcodefield");
-            bool ret = this.Fields.Contains(field);
-            return ret;
+            return this.Fields.Contains(field);
         }
 
         /// <summary>

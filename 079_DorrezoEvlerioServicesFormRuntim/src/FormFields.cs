@@ -124,8 +124,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public bool Contains(FormField field)
         {
             Guard.ArgumentNotNull(field, "field");
-            bool ret = this.Fields.Contains(field);
-            return ret;
+            return this.Fields.Contains(field);
         }
 
         /// <summary>

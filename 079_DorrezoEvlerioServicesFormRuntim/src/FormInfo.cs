@@ -385,8 +385,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
             {
                 // Throws NullReferenceException when UniqueName is null; the match is
                 // case-sensitive and anywhere in the name.
-                var result = UniqueName.Contains("Einschreibebeleg");
-                return result;
+                return UniqueName.Contains("Einschreibebeleg");
             }
         }
 
@@ -401,8 +400,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
             {
                 // Throws NullReferenceException when UniqueName is null; the match is
                 // case-sensitive.
-                var result = UniqueName.Contains("Teilnahmeerklaerung");
-                return result;
+                return UniqueName.Contains("Teilnahmeerklaerung");
             }
         }
 

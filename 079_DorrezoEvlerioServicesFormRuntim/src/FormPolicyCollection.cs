@@ -52,15 +52,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public bool Contains(IFormPolicy policy)
         {
             Guard.ArgumentNotNull(policy, "policy");
-            var b = _Policies.Contains(policy);
-            return b;
+            return _Policies.Contains(policy);
         }
 
         public bool IsIntervening(IFormExpression expression)
         {
             Guard.ArgumentNotNull(expression, "expression");
-            var b = Get(expression).Count > 0;
-            return b;
+            return Get(expression).Count > 0;
         }
 
         /// <summary>

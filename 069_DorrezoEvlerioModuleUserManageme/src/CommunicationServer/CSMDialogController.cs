@@ -187,8 +187,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer
 
             // The array is a new copy, so changing it leaves the registry alone. The pages in it
             // are the registered instances.
-            ViewPageCSMBase[] ret = this._DictUserManagementPages[Type].GetAllUserManagementPages();
-            return ret;
+            return this._DictUserManagementPages[Type].GetAllUserManagementPages();
         }
 
         /// <summary>

@@ -88,8 +88,7 @@ namespace Dorrezo.Evlerio.Client.UI
             float scaleWidth = autoScaleSize.Width / (float)scaleBaseDimensions.Width; // width
             float scaleHeight = autoScaleSize.Height / (float)scaleBaseDimensions.Height; // height
 
-            SizeF res = new SizeF(AdjustScaleFactor(scaleWidth), AdjustScaleFactor(scaleHeight));
-            return res;
+            return new SizeF(AdjustScaleFactor(scaleWidth), AdjustScaleFactor(scaleHeight));
         }
 
         /// <summary>Calcs the scaling factor of the Control's font against the specified base size</summary>
@@ -113,8 +112,7 @@ namespace Dorrezo.Evlerio.Client.UI
             float scaleWidth = autoScaleSize.Width / (float)scaleBase.Width; // width
             float scaleHeight = autoScaleSize.Height / (float)scaleBase.Height; // height
 
-            SizeF res = new SizeF(AdjustScaleFactor(scaleWidth), AdjustScaleFactor(scaleHeight));
-           return res;
+            return new SizeF(AdjustScaleFactor(scaleWidth), AdjustScaleFactor(scaleHeight));
         }
 
         /// <summary>Calcs the scaling factor of the Control's font against the default 5x13 base size</summary>
