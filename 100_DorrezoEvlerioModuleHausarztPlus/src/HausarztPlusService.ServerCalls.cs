@@ -111,8 +111,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 		public DialogResult ShowContractDependentDialog(IWin32Window owner, string contractIdentifier)
 		{
 			contractIdentifier.ToLower();
-			DialogResult result = DialogResult.OK;
-			return result;
+			return DialogResult.OK;
 		}
 
 		/// <summary>

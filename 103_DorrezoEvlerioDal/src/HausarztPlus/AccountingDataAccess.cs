@@ -1859,8 +1859,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                 }
             }
             doc.AppendChild(rootElement);
-            string rval = doc.OuterXml;
-            return rval;
+            return doc.OuterXml;
         }
 
         public List<MultiMorbiAccountingData> GetMultiMorbiInformation(MultiMorbiInformationRequest r)

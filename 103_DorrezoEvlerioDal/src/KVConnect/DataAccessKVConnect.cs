@@ -477,8 +477,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                     command.AddInParameter("@DienstKennung", DbType.String, dienstKennung);
                     object result = _Context.ExecuteScalar(command);
                     if (result != null) {
-                        string temp = result.ToString();
-                        return temp;
+                        return result.ToString();
                     }
                 }
             }
@@ -859,8 +858,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                 }
 
                 // Any scalar that is not a boxed long, including null or an Int32, yields -1.
-                long returnValue = (_Context.ExecuteScalar(command) as long?) ?? -1;
-                return returnValue;
+                return (_Context.ExecuteScalar(command) as long?) ?? -1;
             }
         }
 

@@ -302,8 +302,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			RechnungsfaktorTyp Type = (RechnungsfaktorTyp)h.GetInt32("Typ");
 			double Wert = h.GetDouble("Wert", 0);
 
-			GoaeFactor f = new GoaeFactor(Id, Type, Wert);
-			return f;
+			return new GoaeFactor(Id, Type, Wert);
 		}
 
 		private GoaeCypherReplacement GetCypherReplacementData(IDataReader data)
@@ -334,8 +333,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			Bewertungseinheit Type = (Bewertungseinheit)Convert.ToInt32(h.GetString("Code", 0));
 			double Wert = h.GetDouble("Wert", 0);
 
-			GoaeCypherValuation v = new GoaeCypherValuation(Id, Type, Wert);
-			return v;
+			return new GoaeCypherValuation(Id, Type, Wert);
 		}
 
 		private GoaeSearchListEntry GetSearchListEntryData(IDataReader data, GOTyp got)

@@ -210,8 +210,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
         private string GetRecordByKey(string pLocalCode, string pTechKey)
         {
-            string lRetVal = pLocalCode + "-TechKey_" + pTechKey;
-            return lRetVal;
+            return pLocalCode + "-TechKey_" + pTechKey;
         }
 
     }

@@ -50,8 +50,7 @@ namespace Dorrezo.Evlerio.Dal.PatientDataImport
         /// <returns>Stream</returns>
         public Stream GetAllUsers()
         {
-            Stream hResult = null;
-            return hResult;
+            return null;
         }
 
         /// <summary>
@@ -59,8 +58,7 @@ namespace Dorrezo.Evlerio.Dal.PatientDataImport
         /// </summary>
         public Stream ImportPatientData(long mandatenID, long behandlerID, long lKZ)
         {
-            Stream returnset = null;
-            return returnset;
+            return null;
         }
 
         /// <summary>

@@ -905,8 +905,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 cmd.AddInParameter("SearchString", DbType.String, searchExpression);
                 cmd.AddInParameter("ColumnList", DbType.String, columnList);
 
-                DataSet set = _Context.ExecuteDataSet(cmd);
-                return set;
+                return _Context.ExecuteDataSet(cmd);
             }
         }
         #endregion
@@ -958,8 +957,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 
                 try
                 {
-                    DataSet set = _Context.ExecuteDataSet(cmd);
-                    return set;
+                    return _Context.ExecuteDataSet(cmd);
                 }
                 catch (Exception ex)
                 {

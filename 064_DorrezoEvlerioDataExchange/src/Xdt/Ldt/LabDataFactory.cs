@@ -842,8 +842,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
             {
                 // Convert.ToInt32 returns 0 for a null string. Non-numeric or overflowing text
                 // throws, and the catch turns that into null.
-                int? retInt = Convert.ToInt32(value);
-                return retInt;
+                return Convert.ToInt32(value);
             }
             catch
             {
