@@ -198,8 +198,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 			{
 				// Each call takes a fresh temporary file name, so repeated views do not overwrite
 				// a file a viewer may still hold open.
-				string text = Path.GetTempFileName();
-				PdfService.ShowPDFInAnyViewer(account.AccountTransferProtocol, text);
+				string tempFileName = Path.GetTempFileName();
+				PdfService.ShowPDFInAnyViewer(account.AccountTransferProtocol, tempFileName);
 				result = true;
 			}
 			catch
