@@ -210,7 +210,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             SubPackageData hersteller = NewPackage(rRSubPackageData, FieldKey.RVMaterialNutzungseinheiten8219, unitUse.ToString());
 
-                                            for (int x = 0; x < (int)roundRobins.Count; x++)
+                                            for (int x = 0; x < roundRobins.Count; x++)
                                             {
                                                 // Manufacturer lines are written only for product
                                                 // certificates whose material is flagged "1". They
@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // not. 8223 is 0 when the material is not flagged, and
                                         // also 0 for product certificates when no units are used.
                                         // Otherwise it carries the certificate's Typ.
-                                        for (int x = 0; x < (int)roundRobins.Count; x++)
+                                        for (int x = 0; x < roundRobins.Count; x++)
                                         {
                                             long analyt = 0;
                                             if (roundRobins[x].MaterialID > 0 && roundRobins[x].MaterialID <= materials.Length
