@@ -327,9 +327,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Detaches the handler before dropping the dialog reference so the closed dialog no
             // longer calls back into this service, and clears the temporary search state with it.
             this._SearchDialog.SearchResultAccepted -= new EventHandler<SearchResultAcceptedEventArgs>(this.SearchDialog_SearchResultAccepted);
-            this._SearchDialog = (Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.LeistungSearchDialog)null;
-            this._TemporaryLeistungsZiffern = (List<Leistungsziffer>)null;
-            this._TemporaryLeistungSearchValidationInfo = (LeistungSearchValidationInfo)null;
+            this._SearchDialog = null;
+            this._TemporaryLeistungsZiffern = null;
+            this._TemporaryLeistungSearchValidationInfo = null;
         }
 
         public string AddNewSearchWindowToSubView(SubView view, string windowKey, bool flySearchWindowOut)
@@ -406,7 +406,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     // swallowed and DataSource is reset afterwards. The order lets both an unbound
                     // and a bound combo box be emptied.
                     cmb.Items.Clear();
-                    cmb.DataSource = (object)null;
+                    cmb.DataSource = null;
                 }
                 catch
                 {
@@ -443,7 +443,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 try
                 {
                     cmb.Items.Clear();
-                    cmb.DataSource = (object)null;
+                    cmb.DataSource = null;
                 }
                 catch
                 {
