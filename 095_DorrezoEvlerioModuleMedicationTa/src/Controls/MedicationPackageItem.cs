@@ -149,10 +149,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             else if (!string.IsNullOrWhiteSpace(itemToLoad.DarreichungsformCode))
             {
                 // Wert codiert aus Liste auswählen
-                bool b = SelectDarreichungsform(itemToLoad.DarreichungsformCode);
+                bool codeSelected = SelectDarreichungsform(itemToLoad.DarreichungsformCode);
                 // An unknown code is shown as plain text so it is not lost. It is read back as
                 // free text because no list item is selected.
-                if (!b)
+                if (!codeSelected)
                 {
                     cboDF.Text = itemToLoad.DarreichungsformCode;
                 }

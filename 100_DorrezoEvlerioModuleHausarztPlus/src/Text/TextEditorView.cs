@@ -819,11 +819,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 
         void ShowTBActiveStatus()
         {
-            bool s = _Controller.TextEditor.TBProcessingActive;
-            tsTextbausteine.Checked = s;
-            tsTextbausteine.Text = s ? "Textbausteine aktiv" : "Textbausteine nicht aktiv";
-            tsmi_TBActive.Checked = s;
-            tsmi_TBActive.Text = s ? "Textbausteine aktiv" : "Textbausteine nicht aktiv";
+            bool textBlocksActive = _Controller.TextEditor.TBProcessingActive;
+            tsTextbausteine.Checked = textBlocksActive;
+            tsTextbausteine.Text = textBlocksActive ? "Textbausteine aktiv" : "Textbausteine nicht aktiv";
+            tsmi_TBActive.Checked = textBlocksActive;
+            tsmi_TBActive.Text = textBlocksActive ? "Textbausteine aktiv" : "Textbausteine nicht aktiv";
         }
 
         protected override void OnHideUI(EventArgs e)
