@@ -410,13 +410,13 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
 
-                foreach (string text2 in permanentDiagnosis.FK3677)
+                foreach (string exceptionText in permanentDiagnosis.FK3677)
                 {
-                    if (!string.IsNullOrEmpty(text2))
+                    if (!string.IsNullOrEmpty(exceptionText))
                     {
-                        if (text2.Length > 60)
+                        if (exceptionText.Length > 60)
                         {
-                            string temp = text2;
+                            string temp = exceptionText;
                             while (!string.IsNullOrEmpty(temp))
                             {
                                 int length = temp.Length;
@@ -430,7 +430,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         }
                         else
                         {
-                            NewPackage(permanentPackage, FieldKey.DauerDiagnoseLbKz, text2);
+                            NewPackage(permanentPackage, FieldKey.DauerDiagnoseLbKz, exceptionText);
                         }
                     }
                 }
@@ -459,13 +459,13 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(diagnosePackage, FieldKey.DiagnoseSeitenlokalisation, SideLocalizationToString(diagnose.FK6004));
                 }
 
-                foreach (string text3 in diagnose.FK6006)
+                foreach (string explanationText in diagnose.FK6006)
                 {
-                    if (!string.IsNullOrEmpty(text3))
+                    if (!string.IsNullOrEmpty(explanationText))
                     {
-                        if (text3.Length > 60)
+                        if (explanationText.Length > 60)
                         {
-                            string temp = text3;
+                            string temp = explanationText;
                             while (!string.IsNullOrEmpty(temp))
                             {
                                 int length = temp.Length;
@@ -479,18 +479,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         }
                         else
                         {
-                            NewPackage(diagnosePackage, FieldKey.DiagnoseTextUeber59, text3);
+                            NewPackage(diagnosePackage, FieldKey.DiagnoseTextUeber59, explanationText);
                         }
                     }
                 }
 
-                foreach (string text3 in diagnose.FK6008)
+                foreach (string exceptionText in diagnose.FK6008)
                 {
-                    if (!string.IsNullOrEmpty(text3))
+                    if (!string.IsNullOrEmpty(exceptionText))
                     {
-                        if (text3.Length > 60)
+                        if (exceptionText.Length > 60)
                         {
-                            string temp = text3;
+                            string temp = exceptionText;
                             while (!string.IsNullOrEmpty(temp))
                             {
                                 int length = temp.Length;
@@ -504,7 +504,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         }
                         else
                         {
-                            NewPackage(diagnosePackage, FieldKey.DiagnoseLbKz, text3);
+                            NewPackage(diagnosePackage, FieldKey.DiagnoseLbKz, exceptionText);
                         }
                     }
                 }
