@@ -155,17 +155,17 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
             // The diagnosis date is locked together with the risk factors while "none" is ticked,
             // and always on a follow-up documentation.
             ApplicationAppearance.SetDateTimeEditorReadOnly(dtpADiagnoseSince, isChecked || _Documentation.IsFollowUpDocumentation);
-            foreach(UltraCheckEditor obj in _CheckBoxArray)
+            foreach(UltraCheckEditor riskFactorBox in _CheckBoxArray)
             {
                 // A ticked "none" disables every risk factor. Unticking re-enables only those that
                 // are disabled.
                 if (isChecked)
                 {
-                    obj.Enabled = false;
+                    riskFactorBox.Enabled = false;
                 }
-                else if(!obj.Enabled)
+                else if(!riskFactorBox.Enabled)
                 {
-                    obj.Enabled = true;
+                    riskFactorBox.Enabled = true;
                 }
             }
         }

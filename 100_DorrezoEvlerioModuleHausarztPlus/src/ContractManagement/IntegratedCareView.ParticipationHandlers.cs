@@ -248,15 +248,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             // the first one currently present, so that one wins when it exists.
             if (_ParticipationHistoryDict.ContainsKey(identifyingName))
             {
-                foreach (CareProviderParticipation obj in _ParticipationHistoryDict[identifyingName])
+                foreach (CareProviderParticipation historyEntry in _ParticipationHistoryDict[identifyingName])
                 {
-                    feeAnnexIdentifyingName = obj.FeeAnnexIdentifyingName;
+                    feeAnnexIdentifyingName = historyEntry.FeeAnnexIdentifyingName;
                     IntegratedCareContract contract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(_UmService.GetSelectedCostCenter(), identifyingName, DateTime.Today);
                     if (contract != null && contract.FeeAnnexes.FindBy(feeAnnexIdentifyingName) != null)
                         desc = contract.FeeAnnexes.FindBy(feeAnnexIdentifyingName).Description;
 
-                    if (obj.ParticipationFrom != null)
-                        if (_HpService.GetParticipationStatus(obj.ParticipationFrom.Value, obj.ParticipationUntil, null, null) == ParticipationStatus.Present)
+                    if (historyEntry.ParticipationFrom != null)
+                        if (_HpService.GetParticipationStatus(historyEntry.ParticipationFrom.Value, historyEntry.ParticipationUntil, null, null) == ParticipationStatus.Present)
                         {
                             isParticipating = true;
                             break;

@@ -699,9 +699,9 @@ namespace Dorrezo.Evlerio.Client.UI
             bool useBaseColor = true;
             if (_HighlightedColumns.Count > 0)
             {
-                foreach (object obj in _HighlightedColumns)
+                foreach (object highlightedColumn in _HighlightedColumns)
                 {
-                    int colIndex = (int)obj;
+                    int colIndex = (int)highlightedColumn;
                     if (colIndex == subItem)
                     {
                         p.BackColor = _HighlightedColumnBackgroundColor;
