@@ -1478,17 +1478,17 @@ namespace Dorrezo.Communication.Sdk
                 // Older record versions (6 and below) store academic titles as codes. Only the
                 // three codes listed here are turned into display titles; every other entry,
                 // including plain-text titles, is dropped when the list is rebuilt.
-                foreach (string str in destination.TitleAcademic)
+                foreach (string titleCode in destination.TitleAcademic)
                 {
-                    if (str.Equals("0008"))
+                    if (titleCode.Equals("0008"))
                     {
                         temp.Add("Dr.");
                     }
-                    else if (str.Equals("0009"))
+                    else if (titleCode.Equals("0009"))
                     {
                         temp.Add("Dr. Dr.");
                     }
-                    else if (str.Equals("00012"))
+                    else if (titleCode.Equals("00012"))
                     {
                         temp.Add("Prof Dr.");
                     }
@@ -1497,9 +1497,9 @@ namespace Dorrezo.Communication.Sdk
                 // The list is cleared and refilled from temp rather than edited while it is being
                 // enumerated, because changing a collection inside its own foreach throws.
                 destination.TitleAcademic.Clear();
-                foreach (string str in temp)
+                foreach (string academicTitle in temp)
                 {
-                    destination.TitleAcademic.Add(str);
+                    destination.TitleAcademic.Add(academicTitle);
                 }
             }
         }
