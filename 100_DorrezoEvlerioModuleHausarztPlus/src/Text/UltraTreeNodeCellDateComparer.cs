@@ -20,11 +20,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
       UltraTreeNodeCell nodeCell2 = (UltraTreeNodeCell) y;
       if (nodeCell1 == null || nodeCell1.Value == null || nodeCell2 == null || nodeCell2.Value == null)
         return 0;
-      if (!(nodeCell1.Value is string str1) || string.IsNullOrEmpty(str1))
+      if (!(nodeCell1.Value is string dateText1) || string.IsNullOrEmpty(dateText1))
         return 0;
       // Convert.ToDateTime parses with the current culture and throws FormatException on text that
       // is not a date.
-      return !(nodeCell2.Value is string str2) || string.IsNullOrEmpty(str2) ? 0 : DateTime.Compare(Convert.ToDateTime(str1), Convert.ToDateTime(str2));
+      return !(nodeCell2.Value is string dateText2) || string.IsNullOrEmpty(dateText2) ? 0 : DateTime.Compare(Convert.ToDateTime(dateText1), Convert.ToDateTime(dateText2));
     }
   }
 }
