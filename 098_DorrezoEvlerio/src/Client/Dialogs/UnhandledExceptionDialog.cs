@@ -81,15 +81,15 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 					this.LoadErrorImage("Dorrezo.Evlerio.Client.Resources.CredentialsError.png");
 					break;
 				}
-				StringBuilder stringBuilder = new StringBuilder();
-				StringBuilder stringBuilder2 = new StringBuilder();
+				StringBuilder messageBuilder = new StringBuilder();
+				StringBuilder detailsBuilder = new StringBuilder();
 				if (this._DisplayedException != null)
 				{
-					stringBuilder.Append(this._DisplayedException.Message);
+					messageBuilder.Append(this._DisplayedException.Message);
 				}
 				else
 				{
-					stringBuilder.Append(this._Message);
+					messageBuilder.Append(this._Message);
 				}
 				if (this._DisplayedException != null)
 				{
@@ -97,11 +97,11 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 					// "a\nb\nc" and then "a\r\nb\r\nc".
 					string text = this._DisplayedException.ToString().Replace(Environment.NewLine, "\n");
 					text = text.ToString().Replace("\n", Environment.NewLine);
-					stringBuilder2.Append(text);
+					detailsBuilder.Append(text);
 				}
 				else
 				{
-					stringBuilder2.Append(this._Message);
+					detailsBuilder.Append(this._Message);
 				}
 				if (this._DisplayedException != null)
 				{
@@ -110,14 +110,14 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 					// For example: "outer\r\n\r\n-> inner".
 					while (ex.InnerException != null)
 					{
-						stringBuilder.Append("\r\n\r\n-> ");
-						stringBuilder.Append(ex.InnerException.Message);
+						messageBuilder.Append("\r\n\r\n-> ");
+						messageBuilder.Append(ex.InnerException.Message);
 						ex = ex.InnerException;
 					}
 				}
 				// The text is appended to, so a Message set earlier stays at the top.
-				this.textMessage.Text += stringBuilder.ToString();
-				this.textDetails.Text = stringBuilder2.ToString();
+				this.textMessage.Text += messageBuilder.ToString();
+				this.textDetails.Text = detailsBuilder.ToString();
 			}
 		}
 
