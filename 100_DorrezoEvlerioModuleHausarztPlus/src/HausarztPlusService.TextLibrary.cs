@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // is held between calls.
             using (IHausarztPlusService service = ServiceManager.GetService<IHausarztPlusService>())
             {
-                Dorrezo.Evlerio.Beo.Text.TextData textData = (Dorrezo.Evlerio.Beo.Text.TextData)null;
+                Dorrezo.Evlerio.Beo.Text.TextData textData = null;
                 // The dialog opens only when asked for and no id is given. A positive id loads
                 // directly, even if loadDialog is set. A non-positive id without the dialog, or a
                 // cancelled dialog, yields null.
@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Returns null, not an empty list, when no cost center is selected; the search always
             // includes the entries of each chain.
             if (this._UserManagementService == null || this._UserManagementService.GetSelectedCostCenter() == null)
-                return (List<TextChain>)null;
+                return null;
             return this.GetTextChains(new TextChainRequest()
             {
                 CostCenterId = this._UserManagementService.GetSelectedCostCenter().ID,
@@ -110,7 +110,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Same null result without a selected cost center; only text blocks of the given
             // region are requested.
             if (this._UserManagementService == null || this._UserManagementService.GetSelectedCostCenter() == null)
-                return (List<TextData>)null;
+                return null;
             return this.GetTextDataList(new TextDataRequest()
             {
                 CostCenterId = this._UserManagementService.GetSelectedCostCenter().ID,
