@@ -163,10 +163,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         internal override PackageData ParseRvsa(List<KVKScheinContainer> scheine)
         {
             // Only the keys of this map are used below, each one looked up as a BSNR.
-            Dictionary<string, Dictionary<string, long>> dictionary = CommonParserMethods.GetBSNRLaNr(CurrentCostCenter, scheine);
+            Dictionary<string, Dictionary<string, long>> bsnrLaNrs = CommonParserMethods.GetBSNRLaNr(CurrentCostCenter, scheine);
             PackageData packageData = null;
             // With no BSNR entry no RVSA record is built, and the method returns null.
-            if (dictionary.Count > 0)
+            if (bsnrLaNrs.Count > 0)
             {
                 using (DbContext dbContext = new DbContext())
                 {
@@ -204,7 +204,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                     packageData = new PackageData();
                     packageData.Type = PackageDataType.RVSA;
-                    foreach (KeyValuePair<string, Dictionary<string, long>> keyValuePair in dictionary)
+                    foreach (KeyValuePair<string, Dictionary<string, long>> keyValuePair in bsnrLaNrs)
                     {
                         CostCenter costCenterByBsnr = FindCostCenterByBSNR(keyValuePair.Key);
                         // Every BSNR taken from the Scheine must resolve to a cost center the
@@ -226,10 +226,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         {
                             SubPackageData subPackageData1 = NewPackage(newPackage, FieldKey.W_UNITDOCU, "1");
                             long[] costCenterIds1 = new long[1];
-                            List<RVCertificate> rvCertificates1 = roundRobinData.GetRVCertificates(costCenterByBsnr.ID, "", costCenterIds1, DateTime.MinValue);
+                            List<RVCertificate> costCenterCertificates = roundRobinData.GetRVCertificates(costCenterByBsnr.ID, "", costCenterIds1, DateTime.MinValue);
                             // A participating site without certificates of its own gets W_UNITDOCU
                             // "1" and nothing below it.
-                            if (rvCertificates1 != null && rvCertificates1.Count > 0)
+                            if (costCenterCertificates != null && costCenterCertificates.Count > 0)
                             {
                                 // A unit use of 0 is still written, but with no unit entries under
                                 // it.
@@ -240,32 +240,32 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 else
                                 {
                                     SubPackageData subPackageData2 = NewPackage(subPackageData1, FieldKey.RV4801045, rvUnitUse.ToString());
-                                    for (int index = 0; index < rvCertificates1.Count; ++index)
+                                    for (int index = 0; index < costCenterCertificates.Count; ++index)
                                     {
                                         // Only Typ 2 certificates whose material is flagged "1"
                                         // are listed as units, each with its manufacturer.
-                                        if (rvCertificates1[index].Typ == 2L && rvCertificates1[index].MaterialID <= rvMaterials.Length && rvMaterials[rvCertificates1[index].MaterialID - 1L] == "1")
+                                        if (costCenterCertificates[index].Typ == 2L && costCenterCertificates[index].MaterialID <= rvMaterials.Length && rvMaterials[costCenterCertificates[index].MaterialID - 1L] == "1")
                                         {
-                                            SubPackageData newPackage1 = NewPackage(subPackageData2, FieldKey.RV5301044, rvCertificates1[index].Unittyp);
-                                            NewPackage(newPackage1, FieldKey.RV5401045, rvCertificates1[index].Manufacturer);
+                                            SubPackageData newPackage1 = NewPackage(subPackageData2, FieldKey.RV5301044, costCenterCertificates[index].Unittyp);
+                                            NewPackage(newPackage1, FieldKey.RV5401045, costCenterCertificates[index].Manufacturer);
                                         }
                                     }
                                 }
-                                for (int index = 0; index < rvCertificates1.Count; ++index)
+                                for (int index = 0; index < costCenterCertificates.Count; ++index)
                                 {
                                     // Every certificate gets an analyte entry. Its value is the
                                     // certificate Typ only when its material is flagged "1";
                                     // otherwise it is 0. A Typ 2 certificate also reports 0 when
                                     // the unit use is 0, in step with the empty unit list above.
                                     long Value = 0;
-                                    if (rvCertificates1[index].MaterialID <= rvMaterials.Length && rvMaterials[rvCertificates1[index].MaterialID - 1L] == "1")
+                                    if (costCenterCertificates[index].MaterialID <= rvMaterials.Length && rvMaterials[costCenterCertificates[index].MaterialID - 1L] == "1")
                                     {
-                                        if (rvUnitUse == 0L && rvCertificates1[index].Typ == 2L)
+                                        if (rvUnitUse == 0L && costCenterCertificates[index].Typ == 2L)
                                             Value = 0L;
                                         else
-                                            Value = rvCertificates1[index].Typ;
+                                            Value = costCenterCertificates[index].Typ;
                                     }
-                                    SubPackageData newPackage2 = NewPackage(subPackageData1, FieldKey.RV5501049, rvCertificates1[index].AnalytID);
+                                    SubPackageData newPackage2 = NewPackage(subPackageData1, FieldKey.RV5501049, costCenterCertificates[index].AnalytID);
                                     NewPackage(newPackage2, FieldKey.RV5601042, Value.ToString());
                                 }
                             }
