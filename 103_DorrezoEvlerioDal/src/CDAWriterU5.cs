@@ -399,7 +399,7 @@ namespace Dorrezo.Evlerio.Dal
                 // must be the wrapper that CreateSection returned. If either child is missing, the
                 // indexer yields null and the AppendChild at the end throws a
                 // NullReferenceException.
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 //Tabelle aufbauen
                 XmlElement cTable, cTableBody;
@@ -452,7 +452,7 @@ namespace Dorrezo.Evlerio.Dal
             {
                 // Each table below gets its own caption and is appended in the order of the coded
                 // organizers, so narrative and entries read in the same sequence.
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 // Returns a standalone table that is attached here. Nothing is attached to the
                 // document inside the Create methods.
@@ -495,7 +495,7 @@ namespace Dorrezo.Evlerio.Dal
             {
                 // Expects the wrapper shape from CreateSection. A missing "section" or "text"
                 // child throws on the final append.
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 //Tabelle aufbauen
                 XmlElement cTable, cTableBody;
@@ -541,7 +541,7 @@ namespace Dorrezo.Evlerio.Dal
             {
                 // Values are joined with their units by string concatenation. For example, 7450
                 // grams becomes "7450 g" and 67 cm becomes "67 cm".
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 //Tabelle aufbauen
                 XmlElement cTable, cTableBody;
@@ -574,7 +574,7 @@ namespace Dorrezo.Evlerio.Dal
             {
                 // Builds a two-column table: confirmed diagnoses on the left, suspected diagnoses
                 // on the right, with one row per slot, 1 to 4.
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 //Tabelle aufbauen
                 XmlElement cTable, cTableBody, cTableRow, cTableHeaderDiag, cTableDatenDiag;
@@ -716,7 +716,7 @@ namespace Dorrezo.Evlerio.Dal
             {
                 // Expects the wrapper shape from CreateSection, the same as the other level-1
                 // writers.
-                XmlElement cNarrativetext = ((XmlElement)pSection["section"]["text"]);
+                XmlElement cNarrativetext = pSection["section"]["text"];
 
                 //Tabelle aufbauen
                 XmlElement cTable, cTableBody;

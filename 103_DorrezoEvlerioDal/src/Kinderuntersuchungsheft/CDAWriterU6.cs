@@ -295,7 +295,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             // The XmlElement indexer returns null when the child is missing, so if the section
             // layout changed this line would fail with a NullReferenceException on the AppendChild
             // calls below.
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             XmlElement tableElement = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
             // Each value is passed to TranslateTruthValue in its string form, so the translator
@@ -343,7 +343,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForErhobeneBefunde(U6BO pU6, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             textNode.AppendChild(CreateKoerperangabenU6(pU6, pCDA));
             textNode.AppendChild(CreateHautU6(pU6, pCDA));
             textNode.AppendChild(CreateBrustorganeHerzU6(pU6, pCDA));
@@ -698,7 +698,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForErgaenzendeAngaben(U6BO pU6, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             XmlElement tableElement = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
             CDAWriterHelper.InsertRowWithHeader("keine altersgemaesse Ernaehrung",
@@ -726,7 +726,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForKoerperlicheUntersuchung(U6BO pU6, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             XmlElement tableElement = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
             CDAWriterHelper.InsertRowWithHeader("Koerpergewicht", pU6.U6BodyKoerpergewichtG + " g", tbody, pCDA);
@@ -746,7 +746,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForDiagnosis(U6BO pU6, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             XmlElement tableElement = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
             CDAWriterHelper.InsertRowWithHeader("Gesamteindruck: Kind altersgemaess entwickelt",
@@ -874,7 +874,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForImpfungen(U6BO pU6, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement textNode = (XmlElement)pSection["section"]["text"];
+            XmlElement textNode = pSection["section"]["text"];
             XmlElement tableElement = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
             CDAWriterHelper.InsertRowWithHeader("Aufklaerung ueber Impfungen erfolgt",

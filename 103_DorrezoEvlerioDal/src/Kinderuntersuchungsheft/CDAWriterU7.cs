@@ -220,7 +220,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
             // The indexer returns the first child with that name, or null. This relies on
             // CreateSection producing a "section" child that already contains a "text" element;
             // otherwise the next call throws a NullReferenceException.
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
             XmlElement table = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
 
@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForErhobeneBefunde(U7BO pU7, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
 
             text.AppendChild(CreateKoerperangabenU7(pU7, pCDA));
             text.AppendChild(CreateHautU7(pU7, pCDA));
@@ -544,7 +544,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForErgaenzendeAngaben(U7BO pU7, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
             XmlElement table = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
 
@@ -565,7 +565,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForKoerperlicheUntersuchung(U7BO pU7, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
             XmlElement table = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
 
@@ -582,7 +582,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
         /// </summary>
         private void InsertLevel1CDAForDiagnosis(U7BO pU7, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
             XmlElement table = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
 
@@ -690,7 +690,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 
         private void InsertLevel1CDAForImpfungen(U7BO pU7, XmlElement pSection, XmlDocument pCDA)
         {
-            XmlElement text = (XmlElement)pSection["section"]["text"];
+            XmlElement text = pSection["section"]["text"];
             XmlElement table = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tbody = CDAWriterHelper.CreateTableBody(pCDA);
 

@@ -1571,7 +1571,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         /// <param name="pCDA">The CDA.</param>
         internal static void InsertTextNode(String pText, String pNodeName, string pNodeType, XmlElement pNode, XmlDocument pCDA)
         {
-            XmlElement node = (XmlElement)pNode[pNodeType];
+            XmlElement node = pNode[pNodeType];
             XmlElement textNode = pCDA.CreateElement(pNodeName);
             XmlText textValue = pCDA.CreateTextNode(pText);
             textNode.AppendChild(textValue);
@@ -1789,7 +1789,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             XmlElement observation = pNode["observation"];
             // The qualifier goes into the named child of the observation, typically its code
             // element, which must exist.
-            XmlElement subNode = (XmlElement)observation[pSubNode];
+            XmlElement subNode = observation[pSubNode];
             XmlAttribute valueCode = pCDA.CreateAttribute("code");
             XmlAttribute valueCodeSystem = pCDA.CreateAttribute("codeSystem");
             XmlAttribute nameCode = pCDA.CreateAttribute("code");

@@ -201,7 +201,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             // This relies on the element from CreateSection having a first "section" child that
             // holds a "text" child. XmlElement's indexer returns null if either is missing, and
             // AppendChild below would then throw.
-            XmlElement sectionNode = (XmlElement)pSection["section"]["text"];
+            XmlElement sectionNode = pSection["section"]["text"];
             XmlElement tabelLevel1Node = CDAWriterHelper.CreateTableNode(pCDA);
             XmlElement tabelLevel1Caption = CDAWriterHelper.CreateCaption("Schwangerschaft", pCDA);
             XmlElement tableLevel1Body = CDAWriterHelper.CreateTableBody(pCDA);
@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         {
             // This uses the same "section"/"text" lookup as the pregnancy table. The tables go
             // into the readable part, and the coded organizers go beside it.
-            XmlElement sectionNode = (XmlElement)pSection["section"]["text"];
+            XmlElement sectionNode = pSection["section"]["text"];
             XmlElement tabelLevel1Node;
             XmlElement tabelLevel1Caption;
             XmlElement tableLevel1Body;
@@ -397,7 +397,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         {
             // This uses the same "section"/"text" lookup. There is one table per child, in list
             // order.
-            XmlElement sectionNode = (XmlElement)pSection["section"]["text"];
+            XmlElement sectionNode = pSection["section"]["text"];
             XmlElement tabelLevel1Node;
             XmlElement tabelLevel1Caption;
             XmlElement tableLevel1Body;
@@ -517,7 +517,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             EpikriseWochenbettMutter mother;
             // This uses the same "section"/"text" lookup. The mother table comes first, then one
             // table per child.
-            XmlElement sectionNode = (XmlElement)pSection["section"]["text"];
+            XmlElement sectionNode = pSection["section"]["text"];
             XmlElement tabelLevel1Node;
             XmlElement tabelLevel1Caption;
             XmlElement tableLevel1Body;
@@ -628,7 +628,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             // This uses the same "section"/"text" lookup. The mother table comes first, then one
             // table per child.
-            XmlElement sectionNode = (XmlElement)pSection["section"]["text"];
+            XmlElement sectionNode = pSection["section"]["text"];
             XmlElement tabelLevel1Node;
             XmlElement tabelLevel1Caption;
             XmlElement tableLevel1Body;
@@ -1557,8 +1557,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 // This relies on the wrapper returned above having a first "observation" child
                 // that in turn has a "value" child. If either is missing, the indexer returns null
                 // and the next steps throw.
-                XmlElement dscDX1 = (XmlElement)dscDX["observation"];
-                XmlElement dscDX11 = (XmlElement)dscDX1["value"];
+                XmlElement dscDX1 = dscDX["observation"];
+                XmlElement dscDX11 = dscDX1["value"];
                 XmlElement dscDX11OT = pCDA.CreateElement("originalText");
                 XmlText dscDX11OTText = pCDA.CreateTextNode(pZweiteUntersuchung.ZweituntersuchungEntlassungsdiagnosen);
                 dscDX11OT.AppendChild(dscDX11OTText);

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			// This expects the element from CreateSection to contain a "section" child with a
 			// "text" child. Without them, the indexers return null and the AppendChild calls below
 			// throw.
-			XmlElement lText = (XmlElement)pSection["section"]["text"];
+			XmlElement lText = pSection["section"]["text"];
 			// The measurements table is written only when gravida or para is set. A weight or
 			// height on its own does not produce this table.
 			if (pMutterpass.HeaderGravida.HasValue || pMutterpass.HeaderPara.HasValue)

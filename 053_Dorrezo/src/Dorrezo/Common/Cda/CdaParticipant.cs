@@ -168,7 +168,7 @@ namespace Dorrezo.Common.Cda
 			}
 			// The role element is appended before its children are added, so it appears even when
 			// there are no ids and no code.
-			XmlElement performer = (XmlElement)doc.CreateElement("participantRole");
+			XmlElement performer = doc.CreateElement("participantRole");
 			list.AppendChild(performer);
 			if((this.IDs != null) && (this.IDs.Count > 0))
 				foreach(InstanceIdentifier id in IDs)
@@ -412,7 +412,7 @@ namespace Dorrezo.Common.Cda
 					list.AppendChild(nfrag);
 			}
 
-			XmlElement performer = (XmlElement)doc.CreateElement("assignedEntity");
+			XmlElement performer = doc.CreateElement("assignedEntity");
 
 			list.AppendChild(performer);
 			if(Code != null)
