@@ -1188,8 +1188,8 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 rb.Columns["RepetitionColumn"].ValueList = list;
                 // The empty repetition default is set on both the grid column and the data source column,
                 // so rows created by either one start with it.
-                rb.Columns["RepetitionColumn"].DefaultCellValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
-                this.takingPlanDataSource.Band.Columns["RepetitionColumn"].DefaultValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
+                rb.Columns["RepetitionColumn"].DefaultCellValue = Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
+                this.takingPlanDataSource.Band.Columns["RepetitionColumn"].DefaultValue = Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
             }
 
             if (!e.Layout.ValueLists.Exists("MealValueList"))

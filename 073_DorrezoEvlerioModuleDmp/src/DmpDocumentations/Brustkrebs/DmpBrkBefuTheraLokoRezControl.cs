@@ -56,14 +56,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             if (_BrkDocument.BTR_AndAbgTherapie != null)
             {
                 // An unset value shows as unchecked.
-                _chkAAT_Praeoperativ.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Praeoperativ.GetValueOrDefault(false);
-                _chkAAT_Exzision.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Exzision.GetValueOrDefault(false);
-                _chkAAT_Mastektomie.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Mastektomie.GetValueOrDefault(false);
-                _chkAAT_Strahlentherapie.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Strahlentherapie.GetValueOrDefault(false);
-                _chkAAT_Chemotherapie.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Chemotherapie.GetValueOrDefault(false);
-                _chkAAT_EndoTherapie.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.EndokrineTherapie.GetValueOrDefault(false);
-                _chkAAT_Andere.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Andere.GetValueOrDefault(false);
-                _chkAAT_Keine.Checked = (bool)_BrkDocument.BTR_AndAbgTherapie.Keine.GetValueOrDefault(false);
+                _chkAAT_Praeoperativ.Checked = _BrkDocument.BTR_AndAbgTherapie.Praeoperativ.GetValueOrDefault(false);
+                _chkAAT_Exzision.Checked = _BrkDocument.BTR_AndAbgTherapie.Exzision.GetValueOrDefault(false);
+                _chkAAT_Mastektomie.Checked = _BrkDocument.BTR_AndAbgTherapie.Mastektomie.GetValueOrDefault(false);
+                _chkAAT_Strahlentherapie.Checked = _BrkDocument.BTR_AndAbgTherapie.Strahlentherapie.GetValueOrDefault(false);
+                _chkAAT_Chemotherapie.Checked = _BrkDocument.BTR_AndAbgTherapie.Chemotherapie.GetValueOrDefault(false);
+                _chkAAT_EndoTherapie.Checked = _BrkDocument.BTR_AndAbgTherapie.EndokrineTherapie.GetValueOrDefault(false);
+                _chkAAT_Andere.Checked = _BrkDocument.BTR_AndAbgTherapie.Andere.GetValueOrDefault(false);
+                _chkAAT_Keine.Checked = _BrkDocument.BTR_AndAbgTherapie.Keine.GetValueOrDefault(false);
             }
 
             FieldLogicAll();

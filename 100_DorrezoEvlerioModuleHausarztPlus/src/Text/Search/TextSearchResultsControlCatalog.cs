@@ -258,12 +258,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
             // search results data table
             // pregenerate search results columns
             DataTable table_SearchResults = new DataTable("TextData");
-            table_SearchResults.Columns.Add((string)SR.TextView_TextDataId);
-            table_SearchResults.Columns.Add((string)SR.TextView_TextCategoryId);
-            table_SearchResults.Columns.Add((string)SR.TextView_CostCenterId);
-            table_SearchResults.Columns.Add((string)SR.TextView_TextType);
-            table_SearchResults.Columns.Add((string)SR.TextView_Description);
-            table_SearchResults.Columns.Add((string)SR.TextView_Created);
+            table_SearchResults.Columns.Add(SR.TextView_TextDataId);
+            table_SearchResults.Columns.Add(SR.TextView_TextCategoryId);
+            table_SearchResults.Columns.Add(SR.TextView_CostCenterId);
+            table_SearchResults.Columns.Add(SR.TextView_TextType);
+            table_SearchResults.Columns.Add(SR.TextView_Description);
+            table_SearchResults.Columns.Add(SR.TextView_Created);
 
             // search results data
             if(_SelectedCatalogItem != null)
@@ -353,16 +353,16 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                 ultraTreeResults.Nodes.ColumnSetResolved.Columns)
             {
                 // columns not to display
-                if(column.Key.Equals((string)SR.TextView_TextDataId)
-                    || column.Key.Equals((string)SR.TextView_TextCategoryId)
-                    || column.Key.Equals((string)SR.TextView_CostCenterId)
-                    || column.Key.Equals((string)SR.TextView_TextType))
+                if(column.Key.Equals(SR.TextView_TextDataId)
+                    || column.Key.Equals(SR.TextView_TextCategoryId)
+                    || column.Key.Equals(SR.TextView_CostCenterId)
+                    || column.Key.Equals(SR.TextView_TextType))
                 {
                     column.Visible = false;
                 }
 
                 // #313 patch comparer for created date
-                if(column.Key.Equals((string)SR.TextView_Created))
+                if(column.Key.Equals(SR.TextView_Created))
                 {
                     // The columns are added without a type, so every cell holds a string. Without
                     // this comparer, created dates would sort as text, and 10.01 would come before
