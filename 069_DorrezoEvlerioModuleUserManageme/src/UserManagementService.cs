@@ -276,23 +276,23 @@ namespace Dorrezo.Evlerio.Module.UserManagement
             {
                 if (_CareProviderNumbers.ContainsKey(patientId))
                 {
-                    _CareProviderNumbers[patientId].Add(costCenterId, new KeyValuePair<long, string[]>((long)careProvider.ID, new string[] { careProviderNumber }));
+                    _CareProviderNumbers[patientId].Add(costCenterId, new KeyValuePair<long, string[]>(careProvider.ID, new string[] { careProviderNumber }));
                     // newEntry is always false on this path, because the branches that set it
                     // return earlier, so this save always runs.
                     if (!newEntry)
                     {
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)careProvider.ID, careProviderNumber);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, careProvider.ID, careProviderNumber);
                         newEntry = true;
                     }
                 }
                 else
                 {
                     Dictionary<long, KeyValuePair<long, string[]>> newDic = new Dictionary<long, KeyValuePair<long, string[]>>();
-                    newDic.Add(costCenterId, new KeyValuePair<long, string[]>((long)careProvider.ID, new string[] { careProviderNumber }));
+                    newDic.Add(costCenterId, new KeyValuePair<long, string[]>(careProvider.ID, new string[] { careProviderNumber }));
                     _CareProviderNumbers.Add(patientId, newDic);
                     if (!newEntry)
                     {
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)careProvider.ID, careProviderNumber);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, careProvider.ID, careProviderNumber);
                         newEntry = true;
                     }
                 }
@@ -300,9 +300,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                 // Mirrors the default into the loaded list so that a later reload check or getter
                 // finds it.
                 if (_CareProviderSelectionDataList.Contains(patientId))
-                    _CareProviderSelectionDataList[patientId].Add(costCenterId, new KeyValuePair<long, string[]>((long)careProvider.ID, new string[] { careProviderNumber }));
+                    _CareProviderSelectionDataList[patientId].Add(costCenterId, new KeyValuePair<long, string[]>(careProvider.ID, new string[] { careProviderNumber }));
                 else
-                    _CareProviderSelectionDataList.Add(patientId, costCenterId, new KeyValuePair<long, string[]>((long)careProvider.ID, new string[] { careProviderNumber }));
+                    _CareProviderSelectionDataList.Add(patientId, costCenterId, new KeyValuePair<long, string[]>(careProvider.ID, new string[] { careProviderNumber }));
             }
 
             return careProvider;
@@ -376,7 +376,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
 
             // The same pair instance is stored in the cache and in the list. Its string array is
             // therefore shared, not copied.
-            KeyValuePair<long, string[]> returnData = new KeyValuePair<long, string[]>((long)careProvider.ID, new string[] { careProviderNumber });
+            KeyValuePair<long, string[]> returnData = new KeyValuePair<long, string[]>(careProvider.ID, new string[] { careProviderNumber });
 
             if (patientId > 0)
             {
@@ -385,7 +385,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                     _CareProviderNumbers[patientId].Add(costCenterId, returnData);
                     if (!newEntry)
                     {
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)careProvider.ID, careProviderNumber);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, careProvider.ID, careProviderNumber);
                         newEntry = true;
                     }
                 }
@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                     _CareProviderNumbers.Add(patientId, newDic);
                     if (!newEntry)
                     {
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)careProvider.ID, careProviderNumber);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, careProvider.ID, careProviderNumber);
                         newEntry = true;
                     }
                 }

@@ -170,7 +170,7 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
         private bool AskPinFromUser(string ownMailaddress = null)
         {
             Pin = null;
-            long currentUserID = (long)World.Instance.CurrentUser.ID;
+            long currentUserID = World.Instance.CurrentUser.ID;
             IPropertyContainer propCon = AppRuntime.PropertyService.GetPropertyContainer(currentUserID, UncPathHelper.BuildDbsUncPath("KVConnect/ShowPinHinweis"), false);
             bool showHinweis = propCon.GetBoolean("ShowKVConnectPinHinweis", true);
 

@@ -138,7 +138,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
                 {
                     this._CurrentCareProvider = this._CareProviderSelection.SelectedCareProvider;
 
-                    long _CareProviderId = (long)_CurrentCareProvider.ID;
+                    long _CareProviderId = _CurrentCareProvider.ID;
                     ReloadParticipatiosHistory(_CurrentCostCenter.ID, _CareProviderId);
                     // The flag is false while a care provider is selected and true when none is.
                     // Both calls pass the current history dictionary.
@@ -216,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
         {
             // This requires a selected care provider. _CurrentCareProvider is only set in
             // ReloadAvailableContracts.
-            long _CareProviderId = (long)this._CurrentCareProvider.ID;
+            long _CareProviderId = this._CurrentCareProvider.ID;
 
             DmpContract _Contract = this.contractGridView.SelectedContract;
 

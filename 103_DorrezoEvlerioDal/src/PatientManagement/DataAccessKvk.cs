@@ -162,7 +162,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
             if (_OrganisationID > 0)
                 return _OrganisationID;
             long ret = (Dorrezo.Evlerio.Security.World.Instance != null && Dorrezo.Evlerio.Security.World.Instance.CurrentUser != null) ?
-                (long)Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Organisation.ID : 1;
+                Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Organisation.ID : 1;
             return ret;
         }
 
