@@ -1478,7 +1478,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             filter.RequestDeleted = request.RequestDeleted;
             // Medication prescriptions only. PackageTypes, RequestDeleted and the recipe type come
             // from the request.
-            filter.Type = (PrescriptionType)PrescriptionType.Medicament;
+            filter.Type = PrescriptionType.Medicament;
             filter.RecipeType = request.TypeOfPrescription;
 
             return GetPrescriptions(new GetFormularPrescriptionsRequest

@@ -620,7 +620,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             txHiddenControl2.Select(0, 0);
             txHiddenControl2.Save(out resultData, TXTextControl.BinaryStreamType.InternalUnicodeFormat);
 
-            return (byte[])resultData;
+            return resultData;
         }
 
         /// <summary>

@@ -209,8 +209,8 @@ namespace Dorrezo.Evlerio.Dal.BDT
       private BDTImportLogEntry GetLogEntryFromDataReader(DataReaderHelper readerHelper)
       {
          BDTImportLogEntry logEntry = new BDTImportLogEntry();
-         logEntry.LogID = (long)readerHelper.GetInt64("ID", 0);
-         logEntry.P4MQuellID = (long)readerHelper.GetInt64("QuellID", 0);
+         logEntry.LogID = readerHelper.GetInt64("ID", 0);
+         logEntry.P4MQuellID = readerHelper.GetInt64("QuellID", 0);
          // Enum.Parse accepts any integer string even without a matching member, so an unknown
          // stored code is kept as a raw enum value rather than failing.
          logEntry.Quelle = (ImportFehlerQuelle)Enum.Parse(typeof(ImportFehlerQuelle), readerHelper.GetInt32("FehlerQuelle", 0).ToString());

@@ -1064,7 +1064,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
             List<Contact> list = GetEmergencyContactsByPatientID(patientID);
             if (list == null || list.Count < 1)
                 return null;
-            return (Contact)list[0];
+            return list[0];
 
         }
 

@@ -732,7 +732,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     long id = (long)dr["IdEntry"];
                     if (ht.ContainsKey(id))
                     {
-                        KeyValuePair<long, ScheinType> kpv = (KeyValuePair<long, ScheinType>)ht[id];
+                        KeyValuePair<long, ScheinType> kpv = ht[id];
                         string scheintyp = null;
                         switch (kpv.Value)
                         {

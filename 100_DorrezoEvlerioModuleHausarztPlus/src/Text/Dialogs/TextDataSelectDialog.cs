@@ -165,7 +165,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                             List<TextData> tds = new List<TextData>(_Service.GetTextDataList(tdr));
                             if (tds != null && tds.Count > 0)
                             {
-                                td = (TextData)tds[0];
+                                td = tds[0];
                             }
                         }
                     }
