@@ -1385,7 +1385,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
 
 
                     // Merge the element ids of the stored instance into the submitted elements by name
-                    FormularContainer originalForm = this.GetFormularInstanceFromID((long)idsValue);
+                    FormularContainer originalForm = this.GetFormularInstanceFromID(idsValue);
 
                     if (originalForm == null)
                     {

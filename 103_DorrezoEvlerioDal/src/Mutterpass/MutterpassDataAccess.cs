@@ -1115,7 +1115,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
                 // Aktualisierung des Patientenakteneintrag
                 PatientRecordEntryDataAccess da = new PatientRecordEntryDataAccess(_Context);
-                entry.UserId = (long)doc.DocumentingDoctor.ID; // Wer aktualisiert, wird zum Verantwortlichen
+                entry.UserId = doc.DocumentingDoctor.ID; // Wer aktualisiert, wird zum Verantwortlichen
                 
                 // Entry text is generated only when empty. It names today's date and the
                 // documentation date.

@@ -708,7 +708,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
         /// </summary>
         private string GetDocumentRootID(KinderuntersuchungsheftBO pKUH)
         {
-            return World.Instance.CurrentUser.Organisation.RootOID + ".1." + pKUH.ExtPatientId + "." + (long)pKUH.ExtDocId;
+            return World.Instance.CurrentUser.Organisation.RootOID + ".1." + pKUH.ExtPatientId + "." + pKUH.ExtDocId;
         }
 
         /// <summary>
