@@ -402,7 +402,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
         {
             BMPAuthor a = new BMPAuthor();
             CostCenterBase cc = _Presenter.UserManagementService.GetSelectedCostCenter();
-            CareProvider cp = (CareProvider)_Presenter.UserManagementService.SelectedCareProvider;
+            CareProvider cp = _Presenter.UserManagementService.SelectedCareProvider;
             // Assumes the care provider has at least one number. An empty Items list throws here.
             string lanr = cp.CareProviderNumbers.Items[0];
             a.AuthorAddress = (cc.Street + " " + cc.HouseNumber).Trim();

@@ -101,7 +101,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Videocapture
             videoCap = imagingService;
             // Taking the config from the service lets FillConfigData prefill texts and entry type
             // on Load.
-            _deviceconfig = (ImportDeviceVideoCapture)videoCap.ServiceConfiguration;
+            _deviceconfig = videoCap.ServiceConfiguration;
         }
 
         #endregion

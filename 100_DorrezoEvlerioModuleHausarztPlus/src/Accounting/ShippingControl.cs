@@ -198,7 +198,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 					// flag turns on if any log's contract has the function.
 					if (current.Quarter > 0 && current.Year > 0)
 					{
-						Quarter quarter = new Quarter((QuarterIndex) current.Quarter, current.Year);
+						Quarter quarter = new Quarter(current.Quarter, current.Year);
 						IntegratedCareContract contract =
 							World.Instance.IntegratedCareContracts.getIntegratedCareContract(
 								current.CostCenterID, current.ContractIdentifyingName,
