@@ -306,7 +306,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// <param name="pCDA">The document content</param>
         private void InsertLevel1CDAForErfragteBefunde(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             var vTable = MutterKindPaket.CDAWriterHelper.CreateTableNode(pCDA);
             var vTableBody = MutterKindPaket.CDAWriterHelper.CreateTableBody(pCDA);
@@ -349,7 +349,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// </summary>
         private void InsertLevel1CDAForErhobeneBefunde(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             // Koerperangaben
             vTextNodeInSection.AppendChild(CreateKoerperangabenU8(pU8, pCDA));
@@ -727,7 +727,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// </summary>
         private void InsertLevel1CDAForErgaenzendeAngaben(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             var vTable = MutterKindPaket.CDAWriterHelper.CreateTableNode(pCDA);
             var vTableBody = MutterKindPaket.CDAWriterHelper.CreateTableBody(pCDA);
@@ -763,7 +763,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// </summary>
         private void InsertLevel1CDAForKoerperlicheUntersuchung(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             var vTable = MutterKindPaket.CDAWriterHelper.CreateTableNode(pCDA);
             var vTableBody = MutterKindPaket.CDAWriterHelper.CreateTableBody(pCDA);
@@ -791,7 +791,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// </summary>
         private void InsertLevel1CDAForDiagnosis(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             // create table for Gesamteindruck beurteilung
             var vTable = MutterKindPaket.CDAWriterHelper.CreateTableNode(pCDA);
@@ -898,7 +898,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft {
         /// </summary>
         private void InsertLevel1CDAForImpfungen(Beo.MutterKindPaket.U8BO pU8, System.Xml.XmlElement pSection, System.Xml.XmlDocument pCDA) {
             // textnode
-            var vTextNodeInSection = (System.Xml.XmlElement)pSection["section"]["text"];
+            var vTextNodeInSection = pSection["section"]["text"];
 
             var vTable = MutterKindPaket.CDAWriterHelper.CreateTableNode(pCDA);
             var vTableBody = MutterKindPaket.CDAWriterHelper.CreateTableBody(pCDA);
