@@ -719,11 +719,11 @@ public class S3CIntegratedCareView : SubView
                         if (format == ItemsChoiceType2.ge
                             || format == ItemsChoiceType2.le)
                         {
-                            this.tbPatientAgeFrom.Text = ((vp_alter_typ)age).V;
+                            this.tbPatientAgeFrom.Text = age.V;
                         }
                         else if (format == ItemsChoiceType2.gt || format == ItemsChoiceType2.lt)
                         {
-                            this.tbPatientAgeUntil.Text = ((vp_alter_typ)age).V;
+                            this.tbPatientAgeUntil.Text = age.V;
                         }
                     }
                 }
@@ -829,16 +829,16 @@ public class S3CIntegratedCareView : SubView
                 if (item.VD != null
                     && item.VD != null
                     && item.VD.header != null
-                    && ((ehd_header_typ)item.VD.header).document_type_cd != null)
+                    && item.VD.header.document_type_cd != null)
                 {
                     // Module entries show the type name plus version, creation date and service
                     // period. Duplicates are checked against the bare type name.
-                    string l_ModuleInfo = ((ehd_header_typ)item.VD.header).document_type_cd.DN +
-                                          GetModuleDetailInfo(((ehd_header_typ)item.VD.header).version_nbr.V,
-                                              ((ehd_header_typ)item.VD.header).service_tmr,
-                                              ((ehd_header_typ)item.VD.header).origination_dttm);
+                    string l_ModuleInfo = item.VD.header.document_type_cd.DN +
+                                          GetModuleDetailInfo(item.VD.header.version_nbr.V,
+                                              item.VD.header.service_tmr,
+                                              item.VD.header.origination_dttm);
 
-                    if (!l_Modules.Contains(((ehd_header_typ)item.VD.header).document_type_cd.DN))
+                    if (!l_Modules.Contains(item.VD.header.document_type_cd.DN))
                     {
                         l_Modules.Add(l_ModuleInfo);
                     }
@@ -852,14 +852,14 @@ public class S3CIntegratedCareView : SubView
                     {
                          if (annotationPart.AM != null
                     && annotationPart.AM.header != null
-                    && ((ehd_header_typ)annotationPart.AM.header).document_type_cd != null)
+                    && annotationPart.AM.header.document_type_cd != null)
                         {
-                            string l_ModuleInfo = ((ehd_header_typ)annotationPart.AM.header).document_type_cd.DN +
-                                      GetModuleDetailInfo(((ehd_header_typ)annotationPart.AM.header).version_nbr.V,
-                                          ((ehd_header_typ)annotationPart.AM.header).service_tmr,
-                                          ((ehd_header_typ)annotationPart.AM.header).origination_dttm);
+                            string l_ModuleInfo = annotationPart.AM.header.document_type_cd.DN +
+                                      GetModuleDetailInfo(annotationPart.AM.header.version_nbr.V,
+                                          annotationPart.AM.header.service_tmr,
+                                          annotationPart.AM.header.origination_dttm);
 
-                            if (!l_Modules.Contains(((ehd_header_typ)annotationPart.AM.header).document_type_cd.DN))
+                            if (!l_Modules.Contains(annotationPart.AM.header.document_type_cd.DN))
                             {
                                 l_Modules.Add(l_ModuleInfo);
                             }
@@ -875,14 +875,14 @@ public class S3CIntegratedCareView : SubView
                     {
                         if (bqPart.BQ != null
                     && bqPart.BQ.header != null
-                    && ((ehd_header_typ)bqPart.BQ.header).document_type_cd != null)
+                    && bqPart.BQ.header.document_type_cd != null)
                         {
-                            string l_ModuleInfo = ((ehd_header_typ)bqPart.BQ.header).document_type_cd.DN +
-                                      GetModuleDetailInfo(((ehd_header_typ)bqPart.BQ.header).version_nbr.V,
-                                          ((ehd_header_typ)bqPart.BQ.header).service_tmr,
-                                          ((ehd_header_typ)bqPart.BQ.header).origination_dttm);
+                            string l_ModuleInfo = bqPart.BQ.header.document_type_cd.DN +
+                                      GetModuleDetailInfo(bqPart.BQ.header.version_nbr.V,
+                                          bqPart.BQ.header.service_tmr,
+                                          bqPart.BQ.header.origination_dttm);
 
-                            if (!l_Modules.Contains(((ehd_header_typ)bqPart.BQ.header).document_type_cd.DN))
+                            if (!l_Modules.Contains(bqPart.BQ.header.document_type_cd.DN))
                             {
                                 l_Modules.Add(l_ModuleInfo);
                             }
