@@ -85,12 +85,12 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
             popUp.LinkedCommand = _UiService["patient.dummy"];
             popUp.LinkedCommand.CommandHandler = new CommandEventHandler(ExecuteDummy);
 
-            UIButton btnArriba = (UIButton)popUp.AddItem("ribbon.patient.arriba", ExternalProgramsStrings.Arriba_OptionPageTitle);
+            UIButton btnArriba = popUp.AddItem("ribbon.patient.arriba", ExternalProgramsStrings.Arriba_OptionPageTitle);
             btnArriba.SmallImage = ExternalProgramsStrings.arriba_16;
             btnArriba.LinkedCommand = _UiService["patient.arriba"];
             btnArriba.LinkedCommand.CommandHandler = new CommandEventHandler(ExecuteArriba);
 
-            UIButton btnPracMan = (UIButton)popUp.AddItem("ribbon.patient.pracman", ExternalProgramsStrings.PracMan_OptionPageTitle);
+            UIButton btnPracMan = popUp.AddItem("ribbon.patient.pracman", ExternalProgramsStrings.PracMan_OptionPageTitle);
             btnPracMan.SmallImage = ExternalProgramsStrings.PraCMann_16x16;
             btnPracMan.LinkedCommand = _UiService["patient.pracman"];
             btnPracMan.LinkedCommand.CommandHandler = new CommandEventHandler(ExecutePracMan);
