@@ -688,7 +688,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 				}
 
 				// Callers get a clone so their edits never reach the cached template instance.
-				return (FormularContainer)result.Clone();
+				return result.Clone();
 			}
 		}
 

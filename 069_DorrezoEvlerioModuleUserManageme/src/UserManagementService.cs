@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                     {
                         _CareProviderNumbers[patientId].Add(costCenterId, _CareProviderSelectionDataList[patientId][costCenterId]);
                         // Value[0] assumes the loaded pair carries at least one number.
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)_CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, _CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
                         newEntry = true;
                     }
                     else
@@ -233,7 +233,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                         Dictionary<long, KeyValuePair<long, string[]>> dic = new Dictionary<long, KeyValuePair<long, string[]>>();
                         dic.Add(costCenterId, _CareProviderSelectionDataList[patientId][costCenterId]);
                         _CareProviderNumbers.Add(patientId, dic);
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)_CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, _CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
                         newEntry = true;
                     }
 
@@ -332,7 +332,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                     if (_CareProviderNumbers.ContainsKey(patientId))
                     {
                         _CareProviderNumbers[patientId].Add(costCenterId, _CareProviderSelectionDataList[patientId][costCenterId]);
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)_CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, _CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
                         newEntry = true;
                     }
                     else
@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                         Dictionary<long, KeyValuePair<long, string[]>> dic = new Dictionary<long, KeyValuePair<long, string[]>>();
                         dic.Add(costCenterId, _CareProviderSelectionDataList[patientId][costCenterId]);
                         _CareProviderNumbers.Add(patientId, dic);
-                        SavePatientCareProviderMappingToDB(costCenterId, patientId, (long)_CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
+                        SavePatientCareProviderMappingToDB(costCenterId, patientId, _CareProviderSelectionDataList[patientId][costCenterId].Key, _CareProviderSelectionDataList[patientId][costCenterId].Value[0]);
                         newEntry = true;
                     }
 
