@@ -647,7 +647,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                                     dmpExport.KTGruppe = exportSearchResult.KTGruppe.Value;
                                 }
                                 if (exportSearchResult.KV.HasValue) {
-                                    dmpExport.KV = (int)exportSearchResult.KV.Value;
+                                    dmpExport.KV = exportSearchResult.KV.Value;
                                 }
                                 dmpExport.OrganizationIK = exportSearchResult.OrganizationIK;
                                 dmpExport.UserId = World.Instance.CurrentUser.ID;
@@ -771,7 +771,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                         dmpExport.KTGruppe = result.KTGruppe.Value;
                     }
                     if (result.KV.HasValue) {
-                        dmpExport.KV = (int)result.KV.Value;
+                        dmpExport.KV = result.KV.Value;
                     }
                     dmpExport.OrganizationIK = result.OrganizationIK;
                     dmpExport.UserId = World.Instance.CurrentUser.ID;
