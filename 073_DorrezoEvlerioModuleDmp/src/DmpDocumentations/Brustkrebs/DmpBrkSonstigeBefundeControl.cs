@@ -33,7 +33,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             set
             {
                 _Document = value;
-                _BrkDocument = (DmpDocumentationBrustkrebs)_Document.DocumentationBrk;
+                _BrkDocument = _Document.DocumentationBrk;
             }
         }
 
