@@ -355,15 +355,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 lineList.Add(pe);
 
                 // add print elements in order of the table columns
-                lineList.Add(new PrintElement(itemRow.Number, printFontArial10, (int)this._ColumnStyles["Number"].AbsWidth, StringAlignment.Far));
-                lineList.Add(new PrintElement(itemRow.Name, printFontArial10, (int)this._ColumnStyles["Name"].AbsWidth, StringAlignment.Near));
-                lineList.Add(new PrintElement(itemRow.FirstName, printFontArial10, (int)this._ColumnStyles["FirstName"].AbsWidth, StringAlignment.Near));
-                lineList.Add(new PrintElement(itemRow.Birthdate, printFontArial10, (int)this._ColumnStyles["BirthDate"].AbsWidth, StringAlignment.Far));
-                lineList.Add(new PrintElement(itemRow.Contract, printFontArial10, (int)this._ColumnStyles["Contract"].AbsWidth, StringAlignment.Near));
-                lineList.Add(new PrintElement(itemRow.RequestedOn, printFontArial10, (int)this._ColumnStyles["RequestedOn"].AbsWidth, StringAlignment.Far));
-                lineList.Add(new PrintElement(itemRow.ActivatedOn, printFontArial10, (int)this._ColumnStyles["ActivatedOn"].AbsWidth, StringAlignment.Far));
-                lineList.Add(new PrintElement(itemRow.FinishedOn, printFontArial10, (int)this._ColumnStyles["DeactivatedOn"].AbsWidth, StringAlignment.Far));
-                lineList.Add(new PrintElement(itemRow.StatusInfo, printFontArial10, (int)this._ColumnStyles["AnotherStatus"].AbsWidth, StringAlignment.Near));
+                lineList.Add(new PrintElement(itemRow.Number, printFontArial10, this._ColumnStyles["Number"].AbsWidth, StringAlignment.Far));
+                lineList.Add(new PrintElement(itemRow.Name, printFontArial10, this._ColumnStyles["Name"].AbsWidth, StringAlignment.Near));
+                lineList.Add(new PrintElement(itemRow.FirstName, printFontArial10, this._ColumnStyles["FirstName"].AbsWidth, StringAlignment.Near));
+                lineList.Add(new PrintElement(itemRow.Birthdate, printFontArial10, this._ColumnStyles["BirthDate"].AbsWidth, StringAlignment.Far));
+                lineList.Add(new PrintElement(itemRow.Contract, printFontArial10, this._ColumnStyles["Contract"].AbsWidth, StringAlignment.Near));
+                lineList.Add(new PrintElement(itemRow.RequestedOn, printFontArial10, this._ColumnStyles["RequestedOn"].AbsWidth, StringAlignment.Far));
+                lineList.Add(new PrintElement(itemRow.ActivatedOn, printFontArial10, this._ColumnStyles["ActivatedOn"].AbsWidth, StringAlignment.Far));
+                lineList.Add(new PrintElement(itemRow.FinishedOn, printFontArial10, this._ColumnStyles["DeactivatedOn"].AbsWidth, StringAlignment.Far));
+                lineList.Add(new PrintElement(itemRow.StatusInfo, printFontArial10, this._ColumnStyles["AnotherStatus"].AbsWidth, StringAlignment.Near));
 
                 //Border drawing
                 foreach (PrintElement printElement in lineList)
