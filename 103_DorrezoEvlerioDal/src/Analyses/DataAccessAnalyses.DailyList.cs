@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 					// sends no type filter.
 					if (r.IncludeEntryTypes != null && r.IncludeEntryTypes.Count > 0)
 						cmd.AddInParameter("IDEntryType", DbType.Int64, r.IncludeEntryTypes[0]);
-					using (IDataReader dr = (IDataReader) _Context.ExecuteReader(cmd)) {
+					using (IDataReader dr = _Context.ExecuteReader(cmd)) {
 						try {
 							GetPatientList(entryFiles.Patients, dr);
 						}
@@ -119,7 +119,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 						cmd.AddInParameter("CareProviderId", DbType.Int64, r.CareProviderId);
 					cmd.AddInParameter("From", DbType.DateTime, r.From.Value);
 					cmd.AddInParameter("Until", DbType.DateTime, r.Until.Value);
-					using (IDataReader dr = (IDataReader) _Context.ExecuteReader(cmd)) {
+					using (IDataReader dr = _Context.ExecuteReader(cmd)) {
 						try {
 							GetPatientList(patients.Patients, dr);
 						}
@@ -186,7 +186,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 						cmd.AddInParameter("IDEntryType", DbType.Int64, r.EntryType.IdEntryType);
 					if (!string.IsNullOrEmpty(r.AdditionalCriteria))
 						cmd.AddInParameter("AdditionalCriteria", DbType.String, r.AdditionalCriteria);
-					using (IDataReader dr = (IDataReader) _Context.ExecuteReader(cmd)) {
+					using (IDataReader dr = _Context.ExecuteReader(cmd)) {
 						try {
 							GetPatientList(dl.Patients, dr);
 						}
@@ -273,7 +273,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses {
 					cmd.AddInParameter("From", DbType.DateTime, r.From.Value);
 					cmd.AddInParameter("Until", DbType.DateTime, r.Until.Value);
 					cmd.AddInParameter("AccountingMode", DbType.Int32, (int)r.AccountingMode);
-					using (IDataReader dr = (IDataReader) _Context.ExecuteReader(cmd)) {
+					using (IDataReader dr = _Context.ExecuteReader(cmd)) {
 						try {
 							GetScheinListCount(sl, dr);
 						}

@@ -554,7 +554,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                 
 
                 using (IDataReader reader = _Context.ExecuteReader ( command )) {
-                    DataReaderHelper sqlReader = new DataReaderHelper((IDataReader)reader);
+                    DataReaderHelper sqlReader = new DataReaderHelper(reader);
 
                     MedicalMessagingDatenannahmestelle currentKVCDA = null;
                     

@@ -569,7 +569,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
 			// Checks every ancestor, not just the direct parent. A control not yet parented finds
 			// none and gets the Control colour.
-			for ( Control parent = (Control) control.Parent; parent != null; parent = (Control) parent.Parent )
+			for ( Control parent = control.Parent; parent != null; parent = parent.Parent )
 			{
 				if ( parent is SubView )
 				{
