@@ -312,9 +312,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
             {
                 throw new InvalidOperationException();
             }
-            ControlState retVal = _OriginalControlStates[control.GetHashCode()];
-
-            return retVal;
+            return _OriginalControlStates[control.GetHashCode()];
         }
 
 	    /// <summary>

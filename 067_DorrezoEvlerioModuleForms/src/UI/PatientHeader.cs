@@ -215,9 +215,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             int y =
                 heightInMm == 0 ? 0 : (this.BorderSetterControl.Size.Height * heightInMm) / _HEADER_HEIGTH;            
 
-            Point result = new Point(x, y);
-            
-            return result;
+            return new Point(x, y);
         }
 
         /// <summary>
@@ -235,9 +233,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
 
             // Both the panel-wide deviations and the per-call deviations are added on top of the
             // grid position.
-            Point result = new Point(x + _DeviationRightPx + deviationRightPx, y + _DeviationDownPx + deviationDownPx);
-
-            return result;
+            return new Point(x + _DeviationRightPx + deviationRightPx, y + _DeviationDownPx + deviationDownPx);
         }
 
         /// <summary>
