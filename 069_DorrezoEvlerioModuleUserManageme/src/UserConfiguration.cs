@@ -482,8 +482,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
             ModulPreferences userModulPreferences = new ModulPreferences();
             // The default is the current quarter, so a user with no stored value is treated as
             // already informed this quarter.
-            Quarter q = new Quarter(userModulPreferences.GetStringPropertyForArribaLastShownInfoByUser(user, "LastShownInfo", new Quarter(DateTime.Today).ToString()));
-            return q;
+            return new Quarter(userModulPreferences.GetStringPropertyForArribaLastShownInfoByUser(user, "LastShownInfo", new Quarter(DateTime.Today).ToString()));
         }
         public void SetQuarterForArribaLastShownInfoByUser(User user, Quarter q)
         {

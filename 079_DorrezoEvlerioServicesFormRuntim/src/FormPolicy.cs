@@ -28,8 +28,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public bool IsIntervening(IFormExpression expression)
         {
             Guard.ArgumentNotNull(expression, "expression");
-            var isIntervening = _Specification.IsSatisfiedBy(expression.Key);
-            return isIntervening;
+            return _Specification.IsSatisfiedBy(expression.Key);
         }
 
         /// <summary>

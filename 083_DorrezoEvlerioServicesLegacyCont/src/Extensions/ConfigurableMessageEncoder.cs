@@ -113,8 +113,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Extensions
             // segment covers index 8 up to 107.
             byte[] totalBytes = bufferManager.TakeBuffer(totalLength);
             Array.Copy(messageBytes, 0, totalBytes, messageOffset, messageLength);
-            ArraySegment<Byte> byteArray = new ArraySegment<byte>(totalBytes, messageOffset, messageLength);
-            return byteArray;
+            return new ArraySegment<byte>(totalBytes, messageOffset, messageLength);
         }
 
         public override void WriteMessage(Message message, Stream stream)

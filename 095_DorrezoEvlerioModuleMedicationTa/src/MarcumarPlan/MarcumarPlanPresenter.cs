@@ -431,8 +431,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
             // The count is stored under the system-wide path, not per user, with a default of 6
             // months.
             IPropertyContainer propCont = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath("System/MarcumarPlan/"), false);
-            int years = propCont.GetInt32("LastXMonth", 6);
-            return years;
+            return propCont.GetInt32("LastXMonth", 6);
         }
 
         internal void SetNumberOfMonths(int months)

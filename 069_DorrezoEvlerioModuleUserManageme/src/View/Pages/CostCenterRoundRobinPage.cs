@@ -118,8 +118,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         /// </summary>
         internal long[] GetMatIDs()
         {
-            long[] aMats = new long[] { cbMat1.Checked ? 1 : 0, cbMat2.Checked ? 1 : 0, cbMat3.Checked ? 1 : 0 };
-            return aMats;
+            return new long[] { cbMat1.Checked ? 1 : 0, cbMat2.Checked ? 1 : 0, cbMat3.Checked ? 1 : 0 };
         }
 
         protected override void InitializePage(TripleOfSBOD TripleOfBSOD)

@@ -1068,8 +1068,7 @@ namespace Dorrezo.Evlerio.Client.HealthCardReader
             // The status word is the last two bytes read big-endian. A response ending in 0x90
             // 0x00 gives 0x9000. Fewer than two bytes means there is no status, so this throws
             // instead of indexing out of range.
-            int sw = (buffer[(len - 2)] << 8) + buffer[(len - 1)];
-            return sw;
+            return (buffer[(len - 2)] << 8) + buffer[(len - 1)];
         }
 
 

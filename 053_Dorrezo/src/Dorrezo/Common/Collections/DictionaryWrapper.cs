@@ -76,8 +76,7 @@ namespace Dorrezo.Common.Collections
 		{
 			get
 			{
-				Dictionary<TKey, TValue> dictionary = List2Dictionary();
-				return dictionary;
+				return List2Dictionary();
 			}
 		}
 

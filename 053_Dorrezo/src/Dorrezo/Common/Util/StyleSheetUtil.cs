@@ -257,8 +257,7 @@ namespace Dorrezo.Common.Util
         private Stream GetResourceFileStream(string resourceFileName)
         {
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            Stream file = thisExe.GetManifestResourceStream("Dorrezo.Common.Resources." + resourceFileName);
-            return file;           
+            return thisExe.GetManifestResourceStream("Dorrezo.Common.Resources." + resourceFileName);
         }
     }
 }

@@ -245,8 +245,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
         Guard.ArgumentNotNull(uniqueName, "uniqueName");
         Guard.ArgumentNotNull(validFrom, "validFrom");
 
-        FormIdentity identity = _Service.GetFormIdentityByUniqueName(uniqueName, validFrom, true);
-        return identity;
+        return _Service.GetFormIdentityByUniqueName(uniqueName, validFrom, true);
       }
 
       /// <summary>

@@ -818,8 +818,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
         /// </summary>
         protected override IDictionary<string, CommandEventHandler> OnRegisterHandlers()
         {
-            IDictionary<string, CommandEventHandler> lHandler = new Dictionary<string, CommandEventHandler>();
-            return lHandler;
+            return new Dictionary<string, CommandEventHandler>();
         }
 
         /// <summary>
