@@ -39,8 +39,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
         internal override PackageData ParseAdt9()
         {
-            PackageData adt9 = new PackageData { Type = PackageDataType.End };
-            return adt9;
+            return new PackageData { Type = PackageDataType.End };
         }
 
         /// <summary>
@@ -109,8 +108,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
         internal override PackageData ParseCon9()
         {
-            PackageData con9 = new PackageData { Type = PackageDataType.EndContainer };
-            return con9;
+            return new PackageData { Type = PackageDataType.EndContainer };
         }
 
         internal override PackageData ParsePrax()

@@ -53,8 +53,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
         internal override PackageData ParseAdt9()
         {
-            PackageData adt9Data = new PackageData { Type = PackageDataType.Adt9 };
-            return adt9Data;
+            return new PackageData { Type = PackageDataType.Adt9 };
         }
 
         internal override PackageData ParseAdt0(Adt0Information adt0Info)

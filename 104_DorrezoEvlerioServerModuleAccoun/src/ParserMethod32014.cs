@@ -57,8 +57,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         /// </summary>
         internal override PackageData ParseAdt9()
         {
-            PackageData adt9 = new PackageData() { Type = PackageDataType.ADT9 };
-            return adt9;
+            return new PackageData() { Type = PackageDataType.ADT9 };
         }
 
         internal override PackageData ParseAdt0(Adt0Information adt0Info)
@@ -130,8 +129,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         /// </summary>
         internal override PackageData ParseCon9()
         {
-            var con0 = new PackageData { Type = PackageDataType.CON9 };
-            return con0;
+            return new PackageData { Type = PackageDataType.CON9 };
         }
 
         /// <summary>

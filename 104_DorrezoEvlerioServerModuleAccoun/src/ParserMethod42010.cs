@@ -43,8 +43,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         /// </summary>
         internal override PackageData ParseAdt9()
         {
-            var package = new PackageData { Type = PackageDataType.ADT9 };
-            return package;
+            return new PackageData { Type = PackageDataType.ADT9 };
         }
 
         /// <summary>
@@ -101,8 +100,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         /// </summary>
         internal override PackageData ParseCon9()
         {
-            var package = new PackageData { Type = PackageDataType.CON9 };
-            return package;
+            return new PackageData { Type = PackageDataType.CON9 };
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
         internal override PackageData ParseAdt9()
         {
-            var package = new PackageData { Type = PackageDataType.Adt9 };
-            return package;
+            return new PackageData { Type = PackageDataType.Adt9 };
         }
 
         /// <summary>
@@ -124,8 +123,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
         internal override PackageData ParseCon9()
         {
-            var con9 = new PackageData { Type = PackageDataType.Con9 };
-            return con9;
+            return new PackageData { Type = PackageDataType.Con9 };
         }
 
         /// <summary>

@@ -1108,8 +1108,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
         try
         {
           DataAccessPatientRecall dac = new DataAccessPatientRecall(context);
-          RecallResponse response = dac.RecallPatientState(patientId);
-          return response;
+          return dac.RecallPatientState(patientId);
         }
         catch (Exception e)
         {

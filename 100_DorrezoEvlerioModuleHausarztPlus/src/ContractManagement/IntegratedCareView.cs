@@ -390,8 +390,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 		{
 			// No command handlers are registered through this path; ribbon commands are bound
 			// directly in OnShowUI instead.
-			IDictionary<string, CommandEventHandler> eventHandlers = new Dictionary<string, CommandEventHandler>(4);
-			return eventHandlers;
+			return new Dictionary<string, CommandEventHandler>(4);
 		}
 
 		/// <summary>

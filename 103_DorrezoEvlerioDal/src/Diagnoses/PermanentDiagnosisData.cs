@@ -578,8 +578,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
             CustomDiagnosis custom = new CustomDiagnosis(0, input, fk3674, fk3675, new List<string>(), new List<string>(), patientId, scheinId,userId,date, diag);
             // FK3673 is taken from the diagnosis found in the lookup, not from the text the caller
             // typed. So a shortcut is stored as its real code.
-            PermanentDiagnosis permanent = new PermanentDiagnosis(0, diag.FK6001, fk3674, fk3675, new List<string>(), new List<string>(), date, patientId, custom);
-            return permanent;
+            return new PermanentDiagnosis(0, diag.FK6001, fk3674, fk3675, new List<string>(), new List<string>(), date, patientId, custom);
         }
 
 

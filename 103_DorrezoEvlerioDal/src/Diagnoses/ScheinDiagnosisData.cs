@@ -1118,8 +1118,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 				}
 				i++;
 			}
-			ErrorMessage msg = new ErrorMessage() { Serverity = GetSeverityOfFehlerStatus(fehlerStatus), Message = string.Format("{0}{1}{2}", fehlerText, Environment.NewLine, sb.ToString()) };
-			return msg;
+			return new ErrorMessage() { Serverity = GetSeverityOfFehlerStatus(fehlerStatus), Message = string.Format("{0}{1}{2}", fehlerText, Environment.NewLine, sb.ToString()) };
 		}
 
 

@@ -1819,8 +1819,7 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
       PatientRecordEntryDataAccess daPatientRecordEntry = new PatientRecordEntryDataAccess(this.dbContext);
       // The entry is found by the emergency record ID stored as its detail ID, together with the
       // emergency-data entry type.
-      PatientRecordEntry recordEntry = daPatientRecordEntry.GetPatientRecordEntryByIdEntryDetail(emergencyRecordID, SystemEntryType.EmergencyData);
-      return recordEntry;
+      return daPatientRecordEntry.GetPatientRecordEntryByIdEntryDetail(emergencyRecordID, SystemEntryType.EmergencyData);
     }
 
     /// <summary>

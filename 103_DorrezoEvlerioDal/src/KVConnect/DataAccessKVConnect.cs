@@ -446,8 +446,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
             // When the test system is used without test data from the database, a fixed test
             // address is returned and the BSNR is ignored.
             if(useTestSystem && !getTestDataFromDatabase) {
-                string mailaddress = "abrechnung.test@kv-safenet.de";
-                return mailaddress;
+                return "abrechnung.test@kv-safenet.de";
             }
             else {
                 if(string.IsNullOrEmpty(Bsnr)) {

@@ -616,8 +616,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateRahmendokument(pKUH);
-				return cda;
+				return writer.CreateRahmendokument(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -637,8 +636,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU1(pKUH);
-				return cda;
+				return writer.CreateCDAU1(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -658,8 +656,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU2(pKUH);
-				return cda;
+				return writer.CreateCDAU2(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -679,8 +676,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU3(pKUH);
-				return cda;
+				return writer.CreateCDAU3(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -700,8 +696,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAHueftSono(pKUH);
-				return cda;
+				return writer.CreateCDAHueftSono(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -721,8 +716,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU4(pKUH);
-				return cda;
+				return writer.CreateCDAU4(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -742,8 +736,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU5(pKUH);
-				return cda;
+				return writer.CreateCDAU5(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -763,8 +756,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU6(pKUH);
-				return cda;
+				return writer.CreateCDAU6(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -784,8 +776,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU7(pKUH);
-				return cda;
+				return writer.CreateCDAU7(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -805,8 +796,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU8(pKUH);
-				return cda;
+				return writer.CreateCDAU8(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -826,8 +816,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			try
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
-				XmlDocument cda = writer.CreateCDAU9(pKUH);
-				return cda;
+				return writer.CreateCDAU9(pKUH);
 			}
 			catch (Exception e)
 			{
@@ -848,8 +837,7 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 			{
 				KinderuntersuchungsheftWriter writer = new KinderuntersuchungsheftWriter();
 				// U10 and J1 share one document, which is built by CreateCDAJ1.
-				XmlDocument cda = writer.CreateCDAJ1(pKUH);
-				return cda;
+				return writer.CreateCDAJ1(pKUH);
 			}
 			catch (Exception e)
 			{

@@ -606,8 +606,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
                 }
             }
 
-            AnzahlBedingung[] anzahlBedingungen = anzahlBedingungsListe.ToArray();
-            return anzahlBedingungen;
+            return anzahlBedingungsListe.ToArray();
         }
 
         /// <summary>

@@ -607,8 +607,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
                 // The chain runs from the inside out: section, then organizer inside an entry,
                 // then organizer inside a component, then observation inside a component. A null
                 // at any step makes every later step return null.
-                XmlNode zObservationNode = LocateCompObservation(pObservationCode, pObservationCodeSystem, LocateCompOrganizer(pCompOrganizerCode, pCompOrganizerCodeSystem, LocateEntryOrganizer(pOrganizerCode, pOrganizerCodeSystem, LocateSection(pSectionCode, pSectionCodeSystem, pCDA))));
-                return zObservationNode;
+                return LocateCompObservation(pObservationCode, pObservationCodeSystem, LocateCompOrganizer(pCompOrganizerCode, pCompOrganizerCodeSystem, LocateEntryOrganizer(pOrganizerCode, pOrganizerCodeSystem, LocateSection(pSectionCode, pSectionCodeSystem, pCDA))));
             }
             catch
             {
@@ -671,8 +670,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
                 // The outer organizer is taken from an entry of the section; the observation is
                 // then taken from a component of that organizer.
                 XmlNode zOrganizer = LocateOrganizer(pOrganizerCode, pOrganizerCodeSystem, LocateSection(pSectionCode, pSectionCodeSystem, pCDA));
-                XmlNode zObsNode = LocateObservation(pObservationCode, pObservationCodeSystem, zOrganizer, "component", pOccurrence);
-                return zObsNode;
+                return LocateObservation(pObservationCode, pObservationCodeSystem, zOrganizer, "component", pOccurrence);
             }
             catch
             {
@@ -699,8 +697,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             {
                 // The observation is looked up directly inside an entry of the section, with no
                 // organizer in between, and always the first match.
-                XmlNode zEntryObservationNode = LocateEntryObservation(pObservationCode, pObservationCodeSystem, 1, LocateSection(pSectionCode, pSectionCodeSystem, pCDA));
-                return zEntryObservationNode;
+                return LocateEntryObservation(pObservationCode, pObservationCodeSystem, 1, LocateSection(pSectionCode, pSectionCodeSystem, pCDA));
             }
             catch
             {
@@ -729,8 +726,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
             {
                 // Same as the five-argument overload but takes the given occurrence, with the
                 // 1-based counting and the limit of seven matches in LocateObservation.
-                XmlNode zEntryObservationNode = LocateEntryObservation(pObservationCode, pObservationCodeSystem,pOccurrence, LocateSection(pSectionCode, pSectionCodeSystem, pCDA));
-                return zEntryObservationNode;
+                return LocateEntryObservation(pObservationCode, pObservationCodeSystem,pOccurrence, LocateSection(pSectionCode, pSectionCodeSystem, pCDA));
             }
             catch
             {

@@ -1833,8 +1833,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         
         internal static XmlElement CreateTableNode(XmlDocument pCDA)
         {
-            XmlElement table = pCDA.CreateElement("table");
-            return table;
+            return pCDA.CreateElement("table");
         }
         
         internal static XmlElement CreateTableHeader(String pHeaderText, XmlDocument pCDA)

@@ -83,8 +83,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 				{
 					if (aChildNode.Name.Equals("administrativeGenderCode"))
 					{
-						string resultCode = aChildNode.Attributes["code"].Value;
-						return resultCode;
+						return aChildNode.Attributes["code"].Value;
 					}
 				}
 				

@@ -1525,8 +1525,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 
                     try
                     {
-                        GenderDef gender = (GenderDef)genderResult;
-                        return gender; 
+                        return (GenderDef)genderResult;
                     }
                     catch (Exception)
                     {

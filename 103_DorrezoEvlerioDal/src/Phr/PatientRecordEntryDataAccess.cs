@@ -1948,8 +1948,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
 
             // GetThumbnailImage can use an embedded preview thumbnail if the source image has one,
             // so for some files the result comes from that preview and not from the full image.
-            Image oThumbNail = pImage.GetThumbnailImage(width, newHeight, null, IntPtr.Zero);
-            return oThumbNail;
+            return pImage.GetThumbnailImage(width, newHeight, null, IntPtr.Zero);
         }
 
 

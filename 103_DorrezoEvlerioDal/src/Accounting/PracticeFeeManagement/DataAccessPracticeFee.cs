@@ -81,8 +81,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PracticeFeeManagement
         {
             if (data.Read())
             {
-                PracticeFee practiceFee = SetPracticeFeeData(new PracticeFee(), data);
-                return practiceFee;
+                return SetPracticeFeeData(new PracticeFee(), data);
             }
 
             return null;
