@@ -186,7 +186,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         LeistungsZusatz zusatz = new LeistungsZusatz();
         SetLeistungsZusatzProperties(data, zusatz);
         Leistung leistung;
-        if (leistungenById.TryGetValue(zusatz.LeistungId, out leistung))
+        if (leistungenById.TryGetValue((long)zusatz.LeistungId, out leistung))
         {
           if (leistung.Zusatzangaben == null)
             leistung.Zusatzangaben = new List<LeistungsZusatz>();
