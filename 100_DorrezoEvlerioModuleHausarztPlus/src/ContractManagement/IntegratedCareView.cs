@@ -274,32 +274,32 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				// The global data-transfer switch is offered only when at least one contract for
 				// the cost centre carries the "DETE1910" function today; otherwise it stays hidden
 				// and unchecked.
-				bool tmp = World.Instance.IntegratedCareContracts.getIntegratedCareContractsWithFunction(_UmService.GetSelectedCostCenter(), "DETE1910", DateTime.Today, false) != null;
-				bool tmp2 = false;
-				if (tmp)
+				bool contractHasFunction = World.Instance.IntegratedCareContracts.getIntegratedCareContractsWithFunction(_UmService.GetSelectedCostCenter(), "DETE1910", DateTime.Today, false) != null;
+				bool deteActivated = false;
+				if (contractHasFunction)
 				{
 					IPropertyContainer cont = Client.AppRuntime.PropertyService.GetPropertyContainer(0, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath("/HÄVG/Contracts/All/"), false);
 					if (cont != null)
-						tmp2 = cont.GetBoolean("DETEActivated", false);
+						deteActivated = cont.GetBoolean("DETEActivated", false);
 				}
-				cbDETEAll.Visible = tmp;
-				cbDETEAll.Checked = tmp2;
+				cbDETEAll.Visible = contractHasFunction;
+				cbDETEAll.Checked = deteActivated;
 				// The interval field works the same way, keyed on "DETE1921"; its stored default
 				// is 60, but it shows 0 when the function is absent or no settings container is
 				// found.
-				tmp = World.Instance.IntegratedCareContracts.getIntegratedCareContractsWithFunction(_UmService.GetSelectedCostCenter(), "DETE1921", DateTime.Today, false) != null;
-				int tmp3 = 0;
-				if (tmp)
+				contractHasFunction = World.Instance.IntegratedCareContracts.getIntegratedCareContractsWithFunction(_UmService.GetSelectedCostCenter(), "DETE1921", DateTime.Today, false) != null;
+				int deteInterval = 0;
+				if (contractHasFunction)
 				{
 					IPropertyContainer cont = Client.AppRuntime.PropertyService.GetPropertyContainer(0, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath("/HÄVG/Contracts/All/"), false);
 					if (cont != null)
-						tmp3 = cont.GetInt32("DETEInterval", 60);
+						deteInterval = cont.GetInt32("DETEInterval", 60);
 				}
-				nudDETEInterval.Visible = tmp;
+				nudDETEInterval.Visible = contractHasFunction;
 				// Setting the value can throw if it falls outside the control's Minimum and
 				// Maximum, for example 0 or a stored interval beyond the range set in the
 				// designer.
-				nudDETEInterval.Value = tmp3;
+				nudDETEInterval.Value = deteInterval;
 				// The whole data-transfer group is hidden only when neither setting applies.
 				if (!cbDETEAll.Visible && !nudDETEInterval.Visible)
 					gbDETE.Visible = false;
