@@ -961,10 +961,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								container.Schein.FK4239 != ScheinUntergruppe.RueckkehrVonOperationenKrankenhaus &&
 								container.Schein.FK4239 != ScheinUntergruppe.BestellungImKrankenhauspflegebereich)
 						{
-							string s1 = FixCDMVersion(kVK.CDMVersion, false);
-							if (!string.IsNullOrEmpty(s1))
+							string cdmVersion = FixCDMVersion(kVK.CDMVersion, false);
+							if (!string.IsNullOrEmpty(cdmVersion))
 							{
-								NewPackage(scheinData, FieldKey.CompDigStand, s1);
+								NewPackage(scheinData, FieldKey.CompDigStand, cdmVersion);
 							}
 						}
 						if (string.IsNullOrEmpty(kVK.ReaderApprovalNumber))
