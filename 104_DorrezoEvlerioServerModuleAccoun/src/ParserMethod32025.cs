@@ -641,14 +641,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 // AKR prüfen. nur Diagnosen, die abrechnungsrelevant sind, dürfen übertragen werden.
                 if (!AKRAktiv || permanentScheinDiagnosis.IsAbrechnungsrelevant)
                 {
-                    SubPackageData s1 = NewPackage(scheinData, FieldKey.PermanentDiagnoseSchlüssel, permanentScheinDiagnosis.PermanentDiagnosis.FK3673);
-                    NewPackage(s1, FieldKey.PermanentDiagnoseSicherheit, DiagnosticSurenessToString(permanentScheinDiagnosis.FK3674));
+                    SubPackageData permanentPackage = NewPackage(scheinData, FieldKey.PermanentDiagnoseSchlüssel, permanentScheinDiagnosis.PermanentDiagnosis.FK3673);
+                    NewPackage(permanentPackage, FieldKey.PermanentDiagnoseSicherheit, DiagnosticSurenessToString(permanentScheinDiagnosis.FK3674));
                     if (permanentScheinDiagnosis.FK3675 != SideLocalization.Default)
                     {
-                        NewPackage(s1, FieldKey.PermanentDiagnoseSeite, SideLocalizationToString(permanentScheinDiagnosis.FK3675));
+                        NewPackage(permanentPackage, FieldKey.PermanentDiagnoseSeite, SideLocalizationToString(permanentScheinDiagnosis.FK3675));
                     }
-                    AddTo(s1, FieldKey.PermanentDiagnoseOS, permanentScheinDiagnosis.FK3676, 60);
-                    AddTo(s1, FieldKey.PermanentDiagnoseZeitraum, permanentScheinDiagnosis.FK3677, 60);
+                    AddTo(permanentPackage, FieldKey.PermanentDiagnoseOS, permanentScheinDiagnosis.FK3676, 60);
+                    AddTo(permanentPackage, FieldKey.PermanentDiagnoseZeitraum, permanentScheinDiagnosis.FK3677, 60);
                 }
             }
         }
@@ -660,19 +660,19 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 //AKR prüfen. nur Diagnosen, die abrechnungsrelevant sind, dürfen übertragen werden.
                 if (!AKRAktiv || sDiagnosis.IsAbrechnungsrelevant)
                 {
-                    SubPackageData s1 = NewPackage(scheinData, FieldKey.DiagnoseSchlüssel, sDiagnosis.CustomDiagnosis.Diagnosis.FK6001);
+                    SubPackageData diagnosisPackage = NewPackage(scheinData, FieldKey.DiagnoseSchlüssel, sDiagnosis.CustomDiagnosis.Diagnosis.FK6001);
                     // Sureness is skipped for Default and for integers that match no enum member,
                     // rather than being converted.
                     if (sDiagnosis.FK6003 != DiagnosticSureness.Default && Enum.IsDefined(typeof(DiagnosticSureness), sDiagnosis.FK6003))
                     {
-                        NewPackage(s1, FieldKey.DiagnoseSicherheit, DiagnosticSurenessToString(sDiagnosis.FK6003));
+                        NewPackage(diagnosisPackage, FieldKey.DiagnoseSicherheit, DiagnosticSurenessToString(sDiagnosis.FK6003));
                     }
                     if (sDiagnosis.FK6004 != SideLocalization.Default)
                     {
-                        NewPackage(s1, FieldKey.DiagnoseSeite, SideLocalizationToString(sDiagnosis.FK6004));
+                        NewPackage(diagnosisPackage, FieldKey.DiagnoseSeite, SideLocalizationToString(sDiagnosis.FK6004));
                     }
-                    AddTo(s1, FieldKey.DiagnoseOS, sDiagnosis.FK6006, 60);
-                    AddTo(s1, FieldKey.DiagnoseZeitraum, sDiagnosis.FK6008, 60);
+                    AddTo(diagnosisPackage, FieldKey.DiagnoseOS, sDiagnosis.FK6006, 60);
+                    AddTo(diagnosisPackage, FieldKey.DiagnoseZeitraum, sDiagnosis.FK6008, 60);
                 }
             }
         }
