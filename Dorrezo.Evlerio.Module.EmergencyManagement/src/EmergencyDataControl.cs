@@ -438,7 +438,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             {
                 // The casts to long here and at PatientID assignments below go by the shown code
                 // and are kept as they are.
-                Contact emergencyContact = this.Manager.PmService.GetEmergencyContactByPatientID(this.Manager.PatientID, this);
+                Contact emergencyContact = this.Manager.PmService.GetEmergencyContactByPatientID((long)this.Manager.PatientID, this);
 
                 if (emergencyContact == null)
                 {
