@@ -1598,14 +1598,23 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                 if (updateFiles != null && updateFiles.Any())
                 {
                     var galravioDbFilePath = Path.Combine(galravioFilePath, "db");
-                    foreach (var updateFile in updateFiles)
+                    try
                     {
-                        var fileName     = Path.GetFileName(updateFile);
-                        // Overwrites an existing file of the same name in the db folder. The file
-                        // name is kept; only the folder changes.
-                        File.Copy(updateFile, Path.Combine(galravioDbFilePath, fileName), true);
+                        foreach (var updateFile in updateFiles)
+                        {
+                            var fileName     = Path.GetFileName(updateFile);
+                            // Overwrites an existing file of the same name in the db folder. The file
+                            // name is kept; only the folder changes.
+                            File.Copy(updateFile, Path.Combine(galravioDbFilePath, fileName), true);
+                        }
+                        copyWentWell = true;
                     }
-                    copyWentWell = true;
+                    catch (IOException exception)
+                    {
+                        // A locked file or a missing db folder ends the copy; the service is
+                        // started again below.
+                        Log.Error("Die GALRAVIO-Datenbankupdates konnten nicht kopiert werden: " + exception.Message);
+                    }
                 }
                 else
                 {
