@@ -56,5 +56,29 @@ namespace Dorrezo.Evlerio.Tests.Tools
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void UnZipXmlDataUnpacksTheDefaultZipThatLiesInTheXmldataFolderAndDropsStaleFiles()
+        {
+            DirectoryInfo xmldata = PathUtil.GetDefinitionFileDir();
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(source, "Online"));
+                File.WriteAllText(Path.Combine(source, "Online", "Schritt1.xml"), "<a/>");
+                Directory.CreateDirectory(Path.Combine(xmldata.FullName, "Alt"));
+                File.WriteAllText(Path.Combine(xmldata.FullName, "Alt", "Schritt0.xml"), "<alt/>");
+                new FastZip().CreateZip(PathUtil.GetXmlDataZipFileLocation(""), source, true, null);
+
+                Assert.True(new ZipTools().UnZipXmlData(""));
+                Assert.Equal("<a/>", File.ReadAllText(Path.Combine(xmldata.FullName, "Online", "Schritt1.xml")));
+                Assert.False(Directory.Exists(Path.Combine(xmldata.FullName, "Alt")));
+            }
+            finally
+            {
+                Directory.Delete(source, true);
+                Directory.Delete(xmldata.FullName, true);
+            }
+        }
     }
 }

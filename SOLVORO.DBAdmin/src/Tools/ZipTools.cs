@@ -92,20 +92,27 @@ namespace SOLVORO.DBAdmin.Tools
         }
 
         /// <summary>
-        /// The xmldata folder is deleted and recreated even when the zip is missing, which leaves
-        /// it empty and returns false.
+        /// The xmldata folder is emptied, all but the zip itself, and recreated even when the zip
+        /// is missing, which leaves it empty and returns false.
         /// </summary>
         public bool UnZipXmlData(string AlternativeZIP)
         {
             // xmldata Verzeichnis anlegen
             DirectoryInfo di = PathUtil.GetDefinitionFileDir();
+            string xmlFile = PathUtil.GetXmlDataZipFileLocation(AlternativeZIP);
             if (di.Exists)
             {
-                di.Delete(true);
+                foreach (FileInfo file in di.GetFiles())
+                {
+                    if (file.FullName != Path.GetFullPath(xmlFile)) file.Delete();
+                }
+                foreach (DirectoryInfo folder in di.GetDirectories())
+                {
+                    folder.Delete(true);
+                }
             }
             di.Create();
 
-            string xmlFile = PathUtil.GetXmlDataZipFileLocation(AlternativeZIP);
             if (File.Exists(xmlFile))
             {
                 return this.UnzipFile(xmlFile, di.FullName);
