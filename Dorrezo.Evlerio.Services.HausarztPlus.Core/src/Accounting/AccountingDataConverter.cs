@@ -130,7 +130,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                                     }
                                     else if (rezepte.verordnungsZeitpunkte.geaendert > rezepte.verordnungsZeitpunkte.erstellt.AddSeconds(2))
                                     {
-                                        mpState = MedicationPrescriptionState.Reprinted;
+                                        mpState = MedicationPrescriptionState.Changed;
                                     }
                                     else if (rezepte.verordnungsZeitpunkte.erstellt > DateTime.MinValue)
                                     {
