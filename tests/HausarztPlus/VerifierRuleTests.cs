@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Dorrezo.Common.Validation;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
+using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation;
 using Xunit;
 
@@ -182,6 +183,15 @@ namespace Dorrezo.Evlerio.Tests.HausarztPlus
             VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 11), "10", "Vorsorge", 1);
 
             Assert.Single(factory.GetVerifierFor("HZV", null, false, new[] { leistung }, ValidationCategory.HACore));
+        }
+
+        [Fact]
+        public void AddingWorkdaysStepsOverTheWeekendFromAFridayAndFromASaturday()
+        {
+            // 8 May 2020 is a Friday, 11 May the Monday after.
+            GeneralVerifier verifier = new GeneralVerifier();
+            Assert.Equal(new DateTime(2020, 5, 11), verifier.AddWorkdays(new DateTime(2020, 5, 8), 1));
+            Assert.Equal(new DateTime(2020, 5, 11), verifier.AddWorkdays(new DateTime(2020, 5, 9), 1));
         }
     }
 }

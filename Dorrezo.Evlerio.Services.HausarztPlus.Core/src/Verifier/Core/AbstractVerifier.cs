@@ -516,9 +516,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
         }
 
         /// <summary>
-        /// Moves by calendar days, but extends the count for every Saturday or Sunday met while
-        /// stepping. The result may itself fall on a weekend. Example: Friday plus 1 steps over
-        /// Friday, then hits Saturday and Sunday, so it moves 3 days to Monday.
+        /// Moves by calendar days, but extends the count for every Saturday or Sunday stepped
+        /// onto, so the result is a workday. Example: Friday plus 1 steps onto Saturday and
+        /// Sunday, so it moves 3 days to Monday.
         /// </summary>
         internal DateTime AddWorkdays(DateTime startDate, int daysToAdd)
         {
@@ -529,12 +529,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
             //A sundays and Saturdays could be between the daysToAdd
             for (int i = 0; i < daysToAdd; i++)
             {
-                if (tempDate.DayOfWeek == DayOfWeek.Sunday || tempDate.DayOfWeek == DayOfWeek.Saturday)
-                {
-                    //Set the repeat
-                    daysToAdd++;
-                }
-
                 //Add or remove a day, dependent on the sign
                 if (isNegativ)
                 {
@@ -543,6 +537,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
                 else
                 {
                     tempDate = tempDate.AddDays(1);
+                }
+
+                if (tempDate.DayOfWeek == DayOfWeek.Sunday || tempDate.DayOfWeek == DayOfWeek.Saturday)
+                {
+                    //Set the repeat
+                    daysToAdd++;
                 }
             }
 
