@@ -413,8 +413,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             else
             {
                 // A repeated attribute name goes to another entry with the same validator name
-                // that lacks it. If there is none, the current setup data is added to the category
-                // list once more, carrying the attribute.
+                // that lacks it. If there is none, a new setup data entry of the same validator is
+                // added to the category list, carrying the attribute.
                 var setupDataDictionaryForLeistungsZifferId = GetDictionaryForLeistungsZifferId(_LeistungsZifferId);
 
                 if (setupDataDictionaryForLeistungsZifferId != null)
@@ -437,6 +437,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
                     }
                     else
                     {
+                        _NewValidatorSetupDataInstance = new ValidatorSetupData
+                        {
+                            ValidatorId = existingValidator.ValidatorId,
+                            Name = existingValidator.Name,
+                            ErrorProperties = existingValidator.ErrorProperties,
+                            ValidatorIdentity = existingValidator.ValidatorIdentity
+                        };
                         AddNewValidatorAndAttributeToDictionary();
                     }
                 }
