@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                             response.Packages.Data[responsePackageIndex] = selectedPackage;
 
                             // Queued notices are shown later by ShowMessagesOfResponse, which
-                            // binds message i to package i.
+                            // binds each message to the package whose text report holds it.
                             if (selectedPackage.TextReport != null && selectedPackage.TextReport.Count > 0)
                             {
                                 foreach (ReportText text in selectedPackage.TextReport)
@@ -354,20 +354,14 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 return;
             }
 
-            // Messages past the last package all bind to the last package. Example: 3 packages and
-            // 5 messages give indexes 0, 1, 2, 2, 2.
-            int pkgIdx = 0;
             for (int i = 0; i < response.Messages.Count; ++i)
             {
                 var item = response.Messages[i];
 
-                // first message is bound to first package, second message to second package, ...
-                if (i < response.Packages.Data.Count)
-                {
-                    pkgIdx = i;
-                }
+                // A message is bound to the package whose text report it was queued from.
+                int pkgIdx = response.Packages.Data.FindIndex(package => package != null && package.TextReport != null && package.TextReport.Contains(item));
                 // Null messages and packages already removed are skipped.
-                if (item == null || response.Packages.Data[pkgIdx] == null)
+                if (item == null || pkgIdx < 0)
                 {
                     continue;
                 }

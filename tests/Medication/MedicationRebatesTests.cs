@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Medication.Facades;
+using Dorrezo.Evlerio.Module.Medication.MedicationRebates;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
 using Dorrezo.Evlerio.Module.Patient;
+using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using Dorrezo.Evlerio.Tests.Client;
 using Dorrezo.Evlerio.Tests.Modules;
 using Dorrezo.Evlerio.Tests.ServiceHost;
@@ -66,6 +70,36 @@ namespace Dorrezo.Evlerio.Tests.Medication
                 AppRuntime.Shutdown();
                 closer.Dispose();
             }
+        }
+
+        [Fact]
+        public void ANoticeBindsToThePackageWhoseTextReportHoldsItSoAGreenContractDrugsNoticeStaysHidden()
+        {
+            // The first package queues no notice; the second, a green drug of EK_BW_HZV whose
+            // notices are not shown, queues one.
+            ReportText notice = new ReportText(0, UserNoticeType.Information, "Hinweis");
+            PackageDataResult packages = new PackageDataResult();
+            packages.Add(new PackageData { PCN = "01234567" });
+            packages.Add(new PackageData { PCN = "07654321", IdentifyingName = "EK_BW_HZV", DrugCategory = "gruen", TextReport = new List<ReportText> { notice } });
+            ProcessRebatesResponse response = new ProcessRebatesResponse { Packages = packages };
+            response.AddMessage(notice);
+
+            List<Form> shown = new List<Form>();
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(open);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                typeof(MedicationRebatesService).GetMethod("ShowMessagesOfResponse", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(new MedicationRebatesService(), new object[] { response });
+            }
+            Assert.Empty(shown);
         }
 
         public void Dispose()
