@@ -467,9 +467,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                                 catch (Exception ex)
                                 {
                                     // Rethrowing the inner exception drops the outer one. An
-                                    // XmlException usually has no inner exception, so this throw
-                                    // statement would itself fail with a null reference.
-                                    throw ex.InnerException;
+                                    // XmlException usually has no inner exception and is thrown
+                                    // itself.
+                                    throw ex.InnerException ?? ex;
                                 }
                             }
                             else
@@ -550,7 +550,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                                 }
                                 catch (Exception ex)
                                 {
-                                    throw ex.InnerException;
+                                    throw ex.InnerException ?? ex;
                                 }
                             }
                         }
