@@ -605,7 +605,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 if (info != null)
                 {
                     // Prüfung: ist die VSD bereits mehr wie 19 Minuten vor der VSD-Gültigkeit gelesen worden, so kann sie bereits abgelaufen sein
-                    if (info.TimeStampVSDUpdate < DateTime.Now.AddMinutes(19))
+                    if (info.TimeStampVSDUpdate < DateTime.Now.AddMinutes(-19))
                     {
                         return GetChecksumFromCard(ticSvc, smcb);
                     }
