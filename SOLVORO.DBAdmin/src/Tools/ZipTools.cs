@@ -99,12 +99,12 @@ namespace SOLVORO.DBAdmin.Tools
         {
             // xmldata Verzeichnis anlegen
             DirectoryInfo di = PathUtil.GetDefinitionFileDir();
-            string xmlFile = PathUtil.GetXmlDataZipFileLocation(AlternativeZIP);
+            string xmlFile = Path.GetFullPath(PathUtil.GetXmlDataZipFileLocation(AlternativeZIP));
             if (di.Exists)
             {
                 foreach (FileInfo file in di.GetFiles())
                 {
-                    if (file.FullName != Path.GetFullPath(xmlFile)) file.Delete();
+                    if (file.FullName != xmlFile) file.Delete();
                 }
                 foreach (DirectoryInfo folder in di.GetDirectories())
                 {
