@@ -923,7 +923,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 
         public async Task<string> CallRestApiAsyncWithFile(long partyId, string url, HttpMethod method, string[] jsonBody = null, Dictionary<string, string> additionalHeaders = null, byte[] file = null, string filename = null)
         {
-            using (var client = new HttpClient(new HttpClientHandler())) 
+            using (var client = new HttpClient()) 
             {
                 var request = new HttpRequestMessage(method, easyTIbaseURL(partyId) + url);
                 string accessToken = string.Empty;
@@ -980,7 +980,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 
         public async Task<byte[]> CallRestApiAsyncGetBytes(long partyId, string url, Dictionary<string, string> additionalHeaders = null)
         {
-            using (var client = new HttpClient(new HttpClientHandler()))
+            using (var client = new HttpClient())
             {
                 if (!String.IsNullOrEmpty(GetAccessToken(partyId)))
                 {
