@@ -320,10 +320,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
         }
 
         /// <remarks/>
-        public bool Result {
+        public ePAContainer Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
+                return ((ePAContainer)(this.results[0]));
             }
         }
     }
