@@ -180,8 +180,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.Backend
         }
 
         /// <summary>
-        /// Accept is always JSON, and x-insurantid is always present. The user agent is sent twice,
-        /// as User-Agent and as x-useragent, only when it is non-empty.
+        /// Accept is always JSON, and x-insurantid is sent only when an insurant id is given. The
+        /// user agent is sent twice, as User-Agent and as x-useragent, only when it is non-empty.
         /// </summary>
         protected Dictionary<string, List<string>> GetDefaultHeaders(string useragent, string insurantid)
         {
@@ -192,11 +192,6 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.Backend
             if (!string.IsNullOrEmpty(insurantid))
             {
                 Headers.Add("x-insurantid", new List<string>() { insurantid });
-            }
-            else
-            {
-                // With no insurant id given, a fixed id is sent instead of leaving the header out.
-                Headers.Add("x-insurantid", new List<string>() { "X110533674" });
             }
 
             if (!string.IsNullOrEmpty(useragent))
