@@ -101,11 +101,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.MetaData
                 case SystemEntryType.EntlassungsBrief: return Arztberichte;
                 case SystemEntryType.OpBericht: return Arztberichte;
                 case SystemEntryType.Arztbrief: return Arztberichte;
-                // ErgebnisseDiagnostik is paired with Röntgenbefund and
-                // ErgebnissebildgebenderDiagnostik with Labor; FromTypeCode relies on these same
+                // ErgebnissebildgebenderDiagnostik is paired with Röntgenbefund and
+                // ErgebnisseDiagnostik with Labor; FromTypeCode relies on these same
                 // pairs, so changing one side means changing the other.
-                case SystemEntryType.Röntgenbefund: return ErgebnisseDiagnostik;
-                case SystemEntryType.Labor: return ErgebnissebildgebenderDiagnostik;
+                case SystemEntryType.Röntgenbefund: return ErgebnissebildgebenderDiagnostik;
+                case SystemEntryType.Labor: return ErgebnisseDiagnostik;
                 case SystemEntryType.Notaufnahmebrief: return Arztberichte;
                 case SystemEntryType.PrimärarztberichtKh: return Arztberichte;
                 case SystemEntryType.ABDAArzneimittelpass: return MedikamentöseTherapien;
@@ -153,11 +153,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.MetaData
                 }
                 else if (eligibleTypeCode.Equals(ErgebnisseDiagnostik))
                 {
-                    type = SystemEntryType.Röntgenbefund;
+                    type = SystemEntryType.Labor;
                 }
                 else if (eligibleTypeCode.Equals(ErgebnissebildgebenderDiagnostik))
                 {
-                    type = SystemEntryType.Labor;
+                    type = SystemEntryType.Röntgenbefund;
                 }
                 else if (eligibleTypeCode.Equals(MedikamentöseTherapien))
                 {
