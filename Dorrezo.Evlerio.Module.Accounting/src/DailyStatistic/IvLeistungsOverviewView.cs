@@ -753,6 +753,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                                     this.PdfService.Print(pdfDocument, true, showSettings, printRuntimeDocumentName);
                                 }
                             }
+                            else
+                            {
+                                Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.CentralPrintItem centralPrintItem = new Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.CentralPrintItem(this.PdfService.ServiceID.ToString(), this.UserService.GetSelectedCostCenter().ID, printRuntimeDocumentName);
+                                centralPrintItem.UserID = ((Party)World.Instance.CurrentUser).ID;
+                                centralPrintItem.CostCenterID = this.UserService.GetSelectedCostCenter().ID;
+                                using (Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService printService = ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintService>())
+                                {
+                                    printService.Put2CentralPrintWithContent(centralPrintItem, pdfDocument);
+                                }
+                            }
                         }
                     }
                 }
