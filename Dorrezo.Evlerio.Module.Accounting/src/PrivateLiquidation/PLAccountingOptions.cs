@@ -92,17 +92,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         }
 
         /// <summary>
-        /// Each setter compares against the static field, which holds the last value read or
-        /// written for any cost center. If that value equals the new one, nothing is saved and no
-        /// event is raised. Callers usually read the current value for the same cost center first.
+        /// Each setter compares against the value stored for this cost center. If that value
+        /// equals the new one, nothing is saved and no event is raised.
         /// </summary>
         public static void setInvoiceNrFormat(long costCenterId, string value)
         {
-            if (_InvoiceNrFormat != value)
+            if (getInvoiceNrFormat(costCenterId) != value)
             {
-                // The field is updated before the save. If SaveProperties throws, the field
-                // already holds the new value, so repeating the call with the same value does
-                // nothing.
                 _InvoiceNrFormat = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
                 pc.SetProperty(PropertyInvoiceNrFormat, value);
@@ -124,7 +120,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setDuePeriod(long costCenterId, int value)
         {
-            if (_DuePeriod != value)
+            if (getDuePeriod(costCenterId) != value)
             {
                 _DuePeriod = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -145,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setNumberOfInvoiceCopies(long costCenterId, int value)
         {
-            if (_NumberOfInvoiceCopies != value)
+            if (getNumberOfInvoiceCopies(costCenterId) != value)
             {
                 _NumberOfInvoiceCopies = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -166,7 +162,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPrintToManager(long costCenterId, bool value)
         {
-            if (_PrintToManager != value)
+            if (getPrintToManager(costCenterId) != value)
             {
                 _PrintToManager = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -186,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPVSMemberShipNo(long costCenterId, string value)
         {
-            if (_PVSMemberShipNo != value)
+            if (getPVSMemberShipNo(costCenterId) != value)
             {
                 _PVSMemberShipNo = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -206,7 +202,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPVSExportPath(long costCenterId, string value)
         {
-            if (_PVSExportPath != value)
+            if (getPVSExportPath(costCenterId) != value)
             {
                 _PVSExportPath = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -227,7 +223,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPVSFilePrefix(long costCenterId, string value)
         {
-            if (_PVSFilePrefix != value)
+            if (getPVSFilePrefix(costCenterId) != value)
             {
                 _PVSFilePrefix = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -248,7 +244,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPVSFileExtension(long costCenterId, string value)
         {
-            if (_PVSFileExtension != value)
+            if (getPVSFileExtension(costCenterId) != value)
             {
                 _PVSFileExtension = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -268,7 +264,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         public static void setPVSVolumeName(long costCenterId, string value)
         {
-            if (_PVSVolumeName != value)
+            if (getPVSVolumeName(costCenterId) != value)
             {
                 _PVSVolumeName = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
@@ -302,9 +298,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         /// </summary>
         public static void setPVSEncoding(long costCenterId, string value)
         {
-            // _PVSEncoding holds the last name read or written for any cost center. The change
-            // check is against that name, not the value stored for this cost center.
-            if (_PVSEncoding != value)
+            // The change check is against the name stored for this cost center, read without
+            // resolving it, so a bad stored name can still be replaced.
+            if (GetCostCenterPropertyContainer(costCenterId).GetString(PropertyPVSEncoding, String.Empty) != value)
             {
                 _PVSEncoding = value;
                 IPropertyContainer pc = GetCostCenterPropertyContainer(costCenterId);
