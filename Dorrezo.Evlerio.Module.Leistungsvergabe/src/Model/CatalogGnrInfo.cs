@@ -405,9 +405,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     return false;
             }
 
-            // This is an if/else separate from the WELDELOR check, so a WELDELOR entry whose number is
-            // found still gets checked against the EBM catalogue in the else branch.
-            if (_Cypher != null)
+            // A WELDELOR entry is checked against its own catalogue only, a GOÄ entry against
+            // GOÄ, and any other entry against EBM.
+            else if (_Cypher != null)
             {
                 GoaeCatalogueAccess accessGOÄ = new GoaeCatalogueAccess();
                 List<GoaeCypher> cypherList = accessGOÄ.GetCyphersByNumber(_Context, gnr);
