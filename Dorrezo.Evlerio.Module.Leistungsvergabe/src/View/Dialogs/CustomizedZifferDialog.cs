@@ -625,7 +625,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			// bewertung was already saved when leaving tbBewertung or cxBewertung
 			
 			// save special pflichtzusatzangaben
-            SetZusatzList(_ZusaetzePflicht, _ZiffernManager.PflichtzusatzList);
+            SetZusatzList(_SelectedZusatztype == Zusatztype.Bedingt ? _ZusaetzeAussetzungsgrund : _ZusaetzePflicht, _ZiffernManager.PflichtzusatzList);
 	
 			return _ZiffernManager.SaveCustomizedZiffer();
 		}
