@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             {
                 GoaeCypherValuation cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punkte);
                 if (cv is null)
-                    cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punkte);
+                    cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Euro);
                 SetBewertungFields(cv);
             }
 
