@@ -1187,7 +1187,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       protected override void OnPaint(PaintEventArgs e)
       {
         base.OnPaint(e);
-        if (!this.DesignMode && (!this.IsPrivateSchein || !this.IsIGeLSchein))
+        if (!this.DesignMode && !this.IsPrivateSchein && !this.IsIGeLSchein)
           return;
         // Captions are drawn on white boxes at fixed pixel positions, 7 pixels high plus 3 of
         // padding. Keys are captions, so two equal captions keep only the last rectangle.
