@@ -381,7 +381,7 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
 			    this.CarePlan.ImproveAlimentation,
 			    this.CarePlan.MaintainMovementactivity,
 			    this.CarePlan.ImproveMovementActivity,
-			    this.CarePlan.ImproveBloodPressure,
+			    this.CarePlan.MaintainBloodPressure,
 			    this.CarePlan.ImproveBloodPressure,
 			    this.CarePlan.GiveUpSmoking);
 		    // The medication flags carry over and the last constructor argument is passed as null.
