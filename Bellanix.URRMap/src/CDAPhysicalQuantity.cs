@@ -44,7 +44,7 @@ namespace Bellanix.URRMap
                         // form.
                         value = value.Replace('.', ',');
                         double rad = double.Parse(value);
-                        double deg = rad * 360.0 / Math.PI;
+                        double deg = rad * 180.0 / Math.PI;
                         return deg.ToString();
                     }
                     catch
