@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             foreach (Gebuehrennummer catalogGnr in gnrList)
             {
-                this.dgvDateQuantity.Rows.Add(localDate, 1, catalogGnr.Gebuehrenziffer, catalogGnr.Kurztext);
+                this.dgvDateQuantity.Rows[this.dgvDateQuantity.Rows.Add(localDate, 1, catalogGnr.Gebuehrenziffer, catalogGnr.Kurztext)].Tag = catalogGnr;
             }
 
             DialogResult result = DialogResult.None;
@@ -140,9 +140,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     List<ICatalogGnrInfo> assignmentGnrInfos = new List<ICatalogGnrInfo>();
                     for (int i = 0; i < this.dgvDateQuantity.Rows.Count; i++)
                     {
-                        // gnrList[i] is paired with grid row i. This holds because these overloads
-                        // never sort the grid and users cannot add or delete rows.
-                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, gnrList[i], Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value));
+                        // Each row carries its catalog number in Tag, so sorting the grid by
+                        // date keeps numbers, dates and quantities together.
+                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, (Gebuehrennummer)this.dgvDateQuantity.Rows[i].Tag, Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value));
                         assignmentGnrInfos.Add(info);
                     }
 
@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 }
 
                 // the default factor is set in a different column
-                this.dgvDateQuantity.Rows.Add(localDate, 1, localFactor, string.Empty, catalogGnr.Cypher, catalogGnr.ShortText, catalogGnr.Type);                
+                this.dgvDateQuantity.Rows[this.dgvDateQuantity.Rows.Add(localDate, 1, localFactor, string.Empty, catalogGnr.Cypher, catalogGnr.ShortText, catalogGnr.Type)].Tag = catalogGnr;
             }
 
             DialogResult result = DialogResult.None;
@@ -236,12 +236,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     {
                         double factor = 1d;
                         // ADT rows always get factor 1, whatever the factor column holds.
-                        if (gnrList[i].Type != GebuehrenOrdnung.UvGoae)
+                        if (((GoaeCypher)this.dgvDateQuantity.Rows[i].Tag).Type != GebuehrenOrdnung.UvGoae)
                         {
                             factor = Convert.ToDouble(this.dgvDateQuantity["ColFactor", i].Value);
                         }
 
-                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, gnrList[i], Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), factor, Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
+                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, (GoaeCypher)this.dgvDateQuantity.Rows[i].Tag, Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), factor, Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
                         assignmentGnrInfos.Add(info);
                     }
                     try
@@ -300,7 +300,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                             
                 // The factor is added only to fill its column. The assignment below never reads
                 // it, and only the reason is passed on.
-                this.dgvDateQuantity.Rows.Add(localDate, 1, localFactor, string.Empty, catalogGnr.Cypher, catalogGnr.ShortText, catalogGnr.Type);
+                this.dgvDateQuantity.Rows[this.dgvDateQuantity.Rows.Add(localDate, 1, localFactor, string.Empty, catalogGnr.Cypher, catalogGnr.ShortText, catalogGnr.Type)].Tag = catalogGnr;
             }
 
             DialogResult result = DialogResult.None;
@@ -316,7 +316,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     List<ICatalogGnrInfo> assignmentGnrInfos = new List<ICatalogGnrInfo>();
                     for (int i = 0; i < this.dgvDateQuantity.Rows.Count; i++)
                     {
-                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, gnrList[i], Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
+                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, (WeldelorCypher)this.dgvDateQuantity.Rows[i].Tag, Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
                         assignmentGnrInfos.Add(info);
                     }
 
