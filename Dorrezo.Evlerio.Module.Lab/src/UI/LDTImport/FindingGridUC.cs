@@ -145,10 +145,13 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
         // A fresh load replaces any edited state, so pending changes are cleared even when the
         // data turns out to be empty.
         this._Mediator.HasOpenChanges = false;
-        // With no findings the builder is created but never bound. Its events, layout and header
-        // checkboxes stay unset.
+        // With no findings the grid is emptied and the builder is never bound. Its events, layout
+        // and header checkboxes stay unset.
         if (this._GridBuilder == null || findingCollection == null || findingCollection.Count <= 0)
+        {
+          this._grdFindings.DataSource = null;
           return;
+        }
         // Order matters: the data source must exist before events, layout, hiding, sorting and
         // paging act on its bands and rows.
         this._GridBuilder.CreateDataSource(findingCollection, (IWin32Window) this);
