@@ -81,7 +81,7 @@ namespace Dorrezo.FormDesigner.FormElements
 			{
 				SetChecked(value);
 				// As with WinFormsRadiobutton: checking this one clears its peers, unchecking it
-				// sets them.
+				// leaves them as they are.
 				UpdateState();
 			}
 		}
@@ -445,9 +445,9 @@ namespace Dorrezo.FormDesigner.FormElements
 						TransparentXRadiobutton peer = pair.Value;
 						if (pair.Key != _Id && !string.IsNullOrEmpty(peer.Group)
 							&& string.Compare(peer.Group, Group, false, CultureInfo.InvariantCulture) == 0
-							&& ReferenceEquals(_OwningPart, peer.OwningPart))
+							&& Checked && ReferenceEquals(_OwningPart, peer.OwningPart))
 						{
-							peer.Checked = !Checked;
+							peer.Checked = false;
 						}
 					}
 				}

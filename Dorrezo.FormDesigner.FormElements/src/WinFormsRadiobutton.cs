@@ -57,9 +57,8 @@ namespace Dorrezo.FormDesigner.FormElements
             get { return base.Checked; }
             set
             {
-                // Base is set before UpdateState so peers are flipped against the new state:
-                // checking this one clears the others, and unchecking it sets every peer to
-                // checked.
+                // Base is set before UpdateState so peers are set against the new state:
+                // checking this one clears the others, and unchecking it leaves them as they are.
                 base.Checked = value;
                 UpdateState();
             }
@@ -408,11 +407,11 @@ namespace Dorrezo.FormDesigner.FormElements
                         continue;
                     if(string.Compare(pair.Value.Group, Group, false, CultureInfo.InvariantCulture) == 0)
                         if(pair.Key != _Id)
-                            if(ReferenceEquals(_OwningPart, pair.Value.OwningPart))
+                            if(Checked && ReferenceEquals(_OwningPart, pair.Value.OwningPart))
                             {
-                                // Peers in the same group on the same part get the opposite of
-                                // this button's state, plain case-sensitive group match.
-                                pair.Value.Checked = !Checked; // The property setter updates the internal shared structure.
+                                // Peers in the same group on the same part are cleared when this
+                                // button is checked, plain case-sensitive group match.
+                                pair.Value.Checked = false; // The property setter updates the internal shared structure.
                             }
 		        }
 		    }
