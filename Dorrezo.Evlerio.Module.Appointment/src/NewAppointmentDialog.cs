@@ -160,7 +160,9 @@ namespace Dorrezo.Evlerio.Module.Appointment
 		protected override void OnOkButtonClick( CancelEventArgs e )
 		{
 			//Now we will validate data and save appointment
-			var thisAppointment = (Dorrezo.Evlerio.Beo.Appointments.Appointment)initialAppointment.Tag;
+			// The dialog edits a copy, so a failed check or a cancel leaves the calendar
+			// appointment's Tag as it was.
+			var thisAppointment = ( (Dorrezo.Evlerio.Beo.Appointments.Appointment)initialAppointment.Tag )?.Clone();
 			if ( thisAppointment == null )
 				thisAppointment = new Dorrezo.Evlerio.Beo.Appointments.Appointment();
 
