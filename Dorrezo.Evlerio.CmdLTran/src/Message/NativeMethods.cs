@@ -56,7 +56,7 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		public static extern IntPtr FindWindow(string strclassName, string strWindowName);
 
 		[DllImport("kernel32")]
-		public static extern int GetProcessHeap();
+		public static extern IntPtr GetProcessHeap();
 		
 		
 		/// <summary>
@@ -64,11 +64,11 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		/// HeapFree on the same heap.
 		/// </summary>
 		[DllImport("kernel32.dll", SetLastError=true)]
-		public static extern IntPtr HeapAlloc(int hHeap, int dwFlags, int dwBytes);
+		public static extern IntPtr HeapAlloc(IntPtr hHeap, int dwFlags, int dwBytes);
 		
 		
 		[DllImport("kernel32.dll", SetLastError=true)]
-		public static extern bool HeapFree(int hHeap, uint dwFlags, IntPtr lpMem);
+		public static extern bool HeapFree(IntPtr hHeap, uint dwFlags, IntPtr lpMem);
 
 
 		public const int HEAP_ZERO_MEMORY = 0x00000008;
