@@ -21,10 +21,9 @@ namespace Dorrezo.Fxr.Common.Util
         public object Context { get => _Context; set => _Context = value; }
 
         /// <summary>
-        /// Keeps the identity hash, so a hash-based collection needs ContextualKeyEqualityComparer
-        /// to find equal keys.
+        /// Hashes key and context together, so equal keys get equal hash codes.
         /// </summary>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => EqualityComparer<T>.Default.GetHashCode(Key) ^ (Context == null ? 0 : Context.GetHashCode());
 
         public override bool Equals(object obj)
         {
