@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
-    public delegate void DeletePatientOpsAndPhrEntryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    public delegate void DeletePatientOpsAndPhrEntryCompletedEventHandler(object sender, DeletePatientOpsAndPhrEntryCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]

@@ -443,7 +443,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses
 		private void OnDeletePatientOpsAndPhrEntryOperationCompleted(object arg) {
 			if ((this.DeletePatientOpsAndPhrEntryCompleted != null)) {
 				System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-				this.DeletePatientOpsAndPhrEntryCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+				this.DeletePatientOpsAndPhrEntryCompleted(this, new DeletePatientOpsAndPhrEntryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
 			}
 		}
 
