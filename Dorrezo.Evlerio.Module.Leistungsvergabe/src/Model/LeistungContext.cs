@@ -86,8 +86,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         public LeistungContext(IWin32Window callingWnd, DateTime dateOfPlacing, GebuehrenOrdnung go = GebuehrenOrdnung.NONE)
             : this(callingWnd, dateOfPlacing, string.Empty, string.Empty)
         {
-            // When go is left at None, None replaces both the -1 marker and any schein's FK4121;
-            // the lazy lookup in GetGebuehrenordnung then never runs for this context.
+            // None is the same value as the -1 marker, so when go is left at None,
+            // GetGebuehrenordnung loads the current schein's FK4121 lazily.
             if (_GO != go)
                 _GO = go;
         }
