@@ -81,6 +81,18 @@ namespace Dorrezo.Evlerio.Tests.Common
         }
 
         [Fact]
+        public void EqualContextualKeysAreOneKeyInAHashSet()
+        {
+            object context = new object();
+            var keys = new System.Collections.Generic.HashSet<Dorrezo.Fxr.Common.Util.ContextualKey<int>>
+            {
+                new Dorrezo.Fxr.Common.Util.ContextualKey<int>(13, context),
+                new Dorrezo.Fxr.Common.Util.ContextualKey<int>(13, context)
+            };
+            Assert.Single(keys);
+        }
+
+        [Fact]
         public void LogWritesThroughTheRegisteredLoggingService()
         {
             Type serviceType = typeof(Dorrezo.Evlerio.Services.Common.Logging.Core.LoggingEncrypter).Assembly

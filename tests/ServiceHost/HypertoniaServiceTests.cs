@@ -117,6 +117,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 {
                     Beo.HypertoniaDocumentation.HypertoniaDocumentation doc = proxy.CreateDocumentationByIds(patient, _Doctor);
                     doc.UserId = 1;
+                    doc.CarePlan.MaintainBloodPressure = true;
+                    Assert.True(((Beo.HypertoniaDocumentation.HypertoniaDocumentation)doc.Clone()).CarePlan.MaintainBloodPressure);
                     PatientRecordEntry entry = new PatientRecordEntry { PatientId = patient, EntryDetail = doc, DetailText = doc.ToPatientRecordString(),
                         EntryType = phr.GetEntryTypeBySystemEntryType(SystemEntryType.HypertoniaDocumentation), ThirdPartyId = string.Empty,
                         TimeInserted = DateTime.Now, UserId = 1, CostCenterId = 1 };

@@ -137,7 +137,19 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     proxy.EditPatientOpsAndPhrEntry(changed);
                     Assert.Equal(SideLocalization.Left, proxy.GetAllOpsOfPatient(patientId).Single(o => o.PatientOpsId == second).FK6004);
 
-                    Assert.Equal(2, proxy.DeletePatientOpsAndPhrEntry(new[] { first, second }).Length);
+                    Assert.Single(proxy.DeletePatientOpsAndPhrEntry(new[] { first }));
+                    // The asynchronous delete hands its handlers what the call returns.
+                    PatientRecordEntry[] deleted = null;
+                    System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                    using (var done = new System.Threading.ManualResetEvent(false))
+                    {
+                        proxy.DeletePatientOpsAndPhrEntryCompleted += (sender, e) => { deleted = e.Result; done.Set(); };
+                        proxy.DeletePatientOpsAndPhrEntryAsync(new[] { second });
+                        System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                        Assert.True(done.WaitOne(30000));
+                    }
+                    Assert.Single(deleted);
                     Assert.Empty(proxy.GetAllOpsOfPatient(patientId));
                 }
             }

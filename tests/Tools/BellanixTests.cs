@@ -111,6 +111,21 @@ namespace Dorrezo.Evlerio.Tests.Tools
         }
 
         [Fact]
+        public void AnAngleInRadiansIsShownInDegrees()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("180", new Bellanix.URRMap.CDAPhysicalQuantity("3.14159265358979", "rad").Value);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void CompiledPathsFindNodesFromRootedRelativeAndPrefixedPaths()
         {
             var cda = new System.Xml.XmlDocument();
