@@ -234,14 +234,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     List<ICatalogGnrInfo> assignmentGnrInfos = new List<ICatalogGnrInfo>();
                     for (int i = 0; i < this.dgvDateQuantity.Rows.Count; i++)
                     {
+                        GoaeCypher cypher = (GoaeCypher)this.dgvDateQuantity.Rows[i].Tag;
                         double factor = 1d;
                         // ADT rows always get factor 1, whatever the factor column holds.
-                        if (((GoaeCypher)this.dgvDateQuantity.Rows[i].Tag).Type != GebuehrenOrdnung.UvGoae)
+                        if (cypher.Type != GebuehrenOrdnung.UvGoae)
                         {
                             factor = Convert.ToDouble(this.dgvDateQuantity["ColFactor", i].Value);
                         }
 
-                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, (GoaeCypher)this.dgvDateQuantity.Rows[i].Tag, Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), factor, Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
+                        GnrAssignmentInfo info = new GnrAssignmentInfo(context, cypher, Convert.ToDateTime(this.dgvDateQuantity["ColDate", i].Value), Convert.ToInt32(this.dgvDateQuantity["ColQuantity", i].Value), factor, Convert.ToString(this.dgvDateQuantity["ColReason", i].Value));
                         assignmentGnrInfos.Add(info);
                     }
                     try
