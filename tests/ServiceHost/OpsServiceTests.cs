@@ -140,13 +140,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Single(proxy.DeletePatientOpsAndPhrEntry(new[] { first }));
                     // The asynchronous delete hands its handlers what the call returns.
                     PatientRecordEntry[] deleted = null;
-                    System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                     using (var done = new System.Threading.ManualResetEvent(false))
                     {
                         proxy.DeletePatientOpsAndPhrEntryCompleted += (sender, e) => { deleted = e.Result; done.Set(); };
                         proxy.DeletePatientOpsAndPhrEntryAsync(new[] { second });
-                        System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                         Assert.True(done.WaitOne(30000));
                     }
                     Assert.Single(deleted);
