@@ -243,8 +243,7 @@ namespace Dorrezo.Evlerio.Security
             List<CostCenterAnnex> lccan;
             if (_CostCenterAnnexes != null && _CostCenterAnnexes.Count > 0)
             {
-                // Matches the annex's own ID against the given cost-centre id, not a parent
-                // reference.
+                // An annex's ID is its parent cost centre's id (AnnexID is its own key).
                 lccan = _CostCenterAnnexes.FindAll(cca => cca.ID == costCenterid && !cca.IsDeactivated);
             }
             else
