@@ -228,13 +228,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 
         internal SearchFilterContext GetCurrentSearchFilterContext()
         {
-            // Types without a case, including None and TRecipe, fall back to the Private search
-            // context.
+            // Types without a case, including None and Green, fall back to the Private search
+            // context; the T-recipe searches in the T-case context.
             switch (GetCurrentPrescriptionFormularType())
             {
                 case PrescriptionFormularType.Btm:
                     return SearchFilterContext.BtmRecipe;
-                case PrescriptionFormularType.Green:
+                case PrescriptionFormularType.TRecipe:
                     return SearchFilterContext.TCaseRecipe;
                 case PrescriptionFormularType.Kv:
                 case PrescriptionFormularType.KvE:
