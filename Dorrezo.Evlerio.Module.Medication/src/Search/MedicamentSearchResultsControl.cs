@@ -2279,13 +2279,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 // package.
                 bool isHzvContext = patient != null && patient.hasHzvContext;
                 // GetActiveParticipations is called twice; both calls must see the same cost
-                // center, and ccb must not be null at this point.
-                bool isS3CContext = patient != null && patient.GetActiveParticipations((ccb.ID)) != null &&
+                // center. Without a selected cost center no contract is asked.
+                bool isS3CContext = patient != null && ccb != null && patient.GetActiveParticipations((ccb.ID)) != null &&
                                     patient.GetActiveParticipations((ccb.ID)).Exists(p => p.TypeOfParticipation == ParticipationType.S3C);
 
                 // VSST977 is queried only in an HZV context. Its result decides, further down,
                 // whether OTC packages count as possibly free of charge for adults.
-                bool hasVSST977 = isHzvContext && HpService.CheckPatientContractSoftwareFunction(patient, ccb.ID, DateTime.Now, "VSST977"); // fetch life-style-othercase status
+                bool hasVSST977 = isHzvContext && ccb != null && HpService.CheckPatientContractSoftwareFunction(patient, ccb.ID, DateTime.Now, "VSST977"); // fetch life-style-othercase status
                 // Defaults for a patient with no S3C or HZV context: OTC markers shown, rebate
                 // markers valid, contract colors on, no automatic 130b substitution, standard
                 // prices, no MeToo sort.
@@ -2346,7 +2346,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                         s3cContractNumber = request1.Contract.ContractNumber;
                     }
                 }
-                else if (isHzvContext)
+                else if (isHzvContext && ccb != null)
                 {
                     if (hasVSST977)
                     {
