@@ -402,7 +402,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization
 
         private static void RegisterMuster99aPolicySet(IFormFactoryService factoryService)
         {
-            new Muster99FormPolicySet().Initialize(factoryService);
+            new Muster99aFormPolicySet().Initialize(factoryService);
         }
         
         private static void RegisterMediFAPTBWFormPolicySet(IFormFactoryService factoryService)
