@@ -95,13 +95,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // so repeated SubViewLoaded events on one page do nothing.
             if (!IsDiagnosisSearchWindowLocked)
             {
-                // The lock is set before the form checks, so the first subview loaded on a page
-                // consumes the single attempt even when that form is unsupported or read-only;
-                // later subviews on the same page are ignored until a page change unlocks it.
-                LockDiagnosisSearchWindow();
-
                     if(IsRegisteredForm(formView) && !IsReadOnly(formView))
                     {
+                        // Only a registered, editable form takes the page's single attempt;
+                        // later subviews on the same page are ignored until a page change
+                        // unlocks it.
+                        LockDiagnosisSearchWindow();
                         // The cast yields null when the sender is not a SubView; the diagnosis
                         // service then receives null, so only SubView senders open the window as
                         // intended.
