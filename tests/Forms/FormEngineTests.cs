@@ -216,6 +216,20 @@ namespace Dorrezo.Evlerio.Tests.Forms
         }
 
         [Fact]
+        public void AnElementIsDisabledConditionHoldsForTheDisabledElement()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template);
+
+                Dorrezo.Fxr.Dsl.IFormConfigurationBuilder builder = new Dorrezo.Fxr.Dsl.FormConfigurationBuilder();
+                builder.When().ElementIsDisabled("Note").Then().DisableElement("Agree").End().Execute(form);
+
+                Assert.False(form.FindByIdAndCast<CheckBox>("Agree").Enabled);
+            }
+        }
+
+        [Fact]
         public void AComboBoxWithAnEmptyItemListHasNoItems()
         {
             using (var form = new Form<DocumentModelBuilder>())

@@ -220,9 +220,7 @@ namespace Dorrezo.Fxr.Dsl
 
 		IAndOrExpression IConditionExpression.ElementIsDisabled(string idOfElement)
 		{
-			// This registers the same IsEnabledCondition as ElementIsEnabled, so the two calls add
-			// identical conditions.
-			_ConditionDelegate(new IsEnabledCondition(idOfElement));
+			_ConditionDelegate(new IsDisabledCondition(idOfElement));
 			return _AndOrExpression;
 		}
 
