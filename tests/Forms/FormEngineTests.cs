@@ -275,6 +275,19 @@ namespace Dorrezo.Evlerio.Tests.Forms
         }
 
         [Fact]
+        public void FocusingAControlBehindAHiddenPageCountsVisiblePages()
+        {
+            using (var clientForm = WinFormsRuntime.CreateForm(new NoStore(), new ServiceContainer(), new object()))
+            {
+                clientForm.LoadModelByString(ThreePages);
+                clientForm.PerformViewOperation(ViewOperation.DisplayFirstPage);
+                clientForm.PerformViewOperation(ViewOperation.FocusControl("Third"));
+
+                Assert.Equal(2, clientForm.NumberOfDisplayedPage);
+            }
+        }
+
+        [Fact]
         public void AnErrorMessageSetByAScriptIsShownAsItsMessage()
         {
             using (var form = new Form<DocumentModelBuilder>())

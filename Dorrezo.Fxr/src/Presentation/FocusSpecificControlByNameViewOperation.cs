@@ -35,9 +35,8 @@ namespace Dorrezo.Fxr.Presentation
                     if ((newPage != null) &&
                         !ReferenceEquals(newPage, presentationManager.DisplayedPage))
                     {
-                        // Here the page's own Number is stored, not its visible-page position as
-                        // in the by-number operation.
-                        presentationManager.PageNumber = newPage.Number;
+                        // The visible-page position is stored, as in the by-number operation.
+                        presentationManager.PageNumber = document.GetVisiblePageNumber(newPage);
                         presentationManager.RenderView(newPage);
                     }
 
@@ -52,7 +51,7 @@ namespace Dorrezo.Fxr.Presentation
                     if ((newPage != null) &&
                         !ReferenceEquals(newPage, presentationManager.DisplayedPage))
                     {
-                        presentationManager.PageNumber = newPage.Number;
+                        presentationManager.PageNumber = document.GetVisiblePageNumber(newPage);
                         presentationManager.RenderView(newPage);
                     }
                 }
