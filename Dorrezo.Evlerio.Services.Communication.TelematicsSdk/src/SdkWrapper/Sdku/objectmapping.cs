@@ -2604,9 +2604,9 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         /// </summary>
         internal static void MapObject(CyriVik.ArbeitsUnfall destination, Dorrezo.Communication.Data.PrescriptionOccupationalAccident source)
         {
-            destination.Arbeitgebernummer = source.Arbeitgebernummer;
-            destination.UnfallBetrieb = source.Unfallbetrieb;
-            destination.Unfalltag = source.Unfalltag;
+            source.Arbeitgebernummer = destination.Arbeitgebernummer;
+            source.Unfallbetrieb = destination.UnfallBetrieb;
+            source.Unfalltag = destination.Unfalltag;
         }
 
         /// <summary>
