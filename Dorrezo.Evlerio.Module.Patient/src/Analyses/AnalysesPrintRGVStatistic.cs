@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Drawing.Printing;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
@@ -101,24 +102,37 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             {
                 RGVStatisticPatient dataRow = _Data.Data[i];
 
-                // Null entries are skipped without adding a row.
+                // Null entries are skipped without adding a row. Each remedy gets a row, filled as
+                // in the GKV remedy statistic; a patient without remedies gets one row.
                 if (dataRow != null)
                 {
-                    row = Table.NewRow();
-
-                    // The name is shown only for the first row of consecutive rows with the same
-                    // PatientId. 0 is taken as "none yet".
-                    if (lngLastPatientID != dataRow.PatientId)
+                    foreach (var remedy in dataRow.Remedies.DefaultIfEmpty())
                     {
-                        lngLastPatientID = dataRow.PatientId;
-                        row["patient"] = dataRow;
-                    }
-                    else
-                    {
-                        row["patient"] = string.Empty;
-                    }
+                        row = Table.NewRow();
 
-                    Table.Rows.Add(row);
+                        // The name is shown only for the first row of consecutive rows with the same
+                        // PatientId. 0 is taken as "none yet".
+                        if (lngLastPatientID != dataRow.PatientId)
+                        {
+                            lngLastPatientID = dataRow.PatientId;
+                            row["patient"] = dataRow;
+                        }
+                        else
+                        {
+                            row["patient"] = string.Empty;
+                        }
+                        if (remedy != null)
+                        {
+                            row["date"] = remedy.Date;
+                            row["diagnose"] = remedy.Diagnosis;
+                            row["indication"] = remedy.DiagnosisGroup;
+                            row["remedy"] = remedy.Remedy;
+                            row["quantity"] = remedy.Quantity;
+                            row["frequency"] = remedy.Frequency;
+                        }
+
+                        Table.Rows.Add(row);
+                    }
                 }
             }
         }
