@@ -526,7 +526,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                     if (rb_eArztbrief.Checked)
                     {
                         var eabSpecificParams = eABSpecificParamsCtrl.eABSpecificParams;
-                        eabSpecificParams.RecipientDetails = ldapSearchResults.ToArray();
+                        eabSpecificParams.RecipientDetails = ldapSearchResults?.ToArray();
                         var currentPse = eABSpecificParamsCtrl.SelectedABPre;
 
                         if (eABSpecificParamsCtrl.ArztbriefShallBeSigned)
