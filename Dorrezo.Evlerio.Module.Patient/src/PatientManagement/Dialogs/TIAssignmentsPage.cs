@@ -454,7 +454,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			ass.CardICCSN_SMCB = tbICCSN_SMCB.Text;
 			ass.WorkstationName = tbWorkstationName.Text;
 
-			// Index 0 is the placeholder, so an ID is only written when a real entry is chosen.
+			// Index 0 is the placeholder, so an ID is only written when a real entry is chosen;
+			// an edited assignment whose entry went back to the placeholder loses its old ID.
+			ass.CareProviderID = ass.CostCenterID = ass.UserID = 0;
 			if (this.cboCareProvider.SelectedIndex > 0)
 			{
 				ass.CareProviderID = ((CareProvider)this.cboCareProvider.Items[this.cboCareProvider.SelectedIndex]).ID;
