@@ -159,6 +159,22 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
         }
 
         [Fact]
+        public void AnEditedAssignmentBackOnThePlaceholdersLosesItsLinks()
+        {
+            using (var page = new Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs.TIAssignmentsPage())
+            {
+                var edited = new TIAssignment { CareProviderID = 3, CostCenterID = 7, UserID = 9 };
+                var details = (System.Windows.Forms.Control)typeof(Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs.TIAssignmentsPage)
+                    .GetField("gbDetails", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                details.Tag = edited;
+                typeof(Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs.TIAssignmentsPage)
+                    .GetMethod("AssembleAssignment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                Assert.Equal(new long[] { 0, 0, 0 }, new[] { edited.CareProviderID, edited.CostCenterID, edited.UserID });
+            }
+        }
+
+        [Fact]
         public void RepeatPrescriptionDialogReadsBackThePeriodsItWrote()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
