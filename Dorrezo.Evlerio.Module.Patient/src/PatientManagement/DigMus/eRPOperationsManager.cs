@@ -2335,7 +2335,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
         private void BuildPZNLines(DataContext dataContext, string[] _AutIdemIdentifier, string[] _TakingPlanTextboxIdentifier, List<PackageData> details, List<string> mehrfachVOStrings, int i, string pzn, string displayText, string mengestr)
         {
             // Packungskonfiguration an den Namen anhängen, wenn welche da sind
-            PackageData pzData = details.Find(delegate (PackageData det) { return (string.Compare(det.PCN, pzn, true) == 0); });
+            PackageData pzData = details?.Find(delegate (PackageData det) { return (string.Compare(det.PCN, pzn, true) == 0); });
 
             string medNameString = displayText;
 
