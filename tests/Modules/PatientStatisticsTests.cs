@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Remedy;
-using Dorrezo.Evlerio.Module.Patient.Analyses;
 using Dorrezo.Evlerio.Module.Patient.Controls;
 using Xunit;
 
@@ -32,7 +31,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
             patient.Remedies = new List<RemedyPatientInfo> {
                 new RemedyPatientInfo { Date = new DateTime(2026, 3, 2), Diagnosis = "M54.5", DiagnosisGroup = "WS1", Remedy = "KG", Quantity = 6, Frequency = "2x" },
                 new RemedyPatientInfo { Date = new DateTime(2026, 4, 1), Diagnosis = "M54.5", DiagnosisGroup = "WS1", Remedy = "MT", Quantity = 6, Frequency = "1x" } };
-            AnalysesPrintRGVStatistic print = new AnalysesPrintRGVStatistic();
+            var print = new Dorrezo.Evlerio.Module.Patient.Analyses.AnalysesPrintRGVStatistic();
             print.CreatePrintingData(null, null, new DateTime(2026, 1, 1), new DateTime(2026, 6, 30), new RGVStatistic { Data = new List<RGVStatisticPatient> { patient } });
 
             Assert.Equal(new object[] { "KG", "MT" }, print.Table.Rows.Cast<System.Data.DataRow>().Select(r => r["remedy"]));
