@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -156,6 +157,35 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
             var error = Assert.Throws<System.InvalidOperationException>(
                 () => new TIAssignment { Subject = TIAssignmentSubject.Workstation, Context = context }.AssertMinimumInitialisation(true));
             Assert.Equal("Arbeitsplatz", error.Message);
+        }
+
+        private sealed class PolicyRecord : Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormFactoryServicePolicy
+        {
+            public readonly List<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormPolicy> Added = new List<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormPolicy>();
+            public void Add(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormPolicy policy) => Added.Add(policy);
+            public bool Contains(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormPolicy policy) => Added.Contains(policy);
+            public bool IsIntervening(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormExpression expression) => false;
+            public void Intervene(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormExpression expression) { }
+        }
+
+        [Fact]
+        public void TheMuster99aRegistrationAddsThe99aPolicy()
+        {
+            var policies = new PolicyRecord();
+            var factory = new Dorrezo.Evlerio.Services.FormRuntime.UI.Core.FormFactoryService(new Dorrezo.Evlerio.Services.FormRuntime.UI.Core.InstanceTracker(), policies);
+            typeof(Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.ModuleInitialization)
+                .GetMethod("RegisterMuster99aPolicySet", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { factory });
+
+            Assert.Equal(typeof(Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Policies.Muster99aFormPolicySet), policies.Added.Single().GetType().DeclaringType);
+        }
+
+        [Fact]
+        public void AFormTheDiagnosisWindowIsNotForLeavesThePagesOpeningFree()
+        {
+            var plugins = new DiagnosesSearchWindowPluginSet();
+            typeof(DiagnosesSearchWindowPluginSet).GetMethod("OpenDiagnosisSearchWindow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugins, new object[] { null });
+
+            Assert.False((bool)typeof(DiagnosesSearchWindowPluginSet).GetField("_Lock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(plugins));
         }
 
         [Fact]
