@@ -283,9 +283,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 // Only windows whose id is still "#SEARCHVIEW#" are handled. Waiting room, doctor
                 // and address list documents change their id in InitSubViews, so this command
-                // never reaches them. Only the first matching window is handled, because of the
-                // break below.
-                if (childWindow.Document.DocumentId == "#SEARCHVIEW#")
+                // never reaches them. Only the active window, which issued the command, is handled.
+                if (childWindow == AppRuntime.LayoutManager.ActiveChildWindow && childWindow.Document.DocumentId == "#SEARCHVIEW#")
                 {
                     // With more than one tab, only the active tab is closed. The last remaining
                     // tab closes the whole window instead.
