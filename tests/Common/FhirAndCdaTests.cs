@@ -207,6 +207,7 @@ namespace Dorrezo.Evlerio.Tests.Common
             header.Custodian.Addresses.Add(new CdaAddress { AddressType = CdaAddressType.office, City = "Berlin", PostalCode = "10115" });
 
             header.Authenticator = new LegalAuthenticator("1.2.276.0.76.4.16") { TimeFormat = "yyyyMMdd", FirstName = "Eva", Name = "Arzt", SignatureDateTime = new DateTime(2024, 3, 5), LANR = "123456601" };
+            header.Authenticator.AdditionalOrganisation = new CdaOrganisation { Name = "Praxis Muster" };
 
             XmlDocument xml = document.Xml;
             var ns = new XmlNamespaceManager(xml.NameTable);
@@ -227,6 +228,10 @@ namespace Dorrezo.Evlerio.Tests.Common
             Assert.Equal("20240305", at("h:legalAuthenticator/h:time/@value"));
             Assert.Equal("I", at("h:legalAuthenticator/h:signatureCode/@code"));
             Assert.Equal("123456601", at("h:legalAuthenticator/h:assignedEntity/h:id/@extension"));
+            // The organisation stands beside the person, not inside it, in the node writer too.
+            Assert.Equal("Praxis Muster", at("h:legalAuthenticator/h:assignedEntity/h:representedOrganization/h:name/text()"));
+            XmlNode entity = header.Authenticator.GetXmlFragment(new XmlDocument());
+            Assert.Equal("Praxis Muster", entity.SelectSingleNode("assignedEntity/representedOrganization/name")?.InnerText);
 
             // The record target read back from the written patientRole gives the same ids.
             var parsed = new PatientRole(new ObjectIdentifier("1.2.276.0.76.3.1.139.3.871"));

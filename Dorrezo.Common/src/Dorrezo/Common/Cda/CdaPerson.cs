@@ -261,8 +261,7 @@ namespace Dorrezo.Common.Cda
                 }
 
                 // Closes the person element, so the organisation that follows is written as a
-                // sibling of the person. The node writer below instead puts the organisation
-                // inside the person element.
+                // sibling of the person, as the node writer below does too.
                 Writer.WriteEndElement();
 
 
@@ -411,14 +410,14 @@ namespace Dorrezo.Common.Cda
                 personNode.AppendChild(birthNode);
             }
 
+            rootNode.AppendChild(personNode);
+
             //// optional representedOrganization
             if (_additionalOrganisation != null)
             {
                 XmlNode orgNode = _additionalOrganisation.CreateXmlFragment(doc, organisationNodeName);
-                if (orgNode != null) personNode.AppendChild(orgNode);
+                if (orgNode != null) rootNode.AppendChild(orgNode);
             }
-
-            rootNode.AppendChild(personNode);
 
             return xFrag;
         }
