@@ -97,5 +97,16 @@ namespace Dorrezo.Evlerio.Tests.Medication
             // Without the discount table the agreement code is not taken over.
             Assert.Equal(0, pd.Discount);
         }
+
+        [Fact]
+        public void ACopiedPackageKeepsTheAlternativePackagesOfItsArvEntries()
+        {
+            ARVEntry entry = new ARVEntry("01234567");
+            entry.ARVAlternativePackageGroup.Packages.Add(new ARVPackage { PCN = "07654321" });
+            PackageData pd = new PackageData();
+            pd.ARVEntries.Entries.Add(entry);
+
+            Assert.Equal(new[] { "07654321" }, pd.Clone().ARVEntries.AlternativePZNs);
+        }
     }
 }

@@ -196,6 +196,11 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
             lReturn.ARVType = ARVType.Clone();
             lReturn.ARVDetail = ARVDetail.Clone();
 
+            // The alternative packages go into the copy's own group; the packages themselves are shared.
+            if (HasAlternativePackages) {
+                lReturn.ARVAlternativePackageGroup.Packages.AddRange(ARVAlternativePackageGroup.Packages);
+            }
+
             return lReturn;
         }
 
