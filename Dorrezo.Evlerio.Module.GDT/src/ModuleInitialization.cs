@@ -47,11 +47,11 @@ namespace Dorrezo.Evlerio.Module.GDT
             get
             {
                 // When the first read comes before InitPreferences, the instance is initialized
-                // with cost centre 0.
+                // with the selected cost centre.
                 if (_Preferences == null)
                 {
                     _Preferences = new Model.ModulPreferences();
-                    _Preferences.Initialize(0);
+                    _Preferences.Initialize(-1);
                 }
                 return _Preferences;
             }
