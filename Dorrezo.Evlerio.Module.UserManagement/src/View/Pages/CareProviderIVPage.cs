@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         }
         else if ((cx == null) && (cy == null))
         {
-          return -tx.Text.CompareTo(ty.Tag);
+          return -tx.Text.CompareTo(ty.Text);
         }
         return 0;
       }
