@@ -152,7 +152,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             this.updateInfoTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.updateInfoTextBox.BackColor = System.Drawing.Color.FromArgb(224, 223, 227);
-            this.updateInfoTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsDmpContract, "Name", true));
+            this.updateInfoTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsDmpContract, "Description", true));
             this.updateInfoTextBox.Location = new System.Drawing.Point(3, 3);
             this.updateInfoTextBox.Multiline = true;
             this.updateInfoTextBox.Name = "updateInfoTextBox";
