@@ -2748,8 +2748,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 
         /// <summary>
         /// Checks the TNM classification. It is required exactly when a type of surgery is given,
-        /// and partner documents always require it. Planned or absent surgery permits only the pTpN
-        /// value.
+        /// and partner documents always require it. Planned or absent surgery permits only the
+        /// clinical value.
         /// </summary>
         private string ValidateBSP_TNMClassification()
         {
@@ -2781,7 +2781,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if ( _Doc.Ana_ArtOperativeTherapie.OPGeplant == true || _Doc.Ana_ArtOperativeTherapie.KeineOP == true )
                 {
-                    if ( _Doc.BSP_TNMClassification.HasValue && _Doc.BSP_TNMClassification.Value != DmpBK_BSP_TNMCLassification.PathologischPostOp )
+                    if ( _Doc.BSP_TNMClassification.HasValue && _Doc.BSP_TNMClassification.Value != DmpBK_BSP_TNMCLassification.Klinisch )
                         return SR.ValMsg_Brk_TNM_ValueNotAllowed_C;
                 }
             }
