@@ -124,8 +124,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract {
                 this.GetPackagesByFrequencyOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPackagesByFrequencyOperationCompleted);
             }
             this.InvokeAsync("GetPackagesByFrequency", new object[] {
-                        settings,
-                        topFrequentPackagesCount}, this.GetPackagesByFrequencyOperationCompleted, userState);
+                        new GetPackagesByFrequencyRequest { Settings = settings, TopFrequentPackagesCount = topFrequentPackagesCount }}, this.GetPackagesByFrequencyOperationCompleted, userState);
         }
         
         private void OnGetPackagesByFrequencyOperationCompleted(object arg) {
@@ -525,7 +524,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract {
         public PackageCollection Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((PackageCollection)(this.results[0]));
+                return ((GetPackagesByFrequencyResponse)(this.results[0])).Packages;
             }
         }
     }

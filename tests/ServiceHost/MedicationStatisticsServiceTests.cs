@@ -54,6 +54,16 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 GetPackagesByFrequencyResponse frequent = proxy.GetPackagesByFrequency(new GetPackagesByFrequencyRequest { Settings = s, TopFrequentPackagesCount = 5 });
                 Assert.Equal(new object[] { ResponseState.Succeeded, "01111111", 3 }, new object[] { frequent.State, frequent.Packages.Items[0].PCN, frequent.Packages.Items[0].Amount });
                 Assert.Equal(ResponseState.InvalidArguments, proxy.GetPackagesByFrequency(new GetPackagesByFrequencyRequest()).State);
+                // The asynchronous form sends the same request and hands back its packages.
+                GetPackagesByFrequencyCompletedEventArgs completed = null;
+                using (var done = new System.Threading.ManualResetEvent(false))
+                {
+                    proxy.GetPackagesByFrequencyCompleted += (sender, e) => { completed = e; done.Set(); };
+                    proxy.GetPackagesByFrequencyAsync(s, 5);
+                    Assert.True(done.WaitOne(60000));
+                }
+                Assert.Null(completed.Error);
+                Assert.Equal("01111111", completed.Result.Items[0].PCN);
                 Assert.Equal(2, proxy.GetTopMostFrequentPackages(_CostCenter, 0, 10).Items.Length);
             }
         }
