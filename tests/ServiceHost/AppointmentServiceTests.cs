@@ -131,6 +131,16 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Equal(new object[] { 10, 2, AppointmentErrorStateEnum.Warning, AppointmentViewEnum.Week, true }, new object[] { read.TimeSlice, read.ColumnsPerDay, read.SchedulingConflict, read.DefaultView, read.WriteProtocol });
                     Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, read.WorkingHours.Select(w => w.WeekDay).ToArray());
                     Assert.Equal(13, proxy.GetScheduleWorkingHours(schedule.ScheduleID)[0].EndsAt.Hour);
+
+                    // The asynchronous form asks for the same party's schedule.
+                    GetSchedulePropertiesCompletedEventArgs completed = null;
+                    using (var done = new System.Threading.ManualResetEvent(false))
+                    {
+                        proxy.GetSchedulePropertiesCompleted += (sender, e) => { completed = e; done.Set(); };
+                        proxy.GetSchedulePropertiesAsync(_Room);
+                        Assert.True(done.WaitOne(60000));
+                    }
+                    Assert.Equal(10, completed.Result.TimeSlice);
                 }
             }
             finally

@@ -551,18 +551,18 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Appointments {
             return ((Dorrezo.Evlerio.Beo.Appointments.Schedule)( results[0] ));
         }
 
-        public void GetSchedulePropertiesAsync()
+        public void GetSchedulePropertiesAsync(long partyId)
         {
-            this.GetSchedulePropertiesAsync((object)null);
+            this.GetSchedulePropertiesAsync(partyId, null);
         }
 
-        public void GetSchedulePropertiesAsync(object userState)
+        public void GetSchedulePropertiesAsync(long partyId, object userState)
         {
             if ((this.GetSchedulePropertiesOperationCompleted == null))
             {
                 this.GetSchedulePropertiesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetSchedulePropertiesOperationCompleted);
             }
-            this.InvokeAsync("GetScheduleProperties", new object[0], this.GetSchedulePropertiesOperationCompleted, userState);
+            this.InvokeAsync("GetScheduleProperties", new object[] { partyId}, this.GetSchedulePropertiesOperationCompleted, userState);
         }
 
         private void OnGetSchedulePropertiesOperationCompleted(object arg)
