@@ -2380,6 +2380,7 @@ namespace Dorrezo.Communication.Sdk
                 PrescriptionQuantity tmpPreMedQty = new PrescriptionQuantity();
                 tmpPreMedQty.Unit = (string)m.Einheit.Value;
                 tmpPreMedQty.Value = m.Value;
+                destination.Quantity.Add(tmpPreMedQty);
             }
         }
 
