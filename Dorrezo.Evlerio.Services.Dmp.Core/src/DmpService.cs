@@ -365,19 +365,19 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             newDmpDocumentation.Thiaziddiuretika.ContraIndication = oldDmpDocumentation.Thiaziddiuretika.ContraIndication;
             newDmpDocumentation.Thiaziddiuretika.Prescribed = oldDmpDocumentation.Thiaziddiuretika.Prescribed;
 
-            //these elments are formerly unknown so we need to check the references
+            //these elments are formerly unknown so we need to check the references, the old one's too
             if (newDmpDocumentation.GLP_1_Rezeptoragonist == null)
             {
                 newDmpDocumentation.GLP_1_Rezeptoragonist = new DmpMedicationStatus();
             }
-            newDmpDocumentation.GLP_1_Rezeptoragonist.ContraIndication = oldDmpDocumentation.GLP_1_Rezeptoragonist.ContraIndication;
-            newDmpDocumentation.GLP_1_Rezeptoragonist.Prescribed = oldDmpDocumentation.GLP_1_Rezeptoragonist.Prescribed;
+            newDmpDocumentation.GLP_1_Rezeptoragonist.ContraIndication = oldDmpDocumentation.GLP_1_Rezeptoragonist?.ContraIndication;
+            newDmpDocumentation.GLP_1_Rezeptoragonist.Prescribed = oldDmpDocumentation.GLP_1_Rezeptoragonist?.Prescribed;
             if (newDmpDocumentation.SGLT2_Inhibitor == null)
             {
                 newDmpDocumentation.SGLT2_Inhibitor = new DmpMedicationStatus();
             }
-            newDmpDocumentation.SGLT2_Inhibitor.ContraIndication = oldDmpDocumentation.SGLT2_Inhibitor.ContraIndication;
-            newDmpDocumentation.SGLT2_Inhibitor.Prescribed = oldDmpDocumentation.SGLT2_Inhibitor.Prescribed;
+            newDmpDocumentation.SGLT2_Inhibitor.ContraIndication = oldDmpDocumentation.SGLT2_Inhibitor?.ContraIndication;
+            newDmpDocumentation.SGLT2_Inhibitor.Prescribed = oldDmpDocumentation.SGLT2_Inhibitor?.Prescribed;
         }
         
 
