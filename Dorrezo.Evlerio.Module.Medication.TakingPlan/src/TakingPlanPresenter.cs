@@ -1364,9 +1364,9 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 result.PatientAddress.LastName = patient.Name;
                 result.PatientAddress.Street = patient.Street;
                 result.PatientAddress.ZipCode = patient.ZipCode;
-                result.PatientAddress.Title = patient.ZipCode;
-                result.PatientAddress.NameAffix = patient.ZipCode;
-                result.PatientAddress.Vorsatzwort = patient.ZipCode;
+                result.PatientAddress.Title = patient.Title;
+                result.PatientAddress.NameAffix = patient.NameAffix;
+                result.PatientAddress.Vorsatzwort = patient.VorsatzWort;
                 result.PatientAddress.TitleFirstnameAffixPrefix = patient.TitleFirstnameAffixPrefix;
             }
 

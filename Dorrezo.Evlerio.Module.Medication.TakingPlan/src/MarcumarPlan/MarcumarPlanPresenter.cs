@@ -467,11 +467,9 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
                 doc.PatientAddress.LastName = patient.Name;
                 doc.PatientAddress.Street = patient.Street;
                 doc.PatientAddress.ZipCode = patient.ZipCode;
-                // Title, NameAffix and Vorsatzwort are all filled from ZipCode here, so the
-                // printed address gets the ZIP code in those fields.
-                doc.PatientAddress.Title = patient.ZipCode;
-                doc.PatientAddress.NameAffix = patient.ZipCode;
-                doc.PatientAddress.Vorsatzwort = patient.ZipCode;
+                doc.PatientAddress.Title = patient.Title;
+                doc.PatientAddress.NameAffix = patient.NameAffix;
+                doc.PatientAddress.Vorsatzwort = patient.VorsatzWort;
                 doc.PatientAddress.TitleFirstnameAffixPrefix = patient.TitleFirstnameAffixPrefix;
             }
 
