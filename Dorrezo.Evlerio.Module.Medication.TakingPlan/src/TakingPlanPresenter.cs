@@ -1004,7 +1004,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 {
                     if (noPackages)
                     {
-                        if (takingPlan.PlanId <= 0)
+                        if (takingPlan == null || takingPlan.PlanId <= 0)
                         {
                             MessageDialog.ShowInformation(_View as Control, SR.TakingPlanView_EmptyPlanNoSave);
                         }
