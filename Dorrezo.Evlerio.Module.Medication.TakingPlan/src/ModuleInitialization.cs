@@ -120,8 +120,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             {
                 SubView subview;
                 // An already open plan view is reused and only activated, so a second click never
-                // adds a duplicate view or discards its state.
-                if (LayoutManager.ActiveChildWindow.Document.Views.ContainsKey("Medication.TakingPlan.View.Plan"))
+                // adds a duplicate view or discards its state; after a No to an existing plan (or
+                // one that failed to load) it is removed first, with its save prompt, as the
+                // question promised a new plan, and stays only if the user cancels there.
+                if (LayoutManager.ActiveChildWindow.Document.Views.ContainsKey("Medication.TakingPlan.View.Plan")
+                    && ((bmpID <= 0 && mepID <= 0) || !LayoutManager.ActiveChildWindow.RemoveSubView("Medication.TakingPlan.View.Plan")))
                 {
                     subview = LayoutManager.ActiveChildWindow.Document.Views["Medication.TakingPlan.View.Plan"];
                 }
