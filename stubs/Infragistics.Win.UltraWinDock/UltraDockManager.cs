@@ -293,8 +293,13 @@ namespace Infragistics.Win.UltraWinDock
         /// <summary>The pane whose control the window holds.</summary>
         public DockableControlPane Pane { get; set; }
     }
-    public class UnpinnedTabArea : Control { public UltraDockManager Owner { get; set; } }
     /// <summary>The areas' panes show in panels of their own (DockAreaPane), so these hosts stay empty and take no room in their host.</summary>
+    public class UnpinnedTabArea : Control
+    {
+        public UnpinnedTabArea() { Visible = false; }
+        public UltraDockManager Owner { get; set; }
+        protected override void SetVisibleCore(bool value) { base.SetVisibleCore(false); }
+    }
     public class WindowDockingArea : Control
     {
         public WindowDockingArea() { Visible = false; }

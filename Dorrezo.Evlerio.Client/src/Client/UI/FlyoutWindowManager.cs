@@ -672,6 +672,7 @@ namespace Dorrezo.Evlerio.Client.UI
             _Owner.Controls.Add(_WindowDockingArea);
             _Owner.Controls.Add(_UnpinnedTabAreaTop);
             _Owner.Controls.Add(_UnpinnedTabAreaBottom);
+            _Owner.Controls.Add(_UnpinnedTabAreaLeft);
             _Owner.Controls.Add(_UnpinnedTabAreaRight);
 
 
