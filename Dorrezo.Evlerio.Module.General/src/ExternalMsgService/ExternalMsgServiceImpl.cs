@@ -47,10 +47,11 @@ namespace Dorrezo.Evlerio.Module.General.ExternalMsgService
 
 		public void StartBuffering()
 		{
-			CmdLineReceiver.Start();
 			// Until Start is called, each incoming line replaces the previous one in
-			// _LastMsgBuffer.
+			// _LastMsgBuffer; the flag is set before the receiver starts, so even its first line
+			// is buffered.
 			_BufferingMode = true;
+			CmdLineReceiver.Start();
 		}
 
 		protected void OnMessage(object sender, CmdLineEventArgs e)
