@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.FormRecognition
 			VertragsarztNo=new VertragsarztNo(new double[] {0,4470},new double[]{50,50});
 			Status=new Status(new double[] {6730,3480},new double[]{50,50});
 			FormDate=new FormDate(new double[] {6380,4470},new double[]{50,50});
-			VKGueltigBis=new VKGueltigBis(new double[] {0,0},new double[]{50,50});
+			VKGueltigBis=new VKGueltigBis(new double[] {3660,4470},new double[]{50,50});
 		}
 
 		/*
